@@ -1,0 +1,4 @@
+namespace Com.Gardadex.Entities.Detectors.Quad.Document {
+    public sealed partial class DetectionMode {
+    }
+}

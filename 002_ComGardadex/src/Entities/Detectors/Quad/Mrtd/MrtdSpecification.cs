@@ -1,0 +1,4 @@
+namespace Com.Gardadex.Entities.Detectors.Quad.Mrtd {
+    public partial class MrtdSpecification {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Com.Gardadex.Entities.Detectors.Quad.Mrtd {
+    public sealed partial class MrtdSpecificationPreset {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Com.Gardadex.Entities.Detectors.Quad {
+    public abstract partial class QuadDetector {
+    }
+}

@@ -1,0 +1,12 @@
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// One Timatic client per Fusillade priority level.
+    /// </summary>
+    public interface ITimaticInformationApiService
+    {
+        ITimaticInformationApi Speculative { get; }
+        ITimaticInformationApi UserInitiated { get; }
+        ITimaticInformationApi Background { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using DallaVex.Shared;
+using DallaVex.ViewModels;
+
+namespace DallaVex
+{
+    /// <summary>
+    /// Non-generic subclass so XAML can derive from it, since XAML cannot name a generic base.
+    /// </summary>
+    public class CheckAvailabilitySeatPageXaml : BaseContentPage<CheckAvailabilitySeatViewModel>
+    {
+    }
+}

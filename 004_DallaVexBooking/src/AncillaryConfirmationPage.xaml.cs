@@ -1,0 +1,20 @@
+using DallaVex.Shared;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace DallaVex.Booking
+{
+    [XamlFilePath("UI\\Pages\\Ancillary\\AncillaryConfirmationPage.xaml")]
+    public partial class AncillaryConfirmationPage : ContentPage
+    {
+        AncillaryConfirmationViewModel ViewModel = new AncillaryConfirmationViewModel();
+
+        public AncillaryConfirmationPage()
+        {
+            InitializeComponent();
+            // Every binding in the XAML resolves against the view model created with this page.
+            BindingContext = ViewModel;
+
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using DallaVex.Booking.Models.Booking;
+using Fusillade;
+using Refit;
+using System.Net.Http;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// Same API at three request priorities.
+    /// </summary>
+    public interface IApiBaggageAllowanceService
+    {
+        IBaggageAllowanceApi Speculative { get; }
+        IBaggageAllowanceApi UserInitiated { get; }
+        IBaggageAllowanceApi Background { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DallaVex.Booking
+{
+    public enum DocumentGroup
+    {
+        Normal,
+        Seaman,
+        Diplomat
+    }
+}

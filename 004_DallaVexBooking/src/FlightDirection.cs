@@ -1,0 +1,11 @@
+using DallaVex.Shared;
+
+namespace DallaVex.Booking
+{
+    public enum FlightDirection
+    {
+        Outbound,
+        Return,
+        Other
+    }
+}

@@ -1,0 +1,18 @@
+using DallaVex.Shared;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using static DallaVex.Booking.Constants;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// Stores and reads seat reservation entries as a list held on the device.
+    /// </summary>
+    public interface IReservarion
+    {
+        Task<List<PnrInitializeSeats>> GetReservationValuesAsync();
+        Task SaveReservationAsync(PnrInitializeSeats bookingPriceBreakDown);
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using DallaVex.Booking.Models.Booking;
+using DallaVex.Booking.RefitInternalGenerated;
+using Fusillade;
+using Refit;
+using System.Net.Http;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// Same API at three request priorities.
+    /// </summary>
+    public interface IApiMyReservationService
+    {
+        IMyReservationApi Speculative { get; }
+        IMyReservationApi UserInitiated { get; }
+        IMyReservationApi Background { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using DallaVex.Shared;
+using DallaVex.Shared.Controls;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace DallaVex.Booking
+{
+	/// <summary>
+	/// Binds the page to PaymentDetailsViewModel through the generic base page.
+	/// </summary>
+	public class PaymentDetailsPageXaml : BaseContentPage<PaymentDetailsViewModel>
+	{
+		public PaymentDetailsPageXaml()
+		{
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using System.Reactive.Linq;
+using DallaVex.Shared;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// Non-generic base so the XAML partial page can inherit a closed BaseContentPage bound to
+    /// RetroClaimOnEthiopianFlightViewModel.
+    /// </summary>
+    public class RetroClaimOnEthiopianFlightPageXaml : BaseContentPage<RetroClaimOnEthiopianFlightViewModel>
+    {
+        public RetroClaimOnEthiopianFlightPageXaml()
+        {
+        }
+    }
+}

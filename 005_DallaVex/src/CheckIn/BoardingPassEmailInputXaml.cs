@@ -1,0 +1,7 @@
+using DallaVex.Shared;
+using Xamarin.Forms;
+
+namespace DallaVex.CheckIn
+{
+    public class BoardingPassEmailInputXaml : BaseContentPage<BoardingPassEmailInputViewModel> { }
+}

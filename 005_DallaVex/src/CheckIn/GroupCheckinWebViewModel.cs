@@ -1,0 +1,9 @@
+using DallaVex.Shared;
+
+namespace DallaVex.CheckIn
+{
+    public class GroupCheckinWebViewModel : BaseViewModel
+    {
+        public GroupCheckinWebViewModel() {}        
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using DallaVex.Shared;
+using Xamarin.Forms.Platform.Android;
+
+namespace DallaVex.Droid.Effects
+{
+    public class LowestPriceButtonEffect : PlatformEffect
+    {
+        protected override void OnAttached()
+        {
+            try
+            {
+                if (Control == null)
+                    return;
+
+                if (Settings.Current.Language == Enum.GetName(typeof(Language), Language.am))
+                {
+
+                    Control.SetBackgroundResource(Resource.Drawable.lowest_price_button_background_english);
+                }
+                else
+                {
+                    Control.SetBackgroundResource(Resource.Drawable.lowest_price_button_background);
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName);
+            }
+        }
+
+        protected override void OnDetached()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Android.Webkit;
+using DallaVex.Shared;
+
+namespace DallaVex.Droid
+{
+    public class IClearCookiesImplementation : IClearCookies
+    {
+        public void Clear()
+        {
+            CookieManager cookieManager = CookieManager.Instance;
+            cookieManager.RemoveAllCookie();
+            cookieManager.RemoveSessionCookie();
+            cookieManager.Flush();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Xamarin.Forms;
+using DallaVex.Converter;
+using DallaVex.Shared;
+using DallaVex.Droid;
+using Newtonsoft.Json;
+using System.Dynamic;
+using System.Net.Http;
+
+namespace DallaVex.Droid.Providers
+{
+    /// <summary>
+    /// Both members do nothing on Android.
+    /// </summary>
+    public class LiveChat : ILiveChat
+    {
+        public void ShowConversation()
+        {
+
+        }
+
+        public void ShowFaqList()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using DallaVex.Shared;
+using Plugin.CurrentActivity;
+
+namespace DallaVex
+{
+    public class ToastNotifier : IToastNotifier
+    {
+        public System.Threading.Tasks.Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
+        {
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<bool>();
+            try
+            {
+                var context1 = CrossCurrentActivity.Current?.Activity; 
+                Android.Widget.Toast.MakeText(context1, description, Android.Widget.ToastLength.Short).Show();
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, $"{GetType().FullName}.{GetType().Name}");
+            }
+            return tcs.Task;
+        }
+
+        public void HideAll()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using DallaVex.Shared;
+using Xamarin.Forms;
+
+namespace DallaVex.FlightStatus
+{
+    /// <summary>
+    /// Fixes the view model type, so the page derives without type arguments.
+    /// </summary>
+    public class FlightStatusByRouteXaml : BaseContentPage<FlightStatusByRouteViewModel>
+    {
+        public FlightStatusByRouteXaml()
+        {
+        }
+    }
+}

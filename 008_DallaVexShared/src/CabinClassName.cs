@@ -1,0 +1,12 @@
+namespace DallaVex.Shared
+{
+    /// <summary>
+    /// Both is a filter value covering Economy and Business together.
+    /// </summary>
+    public enum CabinClassName
+    {
+        Economy,
+        Business,
+        Both
+    }
+}

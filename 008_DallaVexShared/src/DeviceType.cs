@@ -1,0 +1,11 @@
+namespace DallaVex.Shared
+{
+    /// <summary>
+    /// Values are implicit from zero, unlike AppPlatform, which starts at 1.
+    /// </summary>
+    public enum DeviceType
+    {
+        iOS,
+        Android
+    }
+}

@@ -1,0 +1,12 @@
+namespace DallaVex.Shared.Helpers
+{
+    /// <summary>
+    /// Has no members beyond an empty constructor.
+    /// </summary>
+    class HotelAndEvisacache
+    {
+        public HotelAndEvisacache()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace DallaVex.Shared
+{
+    /// <summary>
+    /// Flags unsaved changes; callers set and clear it.
+    /// </summary>
+    public interface IDirty
+    {
+        bool IsDirty { get; set; }
+    }
+}

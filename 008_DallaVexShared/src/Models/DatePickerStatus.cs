@@ -1,0 +1,11 @@
+namespace DallaVex.Shared.Models
+{
+    /// <summary>
+    /// Only two outcomes, so any failure of any kind maps to ERROR.
+    /// </summary>
+    public enum DatePickerStatus
+    {
+        OK,
+        ERROR
+    }
+}

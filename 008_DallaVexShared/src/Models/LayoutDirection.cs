@@ -1,0 +1,13 @@
+namespace DallaVex.Shared.Models
+{
+    /// <summary>
+    /// Inherit and Locale leave the direction unresolved, unlike the fixed Ltr and Rtl.
+    /// </summary>
+    public enum LayoutDirection
+    {
+        Ltr,
+        Rtl,
+        Inherit,
+        Locale
+    }
+}

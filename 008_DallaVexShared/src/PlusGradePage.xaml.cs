@@ -1,0 +1,21 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+
+namespace DallaVex.Shared
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PlusGradePage : PlusGradePageXaml
+    {
+        public PlusGradePage(bool isFromCheckIn=false)
+        {
+            InitializeComponent();
+            // Set after InitializeComponent so the view model exists before it is written.
+            ViewModel.IsFromCheckIn = isFromCheckIn;
+        }
+    }
+
+    public class PlusGradePageXaml : BaseContentPage<PlusGradePageViewModel>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+
+
+
+namespace DallaVex.Shared
+{
+    
+}
