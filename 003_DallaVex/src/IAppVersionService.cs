@@ -1,5 +1,4 @@
 using Fusillade;
-using Punchclock;
 using System.Net.Http;
 using System.Threading.Tasks;
 

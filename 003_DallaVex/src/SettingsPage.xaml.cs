@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex
 {
-    [XamlFilePath("UI\\Page\\SettingsPage.xaml")]
     public partial class SettingsPage : SettingsPageXaml
     {
         private IOraclceDMP oraclceDMP;

@@ -6,8 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex
 {
-    [XamlFilePath("UI\\Page\\StarAllinaceLoungePage.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StarAllianceLoungePage : StarAllianceLoungeXaml
     {
     }

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex
 {
-    [XamlFilePath("UI\\Page\\TimaticDetails.xaml")]
     public partial class TimaticDetails : ContentPage
     {
         TimaticDetailsViewModel ViewModel = new TimaticDetailsViewModel();

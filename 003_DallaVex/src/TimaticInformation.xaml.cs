@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex
 {
-    [XamlFilePath("UI\\Page\\TimaticInformation.xaml")]
     public partial class TimaticInformation : ContentPage
     {
         TimaticInformationViewModel ViewModel = new TimaticInformationViewModel();

@@ -2,7 +2,6 @@ using Refit;
 using System;
 using System.Net.Http;
 using Fusillade;
-using Punchclock;
 using DallaVex.Shared;
 
 namespace DallaVex.Booking

@@ -1,21 +1,28 @@
-using Services.Booking;
-using Services.Shared;
 using Xamarin.Forms;
 
-namespace DallaVex.Booking
+namespace DallaVex
 {
     public partial class App : Application
     {
         private static App _instance;
 
+        public static double ScreenWidth { get; set; }
+        public static double ScreenHeight { get; set; }
+
+        public MoreMenuViewModel iOSMoreMenuViewModel { get; set; }
+
+        // The menu view model of the shell shown as MainPage (Android).
+        public SelroriaMenuViewModel selroriaMenuViewModel => (MainPage as SelroriaHomePage)?.selroriaMenuViewModel;
+
         public App()
         {
             InitializeComponent();
+            _instance = this;
+            MainPage = new SelroriaHomePage();
         }
 
         /// <summary>
-        /// Created on first read; the constructor never sets _instance, so separately constructed
-        /// Apps differ.
+        /// The App constructed last; created on first read when none was constructed yet.
         /// </summary>
         public static App Instance => _instance ?? (_instance = new App());
 

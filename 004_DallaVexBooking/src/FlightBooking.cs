@@ -432,6 +432,10 @@ namespace DallaVex.Booking
         public List<ProductBreakdown> ProductBreakdowns { get; set; }
 
         public List<MultiCitySegment> MultiCitySegments { get; set; }
+        /// <summary>
+        /// The legs of a stored multi-city search.
+        /// </summary>
+        public List<MultiCitySegment> HistoricAirbounds => MultiCitySegments;
 
         /// <summary>
         /// Position in MultiCitySegments of the leg being chosen, so it must stay below that list's

@@ -15,7 +15,7 @@ namespace DallaVex.Booking
     {
         public async Task InitializeCheapestFareValues()
         {
-            AirportsResponse airports = await _iAirportService.GetAllAirportsAsync();
+            AirportsResponse airports = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
             // With no default airport set, the departure falls back to a fixed code. A default
             // that differs from the current departure code leaves the current code unchanged.
@@ -75,7 +75,7 @@ namespace DallaVex.Booking
         {
             try
             {
-                AirportsResponse airports = await _iAirportService.GetAllAirportsAsync();
+                AirportsResponse airports = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
                 if (airports != null)
                 {
@@ -268,7 +268,7 @@ namespace DallaVex.Booking
             // resolve.
             if (!string.IsNullOrEmpty(PromotionalArrivalAirportCode) || !string.IsNullOrEmpty(Settings.Current.DefaultAirport))
             {
-                AirportsResponse airports = await _iAirportService.GetAllAirportsAsync();
+                AirportsResponse airports = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                 try
                 {
                     // load promotional booking
@@ -396,7 +396,7 @@ namespace DallaVex.Booking
                         AwardBooking = AwardBooking,
                         TripType = TripType,
                         BookingClass = selectedFullFlightDetails.BookingClass.ToString(),
-                        ShowFareIn = AwardBooking ? ShowFareIn.Miles : ShowFareIn.Birr,
+                        ShowFareIn = AwardBooking ? ShowFareIn.Miles : ShowFareIn.Money,
                         HasInformative = ArrivalAirport.HasInformative || DepartureAirport.HasInformative,
                         HyperLinkOnDestination = ArrivalAirport.HasInformative,
                         SearchedDate = DateTime.SpecifyKind(DateTime.UtcNow, DateTimeKind.Utc),
@@ -674,7 +674,7 @@ namespace DallaVex.Booking
                     // Country codes are looked up again in the current airport list. A code is
                     // replaced only when the lookup returns a non-empty value, so otherwise the
                     // stored one is kept.
-                    AirportsResponse airportCountryCode = await _iAirportService.GetAllAirportsAsync();
+                    AirportsResponse airportCountryCode = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
                     if (!string.IsNullOrEmpty(airportCountryCode?.AirportList.FirstOrDefault(airport => airport.AirportCode.ToLower() == recentFlight.DepartureAirportCode.ToLower())?.CountryCode))
                     {

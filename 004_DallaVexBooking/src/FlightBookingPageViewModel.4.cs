@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 
-using static DallaVex.Booking.Helpers.Private.PrivateBookingHelper;
 
 using Fusillade;
 
@@ -19,13 +18,10 @@ using Application = Xamarin.Forms.Application;
 using Newtonsoft.Json;
 
 using DallaVex.Shared;
-using DallaVex.Shared.Logs;
-using DallaVex.Shared.Booking;
 using DallaVex.Shared.Interfaces;
 using DallaVex.Booking.Exchange;
 using DallaVex.Booking.Helpers;
 
-using SatelLib.EthiopianCalendar.DateUtilities;
 using Microsoft.CognitiveServices.Speech;
 using Microsoft.CognitiveServices.Speech.Audio;
 

@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using DallaVex.Shared;
-using DallaVex.Shared.Threading;
 using DallaVex.Shared.ViewModels;
 using HtmlAgilityPack;
 using Plugin.Connectivity;
@@ -15,11 +14,8 @@ using DallaVex.Shared.Helpers;
 using static DallaVex.Shared.EthiopianCalendarFormatter;
 using System.Collections.Generic;
 using DallaVex.Booking.Exchange;
-using DallaVex.Booking.LowFareSearch;
-using DallaVex.Booking.SearchAirport;
 using DallaVex.Shared.Models;
-using DallaVex.Shared.Resources;
-using Prefix = DallaVex.Shared.Prefix;
+using Resources = DallaVex.Shared;
 
 namespace DallaVex.Booking
 {

@@ -2,16 +2,11 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
-using DallaVex.Booking.ChangeRequest;
-using DallaVex.Booking.CheckIn;
-using DallaVex.Booking.Model;
 using DallaVex.Shared;
-using DallaVex.Shared.Checkin;
 using Newtonsoft.Json;
 using Plugin.Media.Abstractions;
 using Xamarin.Forms;
 using static DallaVex.Shared.Utility;
-using EThiopianCalendar;
 using Polly;
 using Microsoft.AppCenter.Analytics;
 namespace DallaVex.Booking

@@ -213,7 +213,7 @@ namespace DallaVex.Booking
                                 ArrivalAirportCode = destination.AirportCode;
                                 ArrivalAirportCodeColor = Color.Black;
                                 ArrivalAirportNameColor = Color.Black;
-                                ArrivalAirportNameEN = arrivalAirport.AirportNameEN;
+                                ArrivalAirportNameEN = destination.AirportNameEN;
                             }
                             else
                             {

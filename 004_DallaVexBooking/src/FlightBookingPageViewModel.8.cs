@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using DallaVex.Shared;
 using Fusillade;
 using Xamarin.Forms;
-using static DallaVex.Shared.StandardFunctionality;
 
 
 namespace DallaVex.Booking

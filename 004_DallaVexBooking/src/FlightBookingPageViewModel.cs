@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DallaVex.Booking.Views;
-using DallaVex.CheckIn.Views;
-using DallaVex.SearchUserFrequentFlyerNumber.Services;
 using DallaVex.Services;
 using DallaVex.Shared;
-using DallaVex.Shared.Effects;
-using DallaVex.Shared.Fonts;
-using DallaVex.Shared.Messages;
 using DallaVex.Shared.Models;
-using DallaVex.Shared.Services.Exchange;
-using DallaVex.Shared.Services.FlightStatusNotification;
 using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

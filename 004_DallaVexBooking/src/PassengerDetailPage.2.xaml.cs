@@ -1,5 +1,4 @@
 using Akavache;
-using CheckIn.Code;
 using EthiopianCalendar;
 using DallaVex.Code;
 using DallaVex.CheckIn;
@@ -7,7 +6,6 @@ using DallaVex.Shared;
 using DallaVex.Shared.DataForSelection;
 using DallaVex.Shared.DataModels;
 using HtmlAgilityPack;
-using BlinkIDCustom.Forms.Core.Utils;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;

@@ -17,21 +17,10 @@ namespace DallaVex.Booking
     {
         #region Delcerations
 
-        private PaymentService paymentService;
-        private IExchangeService exchangeService;
-        private IBNPLPurchaseService bNPLPurchaseService;
         #endregion
 
         #region Properties
-        private string NotificationPlatform { get; set; }
-        private string NotificationDepartureDate { get; set; }
-        private string NotificationDeviceId { get; set; }
-        public bool IsPaymentOptionSelected { get; set; } = false;
-        public PaymentProduct SelectedPaymentOption { get; set; }
-        public string SelectedPaymentCode { get; set; }
 
-        public bool IsFromMyReservation { get; set; }
-        public string PaymentType { get; set; }
 
 
         #endregion

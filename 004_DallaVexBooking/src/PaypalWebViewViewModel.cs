@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using DallaVex.Shared;
-using RaldaVel.Ancillary;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using DallaVex.Booking.Helpers;

@@ -32,6 +32,14 @@ namespace DallaVex.Booking {
         public DateTime ReturnDate { get; set; }
         public string DepartureAirportCode { get; set; }
         public string ArrivalAirportCode { get; set; }
+        public Airport DepartureAirport { get; set; }
+        public Airport ArrivalAirport { get; set; }
+        public string DepartureAirportFullName { get; set; }
+        public string ArrivalAirportFullName { get; set; }
+        /// <summary>
+        /// The key a recent-search entry is matched by.
+        /// </summary>
+        public string SelectedSearchFlightCode => Id;
         public bool HasInformative { get; set; }
         public bool HyperLinkOnDestination { get; set; }
         public string DepartureAirportName { get; set; }

@@ -219,6 +219,10 @@ namespace DallaVex.Booking
         public string Id { get; set; }
         public SelectedFullFlightDetails SelectedFullFlightDetails { get; set; }
         public DateTime SelectedDate { get; set; }
+        /// <summary>
+        /// The key a recent-search entry is matched by.
+        /// </summary>
+        public string SelectedSearchFlightCode => Id;
     }
 
 

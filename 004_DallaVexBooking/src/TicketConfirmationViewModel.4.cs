@@ -6,10 +6,7 @@ using DallaVex.Shared.CustomViews;
 using System.Threading.Tasks;
 using Fusillade;
 using Plugin.Connectivity;
-using EthiopianCalendarExtention;
 using Rg.Plugins.Popup.Services;
-using AppCenterCustom;
-using BlinkID.Abstractions.Exceptions;
 using Xamarin.Forms;
 using DallaVex.Booking.Models.Ancillary;
 

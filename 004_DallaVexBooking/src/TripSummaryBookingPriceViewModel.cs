@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Mivarel.Common.Utilities.SelreVik.Reservation.BookingMiddlewarReq;
 using DallaVex.Shared;
 using Xamarin.Forms;
 

@@ -1,7 +1,6 @@
 using DallaVex.Shared;
 using Fusillade;
 using System;
-using Punchclock;
 using System.Net.Http;
 using Refit;
 

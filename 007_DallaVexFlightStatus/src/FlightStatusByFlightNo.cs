@@ -24,7 +24,7 @@ namespace DallaVex.FlightStatus
         ARRIVED,
         ERROR
     }
-    public class FlightStatusByFlightNoReq
+    public partial class FlightStatusByFlightNoReq
     {
         public string FlightNo { get; set; }
         public DateTime TravelDate { get; set; }

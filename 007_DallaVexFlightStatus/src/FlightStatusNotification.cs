@@ -47,7 +47,7 @@ namespace DallaVex.FlightStatus
         TelveRiaPaymentRemainder = 8
     }
 
-    public class FlightSubscriptionRequest
+    public partial class FlightSubscriptionRequest
     {
         public string FlightNumber { get; set; }
         /// <summary>

@@ -1,6 +1,5 @@
 using Fusillade; //3rd party library
 using Refit;
-using Shared;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 

@@ -7,7 +7,7 @@ namespace DallaVex.FlightStatus
     /// <summary>
     /// Several subscribe or unsubscribe entries can be sent in one call.
     /// </summary>
-    public class FlightSubscriptionRequest
+    public partial class FlightSubscriptionRequest
     {
         public List<FlightStatusNotificationRequest> FlightSubscriptionRequests { get; set; }
         public FlightSubscriptionRequest()

@@ -2,7 +2,6 @@ using System;
 using System.Reactive.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Punchclock;
 using Fusillade;
 using Refit;
 using Akavache;

@@ -1,5 +1,4 @@
 using System;
-using DallaVex.Shared.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

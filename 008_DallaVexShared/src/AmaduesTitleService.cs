@@ -1,5 +1,4 @@
 using Akavache;
-using DallaVex.ViewModel;
 using Fusillade;
 using Polly;
 using System;

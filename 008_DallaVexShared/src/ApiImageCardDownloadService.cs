@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using Akavache;
-using DallaVex.Util;
 using Fusillade;
 using Refit;
 

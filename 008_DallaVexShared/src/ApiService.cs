@@ -1,4 +1,3 @@
-using DallaVex.ApiService;
 using Fusillade;
 using Refit;
 using System;

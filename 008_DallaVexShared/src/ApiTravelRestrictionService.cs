@@ -1,6 +1,5 @@
 using Akavache;
 using Fusillade;
-using Punchclock;
 using Refit;
 using System;
 using System.Net.Http;

@@ -50,12 +50,6 @@ namespace DallaVex.Shared
 
     }
 
-    public enum CabinClass
-    {
-        Economy,
-        Business
-    }
-
     public enum PNRStatus
     {
         Others,
@@ -140,6 +134,7 @@ namespace DallaVex.Shared
     {
         EqualTo,
         NotEqualTo,
+        isNotEmptyOrNull,
     }
 
     public enum StoreFront

@@ -11,7 +11,6 @@ using DallaVex.Shared.RefitInternalGenerated;
 namespace DallaVex.Shared
 {
     using DallaVex.Shared.ViewModels;
-    using DallaVex.Shared.Models.Common;
     using System.ComponentModel.DataAnnotations;
     
     /// <summary>

@@ -32,11 +32,11 @@ namespace DallaVex.Shared
         /// The parameter is named seatBlockRequest but its type is SubscriptionOfferRequest; Refit
         /// matches on the type in the array, not on the name.
         /// </summary>
-        Task<DallaVex.Shared.Models.User.Subscriptions.SubscriptionOffersResponse> ISubscriptionOfferApi.GetSubscriptionOffer(DallaVex.Shared.Models.User.Subscriptions.SubscriptionOfferRequest seatBlockRequest, string authorization)
+        Task<SubscriptionOffersResponse> ISubscriptionOfferApi.GetSubscriptionOffer(SubscriptionOfferRequest seatBlockRequest, string authorization)
         {
             var arguments = new object[] { seatBlockRequest, authorization};
-            var func = requestBuilder.BuildRestResultFuncForMethod("GetSubscriptionOffer", new Type[] { typeof(DallaVex.Shared.Models.User.Subscriptions.SubscriptionOfferRequest), typeof(string) });
-            return (Task<DallaVex.Shared.Models.User.Subscriptions.SubscriptionOffersResponse>)func(Client, arguments);
+            var func = requestBuilder.BuildRestResultFuncForMethod("GetSubscriptionOffer", new Type[] { typeof(SubscriptionOfferRequest), typeof(string) });
+            return (Task<SubscriptionOffersResponse>)func(Client, arguments);
         }
         
     }

@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Refit;
 using DallaVex.Shared;
-using DallaVex.Shared.Models.TermAndConditions;
 using DallaVex.Shared.RefitInternalGenerated;
 
 #pragma warning disable

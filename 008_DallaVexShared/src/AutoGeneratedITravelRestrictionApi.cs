@@ -32,11 +32,11 @@ namespace DallaVex.Shared
         /// The response type is fully qualified from Models and has to match the interface return
         /// type for the cast to succeed.
         /// </summary>
-        Task<DallaVex.Shared.Models.TravelRestrictionResponse> ITravelRestrictionApi.GetTravelRestrictionAsync(string authorization)
+        Task<TravelRestrictionResponse> ITravelRestrictionApi.GetTravelRestrictionAsync(string authorization)
         {
             var arguments = new object[] { authorization};
             var func = requestBuilder.BuildRestResultFuncForMethod("GetTravelRestrictionAsync", new Type[] { typeof(string) });
-            return (Task<DallaVex.Shared.Models.TravelRestrictionResponse>)func(Client, arguments);
+            return (Task<TravelRestrictionResponse>)func(Client, arguments);
         }
         
     }

@@ -28,11 +28,11 @@ namespace DallaVex.Shared
             this.requestBuilder = requestBuilder;
         }
         
-        Task<DallaVex.Shared.Models.SchemeList.SchemeListResponse> IUrlSchemeApi.GetUrlSchemeAsync(string authorization)
+        Task<SchemeListResponse> IUrlSchemeApi.GetUrlSchemeAsync(string authorization)
         {
             var arguments = new object[] { authorization};
             var func = requestBuilder.BuildRestResultFuncForMethod("GetUrlSchemeAsync", new Type[] { typeof(string) });
-            return (Task<DallaVex.Shared.Models.SchemeList.SchemeListResponse>)func(Client, arguments);
+            return (Task<SchemeListResponse>)func(Client, arguments);
         }
         
     }

@@ -1,4 +1,3 @@
-using DallaVex.Util;
 using EthiopianCalendar;
 using System;
 using System.Collections.Generic;

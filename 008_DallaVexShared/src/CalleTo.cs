@@ -187,7 +187,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Util.Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
                 await Task.Delay(0);
                 return false;
             }
@@ -469,7 +469,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Util.Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
                 await Task.Delay(0);
                 return false;
             }

@@ -270,6 +270,6 @@ namespace DallaVex.Shared
             SecureStorage.Remove("TravelBankPassword");
         }
 
-        public string appName = App.AppName;
+        public string appName = AppInfo.Name;
     }
 }

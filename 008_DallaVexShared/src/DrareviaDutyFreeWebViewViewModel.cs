@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Input;
-using DallaVex.Util;
-using SharedPCL;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DallaVex.Shared.Resx;
 
 namespace DallaVex.Shared
 {

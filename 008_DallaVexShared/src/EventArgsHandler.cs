@@ -10,14 +10,14 @@ namespace DallaVex.Shared
     public class PushAsyncEventArgs : EventArgs
     {
         #region Public Properties 
-        public Page _page;
+        public Page page;
         #endregion
     }
 
     public class PushModalAsyncEventArgs : EventArgs
     {
         #region Public Properties 
-        public Page _page;
+        public Page page;
         #endregion
     }
 
@@ -27,7 +27,7 @@ namespace DallaVex.Shared
     public class SeatSelectedEventArgs : EventArgs
     {
         #region Public Properties 
-        public List<SeatRes> SeatMapInfoList;
+        public List<SeatRes> SeatMapList;
         #endregion
     }
 }

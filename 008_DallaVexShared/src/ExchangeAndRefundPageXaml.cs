@@ -1,7 +1,4 @@
-using DallaVex.Portable.Resources;
 using DallaVex.Shared;
-using DallaVex.UI;
-using DallaVex.ViewModels;
 using Xamarin.Forms;
 
 namespace DallaVex.Shared

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DallaVex.Resources;
 using DallaVex.Shared.Models;
-using DallaVex.Shared.UI.Templates;
 using Xamarin.Forms;
+using DallaVex.Shared.UI.Templates;
 
 namespace DallaVex.Shared
 {
@@ -39,7 +38,7 @@ namespace DallaVex.Shared
                 {
                     var popUpList = new List<PopupDataPickerModel>();
                     popUpList.AddRange(ViewModel.CountryCodeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value, NameEN = item.NameEN }));
-                    var popupDataPickerPage = new PopupDataPickerPage(popUpList, Resources.Resources.CountryCode, (item) =>
+                    var popupDataPickerPage = new PopupDataPickerPage(popUpList, DallaVex.Shared.Resources.CountryCode, (item) =>
                     {
                         // The view model keeps both the display string with a leading plus and the
                         // selected code object; they must be set together.
@@ -139,7 +138,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Resources.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
+                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
                 Utility.ErrorLog(ex, "SelectDepartureDate_Tabbed()");
             }
         }
@@ -176,7 +175,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Resources.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
+                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
                 Utility.ErrorLog(ex, "SelectDepartureDate_Tabbed()");
             }
 
@@ -216,7 +215,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Resources.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
+                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
                 Utility.ErrorLog(ex, "SelectDepartureDate_Tabbed()");
             }
 
@@ -224,12 +223,12 @@ namespace DallaVex.Shared
 
         private async void BookingClass_Tabbed(object sender, EventArgs e)
         {
-            var items = new List<string>(new string[]{  Resources.Resources.BookingClassBoth,Resources.Resources.Economy,Resources.Resources.Business });
-            var selection = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Resources.BookingClass, Resources.Resources.Cancel, null, items.ToArray());
+            var items = new List<string>(new string[]{  DallaVex.Shared.Resources.BookingClassBoth,DallaVex.Shared.Resources.Economy,DallaVex.Shared.Resources.Business });
+            var selection = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.BookingClass, DallaVex.Shared.Resources.Cancel, null, items.ToArray());
 
             // Null means the sheet was dismissed; the Cancel text is compared case-insensitively
             // because the sheet returns the button caption.
-            if (selection != null && !selection.Equals(Resources.Resources.Cancel, StringComparison.OrdinalIgnoreCase))
+            if (selection != null && !selection.Equals(DallaVex.Shared.Resources.Cancel, StringComparison.OrdinalIgnoreCase))
             {
                 ViewModel.BookingClass = selection;
                 // Larger font and dark colour mark that a real class replaced the placeholder.

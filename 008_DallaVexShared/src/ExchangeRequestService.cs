@@ -1,6 +1,5 @@
 using DallaVex.Shared.Models;
 using Fusillade;
-using DallaVex.Util;
 using Polly;
 using System;
 using System.Threading.Tasks;

@@ -1,5 +1,4 @@
 using DallaVex.Shared.UI.Templates;
-using DallaVex.Shared.UI.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace DallaVex.Shared

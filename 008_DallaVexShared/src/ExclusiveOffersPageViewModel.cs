@@ -1,15 +1,10 @@
 using DallaVex.Shared.Models;
 using DallaVex.Shared.Services;
-using DallaVex.Shared.Services.PageService;
 using System;
 using System.ComponentModel.DataAnnotations;
 using Xamarin.Forms;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
-using DallaVex.Enums;
-using DallaVex.Shared.DependencyServices;
-using DallaVex.Shared.Strings;
-using DallaVex.Shared.Styles;
 using Plugin.Connectivity;
 
 [assembly: InternalsVisibleTo("DallaVex.Shared.UnitTests", AllInternalsVisible = true)]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DallaVex.Shared.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DallaVex.Shared.Interfaces;

@@ -1,6 +1,3 @@
-using SharedPCL;
-using DallaVex.Shared.Resx;
-using DallaVex.Shared.Shared.ResponseModels;
 
 namespace DallaVex.Shared
 {

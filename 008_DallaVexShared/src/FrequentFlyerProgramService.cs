@@ -5,8 +5,6 @@ using System.Reactive.Linq;
 using Fusillade;
 using Akavache;
 using Polly;
-using DallaVex.Util;
-using DallaVex.Shared.Services.Interface;
 
 namespace DallaVex.Shared
 {

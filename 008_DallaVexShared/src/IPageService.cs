@@ -27,7 +27,7 @@ namespace DallaVex.Shared
         /// <summary>
         /// Returns true when the user picks the accept button and false for cancel.
         /// </summary>
-        Task<bool> OnDisplayAlertAsync(string title, string message, string ok, string cancel);
+        Task<bool> OnDisplayAlertAsync(string title, string message, string ok, string cancel = null);
         Task<bool> OnDisplayInfoAsync(string title, string message, string ok);
         Task OnPopToRoot();
         /// <summary>

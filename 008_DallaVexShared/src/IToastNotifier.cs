@@ -11,7 +11,10 @@ namespace DallaVex.Shared
         Info,
         Success,
         Error,
-        Warning
+        Warning,
+        Alert,
+        Information,
+        INFORMATION
     }
 
     public interface IToastNotifier

@@ -1,4 +1,3 @@
-using DallaVex.Shared.Services.UrbanShip;
 using Xamarin.Forms;
 
 namespace DallaVex.Shared

@@ -1,5 +1,4 @@
 using System.Net;
-using DallaVex.Util;
 using Xamarin.Forms;
 namespace DallaVex.Shared
 {
@@ -180,5 +179,15 @@ namespace DallaVex.Shared
         #endregion
 
         public static readonly string UrlSchemeKey = "UrlSchemeKey";
+
+        /// <summary>
+        /// DALLAVEX_SERVICES (default http://127.0.0.1:5080/) is read once at start and replaces the
+        /// service addresses above.
+        /// </summary>
+        static Keys()
+        {
+            string services = System.Environment.GetEnvironmentVariable("DALLAVEX_SERVICES") ?? "http://127.0.0.1:5080/";
+            MicroServiceUrl = CurrentProdUrl = GeoLocationUrl = selroRiaApiPathProd = selroRiaApiPathCert = services;
+        }
     }
 }

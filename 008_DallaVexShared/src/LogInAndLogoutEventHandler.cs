@@ -12,7 +12,7 @@ namespace DallaVex.Shared
     public class LoginAndLogoutEventArgs : EventArgs
     {
         #region Public Properties 
-        public bool isLogIn;
+        public bool IsLogin;
         #endregion
     }
 

@@ -1,12 +1,10 @@
-using DallaVex.Shared.Models.Catalyst.Booking;
-using DallaVex.Util;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
+using Akavache;
 using System.Threading.Tasks;
-using yyEscapeCoding.ApplePay;
 
 namespace DallaVex.Shared
 {

@@ -5,7 +5,6 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
 using Akavache.Sqlite3.Internal;
-using DallaVex.Util;
 
 namespace DallaVex.Shared
 {

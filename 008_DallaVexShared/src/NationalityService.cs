@@ -1,5 +1,4 @@
 using Akavache;
-using DallaVex.Util.Models.ContactDetail.Request;
 using Fusillade;
 using Polly;
 using Refit;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using DallaVex.Shared;
-using DallaVex.Util;
 using Akavache;
 using Fusillade;
 using Newtonsoft.Json;

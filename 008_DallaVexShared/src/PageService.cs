@@ -70,7 +70,7 @@ namespace DallaVex.Shared
             remove { displayAlertAsyncEvent -= value; }
         }
 
-        public async Task<bool> OnDisplayAlertAsync(string title, string message, string ok, string cancel)
+        public async Task<bool> OnDisplayAlertAsync(string title, string message, string ok, string cancel = null)
         {
             // Awaiting a missing handler throws here as well, so an alert needs a registered page.
             return await displayAlertAsyncEvent?.Invoke

@@ -1,4 +1,3 @@
-using DallaVex.Util;
 
 namespace DallaVex.Shared
 {

@@ -1,6 +1,4 @@
-using DallaVex.Portable.Resources;
 using DallaVex.Shared;
-using DallaVex.ViewModels;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 

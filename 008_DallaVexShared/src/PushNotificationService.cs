@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DallaVex.Shared;
-using DallaVex.Util;
 using Fusillade;
 using Plugin.Connectivity;
 using Polly;

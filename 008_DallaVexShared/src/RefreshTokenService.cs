@@ -1,5 +1,4 @@
 using DallaVex.Shared;
-using DallaVex.Util;
 using System;
 using System.Net.Http;
 using System.Reactive.Linq;

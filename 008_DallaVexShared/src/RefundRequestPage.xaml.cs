@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DallaVex.Resources;
 using DallaVex.Shared.Models;
 using Xamarin.Forms;
 
@@ -29,7 +28,7 @@ namespace DallaVex.Shared
                 {
                     var popUpList = new List<PopupDataPickerModel>();
                     popUpList.AddRange(ViewModel.CountryCodeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value, NameEN = item.NameEN }));
-                    var popupDataPickerPage = new PopupDataPickerPage(popUpList, Resources.Resources.CountryCode, (item) =>
+                    var popupDataPickerPage = new PopupDataPickerPage(popUpList, DallaVex.Shared.Resources.CountryCode, (item) =>
                      {
                          ViewModel.CountryCode = "+" + item.Value;
                          ViewModel.CountryCodeObj = new CountryPhoneCode { Id = item.Id, Value = item.Value, Name = item.Name, NameEN = item.NameEN };
@@ -72,7 +71,7 @@ namespace DallaVex.Shared
             }
             catch (Exception ex)
             {
-                Resources.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
+                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast();
                 Utility.ErrorLog(ex, "SelectDepartureDate_Tabbed()");
             }
         }

@@ -1,10 +1,5 @@
-using DallaVex.Shared.DependencyServices;
 using DallaVex.Shared.Models;
 using DallaVex.Shared.Services;
-using DallaVex.Enums;
-using DallaVex.Shared.Services.PageService;
-using DallaVex.Shared.Strings;
-using DallaVex.Shared.Styles;
 using EthiopianCalendar;
 using System;
 using System.Collections.Generic;

@@ -4,12 +4,10 @@ using System.Threading.Tasks;
 using Akavache;
 using Fusillade;
 using Microsoft.AppCenter.Crashes;
-using Punchclock;
 using Refit;
 using System.Net.Http;
 using DallaVex.Shared;
 using Plugin.Connectivity;
-using DallaVex.Util;
 using Polly;
 
 namespace DallaVex.Shared

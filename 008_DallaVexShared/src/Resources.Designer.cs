@@ -11,6 +11,36 @@ namespace DallaVex.Shared {
     // with the /str option, or rebuild your VS project.
     public partial class Resources {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("DallaVex.Shared.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Request for award for self.
         /// </summary>
@@ -2054,6 +2084,6495 @@ namespace DallaVex.Shared {
         public static string SubscriptionOfferNote {
             get {
                 return ResourceManager.GetString("SubscriptionOfferNote", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Account logout.
+        /// </summary>
+        public static string AccountLogout {
+            get {
+                return ResourceManager.GetString("AccountLogout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add ancillary response is null can nott add ancillary.
+        /// </summary>
+        public static string AddAncillaryResponseIsNullCanNottAddAncillary {
+            get {
+                return ResourceManager.GetString("AddAncillaryResponseIsNullCanNottAddAncillary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add another flight.
+        /// </summary>
+        public static string AddAnotherFlight {
+            get {
+                return ResourceManager.GetString("AddAnotherFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add passenger details.
+        /// </summary>
+        public static string AddPassengerDetails {
+            get {
+                return ResourceManager.GetString("AddPassengerDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add to cart.
+        /// </summary>
+        public static string AddToCart {
+            get {
+                return ResourceManager.GetString("AddToCart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Address.
+        /// </summary>
+        public static string Address {
+            get {
+                return ResourceManager.GetString("Address", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Adult.
+        /// </summary>
+        public static string Adult {
+            get {
+                return ResourceManager.GetString("Adult", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Adults.
+        /// </summary>
+        public static string Adults {
+            get {
+                return ResourceManager.GetString("Adults", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Afan oromo.
+        /// </summary>
+        public static string AfanOromo {
+            get {
+                return ResourceManager.GetString("AfanOromo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Age is determined by departure date of the first flight.
+        /// </summary>
+        public static string AgeIsDeterminedByDepartureDateOfTheFirstFlight {
+            get {
+                return ResourceManager.GetString("AgeIsDeterminedByDepartureDateOfTheFirstFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Airline.
+        /// </summary>
+        public static string Airline {
+            get {
+                return ResourceManager.GetString("Airline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Airport office.
+        /// </summary>
+        public static string AirportOffice {
+            get {
+                return ResourceManager.GetString("AirportOffice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alert.
+        /// </summary>
+        public static string Alert {
+            get {
+                return ResourceManager.GetString("Alert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alien resident card.
+        /// </summary>
+        public static string AlienResidentCard {
+            get {
+                return ResourceManager.GetString("AlienResidentCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All airports.
+        /// </summary>
+        public static string AllAirports {
+            get {
+                return ResourceManager.GetString("AllAirports", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Allow ethiopian to send me notification.
+        /// </summary>
+        public static string AllowEthiopianToSendMeNotification {
+            get {
+                return ResourceManager.GetString("AllowEthiopianToSendMeNotification", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to American express.
+        /// </summary>
+        public static string AmericanExpress {
+            get {
+                return ResourceManager.GetString("AmericanExpress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Amharic.
+        /// </summary>
+        public static string Amharic {
+            get {
+                return ResourceManager.GetString("Amharic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while trying to display the.
+        /// </summary>
+        public static string AnErrorOccuredWhileTryingToDisplayThe {
+            get {
+                return ResourceManager.GetString("AnErrorOccuredWhileTryingToDisplayThe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ancillaries.
+        /// </summary>
+        public static string Ancillaries {
+            get {
+                return ResourceManager.GetString("Ancillaries", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ancillary added successfully.
+        /// </summary>
+        public static string AncillaryAddedSuccessfully {
+            get {
+                return ResourceManager.GetString("AncillaryAddedSuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ancillary confirmation info.
+        /// </summary>
+        public static string AncillaryConfirmationInfo {
+            get {
+                return ResourceManager.GetString("AncillaryConfirmationInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ancillary updated successfully.
+        /// </summary>
+        public static string AncillaryUpdatedSuccessfully {
+            get {
+                return ResourceManager.GetString("AncillaryUpdatedSuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to And.
+        /// </summary>
+        public static string And {
+            get {
+                return ResourceManager.GetString("And", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to App functionality.
+        /// </summary>
+        public static string AppFunctionality {
+            get {
+                return ResourceManager.GetString("AppFunctionality", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to App version.
+        /// </summary>
+        public static string AppVersion {
+            get {
+                return ResourceManager.GetString("AppVersion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to April.
+        /// </summary>
+        public static string April {
+            get {
+                return ResourceManager.GetString("April", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to April.
+        /// </summary>
+        public static string AprilET {
+            get {
+                return ResourceManager.GetString("AprilET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arabic.
+        /// </summary>
+        public static string Arabic {
+            get {
+                return ResourceManager.GetString("Arabic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure.
+        /// </summary>
+        public static string AreYouSure {
+            get {
+                return ResourceManager.GetString("AreYouSure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to cancel this.
+        /// </summary>
+        public static string AreYouSureYouWantToCancelThis {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToCancelThis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to cancel this booking.
+        /// </summary>
+        public static string AreYouSureYouWantToCancelThisBooking {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToCancelThisBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to cancel this check in.
+        /// </summary>
+        public static string AreYouSureYouWantToCancelThisCheckIn {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToCancelThisCheckIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to cancel this payment.
+        /// </summary>
+        public static string AreYouSureYouWantToCancelThisPayment {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToCancelThisPayment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to continue.
+        /// </summary>
+        public static string AreYouSureYouWantToContinue {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToContinue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to delete this flight.
+        /// </summary>
+        public static string AreYouSureYouWantToDeleteThisFlight {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToDeleteThisFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to logout.
+        /// </summary>
+        public static string AreYouSureYouWantToLogout {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToLogout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to navigate to home page.
+        /// </summary>
+        public static string AreYouSureYouWantToNavigateToHomePage {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToNavigateToHomePage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to remove this trip from trip wallet.
+        /// </summary>
+        public static string AreYouSureYouWantToRemoveThisTripFromTripWallet {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToRemoveThisTripFromTripWallet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure your booking process is finshed.
+        /// </summary>
+        public static string AreYouSureYourBookingProcessIsFinshed {
+            get {
+                return ResourceManager.GetString("AreYouSureYourBookingProcessIsFinshed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrival airport.
+        /// </summary>
+        public static string ArrivalAirport {
+            get {
+                return ResourceManager.GetString("ArrivalAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrival airport is required.
+        /// </summary>
+        public static string ArrivalAirportIsRequired {
+            get {
+                return ResourceManager.GetString("ArrivalAirportIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrived.
+        /// </summary>
+        public static string Arrived {
+            get {
+                return ResourceManager.GetString("Arrived", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Augest.
+        /// </summary>
+        public static string AugestET {
+            get {
+                return ResourceManager.GetString("AugestET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to August.
+        /// </summary>
+        public static string August {
+            get {
+                return ResourceManager.GetString("August", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Automated checkin for domestic flights.
+        /// </summary>
+        public static string AutomatedCheckinForDomesticFlights {
+            get {
+                return ResourceManager.GetString("AutomatedCheckinForDomesticFlights", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Award.
+        /// </summary>
+        public static string Award {
+            get {
+                return ResourceManager.GetString("Award", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Award accept terms and conditions.
+        /// </summary>
+        public static string AwardAcceptTermsAndConditions {
+            get {
+                return ResourceManager.GetString("AwardAcceptTermsAndConditions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Award miles.
+        /// </summary>
+        public static string AwardMiles {
+            get {
+                return ResourceManager.GetString("AwardMiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Award terms and conditions 1.
+        /// </summary>
+        public static string AwardTermsAndConditions1 {
+            get {
+                return ResourceManager.GetString("AwardTermsAndConditions1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Award terms and conditions 2.
+        /// </summary>
+        public static string AwardTermsAndConditions2 {
+            get {
+                return ResourceManager.GetString("AwardTermsAndConditions2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BPC payment option tapped info.
+        /// </summary>
+        public static string BPCPaymentOptionTappedInfo {
+            get {
+                return ResourceManager.GetString("BPCPaymentOptionTappedInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Back.
+        /// </summary>
+        public static string Back {
+            get {
+                return ResourceManager.GetString("Back", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bag tag number.
+        /// </summary>
+        public static string BagTagNumber {
+            get {
+                return ResourceManager.GetString("BagTagNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bag tag number is required.
+        /// </summary>
+        public static string BagTagNumberIsRequired {
+            get {
+                return ResourceManager.GetString("BagTagNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bag tracking.
+        /// </summary>
+        public static string BagTracking {
+            get {
+                return ResourceManager.GetString("BagTracking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Baggage allowance.
+        /// </summary>
+        public static string BaggageAllowance {
+            get {
+                return ResourceManager.GetString("BaggageAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bank transfer.
+        /// </summary>
+        public static string BankTransfer {
+            get {
+                return ResourceManager.GetString("BankTransfer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Banned or recalled electronic devises for air transport.
+        /// </summary>
+        public static string BannedOrRecalledElectronicDevisesForAirTransport {
+            get {
+                return ResourceManager.GetString("BannedOrRecalledElectronicDevisesForAirTransport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Banned or recalled electronic devises for air transport long.
+        /// </summary>
+        public static string BannedOrRecalledElectronicDevisesForAirTransportLong {
+            get {
+                return ResourceManager.GetString("BannedOrRecalledElectronicDevisesForAirTransportLong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Base cancellation fee.
+        /// </summary>
+        public static string BaseCancellationFee {
+            get {
+                return ResourceManager.GetString("BaseCancellationFee", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Base fare.
+        /// </summary>
+        public static string BaseFare {
+            get {
+                return ResourceManager.GetString("BaseFare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Be selro ria member and enjoy a world of exclusive rewards.
+        /// </summary>
+        public static string BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards {
+            get {
+                return ResourceManager.GetString("BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Best fares from {0}.
+        /// </summary>
+        public static string BestFaresFromX {
+            get {
+                return ResourceManager.GetString("BestFaresFromX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Billing country.
+        /// </summary>
+        public static string BillingCountry {
+            get {
+                return ResourceManager.GetString("BillingCountry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Birth date.
+        /// </summary>
+        public static string BirthDate {
+            get {
+                return ResourceManager.GetString("BirthDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Birth date is required.
+        /// </summary>
+        public static string BirthDateIsRequired {
+            get {
+                return ResourceManager.GetString("BirthDateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Blue.
+        /// </summary>
+        public static string Blue {
+            get {
+                return ResourceManager.GetString("Blue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Boarding pass not avaiable.
+        /// </summary>
+        public static string BoardingPassNotAvaiable {
+            get {
+                return ResourceManager.GetString("BoardingPassNotAvaiable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Book.
+        /// </summary>
+        public static string Book {
+            get {
+                return ResourceManager.GetString("Book", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Book a flight.
+        /// </summary>
+        public static string BookAFlight {
+            get {
+                return ResourceManager.GetString("BookAFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Book flight.
+        /// </summary>
+        public static string BookFlight {
+            get {
+                return ResourceManager.GetString("BookFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Book now pay later.
+        /// </summary>
+        public static string BookNowPayLater {
+            get {
+                return ResourceManager.GetString("BookNowPayLater", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking.
+        /// </summary>
+        public static string Booking {
+            get {
+                return ResourceManager.GetString("Booking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking class.
+        /// </summary>
+        public static string BookingClass {
+            get {
+                return ResourceManager.GetString("BookingClass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking class both.
+        /// </summary>
+        public static string BookingClassBoth {
+            get {
+                return ResourceManager.GetString("BookingClassBoth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking class is required.
+        /// </summary>
+        public static string BookingClassIsRequired {
+            get {
+                return ResourceManager.GetString("BookingClassIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking confirmation.
+        /// </summary>
+        public static string BookingConfirmation {
+            get {
+                return ResourceManager.GetString("BookingConfirmation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking confirmation info with PNR.
+        /// </summary>
+        public static string BookingConfirmationInfoWithPNR {
+            get {
+                return ResourceManager.GetString("BookingConfirmationInfoWithPNR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking confirmation info with time to ticket.
+        /// </summary>
+        public static string BookingConfirmationInfoWithTimeToTicket {
+            get {
+                return ResourceManager.GetString("BookingConfirmationInfoWithTimeToTicket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking confirmation message for drarevia pay.
+        /// </summary>
+        public static string BookingConfirmationMessageForDrareviaPay {
+            get {
+                return ResourceManager.GetString("BookingConfirmationMessageForDrareviaPay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking reference.
+        /// </summary>
+        public static string BookingReference {
+            get {
+                return ResourceManager.GetString("BookingReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking reference is required.
+        /// </summary>
+        public static string BookingReferenceIsRequired {
+            get {
+                return ResourceManager.GetString("BookingReferenceIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking reference no is required.
+        /// </summary>
+        public static string BookingReferenceNoIsRequired {
+            get {
+                return ResourceManager.GetString("BookingReferenceNoIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Booking reference PNR.
+        /// </summary>
+        public static string BookingReferencePNR {
+            get {
+                return ResourceManager.GetString("BookingReferencePNR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Border crossing card.
+        /// </summary>
+        public static string BorderCrossingCard {
+            get {
+                return ResourceManager.GetString("BorderCrossingCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Business.
+        /// </summary>
+        public static string Business {
+            get {
+                return ResourceManager.GetString("Business", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Business number.
+        /// </summary>
+        public static string BusinessNumber {
+            get {
+                return ResourceManager.GetString("BusinessNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cert.
+        /// </summary>
+        public static string CERT {
+            get {
+                return ResourceManager.GetString("CERT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cabbin baggage.
+        /// </summary>
+        public static string CabbinBaggage {
+            get {
+                return ResourceManager.GetString("CabbinBaggage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cabin class.
+        /// </summary>
+        public static string CabinClass {
+            get {
+                return ResourceManager.GetString("CabinClass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cabin class is required.
+        /// </summary>
+        public static string CabinClassIsRequired {
+            get {
+                return ResourceManager.GetString("CabinClassIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Call us.
+        /// </summary>
+        public static string CallUs {
+            get {
+                return ResourceManager.GetString("CallUs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Camera permission denied.
+        /// </summary>
+        public static string CameraPermissionDenied {
+            get {
+                return ResourceManager.GetString("CameraPermissionDenied", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Can not add ancillary.
+        /// </summary>
+        public static string CanNotAddAncillary {
+            get {
+                return ResourceManager.GetString("CanNotAddAncillary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel.
+        /// </summary>
+        public static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel seat.
+        /// </summary>
+        public static string CancelSeat {
+            get {
+                return ResourceManager.GetString("CancelSeat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancellation fee.
+        /// </summary>
+        public static string CancellationFee {
+            get {
+                return ResourceManager.GetString("CancellationFee", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancellation fee tax.
+        /// </summary>
+        public static string CancellationFeeTax {
+            get {
+                return ResourceManager.GetString("CancellationFeeTax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancelled booking.
+        /// </summary>
+        public static string CancelledBooking {
+            get {
+                return ResourceManager.GetString("CancelledBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Card selection failed message.
+        /// </summary>
+        public static string CardSelectionFailedMessage {
+            get {
+                return ResourceManager.GetString("CardSelectionFailedMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Card selection failed title.
+        /// </summary>
+        public static string CardSelectionFailedTitle {
+            get {
+                return ResourceManager.GetString("CardSelectionFailedTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Category is required.
+        /// </summary>
+        public static string CategoryIsRequired {
+            get {
+                return ResourceManager.GetString("CategoryIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Category *.
+        /// </summary>
+        public static string Category_Star {
+            get {
+                return ResourceManager.GetString("Category_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change booking.
+        /// </summary>
+        public static string ChangeBooking {
+            get {
+                return ResourceManager.GetString("ChangeBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change fee after flight.
+        /// </summary>
+        public static string ChangeFeeAfterFlight {
+            get {
+                return ResourceManager.GetString("ChangeFeeAfterFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change fee and refund fee does not apply for infant.
+        /// </summary>
+        public static string ChangeFeeAndRefundFeeDoesNotApplyForInfant {
+            get {
+                return ResourceManager.GetString("ChangeFeeAndRefundFeeDoesNotApplyForInfant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change fee before flight.
+        /// </summary>
+        public static string ChangeFeeBeforeFlight {
+            get {
+                return ResourceManager.GetString("ChangeFeeBeforeFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chat.
+        /// </summary>
+        public static string Chat {
+            get {
+                return ResourceManager.GetString("Chat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Check in.
+        /// </summary>
+        public static string CheckIn {
+            get {
+                return ResourceManager.GetString("CheckIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Checked in.
+        /// </summary>
+        public static string CheckedIn {
+            get {
+                return ResourceManager.GetString("CheckedIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Child.
+        /// </summary>
+        public static string Child {
+            get {
+                return ResourceManager.GetString("Child", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Children.
+        /// </summary>
+        public static string Children {
+            get {
+                return ResourceManager.GetString("Children", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chinese.
+        /// </summary>
+        public static string Chinese {
+            get {
+                return ResourceManager.GetString("Chinese", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose.
+        /// </summary>
+        public static string Choose {
+            get {
+                return ResourceManager.GetString("Choose", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose departure date first.
+        /// </summary>
+        public static string ChooseDepartureDateFirst {
+            get {
+                return ResourceManager.GetString("ChooseDepartureDateFirst", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose deparure date.
+        /// </summary>
+        public static string ChooseDeparureDate {
+            get {
+                return ResourceManager.GetString("ChooseDeparureDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose file.
+        /// </summary>
+        public static string ChooseFile {
+            get {
+                return ResourceManager.GetString("ChooseFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose return date.
+        /// </summary>
+        public static string ChooseReturnDate {
+            get {
+                return ResourceManager.GetString("ChooseReturnDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City.
+        /// </summary>
+        public static string City {
+            get {
+                return ResourceManager.GetString("City", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City is required.
+        /// </summary>
+        public static string CityIsRequired {
+            get {
+                return ResourceManager.GetString("CityIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City *.
+        /// </summary>
+        public static string City_Star {
+            get {
+                return ResourceManager.GetString("City_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Class not upgraded.
+        /// </summary>
+        public static string ClassNotUpgraded {
+            get {
+                return ResourceManager.GetString("ClassNotUpgraded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Class upgraded successfully.
+        /// </summary>
+        public static string ClassUpgradedSuccessfully {
+            get {
+                return ResourceManager.GetString("ClassUpgradedSuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clear all.
+        /// </summary>
+        public static string ClearAll {
+            get {
+                return ResourceManager.GetString("ClearAll", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clear all notifications.
+        /// </summary>
+        public static string ClearAllNotifications {
+            get {
+                return ResourceManager.GetString("ClearAllNotifications", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company name.
+        /// </summary>
+        public static string CompanyName {
+            get {
+                return ResourceManager.GetString("CompanyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company name is required.
+        /// </summary>
+        public static string CompanyNameIsRequired {
+            get {
+                return ResourceManager.GetString("CompanyNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Completed profile.
+        /// </summary>
+        public static string CompletedProfile {
+            get {
+                return ResourceManager.GetString("CompletedProfile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Compressed gases.
+        /// </summary>
+        public static string CompressedGases {
+            get {
+                return ResourceManager.GetString("CompressedGases", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm date.
+        /// </summary>
+        public static string ConfirmDate {
+            get {
+                return ResourceManager.GetString("ConfirmDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm dates.
+        /// </summary>
+        public static string ConfirmDates {
+            get {
+                return ResourceManager.GetString("ConfirmDates", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm email is required.
+        /// </summary>
+        public static string ConfirmEmailIsRequired {
+            get {
+                return ResourceManager.GetString("ConfirmEmailIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm email mis match.
+        /// </summary>
+        public static string ConfirmEmailMisMatch {
+            get {
+                return ResourceManager.GetString("ConfirmEmailMisMatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm email *.
+        /// </summary>
+        public static string ConfirmEmail_Star {
+            get {
+                return ResourceManager.GetString("ConfirmEmail_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm passenger detail.
+        /// </summary>
+        public static string ConfirmPassengerDetail {
+            get {
+                return ResourceManager.GetString("ConfirmPassengerDetail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm password.
+        /// </summary>
+        public static string ConfirmPassword {
+            get {
+                return ResourceManager.GetString("ConfirmPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm password mismatch.
+        /// </summary>
+        public static string ConfirmPasswordMismatch {
+            get {
+                return ResourceManager.GetString("ConfirmPasswordMismatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Confirmation.
+        /// </summary>
+        public static string Confirmation {
+            get {
+                return ResourceManager.GetString("Confirmation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to the internet to load cheapest fares.
+        /// </summary>
+        public static string ConnectToTheInternetToLoadCheapestFares {
+            get {
+                return ResourceManager.GetString("ConnectToTheInternetToLoadCheapestFares", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Contact.
+        /// </summary>
+        public static string ContactET {
+            get {
+                return ResourceManager.GetString("ContactET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Contact number not found for the selected country.
+        /// </summary>
+        public static string ContactNumberNotFoundForTheSelectedCountry {
+            get {
+                return ResourceManager.GetString("ContactNumberNotFoundForTheSelectedCountry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Continue.
+        /// </summary>
+        public static string Continue {
+            get {
+                return ResourceManager.GetString("Continue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Continue next passenger.
+        /// </summary>
+        public static string ContinueNextPassenger {
+            get {
+                return ResourceManager.GetString("ContinueNextPassenger", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Continue the payment of booking {0} on the browser..
+        /// </summary>
+        public static string ContinuePaymentOnBrowser {
+            get {
+                return ResourceManager.GetString("ContinuePaymentOnBrowser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Continue to payment.
+        /// </summary>
+        public static string ContinueToPayment {
+            get {
+                return ResourceManager.GetString("ContinueToPayment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country.
+        /// </summary>
+        public static string Country {
+            get {
+                return ResourceManager.GetString("Country", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country code.
+        /// </summary>
+        public static string CountryCode {
+            get {
+                return ResourceManager.GetString("CountryCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country code is required.
+        /// </summary>
+        public static string CountryCodeIsRequired {
+            get {
+                return ResourceManager.GetString("CountryCodeIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country code *.
+        /// </summary>
+        public static string CountryCode_Star {
+            get {
+                return ResourceManager.GetString("CountryCode_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country is required.
+        /// </summary>
+        public static string CountryIsRequired {
+            get {
+                return ResourceManager.GetString("CountryIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country level travel restriction note.
+        /// </summary>
+        public static string CountryLevelTravelRestrictionNote {
+            get {
+                return ResourceManager.GetString("CountryLevelTravelRestrictionNote", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country *.
+        /// </summary>
+        public static string Country_Star {
+            get {
+                return ResourceManager.GetString("Country_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Countryof residence.
+        /// </summary>
+        public static string CountryofResidence {
+            get {
+                return ResourceManager.GetString("CountryofResidence", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Credit card.
+        /// </summary>
+        public static string CreditCard {
+            get {
+                return ResourceManager.GetString("CreditCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom event request has no value.
+        /// </summary>
+        public static string CustomEventRequestHasNoValue {
+            get {
+                return ResourceManager.GetString("CustomEventRequestHasNoValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date is required.
+        /// </summary>
+        public static string DateIsRequired {
+            get {
+                return ResourceManager.GetString("DateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date of birth.
+        /// </summary>
+        public static string DateOfBirth {
+            get {
+                return ResourceManager.GetString("DateOfBirth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date of birth is required.
+        /// </summary>
+        public static string DateOfBirthIsRequired {
+            get {
+                return ResourceManager.GetString("DateOfBirthIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date of birth *.
+        /// </summary>
+        public static string DateOfBirth_Star {
+            get {
+                return ResourceManager.GetString("DateOfBirth_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Day.
+        /// </summary>
+        public static string Day {
+            get {
+                return ResourceManager.GetString("Day", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Day is required.
+        /// </summary>
+        public static string DayIsRequired {
+            get {
+                return ResourceManager.GetString("DayIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Day selected.
+        /// </summary>
+        public static string DaySelected {
+            get {
+                return ResourceManager.GetString("DaySelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Days.
+        /// </summary>
+        public static string Days {
+            get {
+                return ResourceManager.GetString("Days", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Days selected is 1.
+        /// </summary>
+        public static string DaysSelectedIs1 {
+            get {
+                return ResourceManager.GetString("DaysSelectedIs1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to December.
+        /// </summary>
+        public static string December {
+            get {
+                return ResourceManager.GetString("December", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to December.
+        /// </summary>
+        public static string DecemberET {
+            get {
+                return ResourceManager.GetString("DecemberET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default airport.
+        /// </summary>
+        public static string DefaultAirport {
+            get {
+                return ResourceManager.GetString("DefaultAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delete.
+        /// </summary>
+        public static string Delete {
+            get {
+                return ResourceManager.GetString("Delete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delete this notification.
+        /// </summary>
+        public static string DeleteThisNotification {
+            get {
+                return ResourceManager.GetString("DeleteThisNotification", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure.
+        /// </summary>
+        public static string Departure {
+            get {
+                return ResourceManager.GetString("Departure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure airport.
+        /// </summary>
+        public static string DepartureAirport {
+            get {
+                return ResourceManager.GetString("DepartureAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure airport is required.
+        /// </summary>
+        public static string DepartureAirportIsRequired {
+            get {
+                return ResourceManager.GetString("DepartureAirportIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure date can not be after arrival date.
+        /// </summary>
+        public static string DepartureDateCanNotBeAfterArrivalDate {
+            get {
+                return ResourceManager.GetString("DepartureDateCanNotBeAfterArrivalDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure date is required.
+        /// </summary>
+        public static string DepartureDateIsRequired {
+            get {
+                return ResourceManager.GetString("DepartureDateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Departure flight.
+        /// </summary>
+        public static string DepartureFlight {
+            get {
+                return ResourceManager.GetString("DepartureFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Deployment environment.
+        /// </summary>
+        public static string DeploymentEnvironment {
+            get {
+                return ResourceManager.GetString("DeploymentEnvironment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Destination.
+        /// </summary>
+        public static string Destination {
+            get {
+                return ResourceManager.GetString("Destination", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Destination airport is required.
+        /// </summary>
+        public static string DestinationAirportIsRequired {
+            get {
+                return ResourceManager.GetString("DestinationAirportIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Destination *.
+        /// </summary>
+        public static string Destination_Star {
+            get {
+                return ResourceManager.GetString("Destination_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detailfor bank payments.
+        /// </summary>
+        public static string DetailforBankPayments {
+            get {
+                return ResourceManager.GetString("DetailforBankPayments", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diners club.
+        /// </summary>
+        public static string DinersClub {
+            get {
+                return ResourceManager.GetString("DinersClub", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Direct flight.
+        /// </summary>
+        public static string DirectFlight {
+            get {
+                return ResourceManager.GetString("DirectFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do you want to return.
+        /// </summary>
+        public static string DoYouWantToReturn {
+            get {
+                return ResourceManager.GetString("DoYouWantToReturn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document number.
+        /// </summary>
+        public static string DocumentNumber {
+            get {
+                return ResourceManager.GetString("DocumentNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document number is required.
+        /// </summary>
+        public static string DocumentNumberIsRequired {
+            get {
+                return ResourceManager.GetString("DocumentNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document number must b letters and numeric only.
+        /// </summary>
+        public static string DocumentNumberMustBLettersAndNumericOnly {
+            get {
+                return ResourceManager.GetString("DocumentNumberMustBLettersAndNumericOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document type.
+        /// </summary>
+        public static string DocumentType {
+            get {
+                return ResourceManager.GetString("DocumentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document type is required.
+        /// </summary>
+        public static string DocumentTypeIsRequired {
+            get {
+                return ResourceManager.GetString("DocumentTypeIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Done.
+        /// </summary>
+        public static string Done {
+            get {
+                return ResourceManager.GetString("Done", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Don't unpack your bags because you're short on miles: buy up to {0} miles..
+        /// </summary>
+        public static string DontUnpackYourBagsBecauseYourShortOnMiles {
+            get {
+                return ResourceManager.GetString("DontUnpackYourBagsBecauseYourShortOnMiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ET best fare offers.
+        /// </summary>
+        public static string ETBestFareOffers {
+            get {
+                return ResourceManager.GetString("ETBestFareOffers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E visa toast notification.
+        /// </summary>
+        public static string EVisaToastNotification {
+            get {
+                return ResourceManager.GetString("EVisaToastNotification", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Early meal order.
+        /// </summary>
+        public static string EarlyMealOrder {
+            get {
+                return ResourceManager.GetString("EarlyMealOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Earn class.
+        /// </summary>
+        public static string EarnClass {
+            get {
+                return ResourceManager.GetString("EarnClass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Earn miles.
+        /// </summary>
+        public static string EarnMiles {
+            get {
+                return ResourceManager.GetString("EarnMiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Earn status miles.
+        /// </summary>
+        public static string EarnStatusMiles {
+            get {
+                return ResourceManager.GetString("EarnStatusMiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Economy.
+        /// </summary>
+        public static string Economy {
+            get {
+                return ResourceManager.GetString("Economy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email.
+        /// </summary>
+        public static string Email {
+            get {
+                return ResourceManager.GetString("Email", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email address.
+        /// </summary>
+        public static string EmailAddress {
+            get {
+                return ResourceManager.GetString("EmailAddress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email address is required.
+        /// </summary>
+        public static string EmailAddressIsRequired {
+            get {
+                return ResourceManager.GetString("EmailAddressIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email boarding pass.
+        /// </summary>
+        public static string EmailBoardingPass {
+            get {
+                return ResourceManager.GetString("EmailBoardingPass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email is required.
+        /// </summary>
+        public static string EmailIsRequired {
+            get {
+                return ResourceManager.GetString("EmailIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email *.
+        /// </summary>
+        public static string Email_Star {
+            get {
+                return ResourceManager.GetString("Email_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to English.
+        /// </summary>
+        public static string English {
+            get {
+                return ResourceManager.GetString("English", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter amount to be paid from your travel bank account.
+        /// </summary>
+        public static string EnterAmountToBePaidFromYourTravelBankAccount {
+            get {
+                return ResourceManager.GetString("EnterAmountToBePaidFromYourTravelBankAccount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter country code.
+        /// </summary>
+        public static string EnterCountryCode {
+            get {
+                return ResourceManager.GetString("EnterCountryCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter email.
+        /// </summary>
+        public static string EnterEmail {
+            get {
+                return ResourceManager.GetString("EnterEmail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter permanent address.
+        /// </summary>
+        public static string EnterPermanentAddress {
+            get {
+                return ResourceManager.GetString("EnterPermanentAddress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter phone number.
+        /// </summary>
+        public static string EnterPhoneNumber {
+            get {
+                return ResourceManager.GetString("EnterPhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 00.
+        /// </summary>
+        public static string ErrorCode00 {
+            get {
+                return ResourceManager.GetString("ErrorCode00", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 02.
+        /// </summary>
+        public static string ErrorCode02 {
+            get {
+                return ResourceManager.GetString("ErrorCode02", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 103.
+        /// </summary>
+        public static string ErrorCode103 {
+            get {
+                return ResourceManager.GetString("ErrorCode103", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 105.
+        /// </summary>
+        public static string ErrorCode105 {
+            get {
+                return ResourceManager.GetString("ErrorCode105", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 12.
+        /// </summary>
+        public static string ErrorCode12 {
+            get {
+                return ResourceManager.GetString("ErrorCode12", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 22.
+        /// </summary>
+        public static string ErrorCode22 {
+            get {
+                return ResourceManager.GetString("ErrorCode22", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 26.
+        /// </summary>
+        public static string ErrorCode26 {
+            get {
+                return ResourceManager.GetString("ErrorCode26", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 33.
+        /// </summary>
+        public static string ErrorCode33 {
+            get {
+                return ResourceManager.GetString("ErrorCode33", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 35.
+        /// </summary>
+        public static string ErrorCode35 {
+            get {
+                return ResourceManager.GetString("ErrorCode35", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 69.
+        /// </summary>
+        public static string ErrorCode69 {
+            get {
+                return ResourceManager.GetString("ErrorCode69", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 92.
+        /// </summary>
+        public static string ErrorCode92 {
+            get {
+                return ResourceManager.GetString("ErrorCode92", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 93.
+        /// </summary>
+        public static string ErrorCode93 {
+            get {
+                return ResourceManager.GetString("ErrorCode93", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 94.
+        /// </summary>
+        public static string ErrorCode94 {
+            get {
+                return ResourceManager.GetString("ErrorCode94", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 95.
+        /// </summary>
+        public static string ErrorCode95 {
+            get {
+                return ResourceManager.GetString("ErrorCode95", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 96.
+        /// </summary>
+        public static string ErrorCode96 {
+            get {
+                return ResourceManager.GetString("ErrorCode96", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 980.
+        /// </summary>
+        public static string ErrorCode980 {
+            get {
+                return ResourceManager.GetString("ErrorCode980", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 981.
+        /// </summary>
+        public static string ErrorCode981 {
+            get {
+                return ResourceManager.GetString("ErrorCode981", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error code 982.
+        /// </summary>
+        public static string ErrorCode982 {
+            get {
+                return ResourceManager.GetString("ErrorCode982", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error has occured.
+        /// </summary>
+        public static string ErrorHasOccured {
+            get {
+                return ResourceManager.GetString("ErrorHasOccured", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error has occurred, please try again..
+        /// </summary>
+        public static string ErrorHasOccuredPleaseTryAgain {
+            get {
+                return ResourceManager.GetString("ErrorHasOccuredPleaseTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error has occured while page navigation please try again.
+        /// </summary>
+        public static string ErrorHasOccuredWhilePageNavigationPleaseTryAgain {
+            get {
+                return ResourceManager.GetString("ErrorHasOccuredWhilePageNavigationPleaseTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error message for hotel and evisa general API.
+        /// </summary>
+        public static string ErrorMessageForHotelAndEvisaGeneralAPI {
+            get {
+                return ResourceManager.GetString("ErrorMessageForHotelAndEvisaGeneralAPI", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error while creating directory.
+        /// </summary>
+        public static string ErrorWhileCreatingDirectory {
+            get {
+                return ResourceManager.GetString("ErrorWhileCreatingDirectory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error while getting trip details.
+        /// </summary>
+        public static string ErrorWhileGettingTripDetails {
+            get {
+                return ResourceManager.GetString("ErrorWhileGettingTripDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error while updating passenger details.
+        /// </summary>
+        public static string ErrorWhileUpdatingPassengerDetails {
+            get {
+                return ResourceManager.GetString("ErrorWhileUpdatingPassengerDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopian airlines news.
+        /// </summary>
+        public static string EthiopianAirlinesNews {
+            get {
+                return ResourceManager.GetString("EthiopianAirlinesNews", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopian airlines special offers like price discounts holiday packages.
+        /// </summary>
+        public static string EthiopianAirlinesSpecialOffersLikePriceDiscountsHolidayPackages {
+            get {
+                return ResourceManager.GetString("EthiopianAirlinesSpecialOffersLikePriceDiscountsHolidayPackages", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopian global call center.
+        /// </summary>
+        public static string EthiopianGlobalCallCenter {
+            get {
+                return ResourceManager.GetString("EthiopianGlobalCallCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopian holiday.
+        /// </summary>
+        public static string EthiopianHoliday {
+            get {
+                return ResourceManager.GetString("EthiopianHoliday", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopian news.
+        /// </summary>
+        public static string EthiopianNews {
+            get {
+                return ResourceManager.GetString("EthiopianNews", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ethiopiane visa.
+        /// </summary>
+        public static string EthiopianeVisa {
+            get {
+                return ResourceManager.GetString("EthiopianeVisa", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Evening.
+        /// </summary>
+        public static string Evening {
+            get {
+                return ResourceManager.GetString("Evening", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exceed number of passengers.
+        /// </summary>
+        public static string ExceedNumberOfPassengers {
+            get {
+                return ResourceManager.GetString("ExceedNumberOfPassengers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Excessbaggage rate.
+        /// </summary>
+        public static string ExcessbaggageRate {
+            get {
+                return ResourceManager.GetString("ExcessbaggageRate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exchange not applicable.
+        /// </summary>
+        public static string ExchangeNotApplicable {
+            get {
+                return ResourceManager.GetString("ExchangeNotApplicable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An exchange request already exists with ticket number {0}..
+        /// </summary>
+        public static string ExchangeRequestAlreadyExistsWithTicketNumber {
+            get {
+                return ResourceManager.GetString("ExchangeRequestAlreadyExistsWithTicketNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Expiry date.
+        /// </summary>
+        public static string ExpiryDate {
+            get {
+                return ResourceManager.GetString("ExpiryDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Expiry date is required.
+        /// </summary>
+        public static string ExpiryDateIsRequired {
+            get {
+                return ResourceManager.GetString("ExpiryDateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Facilitation document.
+        /// </summary>
+        public static string FacilitationDocument {
+            get {
+                return ResourceManager.GetString("FacilitationDocument", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed perform action.
+        /// </summary>
+        public static string FailedPerformAction {
+            get {
+                return ResourceManager.GetString("FailedPerformAction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to initalizing flight.
+        /// </summary>
+        public static string FailedToInitalizingFlight {
+            get {
+                return ResourceManager.GetString("FailedToInitalizingFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to initializing passenger info.
+        /// </summary>
+        public static string FailedToInitializingPassengerInfo {
+            get {
+                return ResourceManager.GetString("FailedToInitializingPassengerInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fare rules.
+        /// </summary>
+        public static string FareRules {
+            get {
+                return ResourceManager.GetString("FareRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fare to be refunded.
+        /// </summary>
+        public static string FareToBeRefunded {
+            get {
+                return ResourceManager.GetString("FareToBeRefunded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to February.
+        /// </summary>
+        public static string February {
+            get {
+                return ResourceManager.GetString("February", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to February.
+        /// </summary>
+        public static string FebruaryET {
+            get {
+                return ResourceManager.GetString("FebruaryET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feed back.
+        /// </summary>
+        public static string FeedBack {
+            get {
+                return ResourceManager.GetString("FeedBack", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feed back is required.
+        /// </summary>
+        public static string FeedBackIsRequired {
+            get {
+                return ResourceManager.GetString("FeedBackIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feel addis title.
+        /// </summary>
+        public static string FeelAddisTitle {
+            get {
+                return ResourceManager.GetString("FeelAddisTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Female.
+        /// </summary>
+        public static string Female {
+            get {
+                return ResourceManager.GetString("Female", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File download failed.
+        /// </summary>
+        public static string FileDownloadFailed {
+            get {
+                return ResourceManager.GetString("FileDownloadFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File must be PDF format.
+        /// </summary>
+        public static string FileMustBePDFFormat {
+            get {
+                return ResourceManager.GetString("FileMustBePDFFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File not selected.
+        /// </summary>
+        public static string FileNotSelected {
+            get {
+                return ResourceManager.GetString("FileNotSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filters.
+        /// </summary>
+        public static string Filters {
+            get {
+                return ResourceManager.GetString("Filters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Find flights.
+        /// </summary>
+        public static string FindFlights {
+            get {
+                return ResourceManager.GetString("FindFlights", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Find next flight.
+        /// </summary>
+        public static string FindNextFlight {
+            get {
+                return ResourceManager.GetString("FindNextFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fireworks.
+        /// </summary>
+        public static string Fireworks {
+            get {
+                return ResourceManager.GetString("Fireworks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First.
+        /// </summary>
+        public static string First {
+            get {
+                return ResourceManager.GetString("First", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First class.
+        /// </summary>
+        public static string FirstClass {
+            get {
+                return ResourceManager.GetString("FirstClass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name.
+        /// </summary>
+        public static string FirstName {
+            get {
+                return ResourceManager.GetString("FirstName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name can not be to short.
+        /// </summary>
+        public static string FirstNameCanNotBeToShort {
+            get {
+                return ResourceManager.GetString("FirstNameCanNotBeToShort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name is required.
+        /// </summary>
+        public static string FirstNameIsRequired {
+            get {
+                return ResourceManager.GetString("FirstNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name must contain alphanumeric characters.
+        /// </summary>
+        public static string FirstNameMustContainAlphanumericCharacters {
+            get {
+                return ResourceManager.GetString("FirstNameMustContainAlphanumericCharacters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name *.
+        /// </summary>
+        public static string FirstName_Star {
+            get {
+                return ResourceManager.GetString("FirstName_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flammable liquids or solids.
+        /// </summary>
+        public static string FlammableLiquidsOrSolids {
+            get {
+                return ResourceManager.GetString("FlammableLiquidsOrSolids", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight date.
+        /// </summary>
+        public static string FlightDate {
+            get {
+                return ResourceManager.GetString("FlightDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight date selected.
+        /// </summary>
+        public static string FlightDateSelected {
+            get {
+                return ResourceManager.GetString("FlightDateSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight details.
+        /// </summary>
+        public static string FlightDetails {
+            get {
+                return ResourceManager.GetString("FlightDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight not business class.
+        /// </summary>
+        public static string FlightNotBusinessClass {
+            get {
+                return ResourceManager.GetString("FlightNotBusinessClass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight not checked in do you want to check in.
+        /// </summary>
+        public static string FlightNotCheckedInDoYouWantToCheckIn {
+            get {
+                return ResourceManager.GetString("FlightNotCheckedInDoYouWantToCheckIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight not eligible for plus grade.
+        /// </summary>
+        public static string FlightNotEligibleForPlusGrade {
+            get {
+                return ResourceManager.GetString("FlightNotEligibleForPlusGrade", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight number.
+        /// </summary>
+        public static string FlightNumber {
+            get {
+                return ResourceManager.GetString("FlightNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight number is required.
+        /// </summary>
+        public static string FlightNumberIsRequired {
+            get {
+                return ResourceManager.GetString("FlightNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight number must be a number between 100 and 999.
+        /// </summary>
+        public static string FlightNumberMustBeANumberBetween100And999 {
+            get {
+                return ResourceManager.GetString("FlightNumberMustBeANumberBetween100And999", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight number should be.
+        /// </summary>
+        public static string FlightNumberShouldBe {
+            get {
+                return ResourceManager.GetString("FlightNumberShouldBe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight sector is required.
+        /// </summary>
+        public static string FlightSectorIsRequired {
+            get {
+                return ResourceManager.GetString("FlightSectorIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight selector.
+        /// </summary>
+        public static string FlightSelector {
+            get {
+                return ResourceManager.GetString("FlightSelector", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight status.
+        /// </summary>
+        public static string FlightStatus {
+            get {
+                return ResourceManager.GetString("FlightStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fligth time.
+        /// </summary>
+        public static string FligthTime {
+            get {
+                return ResourceManager.GetString("FligthTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to For more information.
+        /// </summary>
+        public static string For_more_Information {
+            get {
+                return ResourceManager.GetString("For_more_Information", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Free.
+        /// </summary>
+        public static string Free {
+            get {
+                return ResourceManager.GetString("Free", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Free seat.
+        /// </summary>
+        public static string FreeSeat {
+            get {
+                return ResourceManager.GetString("FreeSeat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to French.
+        /// </summary>
+        public static string French {
+            get {
+                return ResourceManager.GetString("French", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer.
+        /// </summary>
+        public static string FrequentFlyer {
+            get {
+                return ResourceManager.GetString("FrequentFlyer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer can not be too short.
+        /// </summary>
+        public static string FrequentFlyerCanNotBeTooShort {
+            get {
+                return ResourceManager.GetString("FrequentFlyerCanNotBeTooShort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer no is required.
+        /// </summary>
+        public static string FrequentFlyerNoIsRequired {
+            get {
+                return ResourceManager.GetString("FrequentFlyerNoIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer number.
+        /// </summary>
+        public static string FrequentFlyerNumber {
+            get {
+                return ResourceManager.GetString("FrequentFlyerNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer number is required.
+        /// </summary>
+        public static string FrequentFlyerNumberIsRequired {
+            get {
+                return ResourceManager.GetString("FrequentFlyerNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer number *.
+        /// </summary>
+        public static string FrequentFlyerNumber_Star {
+            get {
+                return ResourceManager.GetString("FrequentFlyerNumber_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer program.
+        /// </summary>
+        public static string FrequentFlyerProgram {
+            get {
+                return ResourceManager.GetString("FrequentFlyerProgram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer program is required.
+        /// </summary>
+        public static string FrequentFlyerProgramIsRequired {
+            get {
+                return ResourceManager.GetString("FrequentFlyerProgramIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent flyer successfully added.
+        /// </summary>
+        public static string FrequentFlyerSuccessfullyAdded {
+            get {
+                return ResourceManager.GetString("FrequentFlyerSuccessfullyAdded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent traveller error.
+        /// </summary>
+        public static string FrequentTravellerError {
+            get {
+                return ResourceManager.GetString("FrequentTravellerError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fri.
+        /// </summary>
+        public static string Fri {
+            get {
+                return ResourceManager.GetString("Fri", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to From.
+        /// </summary>
+        public static string From {
+            get {
+                return ResourceManager.GetString("From", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to From gallery.
+        /// </summary>
+        public static string FromGallery {
+            get {
+                return ResourceManager.GetString("FromGallery", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to From *.
+        /// </summary>
+        public static string From_Star {
+            get {
+                return ResourceManager.GetString("From_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full name.
+        /// </summary>
+        public static string FullName {
+            get {
+                return ResourceManager.GetString("FullName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full name is required.
+        /// </summary>
+        public static string FullNameIsRequired {
+            get {
+                return ResourceManager.GetString("FullNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full name should have min 2 max 30.
+        /// </summary>
+        public static string FullNameShouldHaveMin2Max30 {
+            get {
+                return ResourceManager.GetString("FullNameShouldHaveMin2Max30", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full name should have minimum 2 and maximum 90 character.
+        /// </summary>
+        public static string FullNameShouldHaveMinimum2AndMaximum90Character {
+            get {
+                return ResourceManager.GetString("FullNameShouldHaveMinimum2AndMaximum90Character", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full name *.
+        /// </summary>
+        public static string FullName_Star {
+            get {
+                return ResourceManager.GetString("FullName_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gender is required.
+        /// </summary>
+        public static string GenderIsRequired {
+            get {
+                return ResourceManager.GetString("GenderIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gold.
+        /// </summary>
+        public static string Gold {
+            get {
+                return ResourceManager.GetString("Gold", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Group checkin info.
+        /// </summary>
+        public static string GroupCheckinInfo {
+            get {
+                return ResourceManager.GetString("GroupCheckinInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hold and pay later.
+        /// </summary>
+        public static string HoldAndPayLater {
+            get {
+                return ResourceManager.GetString("HoldAndPayLater", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hold and paylater option information.
+        /// </summary>
+        public static string HoldAndPaylaterOptionInformation {
+            get {
+                return ResourceManager.GetString("HoldAndPaylaterOptionInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Home.
+        /// </summary>
+        public static string Home {
+            get {
+                return ResourceManager.GetString("Home", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Home number.
+        /// </summary>
+        public static string HomeNumber {
+            get {
+                return ResourceManager.GetString("HomeNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Home page static image description.
+        /// </summary>
+        public static string HomePageStaticImageDescription {
+            get {
+                return ResourceManager.GetString("HomePageStaticImageDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Home page static image heading.
+        /// </summary>
+        public static string HomePageStaticImageHeading {
+            get {
+                return ResourceManager.GetString("HomePageStaticImageHeading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hotel voucher.
+        /// </summary>
+        public static string HotelVoucher {
+            get {
+                return ResourceManager.GetString("HotelVoucher", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hour.
+        /// </summary>
+        public static string Hour {
+            get {
+                return ResourceManager.GetString("Hour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hours.
+        /// </summary>
+        public static string Hours {
+            get {
+                return ResourceManager.GetString("Hours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Household cleaners.
+        /// </summary>
+        public static string HouseholdCleaners {
+            get {
+                return ResourceManager.GetString("HouseholdCleaners", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I agree.
+        /// </summary>
+        public static string IAgree {
+            get {
+                return ResourceManager.GetString("IAgree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to In route.
+        /// </summary>
+        public static string IN_ROUTE {
+            get {
+                return ResourceManager.GetString("IN_ROUTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Image selected.
+        /// </summary>
+        public static string ImageSelected {
+            get {
+                return ResourceManager.GetString("ImageSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to In bound trip summery.
+        /// </summary>
+        public static string InBoundTripSummery {
+            get {
+                return ResourceManager.GetString("InBoundTripSummery", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Incomplete input please enter all passenger details.
+        /// </summary>
+        public static string IncompleteInputPleaseEnterAllPassengerDetails {
+            get {
+                return ResourceManager.GetString("IncompleteInputPleaseEnterAllPassengerDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Incomplete input please enter all passenger information.
+        /// </summary>
+        public static string IncompleteInputPleaseEnterAllPassengerInformation {
+            get {
+                return ResourceManager.GetString("IncompleteInputPleaseEnterAllPassengerInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Incomplete passengers details please try again.
+        /// </summary>
+        public static string IncompletePassengersDetailsPleaseTryAgain {
+            get {
+                return ResourceManager.GetString("IncompletePassengersDetailsPleaseTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Infant.
+        /// </summary>
+        public static string Infant {
+            get {
+                return ResourceManager.GetString("Infant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Infants.
+        /// </summary>
+        public static string Infants {
+            get {
+                return ResourceManager.GetString("Infants", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Information.
+        /// </summary>
+        public static string Information {
+            get {
+                return ResourceManager.GetString("Information", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid booking reference.
+        /// </summary>
+        public static string InvalidBookingReference {
+            get {
+                return ResourceManager.GetString("InvalidBookingReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid city.
+        /// </summary>
+        public static string InvalidCity {
+            get {
+                return ResourceManager.GetString("InvalidCity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid contact relationship.
+        /// </summary>
+        public static string InvalidContactRelationship {
+            get {
+                return ResourceManager.GetString("InvalidContactRelationship", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid date selected.
+        /// </summary>
+        public static string InvalidDateSelected {
+            get {
+                return ResourceManager.GetString("InvalidDateSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid day.
+        /// </summary>
+        public static string InvalidDay {
+            get {
+                return ResourceManager.GetString("InvalidDay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid input.
+        /// </summary>
+        public static string InvalidInput {
+            get {
+                return ResourceManager.GetString("InvalidInput", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid month.
+        /// </summary>
+        public static string InvalidMonth {
+            get {
+                return ResourceManager.GetString("InvalidMonth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid PNR, the PNR should be six digits or letters..
+        /// </summary>
+        public static string InvalidPNRPNRShouldBeSixDigitLetters {
+            get {
+                return ResourceManager.GetString("InvalidPNRPNRShouldBeSixDigitLetters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid postal code.
+        /// </summary>
+        public static string InvalidPostalCode {
+            get {
+                return ResourceManager.GetString("InvalidPostalCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid state.
+        /// </summary>
+        public static string InvalidState {
+            get {
+                return ResourceManager.GetString("InvalidState", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid street address code.
+        /// </summary>
+        public static string InvalidStreetAddressCode {
+            get {
+                return ResourceManager.GetString("InvalidStreetAddressCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid URI.
+        /// </summary>
+        public static string InvalidURI {
+            get {
+                return ResourceManager.GetString("InvalidURI", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is aready selected on.
+        /// </summary>
+        public static string IsAreadySelectedOn {
+            get {
+                return ResourceManager.GetString("IsAreadySelectedOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Issue date.
+        /// </summary>
+        public static string IssueDate {
+            get {
+                return ResourceManager.GetString("IssueDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Issuing country.
+        /// </summary>
+        public static string IssuingCountry {
+            get {
+                return ResourceManager.GetString("IssuingCountry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Issuing country is required.
+        /// </summary>
+        public static string IssuingCountryIsRequired {
+            get {
+                return ResourceManager.GetString("IssuingCountryIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to It looks like you have gone offline.
+        /// </summary>
+        public static string ItLooksLikeYouHaveGoneOffline {
+            get {
+                return ResourceManager.GetString("ItLooksLikeYouHaveGoneOffline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Italiano.
+        /// </summary>
+        public static string Italiano {
+            get {
+                return ResourceManager.GetString("Italiano", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Item.
+        /// </summary>
+        public static string Item {
+            get {
+                return ResourceManager.GetString("Item", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Item successfully deleted.
+        /// </summary>
+        public static string ItemSuccessfullyDeleted {
+            get {
+                return ResourceManager.GetString("ItemSuccessfullyDeleted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Items already purchased.
+        /// </summary>
+        public static string ItemsAlreadyPurchased {
+            get {
+                return ResourceManager.GetString("ItemsAlreadyPurchased", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Jcb.
+        /// </summary>
+        public static string JCB {
+            get {
+                return ResourceManager.GetString("JCB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to January.
+        /// </summary>
+        public static string January {
+            get {
+                return ResourceManager.GetString("January", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to January.
+        /// </summary>
+        public static string JanuaryET {
+            get {
+                return ResourceManager.GetString("JanuaryET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Japanese.
+        /// </summary>
+        public static string Japanese {
+            get {
+                return ResourceManager.GetString("Japanese", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to July.
+        /// </summary>
+        public static string July {
+            get {
+                return ResourceManager.GetString("July", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to July.
+        /// </summary>
+        public static string JulyET {
+            get {
+                return ResourceManager.GetString("JulyET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to June.
+        /// </summary>
+        public static string June {
+            get {
+                return ResourceManager.GetString("June", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to June.
+        /// </summary>
+        public static string JuneET {
+            get {
+                return ResourceManager.GetString("JuneET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Korea.
+        /// </summary>
+        public static string Korea {
+            get {
+                return ResourceManager.GetString("Korea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Language.
+        /// </summary>
+        public static string Language {
+            get {
+                return ResourceManager.GetString("Language", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name.
+        /// </summary>
+        public static string LastName {
+            get {
+                return ResourceManager.GetString("LastName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name can not be too short.
+        /// </summary>
+        public static string LastNameCanNotBeTooShort {
+            get {
+                return ResourceManager.GetString("LastNameCanNotBeTooShort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name is required.
+        /// </summary>
+        public static string LastNameIsRequired {
+            get {
+                return ResourceManager.GetString("LastNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name must contain alphanumeric characters.
+        /// </summary>
+        public static string LastNameMustContainAlphanumericCharacters {
+            get {
+                return ResourceManager.GetString("LastNameMustContainAlphanumericCharacters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name *.
+        /// </summary>
+        public static string LastName_Star {
+            get {
+                return ResourceManager.GetString("LastName_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last refreshed {0} ago.
+        /// </summary>
+        public static string LastRefrheshdNTimeAgo {
+            get {
+                return ResourceManager.GetString("LastRefrheshdNTimeAgo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Late meal order.
+        /// </summary>
+        public static string LateMealOrder {
+            get {
+                return ResourceManager.GetString("LateMealOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Latest promotions and offers.
+        /// </summary>
+        public static string LatestPromotionsAndOffers {
+            get {
+                return ResourceManager.GetString("LatestPromotionsAndOffers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Latest promotions and offers to earn and redeem miles on ethiopian its partners.
+        /// </summary>
+        public static string LatestPromotionsAndOffersToEarnAndRedeemMilesOnEthiopianItsPartners {
+            get {
+                return ResourceManager.GetString("LatestPromotionsAndOffersToEarnAndRedeemMilesOnEthiopianItsPartners", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length is.
+        /// </summary>
+        public static string LengthIs {
+            get {
+                return ResourceManager.GetString("LengthIs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lessdetail.
+        /// </summary>
+        public static string Lessdetail {
+            get {
+                return ResourceManager.GetString("Lessdetail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Loading.
+        /// </summary>
+        public static string Loading {
+            get {
+                return ResourceManager.GetString("Loading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Log in.
+        /// </summary>
+        public static string LogIn {
+            get {
+                return ResourceManager.GetString("LogIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Log out.
+        /// </summary>
+        public static string LogOut {
+            get {
+                return ResourceManager.GetString("LogOut", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Loyalty program.
+        /// </summary>
+        public static string LoyaltyProgram {
+            get {
+                return ResourceManager.GetString("LoyaltyProgram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Male.
+        /// </summary>
+        public static string Male {
+            get {
+                return ResourceManager.GetString("Male", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Manage my trip.
+        /// </summary>
+        public static string ManageMyTrip {
+            get {
+                return ResourceManager.GetString("ManageMyTrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to March.
+        /// </summary>
+        public static string March {
+            get {
+                return ResourceManager.GetString("March", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to March.
+        /// </summary>
+        public static string MarchET {
+            get {
+                return ResourceManager.GetString("MarchET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Masked pin.
+        /// </summary>
+        public static string MaskedPin {
+            get {
+                return ResourceManager.GetString("MaskedPin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Master card.
+        /// </summary>
+        public static string MasterCard {
+            get {
+                return ResourceManager.GetString("MasterCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Max quantity per passenger.
+        /// </summary>
+        public static string MaxQuantityPerPassenger {
+            get {
+                return ResourceManager.GetString("MaxQuantityPerPassenger", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to May.
+        /// </summary>
+        public static string May {
+            get {
+                return ResourceManager.GetString("May", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to May.
+        /// </summary>
+        public static string MayET {
+            get {
+                return ResourceManager.GetString("MayET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Meal request.
+        /// </summary>
+        public static string MealRequest {
+            get {
+                return ResourceManager.GetString("MealRequest", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Meal request *.
+        /// </summary>
+        public static string MealRequest_Star {
+            get {
+                return ResourceManager.GetString("MealRequest_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Member.
+        /// </summary>
+        public static string Member {
+            get {
+                return ResourceManager.GetString("Member", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Member id.
+        /// </summary>
+        public static string MemberId {
+            get {
+                return ResourceManager.GetString("MemberId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Member id *.
+        /// </summary>
+        public static string MemberId_Star {
+            get {
+                return ResourceManager.GetString("MemberId_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Membership id is required.
+        /// </summary>
+        public static string MembershipIdIsRequired {
+            get {
+                return ResourceManager.GetString("MembershipIdIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle name.
+        /// </summary>
+        public static string MiddleName {
+            get {
+                return ResourceManager.GetString("MiddleName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle name should have min 2 max 30.
+        /// </summary>
+        public static string MiddleNameShouldHaveMin2Max30 {
+            get {
+                return ResourceManager.GetString("MiddleNameShouldHaveMin2Max30", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mile calculation request is null.
+        /// </summary>
+        public static string MileCalculationRequestIsNull {
+            get {
+                return ResourceManager.GetString("MileCalculationRequestIsNull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mile tier status.
+        /// </summary>
+        public static string MileTierStatus {
+            get {
+                return ResourceManager.GetString("MileTierStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mile upgrade.
+        /// </summary>
+        public static string MileUpgrade {
+            get {
+                return ResourceManager.GetString("MileUpgrade", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mile upgrade allowed.
+        /// </summary>
+        public static string MileUpgradeAllowed {
+            get {
+                return ResourceManager.GetString("MileUpgradeAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mile welcome.
+        /// </summary>
+        public static string MileWelcome {
+            get {
+                return ResourceManager.GetString("MileWelcome", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Miles.
+        /// </summary>
+        public static string Miles {
+            get {
+                return ResourceManager.GetString("Miles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Miles expiry and tier progress.
+        /// </summary>
+        public static string MilesExpiryAndTierProgress {
+            get {
+                return ResourceManager.GetString("MilesExpiryAndTierProgress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Military id.
+        /// </summary>
+        public static string MilitaryId {
+            get {
+                return ResourceManager.GetString("MilitaryId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minelor airlines.
+        /// </summary>
+        public static string MinelorAirlines {
+            get {
+                return ResourceManager.GetString("MinelorAirlines", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minute.
+        /// </summary>
+        public static string Minute {
+            get {
+                return ResourceManager.GetString("Minute", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minutes.
+        /// </summary>
+        public static string Minutes {
+            get {
+                return ResourceManager.GetString("Minutes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mobile number.
+        /// </summary>
+        public static string MobileNumber {
+            get {
+                return ResourceManager.GetString("MobileNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mon.
+        /// </summary>
+        public static string Mon {
+            get {
+                return ResourceManager.GetString("Mon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Month.
+        /// </summary>
+        public static string Month {
+            get {
+                return ResourceManager.GetString("Month", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Month is required.
+        /// </summary>
+        public static string MonthIsRequired {
+            get {
+                return ResourceManager.GetString("MonthIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to More.
+        /// </summary>
+        public static string More {
+            get {
+                return ResourceManager.GetString("More", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to More detail.
+        /// </summary>
+        public static string MoreDetail {
+            get {
+                return ResourceManager.GetString("MoreDetail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to More that five tracking not allowed.
+        /// </summary>
+        public static string MoreThatFiveTrackingNotAllowed {
+            get {
+                return ResourceManager.GetString("MoreThatFiveTrackingNotAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Morning.
+        /// </summary>
+        public static string Morning {
+            get {
+                return ResourceManager.GetString("Morning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Multi city.
+        /// </summary>
+        public static string MultiCity {
+            get {
+                return ResourceManager.GetString("MultiCity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to My profile.
+        /// </summary>
+        public static string MyProfile {
+            get {
+                return ResourceManager.GetString("MyProfile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to My trips.
+        /// </summary>
+        public static string MyTrips {
+            get {
+                return ResourceManager.GetString("MyTrips", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to NEXUS card.
+        /// </summary>
+        public static string NEXUSCard {
+            get {
+                return ResourceManager.GetString("NEXUSCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not departed.
+        /// </summary>
+        public static string NOT_DEPARTED {
+            get {
+                return ResourceManager.GetString("NOT_DEPARTED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name on the ticket.
+        /// </summary>
+        public static string NameOnTheTicket {
+            get {
+                return ResourceManager.GetString("NameOnTheTicket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to National id.
+        /// </summary>
+        public static string NationalId {
+            get {
+                return ResourceManager.GetString("NationalId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nationality.
+        /// </summary>
+        public static string Nationality {
+            get {
+                return ResourceManager.GetString("Nationality", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nationality is required.
+        /// </summary>
+        public static string NationalityIsRequired {
+            get {
+                return ResourceManager.GetString("NationalityIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nationality *.
+        /// </summary>
+        public static string Nationality_Star {
+            get {
+                return ResourceManager.GetString("Nationality_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New ethiopian airlines routes.
+        /// </summary>
+        public static string NewEthiopianAirlinesRoutes {
+            get {
+                return ResourceManager.GetString("NewEthiopianAirlinesRoutes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New image.
+        /// </summary>
+        public static string NewImage {
+            get {
+                return ResourceManager.GetString("NewImage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New password.
+        /// </summary>
+        public static string NewPassword {
+            get {
+                return ResourceManager.GetString("NewPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New program features and important selro ria program changes.
+        /// </summary>
+        public static string NewProgramFeaturesAndImportantSelroRiaProgramChanges {
+            get {
+                return ResourceManager.GetString("NewProgramFeaturesAndImportantSelroRiaProgramChanges", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New travel date.
+        /// </summary>
+        public static string NewTravelDate {
+            get {
+                return ResourceManager.GetString("NewTravelDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New travel date is required.
+        /// </summary>
+        public static string NewTravelDateIsRequired {
+            get {
+                return ResourceManager.GetString("NewTravelDateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Next.
+        /// </summary>
+        public static string Next {
+            get {
+                return ResourceManager.GetString("Next", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Night.
+        /// </summary>
+        public static string Night {
+            get {
+                return ResourceManager.GetString("Night", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        public static string No {
+            get {
+                return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No airport found.
+        /// </summary>
+        public static string NoAirportFound {
+            get {
+                return ResourceManager.GetString("NoAirportFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No airport found please check your internet connection.
+        /// </summary>
+        public static string NoAirportFoundPleaseCheckYourInternetConnection {
+            get {
+                return ResourceManager.GetString("NoAirportFoundPleaseCheckYourInternetConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No available airport.
+        /// </summary>
+        public static string NoAvailableAirport {
+            get {
+                return ResourceManager.GetString("NoAvailableAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No camera available.
+        /// </summary>
+        public static string NoCameraAvailable {
+            get {
+                return ResourceManager.GetString("NoCameraAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No countries found.
+        /// </summary>
+        public static string NoCountriesFound {
+            get {
+                return ResourceManager.GetString("NoCountriesFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No data found.
+        /// </summary>
+        public static string NoDataFound {
+            get {
+                return ResourceManager.GetString("NoDataFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No favorite airport found.
+        /// </summary>
+        public static string NoFavoriteAirportFound {
+            get {
+                return ResourceManager.GetString("NoFavoriteAirportFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No favorite airport found please check your internet connection.
+        /// </summary>
+        public static string NoFavoriteAirportFoundPleaseCheckYourInternetConnection {
+            get {
+                return ResourceManager.GetString("NoFavoriteAirportFoundPleaseCheckYourInternetConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No file choosen.
+        /// </summary>
+        public static string NoFileChoosen {
+            get {
+                return ResourceManager.GetString("NoFileChoosen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No file with extention JPGPNGPDF and JPEG.
+        /// </summary>
+        public static string NoFileWithExtentionJPGPNGPDFAndJPEG {
+            get {
+                return ResourceManager.GetString("NoFileWithExtentionJPGPNGPDFAndJPEG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No internet message.
+        /// </summary>
+        public static string NoInternetMessage {
+            get {
+                return ResourceManager.GetString("NoInternetMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No internet title.
+        /// </summary>
+        public static string NoInternetTitle {
+            get {
+                return ResourceManager.GetString("NoInternetTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No item found to deleted.
+        /// </summary>
+        public static string NoItemFoundToDeleted {
+            get {
+                return ResourceManager.GetString("NoItemFoundToDeleted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No match data found.
+        /// </summary>
+        public static string NoMatchDataFound {
+            get {
+                return ResourceManager.GetString("NoMatchDataFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No notification found.
+        /// </summary>
+        public static string NoNotificationFound {
+            get {
+                return ResourceManager.GetString("NoNotificationFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No payment method found please try again.
+        /// </summary>
+        public static string NoPaymentMethodFoundPleaseTryAgain {
+            get {
+                return ResourceManager.GetString("NoPaymentMethodFoundPleaseTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No recent activity found.
+        /// </summary>
+        public static string NoRecentActivityFound {
+            get {
+                return ResourceManager.GetString("NoRecentActivityFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No recent flight to delete.
+        /// </summary>
+        public static string NoRecentFlightToDelete {
+            get {
+                return ResourceManager.GetString("NoRecentFlightToDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No seat has been selected.
+        /// </summary>
+        public static string NoSeatHasBeenSelected {
+            get {
+                return ResourceManager.GetString("NoSeatHasBeenSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No seat info available for this booking reference.
+        /// </summary>
+        public static string NoSeatInfoAvailableForThisBookingReference {
+            get {
+                return ResourceManager.GetString("NoSeatInfoAvailableForThisBookingReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No seat info found for this segment please select for the others.
+        /// </summary>
+        public static string NoSeatInfoFoundForThisSegmentPleaseSelectForTheOthers {
+            get {
+                return ResourceManager.GetString("NoSeatInfoFoundForThisSegmentPleaseSelectForTheOthers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No thanks.
+        /// </summary>
+        public static string NoThanks {
+            get {
+                return ResourceManager.GetString("NoThanks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nonstop.
+        /// </summary>
+        public static string Nonstop {
+            get {
+                return ResourceManager.GetString("Nonstop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not all ancillaries purchased.
+        /// </summary>
+        public static string NotAllAncillariesPurchased {
+            get {
+                return ResourceManager.GetString("NotAllAncillariesPurchased", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not allowed.
+        /// </summary>
+        public static string NotAllowed {
+            get {
+                return ResourceManager.GetString("NotAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not europe flight.
+        /// </summary>
+        public static string NotEuropeFlight {
+            get {
+                return ResourceManager.GetString("NotEuropeFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not member.
+        /// </summary>
+        public static string NotMember {
+            get {
+                return ResourceManager.GetString("NotMember", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not middle east flight.
+        /// </summary>
+        public static string NotMiddleEastFlight {
+            get {
+                return ResourceManager.GetString("NotMiddleEastFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not selected.
+        /// </summary>
+        public static string NotSelected {
+            get {
+                return ResourceManager.GetString("NotSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not ticketed.
+        /// </summary>
+        public static string NotTicketed {
+            get {
+                return ResourceManager.GetString("NotTicketed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not yet selected.
+        /// </summary>
+        public static string NotYetSelected {
+            get {
+                return ResourceManager.GetString("NotYetSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Note.
+        /// </summary>
+        public static string Note {
+            get {
+                return ResourceManager.GetString("Note", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Notification.
+        /// </summary>
+        public static string Notification {
+            get {
+                return ResourceManager.GetString("Notification", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Notification setting.
+        /// </summary>
+        public static string NotificationSetting {
+            get {
+                return ResourceManager.GetString("NotificationSetting", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to November.
+        /// </summary>
+        public static string November {
+            get {
+                return ResourceManager.GetString("November", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to November.
+        /// </summary>
+        public static string NovemberET {
+            get {
+                return ResourceManager.GetString("NovemberET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to October.
+        /// </summary>
+        public static string October {
+            get {
+                return ResourceManager.GetString("October", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to October.
+        /// </summary>
+        public static string OctoberET {
+            get {
+                return ResourceManager.GetString("OctoberET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offline.
+        /// </summary>
+        public static string Offline {
+            get {
+                return ResourceManager.GetString("Offline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OK.
+        /// </summary>
+        public static string Ok {
+            get {
+                return ResourceManager.GetString("Ok", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ok button text.
+        /// </summary>
+        public static string OkButtonText {
+            get {
+                return ResourceManager.GetString("OkButtonText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Okey.
+        /// </summary>
+        public static string Okey {
+            get {
+                return ResourceManager.GetString("Okey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Old password.
+        /// </summary>
+        public static string OldPassword {
+            get {
+                return ResourceManager.GetString("OldPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to One way.
+        /// </summary>
+        public static string OneWay {
+            get {
+                return ResourceManager.GetString("OneWay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only premium seats are displayed because seat bundle has been selected.
+        /// </summary>
+        public static string OnlyPremiumSeatsAreDisplayedBecauseSeatBundleHasBeenSelected {
+            get {
+                return ResourceManager.GetString("OnlyPremiumSeatsAreDisplayedBecauseSeatBundleHasBeenSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oops error message.
+        /// </summary>
+        public static string OopsErrorMessage {
+            get {
+                return ResourceManager.GetString("OopsErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Optional.
+        /// </summary>
+        public static string Optional {
+            get {
+                return ResourceManager.GetString("Optional", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Order id is null.
+        /// </summary>
+        public static string OrderIdIsNull {
+            get {
+                return ResourceManager.GetString("OrderIdIsNull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orginal travel date.
+        /// </summary>
+        public static string OrginalTravelDate {
+            get {
+                return ResourceManager.GetString("OrginalTravelDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Origin.
+        /// </summary>
+        public static string Origin {
+            get {
+                return ResourceManager.GetString("Origin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Original booking.
+        /// </summary>
+        public static string OriginalBooking {
+            get {
+                return ResourceManager.GetString("OriginalBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Original fare amount.
+        /// </summary>
+        public static string OriginalFareAmount {
+            get {
+                return ResourceManager.GetString("OriginalFareAmount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Original fare tax amount.
+        /// </summary>
+        public static string OriginalFareTaxAmount {
+            get {
+                return ResourceManager.GetString("OriginalFareTaxAmount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Original travel date is required.
+        /// </summary>
+        public static string OriginalTravelDateIsRequired {
+            get {
+                return ResourceManager.GetString("OriginalTravelDateIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Other.
+        /// </summary>
+        public static string Other {
+            get {
+                return ResourceManager.GetString("Other", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Out bound flight details.
+        /// </summary>
+        public static string OutBoundFlightDetails {
+            get {
+                return ResourceManager.GetString("OutBoundFlightDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Out bound trip summery.
+        /// </summary>
+        public static string OutBoundTripSummery {
+            get {
+                return ResourceManager.GetString("OutBoundTripSummery", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pdf.
+        /// </summary>
+        public static string PDF {
+            get {
+                return ResourceManager.GetString("PDF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PNBL with pnr error info.
+        /// </summary>
+        public static string PNBLWithPnrErrorInfo {
+            get {
+                return ResourceManager.GetString("PNBLWithPnrErrorInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PNR is copied.
+        /// </summary>
+        public static string PNRIsCopied {
+            get {
+                return ResourceManager.GetString("PNRIsCopied", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PNR not found.
+        /// </summary>
+        public static string PNRNotFound {
+            get {
+                return ResourceManager.GetString("PNRNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PNR not ticketed.
+        /// </summary>
+        public static string PNRNotTicketed {
+            get {
+                return ResourceManager.GetString("PNRNotTicketed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Prod.
+        /// </summary>
+        public static string PROD {
+            get {
+                return ResourceManager.GetString("PROD", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Page.
+        /// </summary>
+        public static string Page {
+            get {
+                return ResourceManager.GetString("Page", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paid but not ticketed.
+        /// </summary>
+        public static string PaidButNotTicketed {
+            get {
+                return ResourceManager.GetString("PaidButNotTicketed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paid membership card.
+        /// </summary>
+        public static string PaidMembershipCard {
+            get {
+                return ResourceManager.GetString("PaidMembershipCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partner airline is required.
+        /// </summary>
+        public static string PartnerAirlineIsRequired {
+            get {
+                return ResourceManager.GetString("PartnerAirlineIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partner airlines.
+        /// </summary>
+        public static string PartnerAirlines {
+            get {
+                return ResourceManager.GetString("PartnerAirlines", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passenger.
+        /// </summary>
+        public static string Passenger {
+            get {
+                return ResourceManager.GetString("Passenger", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passenger details sucessfully updated.
+        /// </summary>
+        public static string PassengerDetailsSucessfullyUpdated {
+            get {
+                return ResourceManager.GetString("PassengerDetailsSucessfullyUpdated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passenger not found.
+        /// </summary>
+        public static string PassengerNotFound {
+            get {
+                return ResourceManager.GetString("PassengerNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passenger type.
+        /// </summary>
+        public static string PassengerType {
+            get {
+                return ResourceManager.GetString("PassengerType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passengers email.
+        /// </summary>
+        public static string PassengersEmail {
+            get {
+                return ResourceManager.GetString("PassengersEmail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passport.
+        /// </summary>
+        public static string Passport {
+            get {
+                return ResourceManager.GetString("Passport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passport not selected.
+        /// </summary>
+        public static string PassportNotSelected {
+            get {
+                return ResourceManager.GetString("PassportNotSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Passport scanner.
+        /// </summary>
+        public static string PassportScanner {
+            get {
+                return ResourceManager.GetString("PassportScanner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Password is required.
+        /// </summary>
+        public static string PasswordIsRequired {
+            get {
+                return ResourceManager.GetString("PasswordIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Password should have at least six months of validity.
+        /// </summary>
+        public static string PasswordShouldHaveAtLeastSixMonthsOfValidity {
+            get {
+                return ResourceManager.GetString("PasswordShouldHaveAtLeastSixMonthsOfValidity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Password *.
+        /// </summary>
+        public static string Password_Star {
+            get {
+                return ResourceManager.GetString("Password_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pax name not match.
+        /// </summary>
+        public static string PaxNameNotMatch {
+            get {
+                return ResourceManager.GetString("PaxNameNotMatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pay at agent.
+        /// </summary>
+        public static string PayAtAgent {
+            get {
+                return ResourceManager.GetString("PayAtAgent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pay at airport.
+        /// </summary>
+        public static string PayAtAirport {
+            get {
+                return ResourceManager.GetString("PayAtAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment.
+        /// </summary>
+        public static string Payment {
+            get {
+                return ResourceManager.GetString("Payment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment details.
+        /// </summary>
+        public static string PaymentDetails {
+            get {
+                return ResourceManager.GetString("PaymentDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment info for booking {0}.
+        /// </summary>
+        public static string PaymentInfo {
+            get {
+                return ResourceManager.GetString("PaymentInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment info for payat agent.
+        /// </summary>
+        public static string PaymentInfoForPayatAgent {
+            get {
+                return ResourceManager.GetString("PaymentInfoForPayatAgent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment instruction.
+        /// </summary>
+        public static string PaymentInstruction {
+            get {
+                return ResourceManager.GetString("PaymentInstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment is successfull.
+        /// </summary>
+        public static string PaymentIsSuccessfull {
+            get {
+                return ResourceManager.GetString("PaymentIsSuccessfull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment option.
+        /// </summary>
+        public static string PaymentOption {
+            get {
+                return ResourceManager.GetString("PaymentOption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment option not found.
+        /// </summary>
+        public static string PaymentOptionNotFound {
+            get {
+                return ResourceManager.GetString("PaymentOptionNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment redirect URL is not found please try again.
+        /// </summary>
+        public static string PaymentRedirectURLIsNotFoundPleaseTryAgain {
+            get {
+                return ResourceManager.GetString("PaymentRedirectURLIsNotFoundPleaseTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paypal.
+        /// </summary>
+        public static string Paypal {
+            get {
+                return ResourceManager.GetString("Paypal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pe ys.
+        /// </summary>
+        public static string PeYs {
+            get {
+                return ResourceManager.GetString("PeYs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Per.
+        /// </summary>
+        public static string Per {
+            get {
+                return ResourceManager.GetString("Per", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Per item.
+        /// </summary>
+        public static string PerItem {
+            get {
+                return ResourceManager.GetString("PerItem", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Permanent resident card.
+        /// </summary>
+        public static string PermanentResidentCard {
+            get {
+                return ResourceManager.GetString("PermanentResidentCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone country code.
+        /// </summary>
+        public static string PhoneCountryCode {
+            get {
+                return ResourceManager.GetString("PhoneCountryCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone country code is required.
+        /// </summary>
+        public static string PhoneCountryCodeIsRequired {
+            get {
+                return ResourceManager.GetString("PhoneCountryCodeIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone number.
+        /// </summary>
+        public static string PhoneNumber {
+            get {
+                return ResourceManager.GetString("PhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone number is required.
+        /// </summary>
+        public static string PhoneNumberIsRequired {
+            get {
+                return ResourceManager.GetString("PhoneNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone number *.
+        /// </summary>
+        public static string PhoneNumber_Star {
+            get {
+                return ResourceManager.GetString("PhoneNumber_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone numbers must be numeric only.
+        /// </summary>
+        public static string PhoneNumbersMustBeNumericOnly {
+            get {
+                return ResourceManager.GetString("PhoneNumbersMustBeNumericOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Place passport infront of camera.
+        /// </summary>
+        public static string PlacePassportInfrontOfCamera {
+            get {
+                return ResourceManager.GetString("PlacePassportInfrontOfCamera", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Platinum.
+        /// </summary>
+        public static string Platinum {
+            get {
+                return ResourceManager.GetString("Platinum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please add ancillary to continue.
+        /// </summary>
+        public static string PleaseAddAncillaryToContinue {
+            get {
+                return ResourceManager.GetString("PleaseAddAncillaryToContinue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please agree the fare rule and term and condition.
+        /// </summary>
+        public static string PleaseAgreeTheFareRuleAndTermAndCondition {
+            get {
+                return ResourceManager.GetString("PleaseAgreeTheFareRuleAndTermAndCondition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please agree the terms and conditions.
+        /// </summary>
+        public static string PleaseAgreeTheTermsAndConditions {
+            get {
+                return ResourceManager.GetString("PleaseAgreeTheTermsAndConditions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please check the box.
+        /// </summary>
+        public static string PleaseCheckTheBox {
+            get {
+                return ResourceManager.GetString("PleaseCheckTheBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please check your card number or length.
+        /// </summary>
+        public static string PleaseCheckYourCardNumberOrLength {
+            get {
+                return ResourceManager.GetString("PleaseCheckYourCardNumberOrLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please confirm travel restriction.
+        /// </summary>
+        public static string PleaseConfirmTravelRestriction {
+            get {
+                return ResourceManager.GetString("PleaseConfirmTravelRestriction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please contact ethiopian airlines.
+        /// </summary>
+        public static string PleaseContactEthiopianAirlines {
+            get {
+                return ResourceManager.GetString("PleaseContactEthiopianAirlines", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please contact ethiopian airlines to continue the payment process.
+        /// </summary>
+        public static string PleaseContactEthiopianAirlinesToContinueThePaymentProcess {
+            get {
+                return ResourceManager.GetString("PleaseContactEthiopianAirlinesToContinueThePaymentProcess", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a valid date of birth.
+        /// </summary>
+        public static string PleaseEnterAValidDateOfBirth {
+            get {
+                return ResourceManager.GetString("PleaseEnterAValidDateOfBirth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please fill adult information.
+        /// </summary>
+        public static string PleaseFillAdultInformation {
+            get {
+                return ResourceManager.GetString("PleaseFillAdultInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please fill all required fields.
+        /// </summary>
+        public static string PleaseFillAllRequiredFields {
+            get {
+                return ResourceManager.GetString("PleaseFillAllRequiredFields", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please fill child information.
+        /// </summary>
+        public static string PleaseFillChildInformation {
+            get {
+                return ResourceManager.GetString("PleaseFillChildInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please fill infant information.
+        /// </summary>
+        public static string PleaseFillInfantInformation {
+            get {
+                return ResourceManager.GetString("PleaseFillInfantInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please note that this booking is not ticketed.
+        /// </summary>
+        public static string PleaseNoteThatThisBookingIsNotTicketed {
+            get {
+                return ResourceManager.GetString("PleaseNoteThatThisBookingIsNotTicketed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please provide a valid length for name.
+        /// </summary>
+        public static string PleaseProvideAValidLengthForName {
+            get {
+                return ResourceManager.GetString("PleaseProvideAValidLengthForName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please provide a valid phone number.
+        /// </summary>
+        public static string PleaseProvideAValidPhoneNumber {
+            get {
+                return ResourceManager.GetString("PleaseProvideAValidPhoneNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please provide valid characters only.
+        /// </summary>
+        public static string PleaseProvideValidCharactersOnly {
+            get {
+                return ResourceManager.GetString("PleaseProvideValidCharactersOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select a seat first.
+        /// </summary>
+        public static string PleaseSelectASeatFirst {
+            get {
+                return ResourceManager.GetString("PleaseSelectASeatFirst", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select atleast one passenger.
+        /// </summary>
+        public static string PleaseSelectAtleastOnePassenger {
+            get {
+                return ResourceManager.GetString("PleaseSelectAtleastOnePassenger", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select gender.
+        /// </summary>
+        public static string PleaseSelectGender {
+            get {
+                return ResourceManager.GetString("PleaseSelectGender", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select method of payment.
+        /// </summary>
+        public static string PleaseSelectMethodOfPayment {
+            get {
+                return ResourceManager.GetString("PleaseSelectMethodOfPayment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select other month.
+        /// </summary>
+        public static string PleaseSelectOtherMonth {
+            get {
+                return ResourceManager.GetString("PleaseSelectOtherMonth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select other passenger name.
+        /// </summary>
+        public static string PleaseSelectOtherPassengerName {
+            get {
+                return ResourceManager.GetString("PleaseSelectOtherPassengerName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please select payment option.
+        /// </summary>
+        public static string PleaseSelectPaymentOption {
+            get {
+                return ResourceManager.GetString("PleaseSelectPaymentOption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please try login again.
+        /// </summary>
+        public static string PleaseTryLoginAgain {
+            get {
+                return ResourceManager.GetString("PleaseTryLoginAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please update visa information.
+        /// </summary>
+        public static string PleaseUpdateVisaInformation {
+            get {
+                return ResourceManager.GetString("PleaseUpdateVisaInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please upload agreement letter and employee id.
+        /// </summary>
+        public static string PleaseUploadAgreementLetterAndEmployeeId {
+            get {
+                return ResourceManager.GetString("PleaseUploadAgreementLetterAndEmployeeId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please wait.
+        /// </summary>
+        public static string PleaseWait {
+            get {
+                return ResourceManager.GetString("PleaseWait", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pleasewait.
+        /// </summary>
+        public static string Pleasewait {
+            get {
+                return ResourceManager.GetString("Pleasewait", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plus grade reservation error.
+        /// </summary>
+        public static string PlusGradeReservationError {
+            get {
+                return ResourceManager.GetString("PlusGradeReservationError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Portuguese.
+        /// </summary>
+        public static string Portuguese {
+            get {
+                return ResourceManager.GetString("Portuguese", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Postal code.
+        /// </summary>
+        public static string PostalCode {
+            get {
+                return ResourceManager.GetString("PostalCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Postal code is required.
+        /// </summary>
+        public static string PostalCodeIsRequired {
+            get {
+                return ResourceManager.GetString("PostalCodeIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Postal code *.
+        /// </summary>
+        public static string PostalCode_Star {
+            get {
+                return ResourceManager.GetString("PostalCode_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Prefered airport.
+        /// </summary>
+        public static string PreferedAirport {
+            get {
+                return ResourceManager.GetString("PreferedAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Prefered airport required.
+        /// </summary>
+        public static string PreferedAirportRequired {
+            get {
+                return ResourceManager.GetString("PreferedAirportRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Premium seat.
+        /// </summary>
+        public static string PremiumSeat {
+            get {
+                return ResourceManager.GetString("PremiumSeat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Price.
+        /// </summary>
+        public static string Price {
+            get {
+                return ResourceManager.GetString("Price", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Priority checkin.
+        /// </summary>
+        public static string PriorityCheckin {
+            get {
+                return ResourceManager.GetString("PriorityCheckin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Priority checkin allowed.
+        /// </summary>
+        public static string PriorityCheckinAllowed {
+            get {
+                return ResourceManager.GetString("PriorityCheckinAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Processing your payment.
+        /// </summary>
+        public static string ProcessingYourPayment {
+            get {
+                return ResourceManager.GetString("ProcessingYourPayment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Promotional fares.
+        /// </summary>
+        public static string PromotionalFares {
+            get {
+                return ResourceManager.GetString("PromotionalFares", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Puagume.
+        /// </summary>
+        public static string PuagumeET {
+            get {
+                return ResourceManager.GetString("PuagumeET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Purchase bundle.
+        /// </summary>
+        public static string PurchaseBundle {
+            get {
+                return ResourceManager.GetString("PurchaseBundle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radioactive materials.
+        /// </summary>
+        public static string RadioactiveMaterials {
+            get {
+                return ResourceManager.GetString("RadioactiveMaterials", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rate us.
+        /// </summary>
+        public static string RateUs {
+            get {
+                return ResourceManager.GetString("RateUs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rate us message.
+        /// </summary>
+        public static string RateUsMessage {
+            get {
+                return ResourceManager.GetString("RateUsMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Re entry permit.
+        /// </summary>
+        public static string ReEntryPermit {
+            get {
+                return ResourceManager.GetString("ReEntryPermit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reached to maximum number of passenger.
+        /// </summary>
+        public static string ReachedToMaximumNumberOfPassenger {
+            get {
+                return ResourceManager.GetString("ReachedToMaximumNumberOfPassenger", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reached to maximum number of tickets.
+        /// </summary>
+        public static string ReachedToMaximumNumberOfTickets {
+            get {
+                return ResourceManager.GetString("ReachedToMaximumNumberOfTickets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Recent.
+        /// </summary>
+        public static string Recent {
+            get {
+                return ResourceManager.GetString("Recent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Recently selected.
+        /// </summary>
+        public static string RecentlySelected {
+            get {
+                return ResourceManager.GetString("RecentlySelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Refreshed just now.
+        /// </summary>
+        public static string RefreshedJustNow {
+            get {
+                return ResourceManager.GetString("RefreshedJustNow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Refund fee after flight.
+        /// </summary>
+        public static string RefundFeeAfterFlight {
+            get {
+                return ResourceManager.GetString("RefundFeeAfterFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Refund fee before flight.
+        /// </summary>
+        public static string RefundFeeBeforeFlight {
+            get {
+                return ResourceManager.GetString("RefundFeeBeforeFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A refund request already exists with ticket number {0}..
+        /// </summary>
+        public static string RefundRequestAlreadyExistsWithTicketNumber {
+            get {
+                return ResourceManager.GetString("RefundRequestAlreadyExistsWithTicketNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Refund summary.
+        /// </summary>
+        public static string RefundSummary {
+            get {
+                return ResourceManager.GetString("RefundSummary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Relationship.
+        /// </summary>
+        public static string Relationship {
+            get {
+                return ResourceManager.GetString("Relationship", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Relationship is required.
+        /// </summary>
+        public static string RelationshipIsRequired {
+            get {
+                return ResourceManager.GetString("RelationshipIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remark.
+        /// </summary>
+        public static string Remark {
+            get {
+                return ResourceManager.GetString("Remark", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remark info.
+        /// </summary>
+        public static string RemarkInfo {
+            get {
+                return ResourceManager.GetString("RemarkInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remark on BNPL option.
+        /// </summary>
+        public static string RemarkOnBNPLOption {
+            get {
+                return ResourceManager.GetString("RemarkOnBNPLOption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Request award.
+        /// </summary>
+        public static string RequestAward {
+            get {
+                return ResourceManager.GetString("RequestAward", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Success.
+        /// </summary>
+        public static string Success {
+            get {
+                return ResourceManager.GetString("Success", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Successfully logged in.
+        /// </summary>
+        public static string SuccessfullyLoggedIn {
+            get {
+                return ResourceManager.GetString("SuccessfullyLoggedIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Successfully savedin.
+        /// </summary>
+        public static string SuccessfullySavedin {
+            get {
+                return ResourceManager.GetString("SuccessfullySavedin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sun.
+        /// </summary>
+        public static string Sun {
+            get {
+                return ResourceManager.GetString("Sun", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sur name is required.
+        /// </summary>
+        public static string SurNameIsRequired {
+            get {
+                return ResourceManager.GetString("SurNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sur name on ticket.
+        /// </summary>
+        public static string SurNameOnTicket {
+            get {
+                return ResourceManager.GetString("SurNameOnTicket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sur name *.
+        /// </summary>
+        public static string SurName_Star {
+            get {
+                return ResourceManager.GetString("SurName_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Surcharges.
+        /// </summary>
+        public static string Surcharges {
+            get {
+                return ResourceManager.GetString("Surcharges", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sure.
+        /// </summary>
+        public static string Sure {
+            get {
+                return ResourceManager.GetString("Sure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tap to edit.
+        /// </summary>
+        public static string TapToEdit {
+            get {
+                return ResourceManager.GetString("TapToEdit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Taxes.
+        /// </summary>
+        public static string Taxes {
+            get {
+                return ResourceManager.GetString("Taxes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tele birr.
+        /// </summary>
+        public static string TeleBirr {
+            get {
+                return ResourceManager.GetString("TeleBirr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Term and condition.
+        /// </summary>
+        public static string TermAndCondition {
+            get {
+                return ResourceManager.GetString("TermAndCondition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Terminal.
+        /// </summary>
+        public static string Terminal {
+            get {
+                return ResourceManager.GetString("Terminal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Terms and conditions.
+        /// </summary>
+        public static string TermsAndConditions {
+            get {
+                return ResourceManager.GetString("TermsAndConditions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thailand.
+        /// </summary>
+        public static string Thailand {
+            get {
+                return ResourceManager.GetString("Thailand", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thank you for your feedback.
+        /// </summary>
+        public static string ThankYouForYourFeedback {
+            get {
+                return ResourceManager.GetString("ThankYouForYourFeedback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The regular selro ria selro ria newsletter brings you.
+        /// </summary>
+        public static string TheRegularSelroRiaSelroRiaNewsletterBringsYou {
+            get {
+                return ResourceManager.GetString("TheRegularSelroRiaSelroRiaNewsletterBringsYou", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The selected payment option is not implemented yet.
+        /// </summary>
+        public static string TheSelectedPaymentOptionIsNotImplementedYet {
+            get {
+                return ResourceManager.GetString("TheSelectedPaymentOptionIsNotImplementedYet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Theboardingpassesaresenttoalltheemailaddressesfoundinthebooking.
+        /// </summary>
+        public static string Theboardingpassesaresenttoalltheemailaddressesfoundinthebooking {
+            get {
+                return ResourceManager.GetString("Theboardingpassesaresenttoalltheemailaddressesfoundinthebooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thedisplayedpricesareforoneadultpassengerandupdatedevery 24 hours.
+        /// </summary>
+        public static string Thedisplayedpricesareforoneadultpassengerandupdatedevery24hours {
+            get {
+                return ResourceManager.GetString("Thedisplayedpricesareforoneadultpassengerandupdatedevery24hours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There are no installed apps on your device to store this file.
+        /// </summary>
+        public static string ThereAreNoInstalledAppsOnYourDeviceToStoreThisFile {
+            get {
+                return ResourceManager.GetString("ThereAreNoInstalledAppsOnYourDeviceToStoreThisFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no available bag info.
+        /// </summary>
+        public static string ThereIsNoAvailableBagInfo {
+            get {
+                return ResourceManager.GetString("ThereIsNoAvailableBagInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no available flight.
+        /// </summary>
+        public static string ThereIsNoAvailableFlight {
+            get {
+                return ResourceManager.GetString("ThereIsNoAvailableFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no available meal for this booking.
+        /// </summary>
+        public static string ThereIsNoAvailableMealForThisBooking {
+            get {
+                return ResourceManager.GetString("ThereIsNoAvailableMealForThisBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no eligible passenger on this booking.
+        /// </summary>
+        public static string ThereIsNoEligiblePassengerOnThisBooking {
+            get {
+                return ResourceManager.GetString("ThereIsNoEligiblePassengerOnThisBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no internet connection please connect and try again.
+        /// </summary>
+        public static string ThereIsNoInternetConnectionPleaseConnectAndTryAgain {
+            get {
+                return ResourceManager.GetString("ThereIsNoInternetConnectionPleaseConnectAndTryAgain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no seat information.
+        /// </summary>
+        public static string ThereIsNoSeatInformation {
+            get {
+                return ResourceManager.GetString("ThereIsNoSeatInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no seat information found.
+        /// </summary>
+        public static string ThereIsNoSeatInformationFound {
+            get {
+                return ResourceManager.GetString("ThereIsNoSeatInformationFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no trip info.
+        /// </summary>
+        public static string ThereIsNoTripInfo {
+            get {
+                return ResourceManager.GetString("ThereIsNoTripInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thu.
+        /// </summary>
+        public static string Thu {
+            get {
+                return ResourceManager.GetString("Thu", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket confirmation.
+        /// </summary>
+        public static string TicketConfirmation {
+            get {
+                return ResourceManager.GetString("TicketConfirmation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket has been issued for this booking.
+        /// </summary>
+        public static string TicketHasBeenIssuedForThisBooking {
+            get {
+                return ResourceManager.GetString("TicketHasBeenIssuedForThisBooking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket has sent to your email booking reference.
+        /// </summary>
+        public static string TicketHasSentToYourEmailBookingReference {
+            get {
+                return ResourceManager.GetString("TicketHasSentToYourEmailBookingReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket info with arrival airport.
+        /// </summary>
+        public static string TicketInfoWithArrivalAirport {
+            get {
+                return ResourceManager.GetString("TicketInfoWithArrivalAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket issued.
+        /// </summary>
+        public static string TicketIssued {
+            get {
+                return ResourceManager.GetString("TicketIssued", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket name is required.
+        /// </summary>
+        public static string TicketNameIsRequired {
+            get {
+                return ResourceManager.GetString("TicketNameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket number.
+        /// </summary>
+        public static string TicketNumber {
+            get {
+                return ResourceManager.GetString("TicketNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket number is 13 characters long.
+        /// </summary>
+        public static string TicketNumberIs13CharactersLong {
+            get {
+                return ResourceManager.GetString("TicketNumberIs13CharactersLong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket number is required.
+        /// </summary>
+        public static string TicketNumberIsRequired {
+            get {
+                return ResourceManager.GetString("TicketNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticket number should not contain letters.
+        /// </summary>
+        public static string TicketNumberShouldNotContainLetters {
+            get {
+                return ResourceManager.GetString("TicketNumberShouldNotContainLetters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticketed.
+        /// </summary>
+        public static string Ticketed {
+            get {
+                return ResourceManager.GetString("Ticketed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tier level is required.
+        /// </summary>
+        public static string TierLevelIsRequired {
+            get {
+                return ResourceManager.GetString("TierLevelIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tier level *.
+        /// </summary>
+        public static string TierLevel_Star {
+            get {
+                return ResourceManager.GetString("TierLevel_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tier status.
+        /// </summary>
+        public static string TierStatus {
+            get {
+                return ResourceManager.GetString("TierStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tigrigna.
+        /// </summary>
+        public static string Tigrigna {
+            get {
+                return ResourceManager.GetString("Tigrigna", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time ticketed info.
+        /// </summary>
+        public static string TimeTicketedInfo {
+            get {
+                return ResourceManager.GetString("TimeTicketedInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tin number.
+        /// </summary>
+        public static string TinNumber {
+            get {
+                return ResourceManager.GetString("TinNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tin number is required.
+        /// </summary>
+        public static string TinNumberIsRequired {
+            get {
+                return ResourceManager.GetString("TinNumberIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Title.
+        /// </summary>
+        public static string Title {
+            get {
+                return ResourceManager.GetString("Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Title is required.
+        /// </summary>
+        public static string TitleIsRequired {
+            get {
+                return ResourceManager.GetString("TitleIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Title *.
+        /// </summary>
+        public static string Title_Star {
+            get {
+                return ResourceManager.GetString("Title_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To.
+        /// </summary>
+        public static string To {
+            get {
+                return ResourceManager.GetString("To", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To start over click the button below.
+        /// </summary>
+        public static string ToStartOverClickTheButtonBelow {
+            get {
+                return ResourceManager.GetString("ToStartOverClickTheButtonBelow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To *.
+        /// </summary>
+        public static string To_Star {
+            get {
+                return ResourceManager.GetString("To_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Today.
+        /// </summary>
+        public static string Today {
+            get {
+                return ResourceManager.GetString("Today", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top destinations.
+        /// </summary>
+        public static string TopDestinations {
+            get {
+                return ResourceManager.GetString("TopDestinations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top destinations from {0}.
+        /// </summary>
+        public static string TopDestinationsFromX {
+            get {
+                return ResourceManager.GetString("TopDestinationsFromX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total.
+        /// </summary>
+        public static string Total {
+            get {
+                return ResourceManager.GetString("Total", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tour packages.
+        /// </summary>
+        public static string TourPackages {
+            get {
+                return ResourceManager.GetString("TourPackages", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Track flight.
+        /// </summary>
+        public static string TrackFlight {
+            get {
+                return ResourceManager.GetString("TrackFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tracking flight.
+        /// </summary>
+        public static string TrackingFlight {
+            get {
+                return ResourceManager.GetString("TrackingFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Transit airport.
+        /// </summary>
+        public static string TransitAirport {
+            get {
+                return ResourceManager.GetString("TransitAirport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Transit two.
+        /// </summary>
+        public static string TransitTwo {
+            get {
+                return ResourceManager.GetString("TransitTwo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Travel bank.
+        /// </summary>
+        public static string TravelBank {
+            get {
+                return ResourceManager.GetString("TravelBank", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Travel bank account.
+        /// </summary>
+        public static string TravelBankAccount {
+            get {
+                return ResourceManager.GetString("TravelBankAccount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Travel document.
+        /// </summary>
+        public static string TravelDocument {
+            get {
+                return ResourceManager.GetString("TravelDocument", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trip details added to travel wallet.
+        /// </summary>
+        public static string TripDetailsAddedToTravelWallet {
+            get {
+                return ResourceManager.GetString("TripDetailsAddedToTravelWallet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trip information removed from trip wallet.
+        /// </summary>
+        public static string TripInformationRemovedFromTripWallet {
+            get {
+                return ResourceManager.GetString("TripInformationRemovedFromTripWallet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Try afetr a few seconds.
+        /// </summary>
+        public static string TryAfetrAFewSeconds {
+            get {
+                return ResourceManager.GetString("TryAfetrAFewSeconds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tue.
+        /// </summary>
+        public static string Tue {
+            get {
+                return ResourceManager.GetString("Tue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Uatp.
+        /// </summary>
+        public static string UATP {
+            get {
+                return ResourceManager.GetString("UATP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to USSD payment alert.
+        /// </summary>
+        public static string USSDPaymentAlert {
+            get {
+                return ResourceManager.GetString("USSDPaymentAlert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to USSD payment prompt.
+        /// </summary>
+        public static string USSDPaymentPrompt {
+            get {
+                return ResourceManager.GetString("USSDPaymentPrompt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Union pay.
+        /// </summary>
+        public static string UnionPay {
+            get {
+                return ResourceManager.GetString("UnionPay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown payment option.
+        /// </summary>
+        public static string UnknownPaymentOption {
+            get {
+                return ResourceManager.GetString("UnknownPaymentOption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Untrack flight.
+        /// </summary>
+        public static string UntrackFlight {
+            get {
+                return ResourceManager.GetString("UntrackFlight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update bundle.
+        /// </summary>
+        public static string UpdateBundle {
+            get {
+                return ResourceManager.GetString("UpdateBundle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update cart.
+        /// </summary>
+        public static string UpdateCart {
+            get {
+                return ResourceManager.GetString("UpdateCart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update meal preference successfully updated.
+        /// </summary>
+        public static string UpdateMealPreferenceSuccessfullyUpdated {
+            get {
+                return ResourceManager.GetString("UpdateMealPreferenceSuccessfullyUpdated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upgrade.
+        /// </summary>
+        public static string Upgrade {
+            get {
+                return ResourceManager.GetString("Upgrade", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upgrade message.
+        /// </summary>
+        public static string UpgradeMessage {
+            get {
+                return ResourceManager.GetString("UpgradeMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upgrade title.
+        /// </summary>
+        public static string UpgradeTitle {
+            get {
+                return ResourceManager.GetString("UpgradeTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upgrade to.
+        /// </summary>
+        public static string UpgradeTo {
+            get {
+                return ResourceManager.GetString("UpgradeTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upload agreement letter.
+        /// </summary>
+        public static string UploadAgreementLetter {
+            get {
+                return ResourceManager.GetString("UploadAgreementLetter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upload employee id.
+        /// </summary>
+        public static string UploadEmployeeId {
+            get {
+                return ResourceManager.GetString("UploadEmployeeId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to User name *.
+        /// </summary>
+        public static string UserName_Star {
+            get {
+                return ResourceManager.GetString("UserName_Star", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Username is required.
+        /// </summary>
+        public static string UsernameIsRequired {
+            get {
+                return ResourceManager.GetString("UsernameIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Valid booking reference length is six.
+        /// </summary>
+        public static string ValidBookingReferenceLengthIsSix {
+            get {
+                return ResourceManager.GetString("ValidBookingReferenceLengthIsSix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value must contain only letters.
+        /// </summary>
+        public static string ValueMustContainOnlyLetters {
+            get {
+                return ResourceManager.GetString("ValueMustContainOnlyLetters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Visa.
+        /// </summary>
+        public static string Visa {
+            get {
+                return ResourceManager.GetString("Visa", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Visa issue place.
+        /// </summary>
+        public static string VisaIssuePlace {
+            get {
+                return ResourceManager.GetString("VisaIssuePlace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Visa number.
+        /// </summary>
+        public static string VisaNumber {
+            get {
+                return ResourceManager.GetString("VisaNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Voucher is applicable only for ethiopian.
+        /// </summary>
+        public static string VoucherIsApplicableOnlyForEthiopian {
+            get {
+                return ResourceManager.GetString("VoucherIsApplicableOnlyForEthiopian", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Voucher is applicable only for ethiopian and automated checkin for domestic flights.
+        /// </summary>
+        public static string VoucherIsApplicableOnlyForEthiopianAndAutomatedCheckinForDomesticFlights {
+            get {
+                return ResourceManager.GetString("VoucherIsApplicableOnlyForEthiopianAndAutomatedCheckinForDomesticFlights", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warning.
+        /// </summary>
+        public static string Warning {
+            get {
+                return ResourceManager.GetString("Warning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to We chat.
+        /// </summary>
+        public static string WeChat {
+            get {
+                return ResourceManager.GetString("WeChat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wed.
+        /// </summary>
+        public static string Wed {
+            get {
+                return ResourceManager.GetString("Wed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome.
+        /// </summary>
+        public static string Welcome {
+            get {
+                return ResourceManager.GetString("Welcome", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome to ralda vel app for android.
+        /// </summary>
+        public static string WelcomeToRaldaVelAppForAndroid {
+            get {
+                return ResourceManager.GetString("WelcomeToRaldaVelAppForAndroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome to ralda vel app fori OS.
+        /// </summary>
+        public static string WelcomeToRaldaVelAppForiOS {
+            get {
+                return ResourceManager.GetString("WelcomeToRaldaVelAppForiOS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome travel bank.
+        /// </summary>
+        public static string WelcomeTravelBank {
+            get {
+                return ResourceManager.GetString("WelcomeTravelBank", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Where from.
+        /// </summary>
+        public static string WhereFrom {
+            get {
+                return ResourceManager.GetString("WhereFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Where to.
+        /// </summary>
+        public static string WhereTo {
+            get {
+                return ResourceManager.GetString("WhereTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Which flight to change.
+        /// </summary>
+        public static string WhichFlightToChange {
+            get {
+                return ResourceManager.GetString("WhichFlightToChange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to You cant add ancillary for the past reservation.
+        /// </summary>
+        public static string YouCantAddAncillaryForThePastReservation {
+            get {
+                return ResourceManager.GetString("YouCantAddAncillaryForThePastReservation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to You will receive emails from ET holidays regarding.
+        /// </summary>
+        public static string YouWillReceiveEmailsFromETHolidaysRegarding {
+            get {
+                return ResourceManager.GetString("YouWillReceiveEmailsFromETHolidaysRegarding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to You will receive emails from ethiopian airlines regarding.
+        /// </summary>
+        public static string YouWillReceiveEmailsFromEthiopianAirlinesRegarding {
+            get {
+                return ResourceManager.GetString("YouWillReceiveEmailsFromEthiopianAirlinesRegarding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to You will receive text message from ethiopian airlines in some special occasions regarding.
+        /// </summary>
+        public static string YouWillReceiveTextMessageFromEthiopianAirlinesInSomeSpecialOccasionsRegarding {
+            get {
+                return ResourceManager.GetString("YouWillReceiveTextMessageFromEthiopianAirlinesInSomeSpecialOccasionsRegarding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Boardingpassesaresentsuccessfully.
+        /// </summary>
+        public static string boardingpassesaresentsuccessfully {
+            get {
+                return ResourceManager.GetString("boardingpassesaresentsuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Boardingpassissentsuccessfully.
+        /// </summary>
+        public static string boardingpassissentsuccessfully {
+            get {
+                return ResourceManager.GetString("boardingpassissentsuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E ticket number.
+        /// </summary>
+        public static string eTicketNumber {
+            get {
+                return ResourceManager.GetString("eTicketNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Froms.
+        /// </summary>
+        public static string froms {
+            get {
+                return ResourceManager.GetString("froms", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Resx.
+        /// </summary>
+        public static string resx {
+            get {
+                return ResourceManager.GetString("resx", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value must contain only numbers..
+        /// </summary>
+        public static string ValueMustContainOnlyNumbers {
+            get {
+                return ResourceManager.GetString("ValueMustContainOnlyNumbers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The password must have at least 8 characters, with letters and digits..
+        /// </summary>
+        public static string PasswordMustContainLettersAndDigits {
+            get {
+                return ResourceManager.GetString("PasswordMustContainLettersAndDigits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please provide a valid email address.
+        /// </summary>
+        public static string PleaseProvideAValidEmailAddress {
+            get {
+                return ResourceManager.GetString("PleaseProvideAValidEmailAddress", resourceCulture);
             }
         }
     }

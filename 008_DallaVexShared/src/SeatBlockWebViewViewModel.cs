@@ -1,5 +1,3 @@
-using DallaVex.Shared.Services.PageService;
-using DallaVex.Shared.Strings;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;

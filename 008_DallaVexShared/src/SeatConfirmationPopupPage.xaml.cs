@@ -1,4 +1,3 @@
-using DallaVex.Shared.CommonClasses;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

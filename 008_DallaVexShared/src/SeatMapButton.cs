@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 using Xamarin.Forms;
 using Xamarin.Essentials;
-using DallaVex.ViewModels;
-using DallaVex.ApiProxies.FlightSearch.Models;
 
 namespace DallaVex.Shared
 {

@@ -1,4 +1,3 @@
-using DallaVex.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
@@ -10,11 +9,8 @@ using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using SharedPCL;
 using Xamarin.Forms;
 using Newtonsoft.Json.Linq;
-using DallaVex.Shared.Resx;
-using DallaVex.Shared.Shared.ResponseModels;
 
 namespace DallaVex.Shared
 {

@@ -11,6 +11,4 @@ namespace DallaVex.Shared
 
     public delegate void SeatSelectedEventHandler(object source, SeatSelectedEventArgs args);
 
-    public delegate Task CheckInEventHandler(object source, EventArgs args);
-
 }

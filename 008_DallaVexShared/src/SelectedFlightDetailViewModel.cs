@@ -1,8 +1,4 @@
-using DallaVex.Util;
 using System;
-using SharedPCL;
-using DallaVex.Shared.Resx;
-using DallaVex.Shared.Shared.ResponseModels;
 
 namespace DallaVex.Shared
 {

@@ -1,6 +1,4 @@
 using Akavache;
-using DallaVex.Shared.Models.Response;
-using DallaVex.Util;
 using Fusillade;
 using Polly;
 using System;

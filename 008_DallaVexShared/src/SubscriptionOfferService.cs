@@ -1,6 +1,3 @@
-using DallaVex.Shared.Models.Request;
-using DallaVex.Shared.Models.Response;
-using DallaVex.Util;
 using Fusillade;
 using Polly;
 using System;

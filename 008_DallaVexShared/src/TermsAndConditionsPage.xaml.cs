@@ -1,4 +1,3 @@
-using DallaVex.ApiProxies.Content.Models;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

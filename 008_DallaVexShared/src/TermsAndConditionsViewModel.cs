@@ -1,13 +1,10 @@
-using DallaVex.Util;
 using Fusillade;
-using SharedPCL;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using System.Linq;
 using System.Collections.ObjectModel;
-using DallaVex.Shared.Resx;
 
 namespace DallaVex.Shared
 {

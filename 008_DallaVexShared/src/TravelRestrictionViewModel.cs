@@ -1,11 +1,8 @@
-using DallaVex.Util;
 using Fusillade;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Xamarin.Forms;
-using DallaVex.Shared.Resx;
-using DallaVex.Common.Shared.ResponseModel;
 
 namespace DallaVex.Shared
 {

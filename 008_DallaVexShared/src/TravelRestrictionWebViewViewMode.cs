@@ -1,5 +1,3 @@
-using DallaVex.Util;
-using SharedPCL;
 
 
 namespace DallaVex.Shared

@@ -1,5 +1,3 @@
-using DallaVex.Shared.Models.GeoLocation;
-using DallaVex.Shared.Services.GeoLocation;
 using Plugin.Settings;
 using System;
 

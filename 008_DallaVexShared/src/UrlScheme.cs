@@ -4,6 +4,7 @@ using Plugin.Settings;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using System.Reactive.Linq;
 using Fusillade;
 using Xamarin.Forms;
 

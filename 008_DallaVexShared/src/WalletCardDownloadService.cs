@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using DallaVex.Shared.Models.User.WalletCardDownload;
-using DallaVex.Util;
 using Fusillade;
 using Polly;
 using Refit;

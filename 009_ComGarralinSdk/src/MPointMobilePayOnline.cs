@@ -144,7 +144,7 @@ namespace Com.Garralin.Sdk {
 #pragma warning restore 0169
 
 		[Register ("toString", "()Ljava/lang/String;", "GetToStringHandler")]
-		public override string ToString ()
+		public override unsafe string ToString ()
 		{
 			try {
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("toString.()Ljava/lang/String;", this, null);

@@ -6,7 +6,6 @@ using DallaVex.Shared;
 using DallaVex.CheckIn;
 using System.Globalization;
 using Microsoft.AppCenter.Analytics;
-using Microblink.Forms.Core.Scanning;
 using Microblink.Forms.Core.Messages;
 
 namespace DallaVex.CheckInUpgrade

@@ -4,7 +4,7 @@ using Plugin.CurrentActivity;
 
 namespace DallaVex.Droid
 {
-    public class AppVersionProvider1 : IAppVersionProvider
+    public class AppVersionProvider : IAppVersionProvider
     {
         public string AppVersion
         {
@@ -41,6 +41,25 @@ namespace DallaVex.Droid
         public void ExitApplication()
         {
             CrossCurrentActivity.Current.Activity.FinishAffinity();
+        }
+
+        // A device counts as rooted when its build is signed with test keys or an su binary is
+        // present in one of the usual places.
+        public bool CheckIfRooted()
+        {
+            if (Android.OS.Build.Tags != null && Android.OS.Build.Tags.Contains("test-keys"))
+            {
+                return true;
+            }
+            string[] paths = { "/system/app/Superuser.apk", "/sbin/su", "/system/bin/su", "/system/xbin/su", "/data/local/xbin/su", "/data/local/bin/su", "/system/sd/xbin/su", "/system/bin/failsafe/su", "/data/local/su" };
+            foreach (var path in paths)
+            {
+                if (System.IO.File.Exists(path))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }

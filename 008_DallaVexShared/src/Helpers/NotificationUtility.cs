@@ -1,5 +1,4 @@
 using System;
-using DallaVex.Shared.ResourcesFile;
 using System.Threading.Tasks;
 
 namespace DallaVex.Shared.Helpers

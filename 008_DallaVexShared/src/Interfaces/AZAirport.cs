@@ -1,5 +1,3 @@
-using DallaVex.Shared.Manager;
-using DallaVex.Shared.ResourcesFile;
 
 namespace DallaVex.Shared.Interfaces
 {

@@ -1,4 +1,3 @@
-using VelvaTia;
 
 namespace DallaVex.Shared.Interfaces
 {

@@ -1,6 +1,4 @@
 using System;
-using DallaVex.Shared.Enums;
-using DallaVex.Shared.Interface.FFPNumberFromService;
 
 namespace DallaVex.Shared.Models
 {

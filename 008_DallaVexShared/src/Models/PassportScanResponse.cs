@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DallaVex.Shared.Enums;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
-using DallaVex.Shared.Interface.FFPNumberFromService;
 
 namespace DallaVex.Shared.Models
 

@@ -6,7 +6,6 @@ using Plugin.Connectivity;
 using Polly;
 using Refit;
 using static DallaVex.Shared.AppUserFreindlyMessage;
-using Punchclock;
 
 namespace DallaVex.Shared.Services
 {

@@ -1,4 +1,3 @@
-using DallaVex.Shared.Models.ManageTrip.BookingManageTrip;
 using DallaVex.Shared.ViewModels;
 using DallaVex.Shared.Services;
 using Newtonsoft.Json;

@@ -524,7 +524,7 @@ namespace Com.Garralin.Sdk.Dao {
 			/// </summary>
 			internal PASSWORDS (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-			public int ID {
+			public unsafe int ID {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.PASSWORDS']/method[@name='getID' and count(parameter)=0]"
 				[Register ("getID", "()I", "GetGetIDHandler")]
 				get {
@@ -539,7 +539,7 @@ namespace Com.Garralin.Sdk.Dao {
 				}
 			}
 
-			public static global::Android.Util.SparseArray Values {
+			public static unsafe global::Android.Util.SparseArray Values {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.PASSWORDS']/method[@name='getValues' and count(parameter)=0]"
 				[Register ("getValues", "()Landroid/util/SparseArray;", "GetGetValuesHandler")]
 				get {
@@ -642,7 +642,7 @@ namespace Com.Garralin.Sdk.Dao {
 
 			internal TYPES (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-			public int ID {
+			public unsafe int ID {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.TYPES']/method[@name='getID' and count(parameter)=0]"
 				[Register ("getID", "()I", "GetGetIDHandler")]
 				get {
@@ -656,7 +656,7 @@ namespace Com.Garralin.Sdk.Dao {
 				}
 			}
 
-			public static global::Android.Util.SparseArray Values {
+			public static unsafe global::Android.Util.SparseArray Values {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.TYPES']/method[@name='getValues' and count(parameter)=0]"
 				[Register ("getValues", "()Landroid/util/SparseArray;", "GetGetValuesHandler")]
 				get {
@@ -746,7 +746,7 @@ namespace Com.Garralin.Sdk.Dao {
 
 			internal URLS (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-			public int ID {
+			public unsafe int ID {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.URLS']/method[@name='getID' and count(parameter)=0]"
 				[Register ("getID", "()I", "GetGetIDHandler")]
 				get {
@@ -760,7 +760,7 @@ namespace Com.Garralin.Sdk.Dao {
 				}
 			}
 
-			public static global::Android.Util.SparseArray Values {
+			public static unsafe global::Android.Util.SparseArray Values {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk.dao']/class[@name='mPoint3DSecureActionInfo.URLS']/method[@name='getValues' and count(parameter)=0]"
 				[Register ("getValues", "()Landroid/util/SparseArray;", "GetGetValuesHandler")]
 				get {

@@ -66,7 +66,7 @@ namespace Com.Garralin.Sdk.Dao
             /// is kept on the managed side, so read it once into a local when it is needed
             /// repeatedly in a loop.
             /// </summary>
-            public CountryConfig.COUNTRIES Country
+            public unsafe CountryConfig.COUNTRIES Country
             {
                 [global::Android.Runtime.Register("getCountry", "()Lcom/garralin/sdk/dao/CountryConfig$COUNTRIES;", "GetGetCountryHandler")]
                 get
@@ -97,7 +97,7 @@ namespace Com.Garralin.Sdk.Dao
             /// The SDK fills this table on the Java side and decides which int key maps to which
             /// entry. Looking up a key that is not present returns null.
             /// </summary>
-            public static Android.Util.SparseArray Values
+            public static unsafe Android.Util.SparseArray Values
             {
                 [global::Android.Runtime.Register("getValues", "()Landroid/util/SparseArray;", "GetGetValuesHandler")]
                 get

@@ -1,7 +1,6 @@
 using DallaVex.Abstractions.LoyalityProgram;
 using DallaVex.Shared;
 using Fusillade;
-using Punchclock;
 using Refit;
 using System;
 using System.Net.Http;

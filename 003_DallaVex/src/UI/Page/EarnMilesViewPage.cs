@@ -11,7 +11,6 @@ using DallaVex.ViewModels;
 
 namespace DallaVex.UI.Page
 {
-    [XamlFilePath("UI\\Page\\EarnMilesViewPage.xaml")]
     public partial class EarnMilesViewPage : EarnMilesViewPageXaml
     {
 

@@ -6,7 +6,6 @@ using DallaVex.UI.Controls;
 
 namespace DallaVex.UI.Page
 {
-    [Xamarin.Forms.Xaml.XamlFilePath("UI\\Page\\GlobalCallCenterPage.xaml")]
     public partial class GlobalCallCenterPage : Xamarin.Forms.ContentPage
     {
         public GlobalCallCenterPage(string url)

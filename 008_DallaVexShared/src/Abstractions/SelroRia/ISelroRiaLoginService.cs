@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using AkavacheDB;
 using Fusillade;
 
 namespace DallaVex.Shared.Abstractions.SelroRia

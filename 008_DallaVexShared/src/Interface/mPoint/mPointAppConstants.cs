@@ -1,5 +1,3 @@
-using DallaVex.Shared.Interface.FFPNumberFromService;
-using DallaVex.Shared.Util;
 
 namespace DallaVex.Shared.Interface.mPoint
 {

@@ -13,5 +13,7 @@ namespace DallaVex.Shared.Models.AppExceptionLog
     FLOCASH = 6,
     PAYMENT = 7,
     SUCCESS = 8,
+    Android = ANDROID_MOBILE,
+    iOS = IOS_MOBILE,
   }
 }

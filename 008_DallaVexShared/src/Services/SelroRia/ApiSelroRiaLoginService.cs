@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using Fusillade;
-using Punchclock;
 using Refit;
 
 namespace DallaVex.Shared.Services.SelroRia

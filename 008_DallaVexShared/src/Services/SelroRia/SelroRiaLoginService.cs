@@ -6,9 +6,7 @@ using Polly;
 using System;
 using System.Net;
 using System.Threading.Tasks;
-using DallaVex.Shared.Util;
 using Refit;
-using DallaVex.Shared.Resources;
 
 namespace DallaVex.Shared.Services.SelroRia
 {

@@ -1,5 +1,3 @@
-using CT.Booking.UI.Pages.User;
-using ETModels.User.Morfix;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

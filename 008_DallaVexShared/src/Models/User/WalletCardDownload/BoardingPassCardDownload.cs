@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
-using DallaVex.Shared.Interface.FFPNumberFromService;
 
 namespace DallaVex.Shared.Models.User.WalletCardDownload
 {

@@ -7,7 +7,7 @@ using Java.Interop;
 namespace Com.TormeRix.Mobilesdk.Contracts {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.oracle.cx.mobilesdk.contracts']/interface[@name='IORADataCollector']"
 	[Register ("com/oracle/cx/mobilesdk/contracts/IORADataCollector", DoNotGenerateAcw=true)]
-	public partial interface IORADataCollector : global::Java.Interop.IJavaObject {
+	public partial interface IORADataCollector : global::Android.Runtime.IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.oracle.cx.mobilesdk.contracts']/interface[@name='IORADataCollector']/method[@name='enableORAInWebView' and count(parameter)=1 and parameter[1][@type='android.webkit.WebView']]"
 		[Register ("enableORAInWebView", "(Landroid/webkit/WebView;)V", "GetEnableORAInWebView_Landroid_webkit_WebView_Handler:Com.TormeRix.Mobilesdk.Contracts.IORADataCollectorInvoker, JalteLin, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null")]

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Garralin.Sdk.Database {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.garralin.sdk.database']/class[@name='Database']"
+	[global::Android.Runtime.Register ("com/garralin/sdk/database/Database", DoNotGenerateAcw=true)]
+	public partial class Database : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/garralin/sdk/database/Database", typeof (Database));
+
+		internal static new IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected Database (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Garralin.Squareup.Okhttp {
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.garralin.squareup.okhttp']/interface[@name='OkAuthenticator']"
+	[Register ("com/garralin/squareup/okhttp/OkAuthenticator", "", "Com.Garralin.Squareup.Okhttp.IOkAuthenticatorInvoker")]
+	public partial interface IOkAuthenticator : IJavaObject {
+	}
+
+	[global::Android.Runtime.Register ("com/garralin/squareup/okhttp/OkAuthenticator", DoNotGenerateAcw=true)]
+	internal partial class IOkAuthenticatorInvoker : global::Java.Lang.Object, IOkAuthenticator {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/garralin/squareup/okhttp/OkAuthenticator", typeof (IOkAuthenticatorInvoker));
+
+		static IntPtr java_class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		IntPtr class_ref;
+
+		public static IOkAuthenticator GetObject (IntPtr handle, JniHandleOwnership transfer)
+		{
+			return global::Java.Lang.Object.GetObject<IOkAuthenticator> (handle, transfer);
+		}
+
+		static IntPtr Validate (IntPtr handle)
+		{
+			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+							JNIEnv.GetClassNameFromInstance (handle), "com.garralin.squareup.okhttp.OkAuthenticator"));
+			return handle;
+		}
+
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
+		public IOkAuthenticatorInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+		{
+			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.TormeRix.Mobilesdk.Http {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.oracle.cx.mobilesdk.http']/class[@name='ORAResponse']"
+	[global::Android.Runtime.Register ("com/oracle/cx/mobilesdk/http/ORAResponse", DoNotGenerateAcw=true)]
+	public partial class ORAResponse : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/oracle/cx/mobilesdk/http/ORAResponse", typeof (ORAResponse));
+
+		internal static new IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected ORAResponse (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}

@@ -1,0 +1,246 @@
+// Part of stubs/AndroidHost (the phone for DallaVex.Droid): plays Android for the app. It creates
+// the [Application] class and calls OnCreate, starts the MainLauncher activity, follows the
+// activities' StartActivity requests and Finish calls (Android.App.Activity.Started/Finished of the
+// Mono.Android stand-in) and runs their lifecycle on the app's main thread, as the phone does.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Xamarin.Forms.Platform.Android.Headless;
+
+namespace AndroidHost
+{
+    public class Host
+    {
+        readonly List<Activity> stack = new List<Activity>();
+        readonly Dictionary<Activity, (Activity caller, int code)> results = new Dictionary<Activity, (Activity, int)>();
+        readonly List<string> external = new List<string>();
+        bool started;
+
+        public static Host Current { get; private set; }
+
+        public MainLoop Loop { get; }
+
+        public Screen Screen { get; }
+
+        public Assembly AppAssembly { get; }
+
+        public Android.App.Application Application { get; private set; }
+
+        /// <summary>The activities, bottom first; the last one is in front.</summary>
+        public IReadOnlyList<Activity> Activities
+        {
+            get { lock (stack) return stack.ToList(); }
+        }
+
+        public Activity Top
+        {
+            get { lock (stack) return stack.LastOrDefault(); }
+        }
+
+        /// <summary>True once the last activity has finished (the app has closed).</summary>
+        public bool Closed { get; private set; }
+
+        Host(Assembly appAssembly)
+        {
+            AppAssembly = appAssembly;
+            Loop = MainLoop.Current;
+            Screen = new Screen(Loop)
+            {
+                Back = () => Top?.OnBackPressed(),
+                Extra = ExtraLines,
+                AnswerNative = AnswerNative,
+            };
+        }
+
+        /// <summary>
+        /// Starts the app as the phone does (Application.OnCreate, then the MainLauncher activity
+        /// and whatever it starts) and returns once a Forms page shows.
+        /// </summary>
+        public static Host Start(Assembly appAssembly = null, TimeSpan? timeout = null)
+        {
+            if (Current != null)
+                return Current;
+            appAssembly = appAssembly ?? Assembly.Load("DallaVex.Droid");
+            var host = new Host(appAssembly);
+            Current = host;
+            Activity.StartRequested += _ => host.Loop.Post(__ => host.Follow(), null);
+            host.Loop.Drained += host.Follow;
+            host.Loop.InvokeAsync(host.Launch).GetAwaiter().GetResult();
+            var until = DateTime.UtcNow + (timeout ?? TimeSpan.FromSeconds(60));
+            while (HeadlessPlatform.Application?.MainPage == null)
+            {
+                if (DateTime.UtcNow > until || host.Closed)
+                    throw new InvalidOperationException("The app did not show a Forms page. Activities: "
+                        + string.Join(", ", host.Activities.Select(a => a.GetType().Name))
+                        + (host.Loop.Errors.Count > 0 ? "\nErrors:\n" + string.Join("\n", host.Loop.Errors) : ""));
+                host.Loop.WaitIdle(TimeSpan.FromMilliseconds(50), TimeSpan.FromMilliseconds(500));
+            }
+            host.Loop.WaitIdle(host.Screen.Quiet, host.Screen.MaxWait);
+            return host;
+        }
+
+        void Launch()
+        {
+            var types = AppAssembly.GetTypes();
+            var appType = types.FirstOrDefault(t => typeof(Android.App.Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
+            if (appType != null)
+            {
+                var withHandle = appType.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
+                Application = withHandle != null
+                    ? (Android.App.Application)withHandle.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer })
+                    : (Android.App.Application)Activator.CreateInstance(appType, true);
+                Application.OnCreate();
+            }
+            var launcher = types.FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher ?? false));
+            if (launcher == null)
+                throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + AppAssembly.GetName().Name);
+            var intent = new Intent(Android.App.Application.Context, launcher);
+            intent.SetAction(Intent.ActionMain);
+            intent.AddCategory(Intent.CategoryLauncher);
+            started = true;
+            StartActivity(null, intent, -1);
+        }
+
+        void Follow()
+        {
+            while (Activity.Started.TryDequeue(out var request))
+            {
+                try
+                {
+                    StartActivity(request.Caller as Activity, request.Intent, request.RequestCode);
+                }
+                catch (Exception e)
+                {
+                    lock (Loop.Errors) Loop.Errors.Add(e);
+                    Console.Error.WriteLine("[host] starting " + request + ": " + e);
+                }
+            }
+            while (Activity.Finished.TryDequeue(out var finished))
+            {
+                try
+                {
+                    Remove(finished);
+                }
+                catch (Exception e)
+                {
+                    lock (Loop.Errors) Loop.Errors.Add(e);
+                    Console.Error.WriteLine("[host] finishing " + finished.GetType().Name + ": " + e);
+                }
+            }
+        }
+
+        void StartActivity(Activity caller, Intent intent, int requestCode)
+        {
+            var type = intent.ComponentType;
+            if (type == null)
+            {
+                lock (external) external.Add(intent.ToString());
+                return;
+            }
+            var attribute = type.GetCustomAttribute<ActivityAttribute>();
+            var mode = attribute?.LaunchMode ?? Android.Content.PM.LaunchMode.Multiple;
+            var existing = Activities.LastOrDefault(a => a.GetType() == type && !a.IsFinishing);
+            if (existing != null && (mode == Android.Content.PM.LaunchMode.SingleTask || mode == Android.Content.PM.LaunchMode.SingleInstance
+                || (mode == Android.Content.PM.LaunchMode.SingleTop && existing == Top)))
+            {
+                // the running instance comes to the front with the new intent; those above it finish
+                foreach (var above in Activities.SkipWhile(a => a != existing).Skip(1).Reverse())
+                {
+                    above.Finish();
+                }
+                Follow();
+                existing.Intent = intent;
+                existing.PerformNewIntent(intent);
+                return;
+            }
+            var previous = Top;
+            previous?.PerformPause();
+            var activity = (Activity)Activator.CreateInstance(type, true);
+            activity.Attach(Application, intent);
+            lock (stack) stack.Add(activity);
+            if (caller != null && requestCode >= 0)
+                results[activity] = (caller, requestCode);
+            activity.PerformCreate(null);
+            if (!activity.IsFinishing)
+            {
+                activity.PerformStart();
+                activity.PerformResume();
+            }
+            if (previous != null)
+            {
+                previous.PerformStop();
+                if (previous.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory ?? false)
+                    previous.Finish();
+            }
+        }
+
+        void Remove(Activity activity)
+        {
+            bool wasTop;
+            lock (stack)
+            {
+                if (!stack.Contains(activity))
+                    return;
+                wasTop = stack.LastOrDefault() == activity;
+                stack.Remove(activity);
+            }
+            if (wasTop)
+                activity.PerformPause();
+            var next = Top;
+            if (wasTop && next != null)
+            {
+                if (results.TryGetValue(activity, out var result) && result.caller == next)
+                    next.PerformActivityResult(result.code, activity.ResultCode, activity.ResultData);
+                next.PerformRestart();
+                next.PerformResume();
+            }
+            else if (results.TryGetValue(activity, out var result2) && !result2.caller.IsDestroyed)
+                result2.caller.PerformActivityResult(result2.code, activity.ResultCode, activity.ResultData);
+            results.Remove(activity);
+            if (wasTop)
+                activity.PerformStop();
+            activity.PerformDestroy();
+            if (started && Top == null)
+                Closed = true;
+        }
+
+        IEnumerable<string> ExtraLines()
+        {
+            foreach (var dialog in AlertDialog.Showing)
+            {
+                var alert = dialog as AlertDialog;
+                var buttons = alert != null ? string.Join(" | ", alert.Buttons.Select(b => b.text)) : "";
+                yield return $"<dialog> {dialog.Title}{(alert?.Message != null ? " / " + alert.Message : "")}  [{buttons}]";
+            }
+            foreach (var toast in Android.Widget.Toast.Shown)
+                yield return "<toast> " + toast.Text;
+            lock (HeadlessPlatformServices.OpenedUris)
+                foreach (var uri in HeadlessPlatformServices.OpenedUris)
+                    yield return "<opened> " + uri;
+            lock (external)
+                foreach (var intent in external)
+                    yield return "<opened> " + intent;
+            if (Closed)
+                yield return "(the app has closed)";
+        }
+
+        bool AnswerNative(string button)
+        {
+            var dialog = AlertDialog.Showing.OfType<AlertDialog>().LastOrDefault();
+            if (dialog == null)
+                return false;
+            var match = dialog.Buttons.FirstOrDefault(b => string.Equals(b.text, button, StringComparison.OrdinalIgnoreCase));
+            if (match.text == null)
+                match = dialog.Buttons.FirstOrDefault(b => b.text != null && b.text.IndexOf(button, StringComparison.OrdinalIgnoreCase) >= 0);
+            if (match.text == null)
+                throw new Screen.ScreenException($"the dialog has no button \"{button}\"");
+            dialog.Click(match.type);
+            return true;
+        }
+    }
+}

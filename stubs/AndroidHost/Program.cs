@@ -1,0 +1,44 @@
+// stubs/AndroidHost: the phone for DallaVex.Droid, as a console program. It starts the app as
+// Android does, prints the page showing, then reads one action a line from standard input and
+// prints the page after it:
+//   tap <x:Name or text>            type <x:Name or placeholder> <text>
+//   pick <picker/list> <item text>  alert <button text>
+//   back                            quit
+// The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
+using System;
+
+namespace AndroidHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Host host;
+            try
+            {
+                host = Host.Start();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("The app did not start: " + e);
+                return 1;
+            }
+            Console.WriteLine(host.Screen.Render());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#"))
+                    continue;
+                if (line.Equals("quit", StringComparison.OrdinalIgnoreCase))
+                    break;
+                Console.WriteLine();
+                Console.WriteLine("> " + line);
+                Console.WriteLine(host.Screen.Do(line));
+                if (host.Closed)
+                    break;
+            }
+            return 0;
+        }
+    }
+}

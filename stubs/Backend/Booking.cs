@@ -1,0 +1,187 @@
+// Stand-in for the airline's services: booking (availability search, flight selection,
+// passengers, fare rules and comparison, price breakdown, seat maps and seat selection, baggage
+// allowance, ancillaries, upsell, corporate-fare documents). A search opens a session carried in
+// the Sabre cookie list; select and passengers fill the session's booking, which gets its PNR
+// (on hold, unpaid) when the passengers are added; payment tickets it (see Payments.cs).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+using static Backend.Http;
+
+namespace Backend
+{
+    public static class BookingArea
+    {
+        const string BK = "/flightbooking-bookingapi/V1.0/api";
+        /// <summary>Offers shown by a search, by shopping-basket hash code.</summary>
+        static readonly ConcurrentDictionary<int, (BookedSegment Segment, double Fare, double Tax)> Offers = new ConcurrentDictionary<int, (BookedSegment, double, double)>();
+        static int nextHash = 1000;
+
+        static string Cabin(JToken b)
+        {
+            var c = Find(b, "cabinClass") ?? "";
+            return c.IndexOf("bus", StringComparison.OrdinalIgnoreCase) >= 0 || c == "1" ? "Business" : "Economy";
+        }
+
+        public static void Map(WebApplication app)
+        {
+            Post(app, BK + "/Availability/Search", (b, r) => Search(b));
+            Post(app, BK + "/Availability/SearchContext", (b, r) => Search(b));
+            Post(app, BK + "/Availability/SelectFlight", (b, r) => Select(b));
+            Post(app, "/flightbooking-bookingapi/V2.0/api/Passanger/AddPassangerInfo", (b, r) => AddPassengers(b));
+            Post(app, BK + "/Pricing/GetLatestPriceBreakDown", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", Priced(s)) : NoSession());
+            Post(app, BK + "/Booking/GetFareRule", (b, r) => FareRules(b));
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/GetFareRule", (b, r) => FareRules(b));
+            Post(app, BK + "/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new[] { "Economy Saver", "Economy Flex", "Business" }.Select((n, i) => new { brandLabel = n, changeFee = new[] { 100, 0, 0 }[i], refundable = i > 0, checkedBags = i == 0 ? "1 x 23kg" : "2 x 23kg" }).ToList() }));
+            Post(app, BK + "/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
+            Post(app, BK + "/SeatMap/Preview", (b, r) => SeatMaps.Preview(b));
+            Post(app, BK + "/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
+            Post(app, "/otherflight-starapi/v1.0/api/Seat/Map", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
+            Post(app, "/otherflight-starapi/v1.0/api/Seat/Select", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
+            Post(app, BK + "/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
+            Post(app, "/flightexchange-exchangeapi/api/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
+            Post(app, "/flightancillaries-ancillaryapi/V1.0/api/Ancillary/GetAncillaries", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", new { ancillaries = Ancillaries(s) }) : NoSession());
+            Post(app, "/flightancillaries-ancillaryapi/V1.0/api/Ancillary/AddAncillary", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return NoSession();
+                var code = Find(b, "ancillaryCode", "code", "subCode", "id");
+                var a = Ancillaries(s).FirstOrDefault(x => string.Equals((string)((dynamic)x).code, code, StringComparison.OrdinalIgnoreCase));
+                if (a == null) return Op("ERROR", null, "Unknown ancillary " + code);
+                s.Fare += (double)((dynamic)a).price;
+                return Op("SUCCESS", Priced(s));
+            });
+            Post(app, "/flightancillaries-upsellapi/V1.0/api/UpSell/GetUpSell", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return NoSession();
+                var diff = s.Segments.Sum(x => Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy"));
+                return Op("SUCCESS", new { upsellOffers = s.Segments.Any(x => x.Cabin != "Business") ? new[] { new { brandLabel = "Business", amount = diff, currency = s.Currency } } : new object[0] });
+            });
+            Post(app, "/flightancillaries-upsellapi/V1.0/api/UpSell/PostUpSell", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return NoSession();
+                foreach (var x in s.Segments) { x.Cabin = "Business"; x.BookingClass = "C"; }
+                s.Fare = s.Segments.Sum(x => Store.FareFor(x.Origin, x.Destination, "Business")) * Math.Max(1, s.Passengers.Count); s.Tax = Store.TaxFor(s.Fare);
+                return Op("SUCCESS", Priced(s));
+            });
+            Post(app, "/otherflight-timaticapi/V1.0/api/SFTA/Add", (b, r) =>
+                string.IsNullOrEmpty(Find(b, "pnr", "PNR")) ? Op("ERROR", null, "PNR is required.") : Op("SUCCESS", null, "Document received."));
+        }
+
+        public static IResult NoSession() => Op("ERROR", new { status = "ERROR", errorCode = "SESSION_EXPIRED", IsSessionExpire = true }, "Your session has expired. Please search again.");
+
+        static IResult Search(JToken b) { var (st, body, msg) = SearchData(b); return Op(st, body, msg); }
+
+        /// <summary>The search answer (status, body, message); also used by the exchange search.</summary>
+        internal static (string, object, string) SearchData(JToken b)
+        {
+            var parts = (Get(b, "itineraryParts") as JArray)?.ToList() ?? new List<JToken>();
+            if (parts.Count == 0) return ("ERROR", null, "No itinerary asked.");
+            var adt = Int(Str(b, "passengers", "ADT"), 1); var chd = Int(Str(b, "passengers", "CHD")); var pax = Math.Max(1, adt + chd);
+            var cabin = Cabin(b);
+            var session = Guid.NewGuid().ToString("N");
+            Store.Sessions[session] = new Booking { SessionId = session };
+            var brands = new JArray();
+            DateTime firstDay = DateTime.Today; string o0 = null, d0 = null;
+            foreach (var (p, pi) in parts.Select((p, i) => (p, i)))
+            {
+                var o = Str(p, "from", "code"); var d = Str(p, "to", "code");
+                var day = Store.ParseDate(Str(p, "when", "date"), DateTime.Today.AddDays(1));
+                if (pi == 0) { firstDay = day; o0 = o; d0 = d; }
+                if (Store.Airport(o) == null || Store.Airport(d) == null) return ("ERROR", null, $"No flights from {o} to {d}.");
+                var list = new JArray();
+                foreach (var s in Store.Schedule(o, d, day).Where(s => s.Departure > DateTime.Now))
+                {
+                    var offers = new JArray();
+                    foreach (var c in new[] { "Economy", "Business" }.Where(c => cabin == "Business" ? true : true))
+                    {
+                        var (fare, tax) = StartArea.DayFare(o, d, c, day, false);
+                        fare *= pax; tax = Store.TaxFor(fare);
+                        var hash = System.Threading.Interlocked.Increment(ref nextHash);
+                        var seg = new BookedSegment { Origin = s.Origin, Destination = s.Destination, FlightNumber = s.FlightNumber, Departure = s.Departure, Arrival = s.Arrival, Cabin = c, BookingClass = c == "Business" ? "C" : "Y" };
+                        Offers[hash] = (seg, fare, tax);
+                        offers.Add(JObject.FromObject(new { shoppingBasketHashCode = hash, brandId = c == "Business" ? "BF" : "EF", brandLabel = c, soldout = false, cabinClass = c,
+                            seatsRemaining = new { count = 9 }, fare = new { alternatives = Sabre.Amount(fare, "USD") }, taxes = new { alternatives = Sabre.Amount(tax, "USD") }, total = new { alternatives = Sabre.Amount(fare + tax, "USD") }, AwardedMile = (double)(s.Duration * 8) }));
+                    }
+                    list.Add(new JObject { ["itineraryPart"] = JObject.FromObject(Sabre.ItineraryPart(s, pi + 1)), ["brandOffers"] = offers, ["duration"] = s.Duration, ["departure"] = s.Departure, ["arrival"] = s.Arrival });
+                }
+                brands.Add(list);
+            }
+            var alt = Enumerable.Range(-3, 7).Select(i => firstDay.AddDays(i)).Where(x => x >= DateTime.Today)
+                .Select(x => { var (f, t) = StartArea.DayFare(o0, d0, cabin, x, parts.Count > 1); return new { Date = x, Amount = (f + t) * pax, Currency = "USD" }; }).ToList();
+            var found = brands.Any(x => ((JArray)x).Count > 0);
+            return (found ? "SUCCESS" : "ERROR", (object)new
+            {
+                SearchResponse = new { brandedResults = new { itineraryPartBrands = brands }, currency = "USD", status = found ? "OK" : "NO_FLIGHTS", timeStamp = DateTime.UtcNow },
+                AlternateDayResponse = alt, CookieSabreDataRequest = Sabre.Cookies(session),
+            }, found ? null : "No flights available on the dates asked.");
+        }
+
+        internal static IResult Select(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return NoSession();
+            var hashes = new[] { Str(b, "OutGoingShoppingBasketHashCode"), Str(b, "ReturnShoppingBasketHashCode") }.Where(x => !string.IsNullOrEmpty(x)).Select(x => Int(x)).ToList();
+            if (hashes.Count == 0 || hashes.Any(h => !Offers.ContainsKey(h))) return Op("ERROR", null, "The flight selected is no longer available.");
+            s.Segments = hashes.Select(h => Offers[h].Segment).ToList();
+            s.Fare = hashes.Sum(h => Offers[h].Fare); s.Tax = hashes.Sum(h => Offers[h].Tax);
+            return Op("SUCCESS", Priced(s));
+        }
+
+        /// <summary>SelectFlightResponse shape: totals, breakdown and itinerary of a booking.</summary>
+        public static object Priced(Booking s) => new
+        {
+            total = new { alternatives = Sabre.Amount(s.Total, s.Currency) },
+            productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Sabre.Amount(s.Total, s.Currency) },
+                breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
+            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = new string[0] },
+            status = "OK", timeStamp = DateTime.UtcNow,
+            cookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr), CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
+        };
+
+        static IResult AddPassengers(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return NoSession();
+            if (s.Segments.Count == 0) return Op("ERROR", null, "Select a flight first.");
+            var list = (Get(b, "passengers") as JArray)?.ToList() ?? new List<JToken>();
+            var missing = list.Count == 0 || list.Any(p => string.IsNullOrWhiteSpace(Str(p, "passengerDetails", "firstName")) || string.IsNullOrWhiteSpace(Str(p, "passengerDetails", "lastName")));
+            if (missing) return Op("ERROR", new { messages = new[] { new { level = "ERROR", code = "PASSENGER_NAME", details = new[] { "First and last names are required." } } } }, "First and last names are required.");
+            s.Passengers = list.Select((p, i) => new BookedPassenger
+            {
+                Id = "pax" + (i + 1), Title = Str(p, "passengerDetails", "prefix"), FirstName = Str(p, "passengerDetails", "firstName").Trim(), LastName = Str(p, "passengerDetails", "lastName").Trim(),
+                DateOfBirth = Str(p, "passengerInfo", "dateOfBirth"), Gender = Str(p, "passengerInfo", "gender"), Type = Str(p, "passengerInfo", "type") ?? "ADT",
+                Email = Str(p, "passengerInfo", "emails"), FrequentFlyer = Find(Get(p, "preferences"), "number", "frequentFlyerNumber"),
+            }).ToList();
+            s.Email = Find(Get(b, "contact"), "emails") ?? s.Passengers[0].Email; s.Phone = Find(Get(b, "contact"), "number", "phoneNumber");
+            if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+            return Op("SUCCESS", new
+            {
+                passengers = new { ADT = s.Passengers.Count(p => p.Type == "ADT"), CHD = s.Passengers.Count(p => p.Type == "CHD"), INF = s.Passengers.Count(p => p.Type == "INF") },
+                messages = new object[0], status = "OK", timeStamp = DateTime.UtcNow, CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
+            });
+        }
+
+        static IResult FareRules(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return NoSession();
+            var rules = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, fareBasis = x.BookingClass + "OW",
+                rules = new[] { new { title = "Changes", text = x.Cabin == "Business" ? "Changes free of charge." : "Changes permitted for USD 100." }, new { title = "Cancellation", text = x.Cabin == "Business" ? "Refundable." : "Refundable less USD 150." } } }).ToList();
+            return Op("SUCCESS", new { fareRules = rules, segmentFareRules = rules });
+        }
+
+        static IResult Allowance(Booking s)
+        {
+            if (s == null) return NoSession();
+            return Op("SUCCESS", new { baggageAllowances = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, checkedPieces = x.Cabin == "Business" ? 2 : 1, weight = x.Cabin == "Business" ? "32kg" : "23kg", cabinBag = "7kg" }).ToList() });
+        }
+
+        public static List<object> Ancillaries(Booking s) => new List<object>
+        {
+            new { code = "XBAG", name = "Extra bag 23kg", price = 90.0, currency = s.Currency },
+            new { code = "LOUNGE", name = "Lounge access", price = 45.0, currency = s.Currency },
+            new { code = "PETC", name = "Pet in cabin", price = 120.0, currency = s.Currency },
+        };
+    }
+}

@@ -1,0 +1,159 @@
+// Stand-in for the airline's services: the loyalty programme (log in, enrol, member profile,
+// passwords, consent, activities, cards, retro claims, award requests, miles calculators,
+// lounges). Members live in Store.Members; the seed has none: ProfileAPI/Register creates one.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Newtonsoft.Json.Linq;
+using static Backend.Http;
+
+namespace Backend
+{
+    public static class LoyaltyArea
+    {
+        const string LP = "/loyality-profileapi";
+
+        static Member Check(string id, string password) =>
+            id != null && Store.Members.TryGetValue(id.Trim(), out var m) && m.Password == password ? m : null;
+
+        static object LoginRes(Member m) => new
+        {
+            FlyerID = m.Number, Name = m.FirstName, Surname = m.LastName, Title = m.Title, TitleValue = m.Title, EmailAddress = m.Email, PhoneNumber = m.Phone,
+            BirthDate = m.DateOfBirth, CurrentAwardPoints = m.Miles, CurStatusMiles = m.Miles, CurrentTierLevel = m.Tier, CurrentTierLevelCode = m.Tier.Substring(0, 1),
+            NextTierLevel = "Silver", NextStatusMiles = Math.Max(0, 25000 - m.Miles), Percentage = (float)Math.Min(1.0, m.Miles / 25000.0), Status = "Active",
+            Consent_Email_Marketing = m.Consent, Consent_Newsletter = m.Consent, Consent_SMS = m.Consent, Consent_ETHoliday = m.Consent, Consent_checked = m.Consent,
+            EnrollmentDate = DateTime.Today.ToString("yyyy-MM-dd"), MembershipDate = DateTime.Today.ToString("yyyy-MM-dd"), ExpiryDateOnCard = DateTime.Today.AddYears(3).ToString("MM/yy"),
+        };
+
+        static object Failed(string message) => new { ErrorCode = "INVALID_CREDENTIALS", Message = message, StatusAPI = "ERROR", MessageAPI = message };
+
+        public static void Map(WebApplication app)
+        {
+            Post(app, "/api/AuthenticationAPI/LogIn", (b, r) =>
+            {
+                var m = Check(Str(b, "MemberID"), Str(b, "Password"));
+                return m == null ? Json(Failed("Invalid membership number or password.")) : Json(LoginRes(m));
+            });
+            Post(app, LP + "/V1.0/api/DrareviaMile/Login", (b, r) =>
+            {
+                var m = Check(Str(b, "userId"), Str(b, "password"));
+                if (m == null) return Op("ERROR", new { status = "FAILED", errorCode = "INVALID_CREDENTIALS", message = "Invalid membership number or password." }, "Invalid membership number or password.");
+                return Op("SUCCESS", new { status = "SUCCESS", selroRiaDetails = LoginRes(m), CookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = m.Number } } },
+                    profile = new { username = m.Number, userID = m.Number, userDetails = new { firstName = m.FirstName, lastName = m.LastName, title = m.Title } } });
+            });
+            Post(app, "/api/ProfileAPI/Register", (b, r) =>
+            {
+                var first = Str(b, "selroria_name"); var last = Str(b, "selroria_surname"); var email = Str(b, "email"); var pw = Str(b, "Password");
+                if (string.IsNullOrWhiteSpace(first) || string.IsNullOrWhiteSpace(last) || string.IsNullOrWhiteSpace(email) || string.IsNullOrWhiteSpace(pw))
+                    return Op("ERROR", new { FlyerID = (string)null }, "First name, last name, e-mail and password are required.");
+                if (Store.Members.Values.Any(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase)))
+                    return Op("ERROR", new { FlyerID = (string)null }, "A member with this e-mail is already enrolled.");
+                var m = new Member { Number = "ET" + Store.NewCode(9, "0123456789"), Password = pw, FirstName = first, LastName = last, Email = email, Title = Str(b, "title"),
+                    Phone = Str(b, "phone_number"), Country = Str(b, "Country"), City = Str(b, "City"), Gender = Str(b, "gender"), DateOfBirth = Str(b, "BirthDate") };
+                Store.Members[m.Number] = m;
+                return Op("SUCCESS", new { FlyerID = m.Number }, "Enrolled");
+            });
+            Post(app, "/api/ProfileAPI/MemberFetch", (b, r) =>
+            {
+                if (!Store.Members.TryGetValue(Str(b, "FlyerID") ?? "", out var m)) return Op("ERROR", null, "Member not found.");
+                var c = Store.Countries.FirstOrDefault(x => x.Code == m.Country);
+                return Op("SUCCESS", new { flyerId = m.Number, name = m.FirstName, surname = m.LastName, titleName = m.Title, titleValue = m.Title, birthDate = m.DateOfBirth, gender = m.Gender,
+                    CityName = m.City, CityValue = m.City, CountryName = c?.Name ?? m.Country, CountryValue = m.Country, PhoneNumber = m.Phone, PhoneIntCode = c?.PhoneCode, EmailAddress = m.Email, Email = m.Email });
+            });
+            Post(app, "/api/ProfileAPI/ChangePass", (b, r) =>
+            {
+                var m = Check(Str(b, "FlyerID"), Str(b, "CurrentPassword"));
+                if (m == null) return Json(new { ProcessStatus = "Failed", Message = "The current password is wrong.", ErrorMessage = new[] { "The current password is wrong." } });
+                if (string.IsNullOrEmpty(Str(b, "NewPassword")) || Str(b, "NewPassword") != Str(b, "ConfirmPassword"))
+                    return Json(new { ProcessStatus = "Failed", Message = "The new passwords do not match.", ErrorMessage = new[] { "The new passwords do not match." } });
+                m.Password = Str(b, "NewPassword");
+                return Json(new { ProcessStatus = "Success", Message = "Password changed." });
+            });
+            Post(app, "/api/ProfileAPI/ForgetMembership", (b, r) =>
+            {
+                var email = Find(b, "Email", "EmailAddress", "email");
+                var m = Store.Members.Values.FirstOrDefault(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase));
+                return m == null ? Json(Failed("No member with this e-mail.")) : Json(new { FlyerID = m.Number, Name = m.FirstName, EmailAddress = m.Email, Status = "Sent" });
+            });
+            Post(app, "/api/ProfileAPI/ResetPin", (b, r) =>
+            {
+                var id = Find(b, "FlyerID", "MemberID", "MembershipNumber");
+                if (id == null || !Store.Members.TryGetValue(id, out var m)) return Json(new { ProcessStatus = "Failed", Message = "Member not found.", ErrorMessage = new[] { "Member not found." } });
+                var np = Find(b, "NewPassword", "Password");
+                if (np != null) m.Password = np;
+                return Json(new { ProcessStatus = "Success", Message = "A new password has been sent to " + m.Email });
+            });
+            Post(app, "/api/AuthenticationAPI/UpdateConsent", (b, r) =>
+            {
+                var id = Find(b, "FlyerID", "MemberID", "flyerId");
+                if (id == null || !Store.Members.TryGetValue(id, out var m)) return Op("ERROR", null, "Member not found.");
+                m.Consent = string.Equals(Find(b, "Consent_checked", "Consent", "IsConsent", "Consent_Email_Marketing"), "true", StringComparison.OrdinalIgnoreCase);
+                return Op("SUCCESS", new { Status = "Updated", Consent = m.Consent });
+            });
+            Post(app, "/api/ActivitiesAPI/Activities", (b, r) =>
+            {
+                var id = Find(b, "FlyerID", "MemberID", "flyerId");
+                var trips = Store.Bookings.Values.Where(x => x.Ticketed && x.Passengers.Any(p => p.FrequentFlyer == id)).ToList();
+                return Op("SUCCESS", new { Activities = trips.SelectMany(t => t.Segments.Select(s => new { ActivityDate = s.Departure.ToString("yyyy-MM-dd"), Description = $"MN{s.FlightNumber} {s.Origin}-{s.Destination}", Miles = s.Duration * 8 })).ToList() });
+            });
+            Post(app, "/api/Status/MyExpiryStatus", (b, r) =>
+            {
+                Store.Members.TryGetValue(Find(b, "FlyerID", "MemberID", "flyerId") ?? "", out var m);
+                return Op(m == null ? "ERROR" : "SUCCESS", new { Miles = m?.Miles ?? 0, ExpiryDate = DateTime.Today.AddYears(3).ToString("yyyy-MM-dd") });
+            });
+            Post(app, "/api/Digtal/Card", (b, r) =>
+            {
+                var id = Find(b, "FlyerID", "MemberID", "flyerId");
+                return id != null && Store.Members.ContainsKey(id) ? Op("SUCCESS", new { ImageUrl = $"{r.Scheme}://{r.Host}/images/card-{id}.png", ImageFileLocation = "card-" + id + ".png", iOSWallet = false }) : Op("ERROR", null, "Member not found.");
+            });
+            Post(app, LP + "/V1.0/api/Membership/Card", (b, r) =>
+            {
+                var id = Find(b, "FlyerID", "MemberID", "flyerId", "MembershipNumber");
+                return id != null && Store.Members.ContainsKey(id) ? Op("SUCCESS", new { PassFileUrl = $"{r.Scheme}://{r.Host}/images/pass-{id}.png" }) : Op("ERROR", null, "Member not found.");
+            });
+            Post(app, "/api/RetroactiveMileageClaimAPI/ETRegisterClaim", (b, r) => Json(new[] { Claim(b) }));
+            Post(app, "/api/RetroactiveMileageClaimAPI/PartnerRegisterClaim", (b, r) => Json(new[] { Claim(b) }));
+            Post(app, LP + "/V1.0/api/RequestAward/SendRequest", (b, r) =>
+                string.IsNullOrEmpty(Find(b, "FlyerID", "MemberID", "MembershipNumber", "flyerId")) ? Op("ERROR", null, "Membership number is required.") : Op("SUCCESS", null, "Your award request has been sent."));
+            Post(app, LP + "/api/EarnMiles/EarnMilesCalculator", (b, r) =>
+            {
+                var o = Str(b, "Origin"); var d = Str(b, "Destination");
+                if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { earnMilesResponse = new object[0] }, "Unknown route.");
+                var basic = Store.RouteMinutes(o, d) * 8 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
+                return Op("SUCCESS", new { earnMilesResponse = new[] { ("Economy", new[] { "Y", "B", "M" }, 1.0), ("Business", new[] { "C", "J" }, 1.5) }
+                    .Select(g => new { Group = g.Item1, BookingClass = g.Item2, Miles = (int)(basic * g.Item3), Points = (int)(basic * g.Item3), FlightSegment = o + "-" + d, RuleCode = "EARN" }).ToList() });
+            });
+            Post(app, LP + "/api/SpendMiles/SpendMilesCalculator", (b, r) =>
+            {
+                var o = Str(b, "Origin"); var d = Str(b, "Destination");
+                if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { spendMilesResponse = new object[0] }, "Unknown route.");
+                var basic = (int)Math.Round(Store.RouteMinutes(o, d) * 40 / 1000.0) * 1000 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
+                return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
+            });
+            Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) => Op("SUCCESS", new { IsEligible = Store.Members.ContainsKey(Find(b, "FlyerID") ?? "") }));
+            Get(app, "/api/MetaDataAPI/State", r => Json(new { States = StateList(Q(r, "countryCode")) }));
+            Get(app, "/api/MetaDataAPI/City", r => Json(new { Cities = Store.Airports.Where(a => string.Equals(a.Country, Q(r, "countryCode"), StringComparison.OrdinalIgnoreCase)).Select(a => new { CityCode = a.Code, CityName = a.City }).ToList() }));
+            Get(app, "/api/MetaDataAPI/EnrollmentCombos", r => Json(new JObject { ["TitleList"] = new JArray(Store.Titles.Select(t => new JObject { ["ComboId"] = t.Id, ["ComboName"] = t.Name, ["ComboLabel"] = t.Name, ["Combovalue"] = t.Code })) }));
+            Get(app, "/otherflight-starapi/V1.0/api/FrequentFlyerprogram/getmemberships", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold" }, new { TierLevel = "Silver" } } }));
+            Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(Find(b, "airportCode", "AirportCode", "airport")));
+            Get(app, "/starallianceloungefinderapi-etloungeapi/lounge/Search", r => Lounges(Q(r, "airportCode") ?? Q(r, "airport")));
+        }
+
+        static object Claim(JToken b)
+        {
+            var id = Find(b, "FlyerID", "MemberID", "flyerId", "MembershipNumber");
+            var ok = id != null && Store.Members.ContainsKey(id);
+            return new { Status = ok ? "Registered" : "Rejected", Message = ok ? "Your claim has been registered." : "Member not found.", ClaimNumber = ok ? Store.NewCode(8, "0123456789") : null };
+        }
+
+        static List<object> StateList(string country) => new List<object>(Store.Airports.Where(a => string.Equals(a.Country, country, StringComparison.OrdinalIgnoreCase)).Select(a => new { StateCode = a.Code, StateName = a.City }));
+
+        static Microsoft.AspNetCore.Http.IResult Lounges(string airport)
+        {
+            var a = Store.Airport(airport);
+            if (a == null) return Op("ERROR", new { lounges = new object[0] }, "No lounges found.");
+            return Op("SUCCESS", new { lounges = new[] { new { name = "Cloud Nine Lounge", airportCode = a.Code, terminal = "2", location = "After security, level 2", openingHours = "24 hours" } } });
+        }
+    }
+}

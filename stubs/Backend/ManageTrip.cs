@@ -1,0 +1,150 @@
+// Stand-in for the airline's manage-trip services: retrieve a booking by PNR and last name, my
+// trips of a logged-in member, passenger detail updates, seat map and seat change, meals,
+// airport services, upgrades, exchange, cancel and refund, PNR status, web request forms.
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+using static Backend.Http;
+
+namespace Backend
+{
+    public static class ManageTripArea
+    {
+        const string MT = "/managetrip-managetripapi/V1.0/api";
+
+        /// <summary>InitializeSeatsMTOResponse: the booking, or pnr null with StatusAPI ERROR when PNR + last name match nothing.</summary>
+        static IResult Retrieve(JToken b)
+        {
+            var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
+            if (s == null) return Op("ERROR", new { ErrorList = new[] { "Reservation not found. Check the booking reference and last name." } }, "Reservation not found.");
+            return Op("SUCCESS", new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
+                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "CANCEL" }.Select(o => new { tripOption = o, enabled = true, ruleName = o }).ToList(),
+                cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
+        }
+
+        public static void Map(WebApplication app)
+        {
+            Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b));
+            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b));
+            Post(app, MT + "/Initialize/InitializeAncillaries", (b, r) => Retrieve(b));
+            Post(app, "/TravelItineraryReadAPI/V2.0/api/TravelItineraryRead/PNRStatus", (b, r) =>
+            {
+                var s = Store.Find(Find(b, "PNR", "pnr", "RecordLocator"), Find(b, "LastName", "lastName"));
+                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("SUCCESS", new { PNR = s.Pnr, Status = s.Ticketed ? "TICKETED" : s.Status, IsTicketed = s.Ticketed, TicketNumbers = s.Passengers.Select(p => p.TicketNumber).Where(t => t != null).ToList() });
+            });
+            Post(app, "/loyality-profileapi/V1.0/api/DrareviaMile/MyTrips", (b, r) =>
+            {
+                var member = Sabre.Cookie(b, "MEMBER");
+                if (member == null) return Op("ERROR", new { trips = new object[0] }, "Please log in.");
+                var trips = Store.Bookings.Values.Where(x => !x.Cancelled && x.Passengers.Any(p => string.Equals(p.FrequentFlyer, member, StringComparison.OrdinalIgnoreCase))).Select(x => new
+                {
+                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Ticketed ? "TICKETED" : x.Status,
+                    origin = x.Segments.First().Origin, destination = x.Segments.First().Destination, departureDate = x.Segments.First().Departure.ToString("yyyy-MM-ddTHH:mm:ss"),
+                }).ToList();
+                return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });
+            });
+            Post(app, MT + "/passenger/DetailUpdate", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                var id = Find(b, "passengerId", "id", "@id");
+                var p = s.Passengers.FirstOrDefault(x => x.Id == id) ?? s.Passengers.FirstOrDefault();
+                if (p == null) return Op("ERROR", null, "Passenger not found.");
+                p.FrequentFlyer = Find(b, "frequentFlyerNumber", "number") ?? p.FrequentFlyer;
+                p.Meal = Find(b, "mealPreference", "meal") ?? p.Meal;
+                p.Email = Find(b, "email", "emails") ?? p.Email;
+                return Op("SUCCESS", new { pnr = Sabre.Pnr(s) });
+            });
+            Post(app, MT + "/SeatMTO/SeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "Ok"));
+            Post(app, MT + "/SeatMTO/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "Ok"));
+            Post(app, MT + "/PreOrderMeal/GetMealList", (b, r) => Sabre.Session(b) is Booking s
+                ? Op("SUCCESS", new { meals = new[] { ("AVML", "Asian vegetarian"), ("MOML", "Muslim meal"), ("VGML", "Vegan meal"), ("CHML", "Child meal") }.Select(m => new { code = m.Item1, name = m.Item2 }).ToList() }) : BookingArea.NoSession());
+            Post(app, MT + "/PreOrderMeal/OrderMeal", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                var meal = Find(b, "mealCode", "code", "meal"); if (meal == null) return Op("ERROR", null, "Choose a meal.");
+                foreach (var p in s.Passengers) p.Meal = meal;
+                return Op("SUCCESS", new { status = "CONFIRMED", meal });
+            });
+            Post(app, "/managetrip-managetripapi/api/AirportServices/GetSchedule", (b, r) => Sabre.Session(b) is Booking s
+                ? Op("SUCCESS", new { services = s.Segments.Select(x => new { airport = x.Origin, service = "Fast track", price = 30.0, currency = s.Currency, available = true }).ToList() }) : BookingArea.NoSession());
+            Post(app, "/managetrip-managetripapi/api/AirportServices/SelectService", (b, r) => Sabre.Session(b) is Booking s
+                ? Op("SUCCESS", new { status = "SELECTED", amount = 30.0, currency = s.Currency }) : BookingArea.NoSession());
+            // Upgrades
+            Get(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgrade/GetUpgradeOffers", r =>
+            {
+                var s = Store.Find(Q(r, "pnr") ?? Q(r, "PNR"), Q(r, "lastName") ?? Q(r, "LastName"));
+                if (s == null) return Op("ERROR", null, "Reservation not found.");
+                return Op("SUCCESS", new { offers = s.Segments.Where(x => x.Cabin != "Business").Select(x => new { flightNumber = x.FlightNumber, origin = x.Origin, destination = x.Destination, amount = Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy"), currency = s.Currency }).ToList(), cookieSabreDataRequest = Sabre.Cookies(s.Pnr, s.Pnr) });
+            });
+            Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgrade/AddUpgradeOffers", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", new { status = "ADDED", cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }) : BookingArea.NoSession());
+            Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetAwardOption", (b, r) => Op("ERROR", null, "No award option for this booking."));
+            Get(app, "/flightplusgrade-plusgradeapi/v1.0/api/PlusGrade/GetPlusGrade", r => Store.Find(Q(r, "pnr") ?? Q(r, "PNR"), Q(r, "lastName")) is Booking s
+                ? Op("SUCCESS", new { IsEligible = s.Ticketed, Url = $"{r.Scheme}://{r.Host}/pages/plusgrade" }) : Op("ERROR", null, "Reservation not found."));
+            Post(app, "/flightplusgrade-plusgradeapi/V1.0/api/PlusGrade/CheckEligibility", (b, r) => Sabre.Session(b) is Booking s ? Op("OK", new { IsEligible = s.Ticketed }) : Op("ERROR", null, "Reservation not found."));
+            // Exchange
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/Initialize", (b, r) =>
+            {
+                var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "lastName", "LastName"));
+                if (s == null) return Op("ERROR", new { ErrorList = new[] { "Reservation not found. Check the booking reference and last name." } }, "Reservation not found.");
+                if (!s.Ticketed) return Op("ERROR", null, "Only ticketed bookings can be changed.");
+                var o = JObject.FromObject(Sabre.Pnr(s));
+                o["TripType"] = s.Segments.Count == 2 && s.Segments[0].Origin == s.Segments[1].Destination ? 2 : s.Segments.Count == 1 ? 1 : 3;
+                o["CookieSabreDataRequest"] = JObject.FromObject(Sabre.Cookies(s.Pnr, s.Pnr));
+                return Op("OK", o);
+            });
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/SearchFlights", (b, r) =>
+            {
+                var pnr = Sabre.Cookie(b, Sabre.PnrKey);
+                if (pnr == null || !Store.Bookings.TryGetValue(pnr, out var s) || s.Cancelled) return BookingArea.NoSession();
+                var (st, body, msg) = BookingArea.SearchData(Get(b, "SearchCriteria") ?? b);
+                if (body == null) return Op(st, null, msg);
+                var o = JObject.FromObject(body);
+                foreach (var part in o.SelectTokens("SearchResponse.brandedResults.itineraryPartBrands[*][*]").OfType<JObject>()) part["itineraryPart"] = new JArray(part["itineraryPart"]);
+                var session = Sabre.Cookie(o["CookieSabreDataRequest"], Sabre.SessionKey);
+                o["SearchResponse"]["CookieSabreDataRequest"] = JObject.FromObject(Sabre.Cookies(session, s.Pnr));
+                o["CookieSabreDataRequest"] = o["SearchResponse"]["CookieSabreDataRequest"].DeepClone();
+                return Op(st, o, msg);
+            });
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/SelectFlights", (b, r) =>
+            {
+                var pnr = Sabre.Cookie(b, Sabre.PnrKey);
+                if (pnr == null || !Store.Bookings.TryGetValue(pnr, out var s) || s.Cancelled) return BookingArea.NoSession();
+                var id = Sabre.Cookie(b, Sabre.SessionKey);
+                if (id == null || !Store.Sessions.TryGetValue(id, out var n) || n == s) return Op("ERROR", null, "Search new flights first.");
+                var answer = BookingArea.Select(b);
+                if (n.Segments.Count == 0) return answer;
+                // The new flights replace the old ones; seats held on the old flights are released.
+                s.Segments = n.Segments; foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
+                s.Fare = n.Fare; s.Tax = Store.TaxFor(s.Fare); s.SessionId = id; Store.Sessions[id] = s;
+                return Op("SUCCESS", BookingArea.Priced(s));
+            });
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
+            // Cancel and refund
+            Get(app, "/flightrefund-refundapi/V1.0/api/Initalize/Initalize", r => Store.Bookings.TryGetValue(Q(r, "pnr") ?? "", out var s) && !s.Cancelled
+                ? Op("OK", new { pnr = Sabre.Pnr(s), refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency }) : Op("ERROR", null, "Reservation not found."));
+            Post(app, "/flightrefund-refundapi/V1.0/api/Cancellation/Cancellation", (b, r) => Sabre.Session(b) is Booking s
+                ? Op("OK", new { pnr = Sabre.Pnr(s), refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency }) : Op("ERROR", null, "Reservation not found."));
+            Post(app, "/flightrefund-refundapi/V1.0/api/Confirm/Confirm", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return Op("ERROR", null, "Reservation not found.");
+                s.Cancelled = true;
+                return Op("Success", new { status = "CANCELLED", pnr = s.Pnr, refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency });
+            });
+            Post(app, "/flightrefund-refundapi/V1.0/api/Availability/Search", (b, r) => Sabre.Session(b) is Booking s ? Op("Success", new { fareRules = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, text = "Refundable less USD 150." }).ToList() }) : Op("ERROR", null, "Reservation not found."));
+            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/refund", (b, r) => Op("SUCCESS", null, "Refund logged."));
+            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/RefundPaxContact", (b, r) => Op("SUCCESS", null, "Contact saved."));
+            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Exchange/WebExchage", (b, r) => WebRequest(b));
+            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Refund/Refund", (b, r) => WebRequest(b));
+        }
+
+        static IResult WebRequest(JToken b)
+        {
+            var s = Store.Find(Find(b, "PNR", "pnr", "BookingReference"), Find(b, "LastName", "lastName", "Surname"));
+            return s == null ? Json(new { Status = "ERROR", Message = "Reservation not found.", StatusAPI = "ERROR" }) : Json(new { Status = "OK", Message = "SUCCESS", StatusAPI = "SUCCESS", RequestNumber = Store.NewCode(8, "0123456789") });
+        }
+    }
+}

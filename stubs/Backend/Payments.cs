@@ -1,0 +1,87 @@
+// Stand-in for the airline's payment services (booking payment options and purchase, buy now pay
+// later, FloCash, FlyGate, IATAPay, TelveRia/Alipay, travel bank, installments, manage-trip and
+// upgrade purchases). Every purchase answers unpaid/declined, no ticket, unless a test sets
+// PaymentsStore.AcceptPayments = true in-process. Nothing else (no setting, no request) turns it on.
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+using static Backend.Http;
+
+namespace Backend
+{
+    public static class PaymentsStore
+    {
+        /// <summary>Off by default: purchases are declined. Only a test's own code sets it.</summary>
+        public static bool AcceptPayments { get; set; }
+    }
+
+    public static class PaymentsArea
+    {
+        public static void Map(WebApplication app)
+        {
+            foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption", "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOptionBNPL",
+                "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetPaymentOptionAWARD", "/flightexchange-exchangeapi/V1.0/api/PaymentOption/GetPaymentOption",
+                "/managetrip-managetripapi/V1.0/api/MTOPaymentOption/GetPaymentOption", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions" })
+                Post(app, p, (b, r) => Options(b));
+            foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase",
+                "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
+                Post(app, p, (b, r) => Purchase(b));
+            foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
+                "/flygate-flygateapi/api/FlyGatePurchase/Purchase", "/flygate-flygateapi/api/FlyGatePurchase/PurchaseBNPL", "/flygate-flygateapi/api/Redirect/Forward",
+                "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
+                Post(app, p, (b, r) => Gateway(b));
+            Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetBNPLOption", (b, r) => Sabre.Session(b) is Booking s
+                ? Op("SUCCESS", new { holdOptions = new[] { new { holdOptionId = "HOLD24", hours = 24, amount = 0.0, currency = s.Currency } } }) : BookingArea.NoSession());
+            Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                s.Status = "HOLD";
+                return Op("SUCCESS", new { pnr = Sabre.Pnr(s), status = "HOLD" });
+            });
+            Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
+            {
+                var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
+                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("SUCCESS", new { pnr = Sabre.Pnr(s), cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
+            });
+            foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption", "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin" })
+                Post(app, p, (b, r) => Op("ERROR", new { balance = 0.0 }, "Travel bank account not found."));
+            Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/Installments", (b, r) => Op("ERROR", null, "Installments are not available."));
+            Get(app, "/_masterdatasvc-masterdata/V1.0/api/FlocashPaymentOptionsCountries/list", r => Op("SUCCESS", new
+            {
+                FlocashPaymentOptionsCountriesResponses = new[] { new { Id = 1, PaymentID = 1, PaymentCode = "MPESA", PaymentName = "M-Pesa", LogoURI = "", PaymentDetails = new object[0] } },
+            }));
+            Post(app, "/FlightExtra/DocumentScannerAPI/V1.0/api/PassportScanner/CreditCard", (b, r) => Op("ERROR", null, "The image could not be read."));
+            Post(app, "/FlightExtra/DocumentScannerAPI/V1.0/api/PassportScanner/passport", (b, r) => Op("ERROR", null, "The image could not be read."));
+        }
+
+        static IResult Options(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            return Op("SUCCESS", new
+            {
+                result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
+                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentOptions = new[] { new { type = "CREDIT_CARD", code = "VI", name = "Visa" }, new { type = "CREDIT_CARD", code = "CA", name = "Mastercard" } } },
+                cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
+            });
+        }
+
+        static IResult Purchase(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            if (!PaymentsStore.AcceptPayments)
+                return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The payment was declined.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The payment was declined." } } } }, "The payment was declined.");
+            if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+            s.Ticketed = true; s.Status = "TICKETED";
+            foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
+            return Op("SUCCESS", new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });
+        }
+
+        static IResult Gateway(JToken b)
+        {
+            if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { status = "DECLINED", IsSuccess = false }, "The payment was declined.");
+            return Purchase(b);
+        }
+    }
+}

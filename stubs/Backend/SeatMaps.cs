@@ -1,0 +1,173 @@
+// Stand-in for the airline's seat-map services: the Sabre-style seat map (segmentSeatMaps with
+// seatMap.cabins[].seatRows[].seats[] and passengerSeatMaps) served by booking, manage trip,
+// exchange, the partner (Star) seat map and the seat map without booking, and the check-in seat
+// map (seatMap[].cabin[].Column/row[].slot[].seat). A seat is taken when another booking holds it
+// on that flight; a seat selected is saved on the booking's passenger.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+using static Backend.Http;
+
+namespace Backend
+{
+    public static class SeatMaps
+    {
+        static (int First, int Last, string Columns) Layout(BookedSegment seg) =>
+            seg.Cabin == "Business" ? (1, 4, "AC|DF") : (10, 30, "ABC|DEF");
+
+        static bool Same(BookedSegment a, BookedSegment b) => a.FlightNumber == b.FlightNumber && a.Departure == b.Departure;
+
+        /// <summary>Seats on this flight held by bookings other than except.</summary>
+        public static HashSet<string> Taken(BookedSegment seg, Booking except) => new HashSet<string>(Store.Bookings.Values.Where(b => b != except && !b.Cancelled)
+            .SelectMany(b => b.Segments.Select((x, i) => (x, i)).Where(t => Same(t.x, seg)).SelectMany(t => b.Passengers.Select(p => p.Seats.GetValueOrDefault(t.i))))
+            .Where(x => x != null), StringComparer.OrdinalIgnoreCase);
+
+        public static double Price(BookedSegment seg, int row) => seg.Cabin == "Business" ? 0 : row <= 12 ? 25 : 0;
+
+        static object Amount(double a, string cur) => new { alternatives = new[] { new[] { new { amount = a, currency = cur } } } };
+
+        /// <summary>The seatMap object of one segment, in the booked cabin.</summary>
+        public static JObject SabreSeatMap(BookedSegment seg, Booking owner, string id, string currency = "USD")
+        {
+            var (first, last, cols) = Layout(seg);
+            var taken = Taken(seg, owner);
+            var columns = cols.Select(c => c == '|' ? "AISLE" : c.ToString()).ToList();
+            var rows = Enumerable.Range(first, last - first + 1).Select(n => new
+            {
+                rowNumber = n,
+                seatCodes = columns.Where(c => c != "AISLE").Select(c => n + c).ToList(),
+                seats = columns.Select(c => c == "AISLE"
+                    ? (object)new { storefrontSlotCode = "AISLE", code = n.ToString(), available = false, slotCharacteristics = new string[0] }
+                    : new
+                    {
+                        storefrontSlotCode = "SEAT", code = n + c, available = !taken.Contains(n + c), freeOfCharge = Price(seg, n) == 0, entitled = false, feeWaived = false, originallySelected = false,
+                        slotCharacteristics = n == first + 2 && seg.Cabin != "Business" ? new[] { "EXIT" } : new string[0],
+                        seatCharacteristics = new[] { c == columns.First() || c == columns.Last() ? "WINDOW" : columns.IndexOf(c) > 0 && (columns[columns.IndexOf(c) - 1] == "AISLE" || columns[columns.IndexOf(c) + 1] == "AISLE") ? "AISLE" : "CENTER" },
+                        designations = new string[0], limitations = new string[0],
+                        prices = Amount(Price(seg, n), currency), taxes = Amount(0, currency), total = Amount(Price(seg, n), currency),
+                    }).ToList(),
+            }).ToList();
+            return JObject.FromObject(new Dictionary<string, object>
+            {
+                ["@id"] = id, ["id"] = id, ["aircraft"] = seg.Equipment, ["rowsDisabledCauses"] = new object[0],
+                ["cabins"] = new[] { new { deck = "MAIN", seatColumns = columns, firstRow = first, lastRow = last, seatRows = rows } },
+            });
+        }
+
+        /// <summary>SeatMapResponse: one segmentSeatMap per segment, with one passengerSeatMap per seated passenger.</summary>
+        public static IResult Sabre(Booking s, string status)
+        {
+            if (s == null) return BookingArea.NoSession();
+            if (s.Segments.Count == 0) return Op("ERROR", null, "No flight in this booking.");
+            var maps = s.Segments.Select((x, i) =>
+            {
+                var map = SabreSeatMap(x, s, "sm" + (i + 1), s.Currency);
+                var seg = JObject.FromObject(Backend.Sabre.Segment(x, i + 1));
+                return new
+                {
+                    segment = seg, seatMap = map,
+                    passengerSeatMaps = s.Passengers.Where(p => p.Type != "INF").Select(p => new Dictionary<string, object>
+                    {
+                        ["seatSelectionEnabledForPax"] = true, ["seatMap"] = map,
+                        ["passenger"] = new Dictionary<string, object> { ["passengerIndex"] = s.Passengers.IndexOf(p) + 1, ["@id"] = p.Id, ["@ref"] = p.Id,
+                            ["passengerDetails"] = new { firstName = p.FirstName, lastName = p.LastName, prefix = p.Title } },
+                    }).ToList(),
+                };
+            }).ToList();
+            return Op(status, new { segmentSeatMaps = maps, cookieSabreDataRequest = Backend.Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
+        }
+
+        /// <summary>SeatWithOutBookingResponse: the seat map of the flight asked (Origin, Destination, DepartureDate, FlightNumber).</summary>
+        public static IResult Preview(JToken b)
+        {
+            var no = Int(System.Text.RegularExpressions.Regex.Replace(Find(b, "FlightNumber", "flightNumber") ?? "", "[^0-9]", ""), -1);
+            var day = Store.ParseDate(Find(b, "DepartureDate", "departureDate"), DateTime.Today);
+            var o = Find(b, "Origin"); var d = Find(b, "Destination");
+            var seg = (o != null && d != null ? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no) : null) ?? Store.FlightByNumber(no, day);
+            if (seg == null) return Op("ERROR", null, "Flight not found.");
+            var segment = JObject.FromObject(Backend.Sabre.Segment(seg, 1)); segment["type"] = "Segment"; segment["id"] = "seg1";
+            return Op("Success", new { segmentSeatMaps = new[] { new { segment, seatMap = SabreSeatMap(seg, null, "sm1") } } });
+        }
+
+        /// <summary>SeatSelectResponse / SelectSeatMTOResponse: one seatOperationResult per seatOperation.</summary>
+        public static IResult Select(Booking s, JToken b, string status)
+        {
+            if (s == null) return BookingArea.NoSession();
+            var ops = (Get(b, "seatOperations") as JArray)?.ToList() ?? new List<JToken>();
+            if (ops.Count == 0) return Op("ERROR", null, "Choose a seat.");
+            var results = new List<object>();
+            foreach (var op in ops)
+            {
+                var code = Str(op, "seatCode")?.ToUpperInvariant();
+                var o = Str(op, "selectedSegment", "origin"); var d = Str(op, "selectedSegment", "destination");
+                var si = s.Segments.FindIndex(x => string.Equals(x.Origin, o, StringComparison.OrdinalIgnoreCase) && string.Equals(x.Destination, d, StringComparison.OrdinalIgnoreCase));
+                if (si < 0 && s.Segments.Count == 1) si = 0;
+                var pi = Int(Str(op, "passengerIndex")) - 1;
+                var pax = pi >= 0 && pi < s.Passengers.Count ? s.Passengers[pi] : null;
+                var ok = pax != null && si >= 0 && !string.IsNullOrEmpty(code) && !Taken(s.Segments[si], s).Contains(code)
+                    && !s.Passengers.Any(p => p != pax && string.Equals(p.Seats.GetValueOrDefault(si), code, StringComparison.OrdinalIgnoreCase));
+                if (ok) pax.Seats[si] = code;
+                results.Add(new { seatOperation = op, successful = ok });
+            }
+            return Op(status, new { seatOperationResults = results, messages = new object[0], status = "OK", timeStamp = DateTime.UtcNow, cookieSabreDataRequest = Backend.Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
+        }
+            /// <summary>CheckInSeatMapResponse: seatMap[] (cabin[].Column/row[].slot[].seat), passengers.seatMapPassenger, priceRange.</summary>
+        public static IResult CheckIn(Booking b, JToken body)
+        {
+            if (b == null) return BookingArea.NoSession();
+            var paxIds = (Get(body, "passengers") as JArray)?.Select(x => Str(x, "id")).Where(x => x != null).ToList();
+            var pax = b.Passengers.Where(p => p.Type != "INF" && (paxIds == null || paxIds.Count == 0 || paxIds.Contains(p.Id))).ToList();
+            var maps = b.Segments.Select((seg, si) =>
+            {
+                var (first, last, cols) = Layout(seg);
+                var taken = Taken(seg, b);
+                var letters = cols.Where(c => c != '|').Select(c => c.ToString()).ToList();
+                string Side(string c) { var i = cols.IndexOf(c[0]); return i == 0 || i == cols.Length - 1 ? "WINDOW" : cols[i - 1] == '|' || cols[i + 1] == '|' ? "AISLE" : "CENTER"; }
+                return new
+                {
+                    id = "SM" + (si + 1), passengerRefs = pax.Select(p => p.Id).ToList(),
+                    segment = new { Id = "S" + (si + 1), Airline = seg.Airline, FlightNumber = seg.FlightNumber.ToString(), DepartureAirport = seg.Origin, ArrivalAirport = seg.Destination,
+                        DepartureDate = seg.Departure.ToString("yyyy-MM-dd"), DepartureTime = seg.Departure.ToString("HH:mm"), ArrivalDate = seg.Arrival.ToString("yyyy-MM-dd"), ArrivalTime = seg.Arrival.ToString("HH:mm") },
+                    cabin = new[] { new
+                    {
+                        bookingClass = seg.BookingClass,
+                        Column = letters.Select(c => new { id = c, name = c, characteristic = new[] { new { value = Side(c), location = (string)null } } }).ToList(),
+                        row = Enumerable.Range(first, last - first + 1).Select(n => new
+                        {
+                            number = n.ToString(), notPresent = false, deck = "MAIN", characteristic = new string[0],
+                            slot = letters.Select(c => new { columnRef = c, position = Side(c), seat = new { number = n + c, status = taken.Contains(n + c) ? "OCCUPIED" : "AVAILABLE", Chargeable = Price(seg, n) > 0, PriceRef = Price(seg, n) > 0 ? "PR1" : null } }).ToList(),
+                        }).ToList(),
+                    } },
+                };
+            }).ToList();
+            return Op("Ok", new
+            {
+                seatMap = maps,
+                passengers = new { seatMapPassenger = pax.Select(p => new { id = p.Id, passenger = new { id = p.Id, PersonName = new { First = p.FirstName, Last = p.LastName, Prefix = p.Title } } }).ToList() },
+                priceRange = new[] { new { Id = "PR1", Index = 1L, MinPrice = 25.0, MaxPrice = 25.0, Currency = b.Currency } },
+                checkInSabreDataRequest = Backend.Sabre.Cookies(b.SessionId ?? b.Pnr, b.Pnr),
+            });
+        }
+
+        /// <summary>CheckInSeatSelectResponse: each selectSeatRequests entry (seatNumber, passengerFlightId "PF{pax}-{seg}") saved on the booking.</summary>
+        public static IResult CheckInSelect(Booking b, JToken body, Func<Booking, object> reservation)
+        {
+            if (b == null) return BookingArea.NoSession();
+            var reqs = (Get(body, "selectSeatRequests") as JArray)?.ToList() ?? new List<JToken>();
+            if (reqs.Count == 0) return Op("ERROR", null, "Choose a seat.");
+            foreach (var q in reqs)
+            {
+                var code = Str(q, "seatNumber")?.ToUpperInvariant();
+                var m = System.Text.RegularExpressions.Regex.Match(Str(q, "passengerFlightId") ?? "", @"PF(\d+)-(\d+)");
+                var pi = m.Success ? Int(m.Groups[1].Value) - 1 : 0; var si = m.Success ? Int(m.Groups[2].Value) - 1 : 0;
+                if (string.IsNullOrEmpty(code) || pi < 0 || pi >= b.Passengers.Count || si < 0 || si >= b.Segments.Count) return Op("ERROR", null, "Seat and passenger are required.");
+                if (Taken(b.Segments[si], b).Contains(code) || b.Passengers.Any(p => p != b.Passengers[pi] && string.Equals(p.Seats.GetValueOrDefault(si), code, StringComparison.OrdinalIgnoreCase)))
+                    return Op("ERROR", null, "Seat " + code + " is no longer available.");
+                b.Passengers[pi].Seats[si] = code;
+            }
+            return Op("Ok", new { Reservation = reservation(b), BoardingPasses = new object[0], Results = new object[0], checkInSabreDataRequest = Backend.Sabre.Cookies(b.SessionId ?? b.Pnr, b.Pnr) });
+        }
+    }
+}

@@ -1,0 +1,253 @@
+// Stand-in for the airline's services: the in-memory store and seed data shared by every area
+// (airports, countries, languages, titles, translations; bookings made through the booking flow;
+// loyalty members enrolled through ProfileAPI/Register; issued tokens; logged errors).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace Backend
+{
+    public class SeedAirport { public string Code, Name, City, Country; public bool Domestic; }
+    public class SeedCountry { public string Code, Code3, Name, Nationality, PhoneCode; }
+
+    public class BookedPassenger
+    {
+        public string Id, Title, FirstName, LastName, Type = "ADT", DateOfBirth, Gender, Email, Phone, FrequentFlyer, Meal, DocumentNumber, Nationality, TicketNumber;
+        public Dictionary<int, string> Seats = new Dictionary<int, string>();      // segment index -> seat
+        public HashSet<int> CheckedIn = new HashSet<int>();                          // segment indexes
+    }
+
+    public class BookedSegment
+    {
+        public string Airline = "MN", Origin, Destination, Cabin = "Economy", BookingClass = "Y", Equipment = "787";
+        public int FlightNumber;
+        public DateTime Departure, Arrival;
+        public int Duration => (int)(Arrival - Departure).TotalMinutes;
+    }
+
+    public class Booking
+    {
+        public string Pnr, Currency = "USD", Email, Phone, SessionId, Status = "HOLD";
+        public List<BookedSegment> Segments = new List<BookedSegment>();
+        public List<BookedPassenger> Passengers = new List<BookedPassenger>();
+        public double Fare, Tax;
+        public double Total => Fare + Tax;
+        public bool Ticketed, Cancelled;
+        public DateTime Created = DateTime.UtcNow;
+        public BookedPassenger Lead => Passengers.FirstOrDefault();
+    }
+
+    public class Member
+    {
+        public string Number, Password, Title, FirstName, LastName, Email, Phone, Country, City, DateOfBirth, Gender, Tier = "Blue";
+        public int Miles;
+        public bool Consent;
+    }
+
+    public static class Store
+    {
+        public static readonly List<SeedAirport> Airports = new List<SeedAirport>
+        {
+            new SeedAirport { Code = "ADD", Name = "Bole International", City = "Addis Ababa", Country = "ET", Domestic = true },
+            new SeedAirport { Code = "BJR", Name = "Bahir Dar", City = "Bahir Dar", Country = "ET", Domestic = true },
+            new SeedAirport { Code = "NBO", Name = "Jomo Kenyatta International", City = "Nairobi", Country = "KE" },
+            new SeedAirport { Code = "JNB", Name = "O. R. Tambo International", City = "Johannesburg", Country = "ZA" },
+            new SeedAirport { Code = "DXB", Name = "Dubai International", City = "Dubai", Country = "AE" },
+            new SeedAirport { Code = "LHR", Name = "Heathrow", City = "London", Country = "GB" },
+            new SeedAirport { Code = "FRA", Name = "Frankfurt am Main", City = "Frankfurt", Country = "DE" },
+            new SeedAirport { Code = "IAD", Name = "Washington Dulles International", City = "Washington", Country = "US" },
+        };
+
+        public static readonly List<SeedCountry> Countries = new List<SeedCountry>
+        {
+            new SeedCountry { Code = "ET", Code3 = "ETH", Name = "Ethiopia", Nationality = "Ethiopian", PhoneCode = "251" },
+            new SeedCountry { Code = "KE", Code3 = "KEN", Name = "Kenya", Nationality = "Kenyan", PhoneCode = "254" },
+            new SeedCountry { Code = "ZA", Code3 = "ZAF", Name = "South Africa", Nationality = "South African", PhoneCode = "27" },
+            new SeedCountry { Code = "AE", Code3 = "ARE", Name = "United Arab Emirates", Nationality = "Emirati", PhoneCode = "971" },
+            new SeedCountry { Code = "GB", Code3 = "GBR", Name = "United Kingdom", Nationality = "British", PhoneCode = "44" },
+            new SeedCountry { Code = "DE", Code3 = "DEU", Name = "Germany", Nationality = "German", PhoneCode = "49" },
+            new SeedCountry { Code = "US", Code3 = "USA", Name = "United States", Nationality = "American", PhoneCode = "1" },
+        };
+
+        public static readonly (string Code, string Name)[] Languages = { ("en", "English"), ("fr", "Français"), ("ar", "العربية") };
+
+        /// <summary>Translations: key -> (language -> text).</summary>
+        public static readonly Dictionary<string, Dictionary<string, string>> Translations = new Dictionary<string, Dictionary<string, string>>
+        {
+            ["Book"] = new Dictionary<string, string> { ["en"] = "Book", ["fr"] = "Réserver", ["ar"] = "احجز" },
+            ["MyTrips"] = new Dictionary<string, string> { ["en"] = "My Trips", ["fr"] = "Mes voyages", ["ar"] = "رحلاتي" },
+            ["CheckIn"] = new Dictionary<string, string> { ["en"] = "Check-in", ["fr"] = "Enregistrement", ["ar"] = "تسجيل الوصول" },
+            ["FlightStatus"] = new Dictionary<string, string> { ["en"] = "Flight status", ["fr"] = "Statut du vol", ["ar"] = "حالة الرحلة" },
+        };
+
+        public static readonly (int Id, string Code, string Name, string PaxTypes)[] Titles =
+            { (1, "MR", "Mr", "ADT"), (2, "MRS", "Mrs", "ADT"), (3, "MS", "Ms", "ADT"), (4, "MSTR", "Master", "CHD,INF"), (5, "MISS", "Miss", "CHD,INF") };
+
+        public static readonly ConcurrentDictionary<string, Booking> Bookings = new ConcurrentDictionary<string, Booking>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Bookings being made, by session id (carried in the Sabre cookie list).</summary>
+        public static readonly ConcurrentDictionary<string, Booking> Sessions = new ConcurrentDictionary<string, Booking>();
+        public static readonly ConcurrentDictionary<string, Member> Members = new ConcurrentDictionary<string, Member>(StringComparer.OrdinalIgnoreCase);
+        public static readonly ConcurrentDictionary<string, DateTime> Tokens = new ConcurrentDictionary<string, DateTime>();
+        public static readonly ConcurrentQueue<JToken> ErrorLog = new ConcurrentQueue<JToken>();
+        public static readonly ConcurrentQueue<JToken> PushRegistrations = new ConcurrentQueue<JToken>();
+        public static readonly ConcurrentQueue<JToken> Feedback = new ConcurrentQueue<JToken>();
+
+        static readonly Random random = new Random();
+        static readonly object gate = new object();
+
+        public static void Reset()
+        {
+            Bookings.Clear(); Sessions.Clear(); Members.Clear(); Tokens.Clear();
+            PaymentsStore.AcceptPayments = false;
+        }
+
+        public static SeedAirport Airport(string code) =>
+            Airports.FirstOrDefault(a => string.Equals(a.Code, code, StringComparison.OrdinalIgnoreCase));
+
+        public static string AirportName(string code) => Airport(code)?.Name ?? code;
+
+        public static string NewCode(int length, string alphabet = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789")
+        {
+            lock (gate) return new string(Enumerable.Range(0, length).Select(_ => alphabet[random.Next(alphabet.Length)]).ToArray());
+        }
+
+        public static string NewPnr()
+        {
+            string pnr;
+            do pnr = NewCode(6); while (Bookings.ContainsKey(pnr));
+            return pnr;
+        }
+
+        static int Hash(string s) { unchecked { int h = 17; foreach (var c in (s ?? "").ToUpperInvariant()) h = h * 31 + c; return Math.Abs(h); } }
+
+        /// <summary>Block time of a route in minutes: fixed per airport pair.</summary>
+        public static int RouteMinutes(string origin, string destination) => 60 + Hash(string.Concat(new[] { origin, destination }.OrderBy(x => x))) % 480;
+
+        /// <summary>The flights the airline flies on a route on a day: two a day, numbers fixed per route.</summary>
+        public static List<BookedSegment> Schedule(string origin, string destination, DateTime day)
+        {
+            var list = new List<BookedSegment>();
+            if (string.IsNullOrEmpty(origin) || string.IsNullOrEmpty(destination) || string.Equals(origin, destination, StringComparison.OrdinalIgnoreCase)) return list;
+            var baseNo = 300 + Hash(origin.ToUpperInvariant() + destination.ToUpperInvariant()) % 600;
+            var minutes = RouteMinutes(origin, destination);
+            foreach (var (offset, hour) in new[] { (0, 8), (1, 19) })
+            {
+                var dep = day.Date.AddHours(hour).AddMinutes(Hash(origin + hour) % 4 * 15);
+                list.Add(new BookedSegment { Origin = origin.ToUpperInvariant(), Destination = destination.ToUpperInvariant(), FlightNumber = baseNo + offset * 2, Departure = dep, Arrival = dep.AddMinutes(minutes) });
+            }
+            return list;
+        }
+
+        /// <summary>A flight by number on a day: the route whose schedule carries that number, else a route from the hub.</summary>
+        public static BookedSegment FlightByNumber(int number, DateTime day)
+        {
+            foreach (var o in Airports)
+                foreach (var d in Airports)
+                {
+                    var hit = Schedule(o.Code, d.Code, day).FirstOrDefault(s => s.FlightNumber == number);
+                    if (hit != null) return hit;
+                }
+            return null;
+        }
+
+        /// <summary>Fare of a route in a cabin: fixed per route, more in business.</summary>
+        public static double FareFor(string origin, string destination, string cabin)
+        {
+            var basic = Math.Round(80 + RouteMinutes(origin, destination) * 0.9, 0);
+            return string.Equals(cabin, "Business", StringComparison.OrdinalIgnoreCase) ? basic * 3 : basic;
+        }
+
+        public static double TaxFor(double fare) => Math.Round(fare * 0.18 + 25, 2);
+
+        public static DateTime ParseDate(string s, DateTime fallback)
+        {
+            if (DateTime.TryParse(s, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var d)) return d;
+            if (DateTime.TryParseExact(s, new[] { "yyyyMMdd", "ddMMyyyy", "dd/MM/yyyy", "MM/dd/yyyy", "ddMMM", "ddMMMyy", "yyyy-MM-dd" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d)) return d;
+            return fallback;
+        }
+
+        /// <summary>A booking found by PNR and the last name of one of its passengers (case-insensitive).</summary>
+        public static Booking Find(string pnr, string lastName)
+        {
+            if (string.IsNullOrWhiteSpace(pnr) || !Bookings.TryGetValue(pnr.Trim(), out var b) || b.Cancelled) return null;
+            if (string.IsNullOrWhiteSpace(lastName)) return b;
+            return b.Passengers.Any(p => string.Equals(p.LastName?.Trim(), lastName.Trim(), StringComparison.OrdinalIgnoreCase)) ? b : null;
+        }
+
+        public static Booking FindByMember(string number) =>
+            Bookings.Values.FirstOrDefault(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase)));
+    }
+
+    /// <summary>Sabre-style shapes shared by booking, manage trip and payments.</summary>
+    public static class Sabre
+    {
+        public const string SessionKey = "SESSION";
+        public const string PnrKey = "PNR";
+
+        public static object Cookies(string session, string pnr = null)
+        {
+            var list = new List<object> { new { Key = SessionKey, Value = session } };
+            if (pnr != null) list.Add(new { Key = PnrKey, Value = pnr });
+            return new { SabreCookies = list };
+        }
+
+        /// <summary>The value of a key in the request's SabreCookies (anywhere in the body).</summary>
+        public static string Cookie(JToken body, string key)
+        {
+            if (body == null) return null;
+            foreach (var arr in body.SelectTokens("$..SabreCookies").Concat(body.SelectTokens("$..sabreCookies")).OfType<JArray>())
+                foreach (var kv in arr.OfType<JObject>())
+                    if (string.Equals(Http.Str(kv, "Key"), key, StringComparison.OrdinalIgnoreCase)) return Http.Str(kv, "Value");
+            return null;
+        }
+
+        public static Booking Session(JToken body)
+        {
+            var id = Cookie(body, SessionKey);
+            if (id != null && Store.Sessions.TryGetValue(id, out var b)) return b;
+            var pnr = Cookie(body, PnrKey) ?? Http.Find(body, "pnr", "reloc", "PNR", "recordLocator");
+            return pnr != null && Store.Bookings.TryGetValue(pnr, out b) ? b : null;
+        }
+
+        public static object[][] Amount(double amount, string currency) => new[] { new object[] { new { amount, currency } } };
+
+        public static object Segment(BookedSegment s, int index) => new Dictionary<string, object>
+        {
+            ["@type"] = "Segment", ["@id"] = "seg" + index,
+            ["segmentOfferInformation"] = new { flightsMiles = s.Duration * 8, awardFare = false },
+            ["duration"] = s.Duration, ["cabinClass"] = s.Cabin, ["equipment"] = s.Equipment,
+            ["flight"] = new { flightNumber = s.FlightNumber, airlineCode = s.Airline, operatingAirlineCode = s.Airline, stopAirports = new object[0] },
+            ["origin"] = s.Origin, ["destination"] = s.Destination,
+            ["originAirportName"] = Store.AirportName(s.Origin), ["destinationAirportName"] = Store.AirportName(s.Destination),
+            ["departure"] = s.Departure, ["arrival"] = s.Arrival, ["bookingClass"] = s.BookingClass, ["layoverDuration"] = 0, ["fareBasis"] = s.BookingClass + "OW",
+        };
+
+        public static object ItineraryPart(BookedSegment s, int index) => new Dictionary<string, object>
+        {
+            ["@type"] = "ItineraryPart", ["@id"] = "ip" + index, ["segments"] = new[] { Segment(s, index) },
+            ["stops"] = 0, ["totalDuration"] = s.Duration, ["connectionInformations"] = new object[0], ["bookingClass"] = s.BookingClass, ["advisories"] = new object[0],
+        };
+
+        /// <summary>The manage-trip/purchase shape of a booking (PnrInitializeSeats / Pnr).</summary>
+        public static object Pnr(Booking b) => new Dictionary<string, object>
+        {
+            ["IsPastReservation"] = b.Segments.All(s => s.Departure < DateTime.Now),
+            ["isTicketed"] = b.Ticketed, ["IsTicketed"] = b.Ticketed, ["reloc"] = b.Pnr, ["iropAffected"] = false,
+            ["expireDate"] = b.Created.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss"),
+            ["itinerary"] = new Dictionary<string, object> { ["@type"] = "Itinerary", ["@id"] = "it1", ["itineraryParts"] = b.Segments.Select((s, i) => ItineraryPart(s, i + 1)).ToList() },
+            ["passengers"] = b.Passengers.Select((p, i) => new Dictionary<string, object>
+            {
+                ["@id"] = p.Id, ["id"] = p.Id, ["passengerIndex"] = i + 1,
+                ["passengerDetails"] = new { prefix = p.Title, firstName = p.FirstName, lastName = p.LastName },
+                ["passengerInfo"] = new { dateOfBirth = p.DateOfBirth, gender = p.Gender, type = p.Type, emails = new[] { p.Email ?? b.Email }, phones = new object[0] },
+                ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = "MN", number = p.FrequentFlyer } } },
+            }).ToList(),
+            ["documents"] = b.Ticketed ? b.Passengers.Select(p => new { documentNumber = p.TicketNumber, passengerId = p.Id, type = "TICKET" }).ToList<object>() : new List<object>(),
+            ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) } },
+            ["contact"] = new { emails = new[] { b.Email }, phones = new[] { new { number = b.Phone } } },
+            ["remarks"] = new object[0],
+        };
+    }
+}
