@@ -1,6 +1,7 @@
 using System.Windows.Input;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using DallaVex.Shared;
 
 namespace DallaVex
 {

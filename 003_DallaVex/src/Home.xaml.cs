@@ -773,7 +773,7 @@ namespace DallaVex
             try
             {
                 //emlator detection
-                if (DeviceInfo.DeviceType == DeviceType.Virtual)
+                if (DeviceInfo.DeviceType == Xamarin.Essentials.DeviceType.Virtual)
                 {
                     await DisplayAlert("Unsupported Device", "You are using emulator which is not supported", "OK");
                     Device.BeginInvokeOnMainThread(() =>

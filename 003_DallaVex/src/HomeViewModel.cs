@@ -435,7 +435,7 @@ namespace DallaVex
                         TripType = Settings.Current.ChooseFlightWay.Equals("oneway", StringComparison.OrdinalIgnoreCase) ? TripType.Oneway : TripType.Roundtrip
                     };
                     var req = JsonConvert.SerializeObject(request);
-                    Response = await cheapestFares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request);
+                    Response = await cheapestFares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
                     // The Ethiopian aggregation runs on the raw response before the status checks.
                     // A failed response therefore goes through it as well.
                     if (Settings.Current.ShowDateTimeInEthiopianCalendar)
@@ -646,7 +646,7 @@ namespace DallaVex
                     // Reached only when the cache is empty. A successful response is saved at the
                     // end of this branch, so later calls read from the cache.
                     IHomePageImagesService homePageImages = new HomePageImagesService(new ApiHomePageImagesService());
-                    var response = await homePageImages.GetHomePageListAsync(Fusillade.Priority.UserInitiated);
+                    var response = await homePageImages.GetHomePageListAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                     if (response != null)
 
                     {
@@ -913,7 +913,7 @@ namespace DallaVex
                     else
                     {
                         var importantLinksResponse =
-                            await contactUsService.GetImportantLinks(Fusillade.Priority.UserInitiated);
+                            await contactUsService.GetImportantLinks(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (importantLinksResponse?.StatusAPI ==
                             Enum.GetName(typeof(OperationStatus), OperationStatus.ServiceSuccessfull))
                         {

@@ -8,7 +8,11 @@ namespace DallaVex
     using System.Threading.Tasks;
     using Xamarin.Forms;
 
-    public class PageService : IPageService
+    /// <summary>
+    /// The handler side of DallaVex.Shared.PageService: it subscribes its methods to that service's
+    /// events, so the OnXxx calls raised from view models push, pop and show alerts on MainPage.
+    /// </summary>
+    public class PageServiceHandler : IPageService
     {
         /// <summary>
         /// This flag guards against double pushes. While a push is in progress, any further push
@@ -20,7 +24,22 @@ namespace DallaVex
         /// not remove two pages.
         /// </summary>
         private bool poping;
-        public static object GetPageServiceInstance { get; internal set; }
+        public PageServiceHandler()
+        {
+            var pageService = Shared.PageService.GetPageServiceInstance;
+            pageService.PushAsyncEvent += PushAsyncEventHandler;
+            pageService.PopAsyncEvent += PopAsyncEventHandler;
+            pageService.PushModalAsyncEvent += PushModalAsyncEventHandler;
+            pageService.PopModalAsyncEvent += PopModalAsyncEventHandler;
+            pageService.DisplayAlertAsyncEvent += DisplayAlertEventHandler;
+            pageService.DisplayActionSheetEvent += DisplayActionSheetEventhandler;
+            pageService.PopToRootEvent += PopToRootAsyncEventHandler;
+            pageService.PopToRootFromTappedEvent += PopToRootFromTappedAsync;
+            pageService.SeatReservedEvent += SeatReservedEventhandler;
+            pageService.CheckInEvent += CheckInEventhandler;
+            pageService.LogInAndLogoutEvent += LoginAndLogoutEventhandler;
+            pageService.IsPageAlreadyPushedAtTheTopEvent += IsPageAlreadyPushedAtTheTopEventhandler;
+        }
         public async Task<bool> DisplayAlert(string title, string message, string ok, string cancel)
         {
 

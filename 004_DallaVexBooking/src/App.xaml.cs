@@ -1,3 +1,4 @@
+using DallaVex.Booking;
 using Xamarin.Forms;
 
 namespace DallaVex

@@ -36,11 +36,6 @@ namespace DallaVex.Booking
 		string tomorrowDateLongDescription => tommorowDate.ToString("ddd, dd MMM yyyy", Resources.Culture);
 
 		/// <summary>
-		/// Raised with the recognised flight search when a voice search completes.
-		/// </summary>
-		public event Action<FlightSearchVoiceRecognitionModel> VoiceSearchEvent;
-
-		/// <summary>
 		/// The page this view model serves; navigation from the view model goes through its stack.
 		/// </summary>
 		public Page CurrentPage => flightBookingPage;
@@ -598,6 +593,10 @@ namespace DallaVex.Booking
 			get => prevArrivalAirport;
 			set => SetPropertyChanged(ref prevArrivalAirport, value, nameof(PrevArrivalAirport));
 		}
+		/// <summary>
+		/// Whether an exchange's airport differs from the one on the original booking.
+		/// </summary>
+		public bool HasChange { get; set; }
 		DateTime prevDepartureDate;
 		public DateTime PrevDepartureDate
 		{

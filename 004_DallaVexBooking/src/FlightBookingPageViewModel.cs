@@ -38,12 +38,6 @@ namespace DallaVex.Booking
 		{
 			try
 			{
-				// The voice search handler is attached once for this view model's lifetime.
-				VoiceSearchEvent += async (voiceRecognitionModel) =>
-				   {
-					   await VoiceSearch_Event(voiceRecognitionModel);
-				   };
-
 				// The voice-search check runs on the main thread without blocking the constructor,
 				// so IsVoiceSearchEnabled starts out at its default until the check returns.
 				Device.BeginInvokeOnMainThread(async () =>

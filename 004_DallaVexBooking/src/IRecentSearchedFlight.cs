@@ -1,7 +1,6 @@
 using DallaVex.Shared;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static DallaVex.Booking.Constants;
 
 namespace DallaVex.Booking
 {

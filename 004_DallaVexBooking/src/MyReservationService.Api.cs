@@ -1,5 +1,4 @@
 using DallaVex.Booking.Models.Booking;
-using DallaVex.Booking.RefitInternalGenerated;
 using Fusillade;
 using Refit;
 using System.Net.Http;

@@ -14,6 +14,7 @@ namespace DallaVex.Booking
         public PassengerDetailPage()
         {
             InitializeComponent();
+            InitializePage();
 
             
             // The focus handler sets the text and caption colours first, so the caption has its

@@ -20,7 +20,7 @@ namespace DallaVex.Booking
         /// </summary>
         bool isOnPageLoad = true;
 
-        public PassengerDetailPage()
+        void InitializePage()
         {
             try
             {

@@ -29,7 +29,7 @@ namespace DallaVex.Booking
 
         void AgeInfoButton_Clicked(object sender, System.EventArgs e)
         {
-            Resources.AgeIsDeterminedByDepartureDateOfTheFirstFlight.ToToast();
+            DallaVex.Shared.Resources.AgeIsDeterminedByDepartureDateOfTheFirstFlight.ToToast();
         }
     }
 }

@@ -367,7 +367,7 @@ namespace DallaVex.Booking
                                         NumberOfChildren = flights.SelectedFullFlightDetails?.NumberOfChildren != null ? flights.SelectedFullFlightDetails.NumberOfChildren : 0,
                                         NumberOfInfant = flights.SelectedFullFlightDetails?.NumberOfInfant != null ? flights.SelectedFullFlightDetails.NumberOfInfant : 0,
                                         ReturnDate = flights.SelectedFullFlightDetails.ReturnDate,
-                                        ShowFareIn = flights.SelectedFullFlightDetails?.ShowFareIn != null ? flights.SelectedFullFlightDetails.ShowFareIn : ShowFareIn.Cash,
+                                        ShowFareIn = flights.SelectedFullFlightDetails?.ShowFareIn != null ? flights.SelectedFullFlightDetails.ShowFareIn : ShowFareIn.Money,
                                         TripType = flights.SelectedFullFlightDetails?.TripType != null ? flights.SelectedFullFlightDetails.TripType : TripType.MultiCity,
                                         AwardBooking = flights.SelectedFullFlightDetails?.AwardBooking != null ? flights.SelectedFullFlightDetails.AwardBooking : false,
                                         IsArrivalAirportDomestic = flights.SelectedFullFlightDetails.MultiCitySegments?.FirstOrDefault()?.ArrivalAirport?.IsDomestic != null ? flights.SelectedFullFlightDetails.MultiCitySegments.FirstOrDefault().ArrivalAirport.IsDomestic : false,
@@ -397,7 +397,7 @@ namespace DallaVex.Booking
                                     if (Settings.Current.IsCurrentLanguageChanged)
                                     {
                                         IAirportService languageService = new AirportService(new ApiService(Keys.MicroServiceUrl));
-                                        var unsubcribeAirportDetails = await languageService.GetAllAirportsAsync();
+                                        var unsubcribeAirportDetails = await languageService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                                         foreach (var airport in flights.SelectedFullFlightDetails?.MultiCitySegments != null ? flights.SelectedFullFlightDetails.MultiCitySegments : null)
                                         {
                                             if (unsubcribeAirportDetails != null && unsubcribeAirportDetails != null && unsubcribeAirportDetails.AirportList?.Count > 0)

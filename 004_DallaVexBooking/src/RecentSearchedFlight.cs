@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Akavache;
-using DallaVex.CheckIn.Models;
+using System.Reactive.Linq;
 using DallaVex.Shared;
 
 namespace DallaVex.Booking

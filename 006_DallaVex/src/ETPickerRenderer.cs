@@ -3,6 +3,8 @@ using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
 using static DallaVex.Shared.Utility;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Picker), typeof(DallaVex.ETPickerRenderer))]
+
 namespace DallaVex
 {
     public class ETPickerRenderer : PickerRenderer

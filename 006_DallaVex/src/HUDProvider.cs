@@ -4,6 +4,8 @@ using Plugin.CurrentActivity;
 using DallaVex.Shared;
 using static DallaVex.Shared.Utility;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.HUDProvider))]
+
 namespace DallaVex
 {
     public class HUDProvider : IHUDProvider

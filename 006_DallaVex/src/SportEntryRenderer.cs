@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(DallaVex.Shared.SportEntry), typeof(DallaVex.SportEntryRenderer))]
+
 namespace DallaVex
 {
     public class SportEntryRenderer : EntryRenderer

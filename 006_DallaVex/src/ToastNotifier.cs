@@ -2,6 +2,8 @@ using System;
 using DallaVex.Shared;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.ToastNotifier))]
+
 namespace DallaVex
 {
     public class ToastNotifier : IToastNotifier

@@ -24,7 +24,7 @@ namespace DallaVex.FlightStatus
         ARRIVED,
         ERROR
     }
-    public partial class FlightStatusByFlightNoReq
+    public class FlightStatusByFlightNoReq
     {
         public string FlightNo { get; set; }
         public DateTime TravelDate { get; set; }

@@ -3,6 +3,7 @@ namespace DallaVex.FlightStatus
     using System;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+    using DallaVex.Shared;
 
     /// <summary>
     /// Flight status by flight number page

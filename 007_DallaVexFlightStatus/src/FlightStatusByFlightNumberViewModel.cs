@@ -103,7 +103,7 @@ namespace DallaVex.FlightStatus
                     // navigation or toast, including when the call throws.
                     using (new HUD())
                     {
-                        result = await flightStatusService.FlightStatusByFlightNumberAsync(Priority.UserInitiated, new FlightStatusByFlightNoReq { FlightNumber = FlightNumber }, "Bearer OAUTH-TOKEN");
+                        result = await flightStatusService.FlightStatusByFlightNumberAsync(Priority.UserInitiated, new FlightStatusByFlightNoReq { FlightNo = FlightNumber }, "Bearer OAUTH-TOKEN");
                     }
 
                     if (result != null)

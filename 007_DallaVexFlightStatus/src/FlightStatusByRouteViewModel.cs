@@ -131,7 +131,7 @@ namespace DallaVex.FlightStatus
                 FinalFlightStatusByRouteResponse result;
                 using (new HUD())
                 {
-                    result = await flightStatusService.FlightStatusByRouteAsync(Priority.UserInitiated, new FlightStatusByRouteReq { Origin = DepartureAirportObj.AirportCode, Destination = ArrivalAirportObj.AirportCode }, "Bearer OAUTH-TOKEN");
+                    result = await flightStatusService.FlightStatusByRouteAsync(Priority.UserInitiated, new FlightStatusByRouteReq { OrigCode = DepartureAirportObj.AirportCode, DestCode = ArrivalAirportObj.AirportCode }, "Bearer OAUTH-TOKEN");
                 }
 
                 if (result != null)

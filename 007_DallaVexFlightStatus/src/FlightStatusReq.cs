@@ -12,7 +12,7 @@ namespace DallaVex.FlightStatus
     /// <summary>
     /// Looks up one flight by carrier, flight number and departure date.
     /// </summary>
-    public partial class FlightStatusByFlightNoReq
+    public class FlightStatusByFlightNoReq
     {
         public DateTime DepartureDate { get; set; }
         public string AirlineCode { get; set; }

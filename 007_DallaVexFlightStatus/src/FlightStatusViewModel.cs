@@ -1,7 +1,6 @@
 using System;
 using DallaVex.Shared;
 using Xamarin.Forms;
-using DallaVex.FlightStatus.Resx;
 using System.Windows.Input;
 
 namespace DallaVex.FlightStatus

@@ -1,4 +1,5 @@
 using System;
+using Polly;
 using System.Reactive.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -61,7 +61,11 @@ namespace DallaVex.Shared
     {
         OneWay,
         RoundTrip,
-        MultiCities
+        MultiCities,
+        // Other spellings the code uses for the same three kinds (same values).
+        Oneway = OneWay, OnWay = OneWay, ONEWAY = OneWay, SingleTrip = OneWay,
+        Roundtrip = RoundTrip, Round = RoundTrip, Return = RoundTrip, ReturnTrip = RoundTrip, ROUNDTRIP = RoundTrip, ROUND_TRIP = RoundTrip, BI_DIRECTIONAL = RoundTrip,
+        MultiCity = MultiCities, Multicity = MultiCities, Multi = MultiCities, MULTI_CITY = MultiCities, MultiStop = MultiCities, MultiCitySegment = MultiCities
     }
 
     /// <summary>
@@ -105,7 +109,9 @@ namespace DallaVex.Shared
     public enum Paths
     {
         MTO,
-        CHECKIN
+        CHECKIN,
+        CIN,
+        ETA
     }
 
     /// <summary>
@@ -128,6 +134,9 @@ namespace DallaVex.Shared
         Thailand,
         Korea,
         Russian,
+        // Further names the code compares Settings.Current.Language with (each its own value, so Enum.GetName gives it back).
+        ENGLISH, AMHARIC, CHINESE, FRENCH, ITALY, PORTUGUESE, SPANISH, TIGRIGNA, OROMIFA, ARABIC, JAPANESE, SOMALIGNA, THAILAND, KOREA, RUSSIAN,
+        AM, AR, ET, ZH, RU, ORO, OR_ET, ETIOPIA, AmharicAm, AmharicLTR, AmharicLocale, ArabicSaudiArabia, Hebrew, am, ar, ara, bn, dv, en_US,
     }
 
     public enum Operator
@@ -206,7 +215,9 @@ namespace DallaVex.Shared
     public enum LanguageFlowDirction
     {
         LeftToRight = 1,
-        RightToLeft
+        RightToLeft,
+        // Short names also stored in Settings.Current.LanguageFlowDirection.
+        RTL, LTR
     }
 
     public enum PassportExtension
@@ -224,7 +235,10 @@ namespace DallaVex.Shared
         ELIGIBLE,
         NOT_ELIGIBLE,
         MODIFY,
-        PNR_NOT_FOUND
+        PNR_NOT_FOUND,
+        OK,
+        NEW,
+        Eligible
     }
 
     /// <summary>
@@ -235,7 +249,10 @@ namespace DallaVex.Shared
         Ok =1,
         SUCCESS,
         ERROR,
-        GROUP_CHECK_IN
+        GROUP_CHECK_IN,
+        // Further status names the code compares StatusAPI with (each its own value, so Enum.GetName gives it back).
+        OK, Success, Error, ServiceSuccessfull, StatusOk, Completed, CompletedWithSuccess, MtoCompleted, CONFIRMED, ClientDownload,
+        FAILED, Failure, NoContents, PartialRefresh, UNKNOWN, VALID, Warning
     }
     public enum MileCalcTYpe
     {
@@ -254,7 +271,9 @@ namespace DallaVex.Shared
         Others,
         AwardBooking,
         WebProfile,
-        SelroRia
+        SelroRia,
+        // Further login kinds the code names (stored by name in Settings.Current.LoginType).
+        SelroRiaLogin, Password, Microsoft, withOutLogin, NoLogin, LoggedMember, AwardMiles, TravellerLogin, CyvoLor, Email, AldeeraAccount, FFP, FlyerID, GUEST, IdPass, Skip, Website
     }
 
     public enum PurchaseType

@@ -114,6 +114,25 @@ namespace DallaVex.Shared
         }
 
         /// <summary>
+        /// The messages of the last check, one result a message, named by the property it concerns.
+        /// </summary>
+        public List<ValidationResult> GetModelValidationResult()
+        {
+            return Errors.SelectMany(e => e.Value.Select(message => new ValidationResult(message, new[] { e.Key }))).ToList();
+        }
+
+        /// <summary>
+        /// Replaces the messages of an invalid property with errorMessage.
+        /// </summary>
+        public void ChangeErrorMessageResults(string propertyName, string errorMessage)
+        {
+            if (!Errors.ContainsKey(propertyName))
+                return;
+            Errors[propertyName] = new List<string> { errorMessage };
+            ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
         /// Asks the page to bring the control bound to propertyName into view.
         /// </summary>
         public void ScrollToControlProperty(string propertyName)

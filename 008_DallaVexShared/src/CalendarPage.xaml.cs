@@ -4,8 +4,6 @@ using System.Linq;
 using Xamarin.Forms;
 using EthiopianCalendar;
 using FFImageLoading.Forms;
-using ExpandableView.Forms;
-using ExpandableView;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Plugin.Settings;
@@ -29,7 +27,7 @@ namespace DallaVex.Shared
         {
             try
             {
-                if (Resources.Culture?.Name == "th")
+                if (DallaVex.Shared.Resources.Culture?.Name == "th")
                 {
                     // The app has a mixture of Thai date items and English date items
                     // as a result we had to change this because of the Thai language labels.
@@ -129,7 +127,7 @@ namespace DallaVex.Shared
                             // The label's year comes from converting the first day of the range,
                             // so a range that crosses a year boundary shows the year of its start.
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 9, 6));
-                            month.MonthName = string.Format("{0}-{1}", Resources.PuagumeET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.PuagumeET, etDate.Year);
 
                             months.Add(month);
 
@@ -138,12 +136,12 @@ namespace DallaVex.Shared
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 9, date10), new DateTime(day.Year, 10, date11));
 
                             etDate = new EthiopianDate(new DateTime(day.Year, 9, date10));
-                            month.MonthName = string.Format("{0}-{1}", Resources.SeptemberET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.SeptemberET, etDate.Year);
                         }
                         else if (day.Month == 10)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 10, 13));
-                            month.MonthName = string.Format("{0}-{1}", Resources.OctoberET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.OctoberET, etDate.Year);
                             if (day.Year % 4 == 3)
                             {
                                 month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 10, 12), new DateTime(day.Year, 11, 10));
@@ -156,7 +154,7 @@ namespace DallaVex.Shared
                         else if (day.Month == 11)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 11, 12));
-                            month.MonthName = string.Format("{0}-{1}", Resources.NovemberET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.NovemberET, etDate.Year);
 
                             if (day.Year % 4 == 3)
                             {
@@ -170,7 +168,7 @@ namespace DallaVex.Shared
                         else if (day.Month == 12)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 12, 12));
-                            month.MonthName = string.Format("{0}-{1}", Resources.DecemberET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.DecemberET, etDate.Year);
 
                             if (day.Year % 4 == 3)
                             {
@@ -186,7 +184,7 @@ namespace DallaVex.Shared
                         else if (day.Month == 1)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 1, 11));
-                            month.MonthName = string.Format("{0}-{1}", Resources.JanuaryET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.JanuaryET, etDate.Year);
 
                             // January and February test year % 4 == 0 instead of == 3. At this
                             // point the shifted range falls in the Gregorian year after the one
@@ -203,7 +201,7 @@ namespace DallaVex.Shared
                         else if (day.Month == 2)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 2, 10));
-                            month.MonthName = string.Format("{0}-{1}", Resources.FebruaryET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.FebruaryET, etDate.Year);
 
                             if (day.Year % 4 == 0)
                             {
@@ -217,42 +215,42 @@ namespace DallaVex.Shared
                         else if (day.Month == 3)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 3, 10));
-                            month.MonthName = string.Format("{0}-{1}", Resources.MarchET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.MarchET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 3, 10), new DateTime(day.Year, 4, 8));
                         }
                         else if (day.Month == 4)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 4, 9));
-                            month.MonthName = string.Format("{0}-{1}", Resources.AprilET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.AprilET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 4, 9), new DateTime(day.Year, 5, 8));
                         }
                         else if (day.Month == 5)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 5, 9));
-                            month.MonthName = string.Format("{0}-{1}", Resources.MayET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.MayET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 5, 9), new DateTime(day.Year, 6, 7));
                         }
                         else if (day.Month == 6)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 6, 8));
-                            month.MonthName = string.Format("{0}-{1}", Resources.JuneET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.JuneET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 6, 8), new DateTime(day.Year, 7, 7));
                         }
                         else if (day.Month == 7)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 7, 8));
-                            month.MonthName = string.Format("{0}-{1}", Resources.JulyET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.JulyET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 7, 8), new DateTime(day.Year, 8, 6));
                         }
                         else if (day.Month == 8)
                         {
                             EthiopianDate etDate = new EthiopianDate(new DateTime(day.Year, 8, 7));
-                            month.MonthName = string.Format("{0}-{1}", Resources.AugestET, etDate.Year);
+                            month.MonthName = string.Format("{0}-{1}", DallaVex.Shared.Resources.AugestET, etDate.Year);
 
                             month.Weeks = ViewModel.BuildMonthsEC(new DateTime(day.Year, 8, 7), new DateTime(day.Year, 9, 5));
                         }
@@ -507,7 +505,7 @@ namespace DallaVex.Shared
                             SeatMapCustomButtonList.Add(
                                                     new SeatMapCustomButton
                                                     {
-                                                        Name = months[i].Weeks[j].Days[k].IsCurrentMonth ? string.Format("{0}{1}", Resources.Day, months[i].Weeks[j].Days[k].Date.ToString("MMMM-yyyy", currentCalture) + months[i].Weeks[j].Days[k].Date.ToString("dd", CultureInfo.InvariantCulture)) : "",
+                                                        Name = months[i].Weeks[j].Days[k].IsCurrentMonth ? string.Format("{0}{1}", DallaVex.Shared.Resources.Day, months[i].Weeks[j].Days[k].Date.ToString("MMMM-yyyy", currentCalture) + months[i].Weeks[j].Days[k].Date.ToString("dd", CultureInfo.InvariantCulture)) : "",
                                                         ButtonId = calendarDayButton.Id,
                                                         IsSelected = false,
                                                         ButtonRef = calendarDayButton,
@@ -559,8 +557,8 @@ namespace DallaVex.Shared
                         if (ViewModel.TripType == TripType.OneWay || ViewModel.TripType == TripType.MultiCities)
                         {
                             ViewModel.DepartureDate = calendarButton.Date;
-                            ViewModel.CalendarTitle = Resources.FlightDateSelected;
-                            ViewModel.ConfirmButtonText = Resources.ConfirmDate;
+                            ViewModel.CalendarTitle = DallaVex.Shared.Resources.FlightDateSelected;
+                            ViewModel.ConfirmButtonText = DallaVex.Shared.Resources.ConfirmDate;
                             ViewModel.IsDateSelected = true;
 
                             clickedCalendarButton.CornerRadius = 20;
@@ -572,7 +570,7 @@ namespace DallaVex.Shared
                             // A round trip now waits for a second tap, so confirming stays off
                             // until the return date is chosen.
                             ViewModel.DepartureDate = calendarButton.Date;
-                            ViewModel.CalendarTitle = Resources.ChooseReturnDate;
+                            ViewModel.CalendarTitle = DallaVex.Shared.Resources.ChooseReturnDate;
                             ViewModel.IsDateSelected = false;
                         }
                     }
@@ -587,7 +585,7 @@ namespace DallaVex.Shared
                                 // The previous departure button is found by rebuilding its Name
                                 // key from the stored date. The key must be built exactly as at
                                 // creation, so both formats and cultures must match.
-                                var dateBeforeSelectedButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
+                                var dateBeforeSelectedButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", DallaVex.Shared.Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
                                 if (dateBeforeSelectedButton != null)
                                 {
                                     dateBeforeSelectedButton.ButtonRef.BackgroundColor = Color.FromHex("#F0F0F0");
@@ -598,8 +596,8 @@ namespace DallaVex.Shared
                             }
 
                             ViewModel.DepartureDate = calendarButton.Date;
-                            ViewModel.CalendarTitle = Resources.FlightDateSelected;
-                            ViewModel.ConfirmButtonText = Resources.ConfirmDate;
+                            ViewModel.CalendarTitle = DallaVex.Shared.Resources.FlightDateSelected;
+                            ViewModel.ConfirmButtonText = DallaVex.Shared.Resources.ConfirmDate;
                             ViewModel.IsDateSelected = true;
 
                             clickedCalendarButton.CornerRadius = 20;
@@ -633,7 +631,7 @@ namespace DallaVex.Shared
                             for (int i = 0; i < daysDiff - 1; i++)
                             {
                                 tempDepartureDate = tempDepartureDate?.AddDays(1);
-                                var dateInLineWithSelected = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", Resources.Day, tempDepartureDate?.ToString("MMMM-yyyy", currentCalture) + tempDepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
+                                var dateInLineWithSelected = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", DallaVex.Shared.Resources.Day, tempDepartureDate?.ToString("MMMM-yyyy", currentCalture) + tempDepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
                                 if (dateInLineWithSelected != null)
                                 {
                                     dateInLineWithSelected.ButtonRef.BackgroundColor = (Color)Application.Current.Resources["lightGreen"];
@@ -651,15 +649,15 @@ namespace DallaVex.Shared
                                 {
                                     // The title counts both end days. A difference of 4 days shows
                                     // 5.
-                                    ViewModel.CalendarTitle = string.Format("{0} " + Resources.DaySelected, daysDif + 1);
-                                    ViewModel.ConfirmButtonText = Resources.ConfirmDates;
+                                    ViewModel.CalendarTitle = string.Format("{0} " + DallaVex.Shared.Resources.DaySelected, daysDif + 1);
+                                    ViewModel.ConfirmButtonText = DallaVex.Shared.Resources.ConfirmDates;
                                 }
                                 else
                                 {
                                     // A difference of 0 or 1 day leads here, so two adjacent days
                                     // also use this text.
-                                    ViewModel.CalendarTitle = Resources.DaysSelectedIs1;
-                                    ViewModel.ConfirmButtonText = Resources.ConfirmDate;
+                                    ViewModel.CalendarTitle = DallaVex.Shared.Resources.DaysSelectedIs1;
+                                    ViewModel.ConfirmButtonText = DallaVex.Shared.Resources.ConfirmDate;
                                 }
                             }
                             ViewModel.IsDateSelected = true;
@@ -673,7 +671,7 @@ namespace DallaVex.Shared
                             var tempdaysDiff =
                       (Convert.ToDateTime(ViewModel.ReturnDate, CultureInfo.InvariantCulture) -
                                   Convert.ToDateTime(ViewModel.DepartureDate, CultureInfo.InvariantCulture)).TotalDays;
-                            ViewModel.CalendarTitle = Resources.ChooseReturnDate;
+                            ViewModel.CalendarTitle = DallaVex.Shared.Resources.ChooseReturnDate;
                             ViewModel.IsDateSelected = false;
                             var tempDepartureDate = ViewModel.DepartureDate;
 
@@ -683,7 +681,7 @@ namespace DallaVex.Shared
                             // the walked value is thrown away.
                             for (int i = 0; i <= tempdaysDiff + 1; i++)
                             {
-                                var dateInLineWithSelected = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
+                                var dateInLineWithSelected = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", DallaVex.Shared.Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
                                 if (dateInLineWithSelected != null)
                                 {
                                     dateInLineWithSelected.ButtonRef.BackgroundColor = Color.FromHex("#F0F0F0");
@@ -732,7 +730,7 @@ namespace DallaVex.Shared
                     // on line 576, it advances DepartureDate itself, which is cleared afterwards.
                     for (int i = 0; i <= daysDif; i++)
                     {
-                        var calendarButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
+                        var calendarButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", DallaVex.Shared.Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
                         if (calendarButton != null)
                         {
                             calendarButton.ButtonRef.BackgroundColor = Color.FromHex("#F0F0F0");
@@ -748,7 +746,7 @@ namespace DallaVex.Shared
                 }
                 else if (ViewModel.DepartureDate != null && ViewModel.ReturnDate == null)
                 {
-                    var calendarButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
+                    var calendarButton = SeatMapCustomButtonList.Where(b => b.Name == string.Format("{0}{1}", DallaVex.Shared.Resources.Day, ViewModel.DepartureDate?.ToString("MMMM-yyyy", currentCalture) + ViewModel.DepartureDate?.ToString("dd", CultureInfo.InvariantCulture))).ToList().FirstOrDefault();
                     if (calendarButton != null)
                     {
                         calendarButton.ButtonRef.BackgroundColor = Color.FromHex("#F0F0F0");
@@ -767,8 +765,8 @@ namespace DallaVex.Shared
                 ViewModel.IsDateSelected = false;
                 // The title and confirm text are reset last, after the dates are cleared, so the
                 // screen matches the empty selection.
-                ViewModel.CalendarTitle = Resources.ChooseDeparureDate;
-                ViewModel.ConfirmButtonText = Resources.ConfirmDate;
+                ViewModel.CalendarTitle = DallaVex.Shared.Resources.ChooseDeparureDate;
+                ViewModel.ConfirmButtonText = DallaVex.Shared.Resources.ConfirmDate;
             }
 
             catch (Exception exc)

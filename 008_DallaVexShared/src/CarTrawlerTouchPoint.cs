@@ -7,6 +7,8 @@ namespace DallaVex.Shared
     {
         HomepageBannerOrSideMenu,
         MYB,
-        ConfirmationPage
+        ConfirmationPage,
+        BookingWidget,
+        HOMEPAGEIN
     }
 }

@@ -6,6 +6,9 @@ namespace DallaVex.Shared
     public enum DeviceType
     {
         iOS,
-        Android
+        Android,
+        // Upper-case names some requests use for the same two values.
+        IOS = iOS,
+        ANDROID = Android
     }
 }

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\DrareviaDutyFree\\DrareviaDutyFreeWebView.xaml")]
     public partial class DrareviaDutyFreeWebView : DrareviaDutyFreeWebViewXaml
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using EthiopianCalendar;
-using EthiopianCalendar.Extensions;
 using DallaVex.Shared.Models;
 using System;
 using Resources = DallaVex.Shared.Resources;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Refund\\ExchangeAndRefundPage.xaml")]
     public partial class ExchangeAndRefundPage : ExchangeAndRefundPageXaml
     {
         public ExchangeAndRefundPage()

@@ -32,6 +32,20 @@ namespace DallaVex.Shared
             return string.IsNullOrWhiteSpace(value);
         }
 
+        /// <summary>
+        /// The enum member's name, as Enum.GetName gives it.
+        /// </summary>
+        public static string GetName(this Enum value)
+        {
+            return Enum.GetName(value.GetType(), value);
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+                action(item);
+        }
+
         public static string ToTitleCase(this string value)
         {
             if (string.IsNullOrEmpty(value))

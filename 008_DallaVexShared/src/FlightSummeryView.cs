@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Templates\\FlightSummeryView.xaml")]
     public partial class FlightSummeryView : ContentView
     {
         /// <summary>

@@ -9,6 +9,6 @@ namespace DallaVex.Shared
     /// </summary>
     public interface IVoiceConfigService
     {
-        Task<VoiceConfigResponse> GetVoiceConfigAsync(Priority priority, [Header("Authorization")] string authorization);
+        Task<VoiceConfigResponse> GetVoiceConfigAsync(Priority priority = Priority.UserInitiated, [Header("Authorization")] string authorization = "Bearer OAUTH-TOKEN");
     }
 }

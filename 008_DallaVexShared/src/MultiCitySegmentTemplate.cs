@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Templates\\MultiCitySegmentTemplate.xaml")]
     public partial class MultiCitySegmentTemplate : ContentView
     {
         public MultiCitySegmentTemplate()

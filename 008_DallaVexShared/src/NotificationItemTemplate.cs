@@ -8,7 +8,6 @@ using System.IO;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Templates\\NotificationItemTemplate.xaml")]
     public partial class NotificationItemTemplate : ContentView
     {
         public NotificationItemTemplate()

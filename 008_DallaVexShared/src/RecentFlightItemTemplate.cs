@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Templates\\RecentFlightItemTemplate.xaml")]
     public partial class RecentFlightItemTemplate : ContentView
     {
         public RecentFlightItemTemplate()

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\Templates\\RecentProfileTemplate.xaml")]
     public partial class RecentProfileTemplate : ContentView
     {
         public RecentProfileTemplate()

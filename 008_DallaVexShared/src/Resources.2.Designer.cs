@@ -554,6 +554,12 @@ namespace DallaVex.Shared {
             }
         }
         
+        public static string Clear {
+            get {
+                return ResourceManager.GetString("Clear", resourceCulture);
+            }
+        }
+        
         public static string Zone_Colon {
             get {
                 return ResourceManager.GetString("Zone_Colon", resourceCulture);

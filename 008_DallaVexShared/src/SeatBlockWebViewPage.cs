@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms.Xaml;
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\SeatBlock\\SeatBlockWebViewPage.xaml")]
     public partial class SeatBlockWebViewPage : SeatBlockWebViewPageXaml
     {
 

@@ -37,7 +37,7 @@ namespace DallaVex.Shared
             string _otherAirlinePNR = null
             )
         {
-            ViewModel.LoadingMessage = Resources.Loading;
+            ViewModel.LoadingMessage = DallaVex.Shared.Resources.Loading;
             // Busy is set before the page is built. Only Initialize clears it, and Initialize runs
             // only when the response has at least one segment map.
             ViewModel.IsBusy = true;
@@ -70,7 +70,7 @@ namespace DallaVex.Shared
                 // SWB mode swaps the booking grid for the view-only stack.
                 if (isFromSWB)
                 {
-                    Title = Resources.SeatMap;
+                    Title = DallaVex.Shared.Resources.SeatMap;
                     stackForSWB.IsVisible = true;
                     gridLayout.IsVisible = false;
                 }
@@ -104,7 +104,7 @@ namespace DallaVex.Shared
                         ViewModel.OperatingAirlineName = ViewModel.currentSeatMapInformation.segment.flight.operatingAirlineName;
                         // For partner flights the placeholder names the operating airline, e.g.
                         // "Booking reference (Airline)".
-                        PNREntry.Placeholder = ViewModel.IsOtherAirlinesFlight ? Resources.BookingReference + " (" + ViewModel.OperatingAirlineName + ")" : Resources.BookingReference;
+                        PNREntry.Placeholder = ViewModel.IsOtherAirlinesFlight ? DallaVex.Shared.Resources.BookingReference + " (" + ViewModel.OperatingAirlineName + ")" : DallaVex.Shared.Resources.BookingReference;
                         
                         // A non-null passengerIndex means the caller supplied the passenger.
                         // Otherwise the first passenger flagged for check-in is used, and if none
@@ -133,7 +133,7 @@ namespace DallaVex.Shared
                     }
                     else
                     {
-                        Resources.ThereIsNoSeatInformationFound.ToToast(ToastNotificationType.Warning);
+                        DallaVex.Shared.Resources.ThereIsNoSeatInformationFound.ToToast(ToastNotificationType.Warning);
                     }
 
                     ScrollViewSeatMapContainer.Scrolled += (sender, e) =>
@@ -201,11 +201,11 @@ namespace DallaVex.Shared
 
                     // In bundle mode a toast explains that only premium seats are listed.
                     if (IsForBundle)
-                        Resources.OnlyPremiumSeatsAreDisplayedBecauseSeatBundleHasBeenSelected.ToToast(ToastNotificationType.Info);
+                        DallaVex.Shared.Resources.OnlyPremiumSeatsAreDisplayedBecauseSeatBundleHasBeenSelected.ToToast(ToastNotificationType.Info);
                 }
                 else
                 {
-                    Resources.ThereIsNoSeatInformation.ToToast(ToastNotificationType.Info);
+                    DallaVex.Shared.Resources.ThereIsNoSeatInformation.ToToast(ToastNotificationType.Info);
                 }
             }
             catch (Exception ex)
@@ -637,26 +637,26 @@ namespace DallaVex.Shared
                     && !button.FreeOfCharge)
                 {
                     await PageService.GetPageServiceInstance.OnDisplayInfoAsync(
-                    Resources.PremiumSeat,
-                    $"{Resources.Price} :{button.Price} \n{Resources.SeatNumber} : {button.SeatNumber}",
-                    Resources.Ok
+                    DallaVex.Shared.Resources.PremiumSeat,
+                    $"{DallaVex.Shared.Resources.Price} :{button.Price} \n{DallaVex.Shared.Resources.SeatNumber} : {button.SeatNumber}",
+                    DallaVex.Shared.Resources.Ok
                     );
                 }
                 else if (string.IsNullOrEmpty(button.Price)
                     && !button.FreeOfCharge)
                 {
                     await PageService.GetPageServiceInstance.OnDisplayInfoAsync(
-                    Resources.PremiumSeat,
-                    $" {Resources.SeatNumber} : {button.SeatNumber}",
-                    Resources.Ok
+                    DallaVex.Shared.Resources.PremiumSeat,
+                    $" {DallaVex.Shared.Resources.SeatNumber} : {button.SeatNumber}",
+                    DallaVex.Shared.Resources.Ok
                     );
                 }
                 else
                 {
                     await PageService.GetPageServiceInstance.OnDisplayInfoAsync(
-                    Resources.FreeSeat,
-                    $"{Resources.SeatNumber} : {button.SeatNumber}",
-                    Resources.Ok
+                    DallaVex.Shared.Resources.FreeSeat,
+                    $"{DallaVex.Shared.Resources.SeatNumber} : {button.SeatNumber}",
+                    DallaVex.Shared.Resources.Ok
                     );
                 }
             }
@@ -718,10 +718,10 @@ namespace DallaVex.Shared
                     else
                     {
                         var confirmed = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(
-                                 Resources.PremiumSeat,
-                                 $"{Resources.Price} :{button.Price} \n{Resources.SeatNumber} : {button.SeatNumber}",
-                                 Resources.Select,
-                                 Resources.Cancel
+                                 DallaVex.Shared.Resources.PremiumSeat,
+                                 $"{DallaVex.Shared.Resources.Price} :{button.Price} \n{DallaVex.Shared.Resources.SeatNumber} : {button.SeatNumber}",
+                                 DallaVex.Shared.Resources.Select,
+                                 DallaVex.Shared.Resources.Cancel
                                  );
                         if (confirmed)
                         {
@@ -732,10 +732,10 @@ namespace DallaVex.Shared
                 else
                 {
                     var confirmed = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(
-                    Resources.FreeSeat,
-                    $"{Resources.SeatNumber} : {button.SeatNumber}",
-                    Resources.Select,
-                    Resources.Cancel
+                    DallaVex.Shared.Resources.FreeSeat,
+                    $"{DallaVex.Shared.Resources.SeatNumber} : {button.SeatNumber}",
+                    DallaVex.Shared.Resources.Select,
+                    DallaVex.Shared.Resources.Cancel
                     );
                     if (confirmed)
                     {

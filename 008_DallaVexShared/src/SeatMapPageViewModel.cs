@@ -43,6 +43,17 @@ namespace DallaVex.Shared
 		/// </summary>
 		public Action<SeatOperation, SeatRes, string> SeatSelectedAction { get; set; }
 
+		string loadingMessage;
+		public string LoadingMessage
+		{
+			get { return loadingMessage; }
+			set
+			{
+				loadingMessage = value;
+				SetPropertyChanged("LoadingMessage");
+			}
+		}
+
 		string origin;
 		public string Origin
 		{

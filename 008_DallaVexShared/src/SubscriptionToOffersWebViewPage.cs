@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Shared
 {
-    [XamlFilePath("UI\\SubscriptionToOffer\\SubscriptionToOffersWebViewPage.xaml")]
     public partial class SubscriptionToOffersWebViewPage : SubscriptionToOffersWebViewPageXaml
     {
         /// <summary>

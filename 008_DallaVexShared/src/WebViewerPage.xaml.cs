@@ -46,7 +46,7 @@ namespace DallaVex.Shared
                 ViewModel.ToolBarIcon = "home_selected";
                 ViewModel.IsInstruction = isPaymentInstruction;
                 ViewModel.pnr = pnr;
-                ViewModel.InstructionTitle = $"{Resources.YourReservationCodeIs} {pnr}";
+                ViewModel.InstructionTitle = $"{DallaVex.Shared.Resources.YourReservationCodeIs} {pnr}";
                 var paymentInstructionsHtmlSource = new HtmlWebViewSource();
                 if (htmlContent != null)
                 {
@@ -103,7 +103,7 @@ namespace DallaVex.Shared
                 // is true.
                 if (!string.IsNullOrEmpty(pnr) && ViewModel.IsFromFloCash)
                 {
-                    ViewModel.InstructionTitle = $"{Resources.YourReservationCodeIs} {pnr}";
+                    ViewModel.InstructionTitle = $"{DallaVex.Shared.Resources.YourReservationCodeIs} {pnr}";
                 }
                 ViewModel.ToolBarIcon = ViewModel.IsFromFloCash? "home_selected": ViewModel.ToolBarIcon;
             }
@@ -135,7 +135,7 @@ namespace DallaVex.Shared
                 {
                     var clipBoardResult = await Clipboard.GetTextAsync();
 
-                    Resources.PNRIsCopied.ToToast(ToastNotificationType.Info);
+                    DallaVex.Shared.Resources.PNRIsCopied.ToToast(ToastNotificationType.Info);
                 }
 
                
@@ -163,7 +163,7 @@ namespace DallaVex.Shared
         /// </summary>
         private async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            var popBack = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSure, Resources.AreYouSureYourBookingProcessIsFinshed, Resources.Yes, Resources.No);
+            var popBack = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(DallaVex.Shared.Resources.AreYouSure, DallaVex.Shared.Resources.AreYouSureYourBookingProcessIsFinshed, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No);
             if (!popBack)
                 return;
             else if (popBack && pushToMyTrip != null)

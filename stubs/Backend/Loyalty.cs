@@ -1,6 +1,6 @@
 // Stand-in for the airline's services: the loyalty programme (log in, enrol, member profile,
 // passwords, consent, activities, cards, retro claims, award requests, miles calculators,
-// lounges). Members live in Store.Members; the seed has none: ProfileAPI/Register creates one.
+// lounges). Members live in Store.Members: one seeded below (ET100000001 / Pass1234); ProfileAPI/Register adds more.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +30,9 @@ namespace Backend
 
         public static void Map(WebApplication app)
         {
+            // One member to start with, so the login can be tried before anyone enrols: ET100000001 / Pass1234.
+            Store.Members.TryAdd("ET100000001", new Member { Number = "ET100000001", Password = "Pass1234", Title = "Mr", FirstName = "Abebe", LastName = "Kebede",
+                Email = "abebe.kebede@example.com", Phone = "911234567", Country = "ET", City = "Addis Ababa", Gender = "M", DateOfBirth = "1980-01-01", Miles = 12000, Tier = "Blue" });
             Post(app, "/api/AuthenticationAPI/LogIn", (b, r) =>
             {
                 var m = Check(Str(b, "MemberID"), Str(b, "Password"));
@@ -46,13 +49,15 @@ namespace Backend
             {
                 var first = Str(b, "selroria_name"); var last = Str(b, "selroria_surname"); var email = Str(b, "email"); var pw = Str(b, "Password");
                 if (string.IsNullOrWhiteSpace(first) || string.IsNullOrWhiteSpace(last) || string.IsNullOrWhiteSpace(email) || string.IsNullOrWhiteSpace(pw))
-                    return Op("ERROR", new { FlyerID = (string)null }, "First name, last name, e-mail and password are required.");
+                    return Json(new { ErrorMessage = new[] { "First name, last name, e-mail and password are required." } });
                 if (Store.Members.Values.Any(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase)))
-                    return Op("ERROR", new { FlyerID = (string)null }, "A member with this e-mail is already enrolled.");
+                    return Json(new { ErrorMessage = new[] { "A member with this e-mail is already enrolled." } });
                 var m = new Member { Number = "ET" + Store.NewCode(9, "0123456789"), Password = pw, FirstName = first, LastName = last, Email = email, Title = Str(b, "title"),
                     Phone = Str(b, "phone_number"), Country = Str(b, "Country"), City = Str(b, "City"), Gender = Str(b, "gender"), DateOfBirth = Str(b, "BirthDate") };
                 Store.Members[m.Number] = m;
-                return Op("SUCCESS", new { FlyerID = m.Number }, "Enrolled");
+                // SelroRiaEnrollmentViewModel takes the success branch (shows the number, opens the login)
+                // only for ProcessStatus Failure or NoContents with a FlyerID; any other status is shown as an error.
+                return Json(new { ProcessStatus = "NoContents", FlyerID = m.Number, Message = "Enrolled" });
             });
             Post(app, "/api/ProfileAPI/MemberFetch", (b, r) =>
             {
@@ -95,12 +100,16 @@ namespace Backend
             {
                 var id = Find(b, "FlyerID", "MemberID", "flyerId");
                 var trips = Store.Bookings.Values.Where(x => x.Ticketed && x.Passengers.Any(p => p.FrequentFlyer == id)).ToList();
-                return Op("SUCCESS", new { Activities = trips.SelectMany(t => t.Segments.Select(s => new { ActivityDate = s.Departure.ToString("yyyy-MM-dd"), Description = $"MN{s.FlightNumber} {s.Origin}-{s.Destination}", Miles = s.Duration * 8 })).ToList() });
+                var acts = trips.SelectMany(t => t.Segments).Select((s, i) => new { actSeqField = (i + 1).ToString(), activityDateField = s.Departure, definitionField = $"MN{s.FlightNumber} {s.Origin}-{s.Destination}",
+                    awardPointsField = (s.Duration * 8).ToString(), flightNumberField = s.FlightNumber, flightSectorsField = s.Origin + "-" + s.Destination, flyerIdField = id, operationTypeField = "ACCRUAL",
+                    expireDateField = s.Departure.AddYears(3) }).ToList();
+                return Json(new { ProcessStatus = "Success", Activities = acts, TotalAwardPoints = acts.Sum(a => int.Parse(a.awardPointsField)) });
             });
             Post(app, "/api/Status/MyExpiryStatus", (b, r) =>
             {
                 Store.Members.TryGetValue(Find(b, "FlyerID", "MemberID", "flyerId") ?? "", out var m);
-                return Op(m == null ? "ERROR" : "SUCCESS", new { Miles = m?.Miles ?? 0, ExpiryDate = DateTime.Today.AddYears(3).ToString("yyyy-MM-dd") });
+                if (m == null) return Json(new { ProcessStatus = "Failed", Message = "Member not found.", TierPoint = new object[0] });
+                return Json(new { ProcessStatus = "Success", TierPoint = m.Miles > 0 ? new[] { new { expirePointsField = m.Miles.ToString(), expireYearField = DateTime.Today.AddYears(3), expireYearFieldSpecified = true } } : new object[0] });
             });
             Post(app, "/api/Digtal/Card", (b, r) =>
             {
@@ -132,8 +141,9 @@ namespace Backend
                 return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
             });
             Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) => Op("SUCCESS", new { IsEligible = Store.Members.ContainsKey(Find(b, "FlyerID") ?? "") }));
-            Get(app, "/api/MetaDataAPI/State", r => Json(new { States = StateList(Q(r, "countryCode")) }));
-            Get(app, "/api/MetaDataAPI/City", r => Json(new { Cities = Store.Airports.Where(a => string.Equals(a.Country, Q(r, "countryCode"), StringComparison.OrdinalIgnoreCase)).Select(a => new { CityCode = a.Code, CityName = a.City }).ToList() }));
+            // The store has no states: a country answers its airports' cities (as the app reads for countries without states).
+            Get(app, "/api/MetaDataAPI/State", r => Json(new { ProcessStatus = "Success", stateBO = new object[0], cityBO = CityList(Q(r, "countryCode")) }));
+            Get(app, "/api/MetaDataAPI/City", r => Json(new { ProcessStatus = "Success", cityBO = CityList(Q(r, "countryCode")) }));
             Get(app, "/api/MetaDataAPI/EnrollmentCombos", r => Json(new JObject { ["TitleList"] = new JArray(Store.Titles.Select(t => new JObject { ["ComboId"] = t.Id, ["ComboName"] = t.Name, ["ComboLabel"] = t.Name, ["Combovalue"] = t.Code })) }));
             Get(app, "/otherflight-starapi/V1.0/api/FrequentFlyerprogram/getmemberships", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold" }, new { TierLevel = "Silver" } } }));
             Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(Find(b, "airportCode", "AirportCode", "airport")));
@@ -147,7 +157,7 @@ namespace Backend
             return new { Status = ok ? "Registered" : "Rejected", Message = ok ? "Your claim has been registered." : "Member not found.", ClaimNumber = ok ? Store.NewCode(8, "0123456789") : null };
         }
 
-        static List<object> StateList(string country) => new List<object>(Store.Airports.Where(a => string.Equals(a.Country, country, StringComparison.OrdinalIgnoreCase)).Select(a => new { StateCode = a.Code, StateName = a.City }));
+        static List<object> CityList(string country) => new List<object>(Store.Airports.Where(a => string.Equals(a.Country, country, StringComparison.OrdinalIgnoreCase)).Select(a => new { CityCode = a.City, CityName = a.City }).Distinct());
 
         static Microsoft.AspNetCore.Http.IResult Lounges(string airport)
         {

@@ -14,11 +14,12 @@ namespace Backend
     {
         const string MT = "/managetrip-managetripapi/V1.0/api";
 
-        /// <summary>InitializeSeatsMTOResponse: the booking, or pnr null with StatusAPI ERROR when PNR + last name match nothing.</summary>
+        /// <summary>InitializeSeatsMTOResponse: the booking, or pnr null with StatusAPI ERROR and Sabre's errorCode
+        /// ERR.SSW.PNR.NOT_FOUND (no text of its own, so the app shows its own message) when PNR + last name match nothing.</summary>
         static IResult Retrieve(JToken b)
         {
             var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
-            if (s == null) return Op("ERROR", new { ErrorList = new[] { "Reservation not found. Check the booking reference and last name." } }, "Reservation not found.");
+            if (s == null) return Op("ERROR", new { errorCode = "ERR.SSW.PNR.NOT_FOUND" });
             return Op("SUCCESS", new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
                 tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "CANCEL" }.Select(o => new { tripOption = o, enabled = true, ruleName = o }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });

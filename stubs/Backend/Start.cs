@@ -150,7 +150,7 @@ namespace Backend
             }));
             Get(app, MD + "/Links/GetLinks", r => Op("StatusOk", new
             {
-                LinksRes = new[] { ("Baggage policy", "baggage"), ("Conditions of carriage", "carriage"), ("Travel insurance", "insurance") }
+                LinksRes = new[] { ("Baggage policy", "baggage"), ("Conditions of carriage", "carriage"), ("Travel insurance", "insurance"), ("Ethiopian Global CallCenter", "GCC") }
                     .Select((l, i) => new { Id = (long)(i + 1), URL = Base(r) + "/pages/" + l.Item2, PDFLink = "", Description = l.Item1, IsWebView = true, HasPdf = false, LinkId = l.Item2 }).ToList(),
             }));
             app.MapGet("/pages/{name}", (string name) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(name)}</h1></body></html>", "text/html"));
@@ -170,7 +170,9 @@ namespace Backend
             {
                 if (string.IsNullOrWhiteSpace(Str(b, "Description"))) return Op("ERROR", new { FeedbackRequests = new object[0] }, "Description is required.");
                 Store.Feedback.Enqueue(b);
-                return Op("SUCCESS", new { FeedbackRequests = new[] { b } });
+                // FeedbackViewModel thanks the user and closes the form only for the status names FAILED or UNKNOWN
+                // (any other status is shown as an error), so a saved feedback answers UNKNOWN.
+                return Op("UNKNOWN", new { FeedbackRequests = new[] { b } }, "Feedback received.");
             });
             Get(app, "/_masterdatasvc-masterdata/v1.0/api/Country/TravelRestrictions", r => Op("SUCCESS", new
             {

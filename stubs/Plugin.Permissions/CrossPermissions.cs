@@ -38,6 +38,7 @@ namespace Plugin.Permissions.Abstractions
     {
         Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission);
         Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions);
+        bool OpenAppSettings();
     }
 }
 
@@ -56,6 +57,20 @@ namespace Plugin.Permissions
 
     public class PermissionsImplementation : IPermissions
     {
+        /// <summary>The Android entry point (MainActivity forwards permission results to it).</summary>
+        public static PermissionsImplementation Current => (PermissionsImplementation)CrossPermissions.Current;
+
+        /// <summary>Every permission is already granted here, so no request waits on a result.</summary>
+        public void OnRequestPermissionsResult(int requestCode, string[] permissions, System.Array grantResults)
+        {
+        }
+
+        /// <summary>There is no settings screen to open without a phone.</summary>
+        public bool OpenAppSettings()
+        {
+            return false;
+        }
+
         public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission)
         {
             return Task.FromResult(PermissionStatus.Granted);

@@ -39,6 +39,9 @@ namespace Xamarin.Forms
             Device.SetFlowDirection(FlowDirection.LeftToRight);
             DependencyService.Register<ISystemResourcesProvider, HeadlessResourcesProvider>();
             HeadlessPlatform.Init();
+            // As on the phone: [assembly: ExportRenderer], ExportEffect (with ResolutionGroupName) and Dependency
+            // attributes of the loaded assemblies are registered here.
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
         }
     }

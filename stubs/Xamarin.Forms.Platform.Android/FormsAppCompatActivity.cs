@@ -37,6 +37,11 @@ namespace Xamarin.Forms.Platform.Android
             HeadlessPlatform.Load(application);
         }
 
+        public void SetStatusBarColor(global::Android.Graphics.Color color)
+        {
+            Window?.SetStatusBarColor(color);
+        }
+
         void OnApplicationPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))

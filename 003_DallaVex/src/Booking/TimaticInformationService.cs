@@ -2,6 +2,7 @@ using DallaVex.Shared;
 using Fusillade;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
+using Polly;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;

@@ -36,16 +36,37 @@ namespace DallaVex.CheckIn
         public AncillaryOfferResponse()
         {
             ancillaries = new List<DallaVex.CheckInUpgrade.Ancillary>();
-            ancillaryGroups = new List<DallaVex.Booking.Models.Ancillary.AncillaryGroup>();
+            ancillaryGroups = new List<AncillaryGroup>();
             pricedAncillaries = new List<PricedAncillary>();
             ancillaryOffers = new List<AncillaryOfferItem>();
         }
 
         public List<DallaVex.CheckInUpgrade.Ancillary> ancillaries { get; set; }
-        public List<DallaVex.Booking.Models.Ancillary.AncillaryGroup> ancillaryGroups { get; set; }
+        public List<AncillaryGroup> ancillaryGroups { get; set; }
         public List<PricedAncillary> pricedAncillaries { get; set; }
         public List<AncillaryOfferItem> ancillaryOffers { get; set; }
         public CookieSabreDataRequest checkInSabreDataRequest { get; set; }
+    }
+
+    /// <summary>
+    /// A group of extra services offered at check-in, listing the sub-codes of its ancillaries;
+    /// group 1 is the seat map.
+    /// </summary>
+    public class AncillaryGroup
+    {
+        public AncillaryGroup()
+        {
+            value = new List<string>();
+        }
+
+        public int id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public List<string> value { get; set; }
+        /// <summary>
+        /// Set by the app for groups it adds itself, never by the server.
+        /// </summary>
+        public bool isAddedFromFrontEnd { get; set; }
     }
 
     /// <summary>

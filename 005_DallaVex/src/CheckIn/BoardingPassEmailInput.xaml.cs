@@ -11,7 +11,6 @@ namespace DallaVex.CheckIn
     /// <summary>
     /// BoardingPassEmailInput class.
     /// </summary>
-    [XamlFilePath("UI\\Pages\\BoordingPass\\BoardingPassEmailInput.xaml")]
     public partial class BoardingPassEmailInput : BoardingPassEmailInputXaml
     {
         /// <summary>

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.CheckInUpgrade
 {
-    [XamlFilePath("UI\\Pages\\CheckIn\\AddRewardsNumberPage.xaml")]
     public partial class AddRewardsNumberPage : AddRewardsNumberPageXaml
     {
         /// <summary>

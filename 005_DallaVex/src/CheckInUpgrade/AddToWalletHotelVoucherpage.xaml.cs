@@ -5,7 +5,6 @@ using DallaVex.Shared;
 
 namespace DallaVex.CheckInUpgrade
 {
-    [XamlFilePath("UI\\Pages\\CheckIn\\AddToWalletHotelVoucherpage.xaml")]
     public partial class AddToWalletHotelVoucherpage : AddToWalletHotelVoucherpageXaml
     {
         /// <summary>

@@ -10,7 +10,7 @@ using DallaVex.CheckIn;
 using Akavache;
 using System.IO;
 using Newtonsoft.Json;
-using static DallaVex.Shared.BoardingPassResponse;
+using static DallaVex.CheckInUpgrade.BoardingPassResponse;
 using System.IO.Compression;
 using Fusillade;
 using Refit;
@@ -19,7 +19,6 @@ using Plugin.Permissions.Abstractions;
 using Plugin.Permissions;
 using DallaVex.Shared.Models.User.WalletCardDownload;
 using System.Collections.ObjectModel;
-using DallaVex.Shared.Models.CheckIn;
 
 namespace DallaVex.CheckInUpgrade
 {

@@ -6,7 +6,6 @@ using DallaVex.Shared;
 
 namespace DallaVex.CheckInUpgrade
 {
-    [XamlFilePath("UI\\Pages\\CheckIn\\CheckHotelVoucherPage.xaml")]
     public partial class CheckHotelVoucherPage : CheckHotelVoucherPageXmal
     {
         /// <summary>

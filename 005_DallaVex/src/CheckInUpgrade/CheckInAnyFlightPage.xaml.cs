@@ -5,7 +5,6 @@ using DallaVex.Shared;
 
 namespace DallaVex.CheckInUpgrade
 {
-    [XamlFilePath("UI\\Pages\\CheckIn\\CheckInAnyFlightPage.xaml")]
     public partial class CheckInAnyFlightPage : CheckInAnyFlightPageXaml
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Xamanimation;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DallaVex.CheckIn;
-using DallaVex.CheckIn.Service;
 
 namespace DallaVex.CheckInUpgrade
 {

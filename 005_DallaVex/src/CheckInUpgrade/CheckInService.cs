@@ -172,7 +172,7 @@ namespace DallaVex.CheckInUpgrade
         /// <param name="pNRLookupRQ"></param>
         /// <param name="authorization"></param>
         /// <returns></returns>
-        public async Task<PNRlookupResponse> GetCheckInInformationAsync(Priority priority, PNRLookupRQ pNRLookupRQ, string authorization)
+        public async Task<PNRlookupResponse> GetCheckInInformationAsync(Priority priority, PNRLookupRQ pNRLookupRQ, string authorization = "Bearer OAUTH-TOKEN")
         {
             // The lookup request starts when the client method is called in the switch, before
             // connectivity is checked.
@@ -295,7 +295,7 @@ namespace DallaVex.CheckInUpgrade
         /// <param name="boardingPassRequest"></param>
         /// <param name="authorization"></param>
         /// <returns></returns>
-        public async Task<BoardingPassResponse> GetBoardingPass(Priority priority, BoardingPassRequest boardingPassRequest, string authorization)
+        public async Task<BoardingPassResponse> GetBoardingPass(Priority priority, BoardingPassRequest boardingPassRequest, string authorization = "Bearer OAUTH-TOKEN")
         {
             // Started by the switch before connectivity is checked.
             System.Threading.Tasks.Task<BoardingPassResponse> boardingPassResTask;
@@ -354,7 +354,7 @@ namespace DallaVex.CheckInUpgrade
         /// <param name="myTripsWebProfileRequest"></param>
         /// <param name="authorization"></param>
         /// <returns></returns>
-        public async Task<MyTripsWebProfileResponse> GetMyTripDetail(Priority priority, MyTripsWebProfileRequest myTripsWebProfileRequest, string authorization)
+        public async Task<MyTripsWebProfileResponse> GetMyTripDetail(Priority priority, MyTripsWebProfileRequest myTripsWebProfileRequest, string authorization = "Bearer OAUTH-TOKEN")
         {
             // Started by the switch before connectivity is checked.
             System.Threading.Tasks.Task<MyTripsWebProfileResponse> myTripsWebProfileResponseTask;

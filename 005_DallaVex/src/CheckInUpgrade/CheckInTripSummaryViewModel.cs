@@ -1,3 +1,4 @@
+using DallaVex.Booking;
 using DallaVex.Shared;
 using System;
 using System.Collections.ObjectModel;

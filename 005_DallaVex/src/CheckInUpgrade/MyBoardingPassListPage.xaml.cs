@@ -14,7 +14,6 @@ using Xamarin.Forms.Internals;
 
 namespace DallaVex.CheckInUpgrade
 {
-    [XamlFilePath("UI\\Pages\\BoordingPass\\MyBoardingPassListPage.xaml")]
     public partial class MyBoardingPassListPage : MyBoardingPassListPageXaml
     {
         /// <summary>

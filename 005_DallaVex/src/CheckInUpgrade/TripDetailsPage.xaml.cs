@@ -1,5 +1,4 @@
 using DallaVex.Shared;
-using DallaVex.Shared.UI.Pages.BingMap;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,7 @@
 using Android.Content.PM;
-using DallaVex.Util;
 using Plugin.CurrentActivity;
+
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.AppVersionProvider))]
 
 namespace DallaVex.Droid
 {

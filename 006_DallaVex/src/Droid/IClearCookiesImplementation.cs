@@ -1,6 +1,8 @@
 using Android.Webkit;
 using DallaVex.Shared;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.IClearCookiesImplementation))]
+
 namespace DallaVex.Droid
 {
     public class IClearCookiesImplementation : IClearCookies

@@ -7,6 +7,8 @@ using DallaVex.Shared;
 using Java.Util;
 using static DallaVex.Shared.Utility;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Localize))]
+
 namespace DallaVex.Droid
 {
     public class Localize : DallaVex.Shared.ILocalize

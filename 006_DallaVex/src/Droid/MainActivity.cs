@@ -35,6 +35,7 @@ using DallaVex.Shared.Interface.mPoint;
 using Exception = System.Exception;
 using View = Android.Views.View;
 using Button = Android.Widget.Button;
+using Result = Android.App.Result;
 
 namespace DallaVex.Droid
 {

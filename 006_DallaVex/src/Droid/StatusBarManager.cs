@@ -5,6 +5,8 @@ using Plugin.CurrentActivity;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.StatusBarManager))]
+
 namespace DallaVex.Droid
 {
     /// <summary>

@@ -5,6 +5,8 @@ using Plugin.CurrentActivity;
 using System;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.UrlHandler))]
+
 namespace DallaVex.Droid
 {
     /// <summary>

@@ -107,19 +107,26 @@ namespace Android.OS
         {
             int ran = 0;
             List<(long, Action)> later = new List<(long, Action)>();
-            while (true)
+            try
             {
-                (long due, Action action) item;
-                lock (queue)
+                while (true)
                 {
-                    if (queue.Count == 0) break;
-                    item = queue.Dequeue();
+                    (long due, Action action) item;
+                    lock (queue)
+                    {
+                        if (queue.Count == 0) break;
+                        item = queue.Dequeue();
+                    }
+                    if (item.due > System.Environment.TickCount64) { later.Add(item); continue; }
+                    ran++;
+                    item.action();
                 }
-                if (item.due > System.Environment.TickCount64) { later.Add(item); continue; }
-                item.action();
-                ran++;
             }
-            lock (queue) foreach (var l in later) queue.Enqueue(l);
+            finally
+            {
+                // Work set aside for later goes back even when a posted action throws.
+                lock (queue) foreach (var l in later) queue.Enqueue(l);
+            }
             return ran;
         }
     }

@@ -228,6 +228,13 @@ namespace Java.Lang {
 		}
 		public Java.Lang.Reflect.Field GetField (string name) => GetDeclaredField (name);
 		public Object NewInstance () => (Object) Activator.CreateInstance (Type, true);
+		public Java.Lang.Reflect.Constructor GetConstructor (params Class [] parameterTypes)
+		{
+			var c = Type?.GetConstructor (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Array.ConvertAll (parameterTypes ?? new Class [0], p => p.Type), null);
+			if (c == null)
+				throw new NoSuchMethodException ("<init>");
+			return new Java.Lang.Reflect.Constructor (c);
+		}
 		public override string ToString () => "class " + Name;
 		public override bool Equals (object obj) => obj is Class c && c.Type == Type;
 		public override int GetHashCode () => Type?.GetHashCode () ?? 0;
@@ -278,6 +285,24 @@ namespace Java.Lang {
 	public partial class IllegalAccessException : ReflectiveOperationException {
 		public IllegalAccessException () {}
 		public IllegalAccessException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/InstantiationException", DoNotGenerateAcw = true)]
+	public partial class InstantiationException : ReflectiveOperationException {
+		public InstantiationException () {}
+		public InstantiationException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/SecurityException", DoNotGenerateAcw = true)]
+	public partial class SecurityException : RuntimeException {
+		public SecurityException () {}
+		public SecurityException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/ClassCastException", DoNotGenerateAcw = true)]
+	public partial class ClassCastException : RuntimeException {
+		public ClassCastException () {}
+		public ClassCastException (string message) : base (message) {}
 	}
 
 	[Register ("java/lang/NullPointerException", DoNotGenerateAcw = true)]
@@ -346,6 +371,30 @@ namespace Java.Lang.Reflect {
 			var r = method.Invoke (receiver, args);
 			return r as Java.Lang.Object ?? (r is string s ? new Java.Lang.String (s) : null);
 		}
+	}
+
+	[Register ("java/lang/reflect/Constructor", DoNotGenerateAcw = true)]
+	public sealed partial class Constructor : Java.Lang.Object {
+		readonly System.Reflection.ConstructorInfo ctor;
+		internal Constructor (System.Reflection.ConstructorInfo ctor) { this.ctor = ctor; }
+		public bool Accessible { get; set; }
+		public Java.Lang.Object NewInstance (params Java.Lang.Object [] args)
+		{
+			try {
+				return (Java.Lang.Object) ctor.Invoke (args);
+			} catch (System.Reflection.TargetInvocationException e) {
+				throw new InvocationTargetException (Java.Lang.Throwable.FromException (e.InnerException));
+			} catch (ArgumentException e) {
+				throw new Java.Lang.IllegalArgumentException (e.Message);
+			}
+		}
+	}
+
+	[Register ("java/lang/reflect/InvocationTargetException", DoNotGenerateAcw = true)]
+	public partial class InvocationTargetException : Java.Lang.ReflectiveOperationException {
+		public InvocationTargetException () {}
+		public InvocationTargetException (Java.Lang.Throwable target) : base (target?.Message) { TargetException = target; }
+		public Java.Lang.Throwable TargetException { get; }
 	}
 
 	[Register ("java/lang/reflect/Field", DoNotGenerateAcw = true)]

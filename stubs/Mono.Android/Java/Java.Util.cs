@@ -146,6 +146,11 @@ namespace Java.Util {
 		public static Locale Default { get => defaultLocale; set => defaultLocale = value; }
 		public static Locale GetDefault () => defaultLocale;
 		public static void SetDefault (Locale locale) => defaultLocale = locale;
+		public static Locale ForLanguageTag (string languageTag)
+		{
+			var parts = (languageTag ?? "").Split ('-', '_');
+			return new Locale (parts [0], parts.Length > 1 ? parts [1] : "");
+		}
 		public string ToLanguageTag () => Country.Length == 0 ? Language : Language + "-" + Country;
 		public override string ToString () => Country.Length == 0 ? Language : Language + "_" + Country;
 		public override bool Equals (object obj) => obj is Locale l && l.ToString () == ToString ();
@@ -283,5 +288,80 @@ namespace Java.Util.Concurrent {
 	public partial class TimeoutException : Java.Lang.Exception {
 		public TimeoutException () {}
 		public TimeoutException (string message) : base (message) {}
+	}
+}
+
+namespace Java.Util {
+	// java.util.Formatter over a StringBuilder: printf-style %[flags][width][.precision]conversion with s, d, x, X, f, c, %% and n.
+	[Register ("java/util/Formatter", DoNotGenerateAcw = true)]
+	public sealed partial class Formatter : Java.Lang.Object, Java.IO.ICloseable {
+		readonly System.Text.StringBuilder sb = new System.Text.StringBuilder ();
+		public Formatter () {}
+		public Formatter Format (string format, params object [] args)
+		{
+			sb.Append (PrintfFormat (format, args));
+			return this;
+		}
+		public void Close () {}
+		public override string ToString () => sb.ToString ();
+
+		internal static string PrintfFormat (string format, object [] args)
+		{
+			var r = new System.Text.StringBuilder ();
+			var ci = System.Globalization.CultureInfo.InvariantCulture;
+			int argi = 0;
+			for (int i = 0; i < format.Length; i++) {
+				char ch = format [i];
+				if (ch != '%') { r.Append (ch); continue; }
+				int j = i + 1;
+				string flags = "";
+				while (j < format.Length && "-0+ #".IndexOf (format [j]) >= 0) flags += format [j++];
+				int width = 0;
+				while (j < format.Length && char.IsDigit (format [j])) width = width * 10 + (format [j++] - '0');
+				int precision = -1;
+				if (j < format.Length && format [j] == '.') {
+					j++; precision = 0;
+					while (j < format.Length && char.IsDigit (format [j])) precision = precision * 10 + (format [j++] - '0');
+				}
+				char conv = format [j];
+				i = j;
+				string text;
+				switch (conv) {
+				case '%': text = "%"; break;
+				case 'n': text = "\n"; break;
+				default:
+					var a = Unwrap (args [argi++]);
+					switch (conv) {
+					case 'd': text = Convert.ToInt64 (a, ci).ToString (ci); break;
+					case 'x': case 'X':
+						// Negative bytes print as two's complement of their own width, as Java does.
+						text = a is sbyte sb8 ? ((byte) sb8).ToString ("x") : a is short s16 ? ((ushort) s16).ToString ("x") : a is int i32 ? ((uint) i32).ToString ("x") : Convert.ToInt64 (a, ci).ToString ("x");
+						if (conv == 'X') text = text.ToUpperInvariant ();
+						break;
+					case 'f': text = Convert.ToDouble (a, ci).ToString ("F" + (precision < 0 ? 6 : precision), ci); break;
+					case 'c': text = Convert.ToChar (a, ci).ToString (); break;
+					default: text = a?.ToString () ?? "null"; if (precision >= 0 && text.Length > precision) text = text.Substring (0, precision); break;
+					}
+					break;
+				}
+				if (text.Length < width)
+					text = flags.Contains ("-") ? text.PadRight (width) : text.PadLeft (width, flags.Contains ("0") ? '0' : ' ');
+				r.Append (text);
+			}
+			return r.ToString ();
+		}
+
+		static object Unwrap (object a)
+		{
+			switch (a) {
+			case Java.Lang.Integer i: return i.IntValue ();
+			case Java.Lang.Long l: return l.LongValue ();
+			case Java.Lang.Float f: return f.FloatValue ();
+			case Java.Lang.Double d: return d.DoubleValue ();
+			case Java.Lang.Boolean b: return b.BooleanValue ();
+			case Java.Lang.String s: return s.ToString ();
+			default: return a;
+			}
+		}
 	}
 }

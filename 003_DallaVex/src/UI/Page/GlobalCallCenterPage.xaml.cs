@@ -1,8 +1,6 @@
 using System;
 using DallaVex.ViewModels;
-using DallaVex.Helpers;
 using DallaVex.Shared;
-using DallaVex.UI.Controls;
 
 namespace DallaVex.UI.Page
 {

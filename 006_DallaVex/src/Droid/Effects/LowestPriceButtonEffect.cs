@@ -2,6 +2,9 @@ using System;
 using DallaVex.Shared;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ResolutionGroupName("Xamarin")]
+[assembly: Xamarin.Forms.ExportEffect(typeof(DallaVex.Droid.Effects.LowestPriceButtonEffect), nameof(DallaVex.Droid.Effects.LowestPriceButtonEffect))]
+
 namespace DallaVex.Droid.Effects
 {
     public class LowestPriceButtonEffect : PlatformEffect

@@ -6,6 +6,8 @@ using System.ComponentModel;
 using Xamarin.Forms.Platform.Android;
 using static Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(DallaVex.Droid.Effects.TabNoShiftEffect), nameof(DallaVex.Droid.Effects.TabNoShiftEffect))]
+
 namespace DallaVex.Droid.Effects
 {
     public class TabNoShiftEffect : PlatformEffect

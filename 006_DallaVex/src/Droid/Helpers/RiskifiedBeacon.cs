@@ -2,6 +2,8 @@ using System;
 using Android.Content;
 using DallaVex.Shared;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Helpers.RiskifiedBeacon))]
+
 namespace DallaVex.Droid.Helpers
 {
     /// <summary>

@@ -1,6 +1,8 @@
 using System.Net.Mail;
 using DallaVex.Shared;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Helpers.Validations))]
+
 namespace DallaVex.Droid.Helpers
 {
     public class Validations : IValidation

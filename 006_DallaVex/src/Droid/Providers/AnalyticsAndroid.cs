@@ -9,6 +9,8 @@ using DallaVex.Shared;
 using System.Globalization;
 using System.Linq;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.AnalyticsAndroid))]
+
 namespace DallaVex.Droid.Providers
 {
     /// <summary>

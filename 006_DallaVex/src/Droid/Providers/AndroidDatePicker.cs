@@ -2,7 +2,6 @@ using Android.Content;
 using DallaVex.Droid;
 using DallaVex.Shared;
 using DallaVex.Shared.Models;
-using DallaVex.Util.Interfaces;
 using Newtonsoft.Json;
 using Plugin.CurrentActivity;
 using System;
@@ -10,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
+
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.AndroidDatePicker))]
 
 namespace DallaVex.Droid.Providers
 {

@@ -6,6 +6,8 @@ using Plugin.Permissions.Abstractions;
 using System;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.BankUSSDPayment))]
+
 namespace DallaVex.Droid.Providers
 {
     /// <summary>

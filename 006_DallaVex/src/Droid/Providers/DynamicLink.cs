@@ -2,7 +2,6 @@ using System;
 using DallaVex.Droid;
 using DallaVex.Shared;
 using DallaVex.Shared.Interfaces;
-using DallaVex.Util;
 
 namespace DallaVex.Droid.Providers
 {

@@ -15,6 +15,9 @@ using Android.App;
 using Android.Provider;
 using Android.OS;
 using Android.Content.PM;
+using Permission = Plugin.Permissions.Abstractions.Permission;
+
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.FileSystem))]
 
 namespace DallaVex.Droid.Providers
 {

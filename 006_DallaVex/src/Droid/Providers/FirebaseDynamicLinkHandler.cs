@@ -46,11 +46,11 @@ namespace DallaVex.Droid.Providers
                                    .SetDynamicLinkDomain(Keys.FirebaseDynamicLinkUrl)
 
                                    // Optional. Set parameters for Android.
-                                   .SetAndroidParameters(new DynamicLink.AndroidParameters.Builder()
+                                   .SetAndroidParameters(new Firebase.DynamicLinks.DynamicLink.AndroidParameters.Builder()
                                                                .Build())
 
                                    // Optional. Set parameters for iOS.
-                                   .SetIosParameters(new DynamicLink.IosParameters.Builder("com.example.mobileapp")
+                                   .SetIosParameters(new Firebase.DynamicLinks.DynamicLink.IosParameters.Builder("com.example.mobileapp")
                                                               .SetAppStoreId("YOUR_APP_STORE_ID")
                                                               .Build())
 

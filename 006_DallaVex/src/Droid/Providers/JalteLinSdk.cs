@@ -10,6 +10,8 @@ using DallaVex.Shared;
 using Android.Runtime;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.JalteLinSdk))]
+
 namespace DallaVex.Droid.Providers
 {
     /// <summary>

@@ -1,10 +1,11 @@
 using Xamarin.Forms;
-using DallaVex.Converter;
 using DallaVex.Shared;
 using DallaVex.Droid;
 using Newtonsoft.Json;
 using System.Dynamic;
 using System.Net.Http;
+
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.LiveChat))]
 
 namespace DallaVex.Droid.Providers
 {

@@ -9,6 +9,8 @@ using DallaVex.Shared;
 using Android.Net;
 using Com.Bluekai.Sdk.Listeners;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DallaVex.Droid.Providers.OracleDMPAndroid))]
+
 namespace DallaVex.Droid.Providers
 {
     /// <summary>

@@ -28,21 +28,21 @@ namespace DallaVex.Droid.Views
 
             if (mPointSDKStatus == MPointSDKStatus.DisplayPaymentConfirmation)
             {
-                this.Title = Resources.PaymentIsSuccessfull;
-                this.MessageBody.Text = Resources.TicketHasBeenIssuedForThisBooking;
+                this.Title = DallaVex.Shared.Resources.PaymentIsSuccessfull;
+                this.MessageBody.Text = DallaVex.Shared.Resources.TicketHasBeenIssuedForThisBooking;
             }
             else if (mPointSDKStatus == MPointSDKStatus.SDKStarted)
             {
-                this.Title = Resources.PaymentIsPending;
-                this.MessageBody.Text = Resources.WeChatSDKStarted;
+                this.Title = DallaVex.Shared.Resources.PaymentIsPending;
+                this.MessageBody.Text = DallaVex.Shared.Resources.WeChatSDKStarted;
             }
             else
             {
                 // Failure text uses the warning colour; the other two branches keep the default
                 // colour.
                 ViewModel.TextColor = ViewModel.WarningTextColor;
-                this.Title = Resources.PaymentNotSuccessfull;
-                this.MessageBody.Text = Resources.PleaseContactEthiopianAirlinesToContinueThePaymentProcess;
+                this.Title = DallaVex.Shared.Resources.PaymentNotSuccessfull;
+                this.MessageBody.Text = DallaVex.Shared.Resources.PleaseContactEthiopianAirlinesToContinueThePaymentProcess;
             }
             // The in-page heading mirrors whatever title the branch above chose.
             this.MessageTitle.Text = this.Title;

@@ -4,7 +4,7 @@ using Android.Content.PM;
 using AndroidX.LocalBroadcastManager.Content;
 using Com.Garralin.Sdk;
 using Com.Garralin.Sdk.Dao;
-using Com.Garralin.Sdk.Dao.CountryConfig;
+using static Com.Garralin.Sdk.Dao.CountryConfig;
 using Com.Garralin.Sdk.Dao.Order;
 using Com.Garralin.Sdk.Interfaces;
 using DallaVex.Booking;
@@ -42,8 +42,8 @@ namespace DallaVex.Droid.mPointPayment
                 var url = new Java.Net.URL(mPointAppConstant.Url);
                 var callbackUrl = new Java.Net.URL(mPointAppConstant.CallbackUrl);
 
-                _MPoint = new MPoint(url, this, mPointAppConstant.TrnxId1, mPointAppConstant.TrnxId2, (long)mPointAppConstant.ClientID,
-                   (long)mPointAppConstant.AccountID, callbackUrl, this, null, new RecordMap(),
+                _MPoint = new MPoint(url, this, mPointAppConstant.TrnxId1, mPointAppConstant.TrnxId2, mPointAppConstant.ClientID,
+                   mPointAppConstant.AccountID, callbackUrl, this, null, new RecordMap(),
            new ClientInfo.IDENTIFIERS[] { ClientInfo.IDENTIFIERS.Guid })
                 {
                     Mode = MPoint.OUTPUT_MODE.All

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking.UI.Pages.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\TrainSegmentGermanyPage.xaml")]
     public partial class TrainSegmentGermanyPage : TrainSegmentGermanyPageXaml
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using DallaVex.Shared;
-using DallaVex.Shared.Resources;
 using DallaVex.Booking.ViewModels.Booking;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
