@@ -13,8 +13,8 @@ namespace DallaVex
         {
             InitializeComponent();
             BarBackgroundColor = Color.White;
-            Children.Add(new BagTracking() { Title = Resources.BagTracking });
-            Children.Add(new RecentBagTrackingPage() { Title = Resources.Recent });
+            Children.Add(new BagTracking() { Title = Shared.Resources.BagTracking });
+            Children.Add(new RecentBagTrackingPage() { Title = Shared.Resources.Recent });
         }
     }
 }

@@ -20,7 +20,7 @@ namespace DallaVex
                 BarTextColor = Color.FromHex("#212121");
 
                 //change title in two language
-                string bookEn = Resources.ResourceManager.GetString("Book", DependencyService.Get<ILocalize>().GetCurrentCultureInfo()) ?? Resources.Book;
+                string bookEn = Shared.Resources.ResourceManager.GetString("Book", DependencyService.Get<ILocalize>().GetCurrentCultureInfo()) ?? Shared.Resources.Book;
 
                 // Tab order mirrors the language direction: right-to-left puts Home at index 0,
                 // otherwise Home sits at index 4 so it still appears on the reading-start side.
@@ -75,13 +75,13 @@ namespace DallaVex
                             if (!String.IsNullOrEmpty(Settings.Current.FlyerID) && Settings.Current.LoginType != null && Settings.Current.LoginType == Enum.GetName(typeof(LoginType), LoginType.LoggedMember))
                             {
                                 (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = string.Format("{0} {1} {2}",
-                                                Resources.Welcome, Utility.FirstLetterToUpper(Settings.Current.Title), Utility.FirstLetterToUpper(Settings.Current.LastName));
-                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Resources.YouHaveNowAWorldOfOpportunitiesInFrontOfYouToEarnMilesBookNow;
+                                                Shared.Resources.Welcome, Utility.FirstLetterToUpper(Settings.Current.Title), Utility.FirstLetterToUpper(Settings.Current.LastName));
+                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Shared.Resources.YouHaveNowAWorldOfOpportunitiesInFrontOfYouToEarnMilesBookNow;
                             }
                             else
                             {
-                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = Resources.Welcome;
-                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Resources.BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards;
+                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = Shared.Resources.Welcome;
+                                (((Children[0] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Shared.Resources.BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards;
                             }
                         }
                         else if (Children.IndexOf(CurrentPage) == 1)
@@ -126,13 +126,13 @@ namespace DallaVex
                             if (!String.IsNullOrEmpty(Settings.Current.FlyerID) && Settings.Current.LoginType != null && Settings.Current.LoginType == Enum.GetName(typeof(LoginType), LoginType.LoggedMember))
                             {
                                 (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = string.Format("{0} {1} {2}",
-                                                Resources.Welcome, Utility.FirstLetterToUpper(Settings.Current.Title), Utility.FirstLetterToUpper(Settings.Current.LastName));
-                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Resources.YouHaveNowAWorldOfOpportunitiesInFrontOfYouToEarnMilesBookNow;
+                                                Shared.Resources.Welcome, Utility.FirstLetterToUpper(Settings.Current.Title), Utility.FirstLetterToUpper(Settings.Current.LastName));
+                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Shared.Resources.YouHaveNowAWorldOfOpportunitiesInFrontOfYouToEarnMilesBookNow;
                             }
                             else
                             {
-                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = Resources.Welcome;
-                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Resources.BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards;
+                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeTitle = Shared.Resources.Welcome;
+                                (((Children[4] as NavigationPage).RootPage as Home).BindingContext as HomeViewModel).WelcomeDescription = Shared.Resources.BeSelroRiaMemberAndEnjoyAWorldOfExclusiveRewards;
                             }
                         }
                         else if (Children.IndexOf(CurrentPage) == 3)

@@ -100,13 +100,11 @@ namespace DallaVex.Booking
                 SKPaint labelPaint = new SKPaint
                 {
                     IsAntialias = true,
-                    FakeBoldText = true,
                     Style = SKPaintStyle.Fill,
                     Color = SKColors.Black,
-                    TextSize = rect.Height - (rect.Height / 3),
-                    TextAlign = SKTextAlign.Left,
                     StrokeCap = SKStrokeCap.Butt
                 };
+                SKFont labelFont = new SKFont { Embolden = true, Size = rect.Height - (rect.Height / 3) };
 
 
                 //render progress bar. 
@@ -121,7 +119,7 @@ namespace DallaVex.Booking
 
                 // Normal text
                 canvas.DrawText(string.Format("{0}%", Math.Round(100 * ViewModel.NextTierLevelPercentage)),
-                    marginSide + progressUnit, 4 * marginSide, labelPaint);
+                    marginSide + progressUnit, 4 * marginSide, SKTextAlign.Left, labelFont, labelPaint);
             }
             catch (Exception error)
             {

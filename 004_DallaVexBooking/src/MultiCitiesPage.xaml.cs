@@ -139,7 +139,7 @@ namespace DallaVex.Booking
                                     // The display date uses the app's culture. When the Ethiopian
                                     // calendar setting is on, it is overwritten with that format,
                                     // while DepartureDateTime keeps the Gregorian value.
-                                    v.DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", Resources.Culture);
+                                    v.DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", DallaVex.Shared.Resources.Culture);
                                     if (Settings.Current.ShowDateTimeInEthiopianCalendar==true)
                                     {
                                         EthiopianCalendarFormatter fd = new EthiopianCalendarFormatter();
@@ -183,7 +183,7 @@ namespace DallaVex.Booking
                 if (ViewModel.MultiCities.Count == 6)
                 {
                     ViewModel.CanAddDestination = false;
-                    Resources.YouCanNotAddMoreThan6Destinations.ToToast(ToastNotificationType.Error);
+                    DallaVex.Shared.Resources.YouCanNotAddMoreThan6Destinations.ToToast(ToastNotificationType.Error);
                     return;
                 }
 
@@ -227,7 +227,7 @@ namespace DallaVex.Booking
                             Id = ViewModel.FlightId++,
                             Departure = string.Format("{0} ({1})", selectedFlight.DepartureAirport?.AirportShortName, selectedFlight?.DepartureAirport?.AirportCode),
                             Arrival = string.Format("{0} ({1})", selectedFlight.ArrivalAirport?.AirportShortName, selectedFlight?.ArrivalAirport?.AirportCode),
-                            DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", Resources.Culture),
+                            DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", DallaVex.Shared.Resources.Culture),
                             ArrivalAirport = selectedFlight.ArrivalAirport,
                             DepartureAirport = selectedFlight.DepartureAirport,
                             DepartureDateTime = selectedFlight.DepartureDateTime,
@@ -254,7 +254,7 @@ namespace DallaVex.Booking
                                 // selection is refused with a toast and the picker stays open.
                                 if (DateTime.Compare(newDestination.DepartureDateTime, lastItem.DepartureDateTime) < 0)
                                 {
-                                    Resources.InvalidDateSelected.ToToast(ToastNotificationType.Error);
+                                    DallaVex.Shared.Resources.InvalidDateSelected.ToToast(ToastNotificationType.Error);
                                     return;
                                 }
 

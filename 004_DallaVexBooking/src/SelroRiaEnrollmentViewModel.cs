@@ -300,7 +300,7 @@ namespace DallaVex.Booking
         // Common Fiedls
         [Display(Name = nameof(Resources.Resources.FirstName_Star), ResourceType = typeof(Resources.Resources))]
         [Required(ErrorMessageResourceName = "FirstNameIsRequired", ErrorMessageResourceType = typeof(Resources.Resources))]
-        [ValidateRegxIf(nameof(FirstName), Operator.Equals, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
+        [ValidateRegxIf(nameof(FirstName), Operator.EqualTo, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
         [StringLength(30, MinimumLength = 2, ErrorMessageResourceName = "FirstNameCanNotBeToShort", ErrorMessageResourceType = typeof(Resources.Resources))]
         [LetterOnly]
         public string FirstName
@@ -318,7 +318,7 @@ namespace DallaVex.Booking
         }
 
         [Display(Name = nameof(Resources.Resources.MiddleName), ResourceType = typeof(Resources.Resources))]
-        [ValidateRegxIf(nameof(MiddleName), Operator.Equals, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
+        [ValidateRegxIf(nameof(MiddleName), Operator.EqualTo, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
         [StringLength(30)]
         [LetterOnly]
         public string MiddleName
@@ -337,7 +337,7 @@ namespace DallaVex.Booking
 
         [Display(Name = nameof(Resources.Resources.LastName_Star), ResourceType = typeof(Resources.Resources))]
         [Required(ErrorMessageResourceName = "LastNameIsRequired", ErrorMessageResourceType = typeof(Resources.Resources))]
-        [ValidateRegxIf(nameof(LastName), Operator.Equals, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
+        [ValidateRegxIf(nameof(LastName), Operator.EqualTo, null, nameof(Resources.Resources.PleaseProvideValidCharactersOnly))]
         [StringLength(30, MinimumLength = 2, ErrorMessageResourceName = "LastNameCanNotBeTooShort", ErrorMessageResourceType = typeof(Resources.Resources))]
         [LetterOnly]
         public string LastName

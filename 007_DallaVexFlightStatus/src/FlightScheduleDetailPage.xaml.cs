@@ -200,8 +200,8 @@ namespace DallaVex.FlightStatus
 
                 // The header range comes from the first and last operating days of the first
                 // schedule only.
-                ViewModel.FirstDate = DateTime.Parse (flightScheduleResponse.flightSchedules.FirstOrDefault ().operatingDays.FirstOrDefault ().date).ToString ("dd MMMM", Resources.Culture);
-                ViewModel.LastDate = DateTime.Parse (flightScheduleResponse.flightSchedules.FirstOrDefault ().operatingDays.LastOrDefault ().date).ToString ("dd MMMM", Resources.Culture);
+                ViewModel.FirstDate = DateTime.Parse (flightScheduleResponse.flightSchedules.FirstOrDefault ().operatingDays.FirstOrDefault ().date).ToString ("dd MMMM", Shared.Resources.Culture);
+                ViewModel.LastDate = DateTime.Parse (flightScheduleResponse.flightSchedules.FirstOrDefault ().operatingDays.LastOrDefault ().date).ToString ("dd MMMM", Shared.Resources.Culture);
                 // These values are parsed with the invariant culture. The tap handler takes the
                 // month and year from them.
                 ViewModel.FirstDateTime = DateTime.Parse (flightScheduleResponse.flightSchedules.FirstOrDefault ().operatingDays.FirstOrDefault ().date, CultureInfo.InvariantCulture);
@@ -298,7 +298,7 @@ namespace DallaVex.FlightStatus
                             // tapped.
                             if (!isDepartureDateSelected)
                             {
-                                Resources.ChooseDepartureDateFirst.ToToast ();
+                                Shared.Resources.ChooseDepartureDateFirst.ToToast ();
                                 return;
                             }
 
@@ -310,7 +310,7 @@ namespace DallaVex.FlightStatus
                         // that has since become past is also rejected.
                         if (Convert.ToDateTime (departureDateBooking) < DateTime.Today)
                         {
-                            Resources.InvalidDateSelected.ToToast ();
+                            Shared.Resources.InvalidDateSelected.ToToast ();
                             return;
                         }
                         if (ViewModel.IsRoundTrip)
@@ -320,7 +320,7 @@ namespace DallaVex.FlightStatus
                             // return date is chosen.
                             if (!isArrivalDateSelected)
                             {
-                                Resources.ChooseReturnDate.ToToast ();
+                                Shared.Resources.ChooseReturnDate.ToToast ();
                                 isDepartureDisplaying = false;
                                 PrepareTheUI (isDepartureDisplaying);
                                 ReturnScheduleButton.BackgroundColor = Color.FromHex ("#60ac5d");
@@ -335,7 +335,7 @@ namespace DallaVex.FlightStatus
                             // The return date may fall on the outbound date but not before it.
                             if (Convert.ToDateTime (arrivalDateBooking) < departureDateBooking)
                             {
-                                Resources.InvalidDateSelected.ToToast ();
+                                Shared.Resources.InvalidDateSelected.ToToast ();
                                 return;
                             }
 
@@ -562,15 +562,15 @@ namespace DallaVex.FlightStatus
                     // other count uses the plural.
                     if (item.totalStops == 1)
                     {
-                        stopLabel = $"{item.totalStops} {Resources.Stop}";
+                        stopLabel = $"{item.totalStops} {Shared.Resources.Stop}";
                     }
                     else if (item.totalStops == 0)
                     {
-                        stopLabel = Resources.Nonstop ?? "";
+                        stopLabel = Shared.Resources.Nonstop ?? "";
                     }
                     else
                     {
-                        stopLabel = $"{item.totalStops} {Resources.Stops}";
+                        stopLabel = $"{item.totalStops} {Shared.Resources.Stops}";
                     }
                     // Only the Hours component is shown, and minutes are dropped. For example, 150
                     // minutes shows as ", 2" plus the plural hours word, and 90 minutes shows as
@@ -579,11 +579,11 @@ namespace DallaVex.FlightStatus
                     string answer = string.Empty;
                     if (t.Hours > 1)
                     {
-                        answer = $", {t.Hours} {Resources.Hours}";
+                        answer = $", {t.Hours} {Shared.Resources.Hours}";
                     }
                     else
                     {
-                        answer = $", {t.Hours} {Resources.Hour}";
+                        answer = $", {t.Hours} {Shared.Resources.Hour}";
                     }
 
                     var flightDetailStack = new StackLayout
@@ -617,7 +617,7 @@ namespace DallaVex.FlightStatus
                     {
                         var moreDetailLabel = new Label
                         {
-                            Text = Resources.MoreDetail,
+                            Text = Shared.Resources.MoreDetail,
                             TextColor = Color.FromHex ("#2E7D32"),
                             VerticalOptions = LayoutOptions.Center,
                             HorizontalOptions = LayoutOptions.Center
@@ -650,15 +650,15 @@ namespace DallaVex.FlightStatus
                             // empty label.
                             if (flight.numberOfStops == 0)
                             {
-                                flightStopLabel = Resources.Nonstop;
+                                flightStopLabel = Shared.Resources.Nonstop;
                             }
                             else if (flight.numberOfStops == 1)
                             {
-                                flightStopLabel = $"{flight.numberOfStops} {Resources.Stop}";
+                                flightStopLabel = $"{flight.numberOfStops} {Shared.Resources.Stop}";
                             }
                             else if (flight.numberOfStops > 0)
                             {
-                                flightStopLabel = $"{flight.numberOfStops} {Resources.Stops}";
+                                flightStopLabel = $"{flight.numberOfStops} {Shared.Resources.Stops}";
                             }
 
                             var flightDepartureEtTime = etCalenar.FormatDateTime (DateTime.Now, flight.departure.Hour,
@@ -733,7 +733,7 @@ namespace DallaVex.FlightStatus
                                     },
                                     new Label
                                     {
-                                        Text= $"{flight.duration} {Resources.Minutes}",
+                                        Text= $"{flight.duration} {Shared.Resources.Minutes}",
                                         VerticalOptions = LayoutOptions.Center,
                                         HorizontalOptions = LayoutOptions.Center,
                                         TextColor = Color.FromHex("#666666")
@@ -760,12 +760,12 @@ namespace DallaVex.FlightStatus
                             if (flightDetailStackContianer.IsVisible == true)
                             {
                                 flightDetailStackContianer.IsVisible = false;
-                                moreDetailLabel.Text = Resources.MoreDetail;
+                                moreDetailLabel.Text = Shared.Resources.MoreDetail;
                             }
                             else
                             {
                                 flightDetailStackContianer.IsVisible = true;
-                                moreDetailLabel.Text = Resources.Lessdetail;
+                                moreDetailLabel.Text = Shared.Resources.Lessdetail;
                             }
                         };
 

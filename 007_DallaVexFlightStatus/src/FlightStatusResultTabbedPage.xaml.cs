@@ -19,16 +19,16 @@ namespace DallaVex.FlightStatus
             {
                 Title = string.Format("{0} - {1}", departureAirport?.AirportCode, arrivalAirport?.AirportCode);
                 var destination = arrivalAirport?.AirportCode;
-                Children.Add(new FlightStatusResultYesterday(routeResult.YesterdayFlightStatusResponse, destination) { Title = Resources.Yesterday });
-                Children.Add(new FlightStatusResultToday(routeResult.TodayFlightStatusResponse, destination) { Title = Resources.Today });
-                Children.Add(new FlightStatusResultTomorrow(routeResult.TomorrowFlightStatusResponse, destination) { Title = Resources.Tomorrow });
+                Children.Add(new FlightStatusResultYesterday(routeResult.YesterdayFlightStatusResponse, destination) { Title = Shared.Resources.Yesterday });
+                Children.Add(new FlightStatusResultToday(routeResult.TodayFlightStatusResponse, destination) { Title = Shared.Resources.Today });
+                Children.Add(new FlightStatusResultTomorrow(routeResult.TomorrowFlightStatusResponse, destination) { Title = Shared.Resources.Tomorrow });
             }
             else
             {
                 Title = flightNumber;
-                Children.Add(new FlightStatusResultYesterday(flightNumberResult?.YesterdayFlightStatusResponse) { Title = Resources.Yesterday });
-                Children.Add(new FlightStatusResultToday(flightNumberResult?.TodayFlightStatusResponse) { Title = Resources.Today });
-                Children.Add(new FlightStatusResultTomorrow(flightNumberResult?.TomorrowFlightStatusResponse) { Title = Resources.Tomorrow });
+                Children.Add(new FlightStatusResultYesterday(flightNumberResult?.YesterdayFlightStatusResponse) { Title = Shared.Resources.Yesterday });
+                Children.Add(new FlightStatusResultToday(flightNumberResult?.TodayFlightStatusResponse) { Title = Shared.Resources.Today });
+                Children.Add(new FlightStatusResultTomorrow(flightNumberResult?.TomorrowFlightStatusResponse) { Title = Shared.Resources.Tomorrow });
             }
             CurrentPage = Children[1];
         }

@@ -119,7 +119,7 @@ namespace DallaVex.FlightStatus
                                 if (airportCodeList.Count > (i - 1))
                                     airportCodeList.RemoveAt(i - 1);
                                 string codes = string.Join(",", airportCodeList.ToArray());
-                                codes = string.Format("{0} {1}: {2}", (stops - 1), Resources.Stops, codes);
+                                codes = string.Format("{0} {1}: {2}", (stops - 1), Shared.Resources.Stops, codes);
                                 foreach (FlightDetailViewModel flight in ViewModel.FlightDetailViewModelListByRoute.Where(f => f.FlightStatusSummery.flightGroupId == legCount))
                                 {
                                     flight.FlightStatusSummery.FlightDescription = codes;
@@ -159,19 +159,19 @@ namespace DallaVex.FlightStatus
                     if (segments2?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                     }
                     else if ((segments2?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED) || segments2?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE))
                         && (segments2?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED) || segments2?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE) || segments2?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                     }
                     else if ((segments2?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED) || segments2?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_TAKEOFF_INFO))
                         && segments2?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace DallaVex.FlightStatus
                     {
                         flight.FlightStatusSummery.TrackingIsVisible = true;
                         flight.FlightStatusSummery.NoTrackButton = false;
-                        flight.FlightStatusSummery.TrackingText = Resources.TrackFlight;
+                        flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackFlight;
                         if (FlightDetailViewModelListByRoute.Count > 0)
                         {
                             foreach (var route in FlightDetailViewModelListByRoute)
@@ -210,7 +210,7 @@ namespace DallaVex.FlightStatus
                                         FD?.OriginScheduleTime == flight?.OriginScheduleTime &&
                                         FD?.DestinationScheduledTime == flight?.DestinationScheduledTime) is not null)
                                 {
-                                    flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                    flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                                 }
                             }
                         }
@@ -285,18 +285,18 @@ namespace DallaVex.FlightStatus
                     if (segments?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                     }
                     else if ((segments?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED) || segments?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE))
                         && (segments?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED) || segments?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE) || segments?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                     }
                     else if (segments?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED) || (segments?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_TAKEOFF_INFO) && segments?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                     }
                     else
                     {
@@ -318,7 +318,7 @@ namespace DallaVex.FlightStatus
                     {
                         flight.FlightStatusSummery.TrackingIsVisible = true;
                         flight.FlightStatusSummery.NoTrackButton = false;
-                        flight.FlightStatusSummery.TrackingText = Resources.TrackFlight;
+                        flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackFlight;
                         if (FlightDetailViewModelListByRoute.Count > 0)
                         {
                             foreach (var route in FlightDetailViewModelListByRoute)
@@ -333,7 +333,7 @@ namespace DallaVex.FlightStatus
                                     var leg2FlightNumber = string.Join("", flight?.flightNumber?.ToCharArray().Where(Char.IsDigit));
                                     if (leg1FlightNumber == leg2FlightNumber && route?.FirstOrDefault()?.flightDate == flight?.flightDate) 
                                     { 
-                                        flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                        flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                                     }
                                 }
                             }

@@ -105,7 +105,7 @@ namespace DallaVex.FlightStatus
                                     airports.RemoveAt(legCities - 1);
                                 }
                                 var airportString = string.Join(",", airports.ToArray());
-                                airportString = $"{stopCount - 1} {Resources.Stops}: {airportString}";
+                                airportString = $"{stopCount - 1} {Shared.Resources.Stops}: {airportString}";
 
                                 // Only rows tagged with this leg's group id get the stop text, so
                                 // each journey shows its own stops; this works because legCount is
@@ -150,7 +150,7 @@ namespace DallaVex.FlightStatus
                     if (flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                     }
                     // This is a separate if, not an else-if, so a journey whose first and last
                     // flights are both ARRIVED passes through here too. The else branch then
@@ -166,7 +166,7 @@ namespace DallaVex.FlightStatus
                             || flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO))
                         {
                             flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                            flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                            flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                         }
                         else {
                             flight.FlightStatusSummery.generalStatus = flightStatus?.LastOrDefault()?.generalStatus;
@@ -178,7 +178,7 @@ namespace DallaVex.FlightStatus
                             && flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                     }
                     else
                     {
@@ -205,7 +205,7 @@ namespace DallaVex.FlightStatus
                     {
                         flight.FlightStatusSummery.TrackingIsVisible = true;
                         flight.FlightStatusSummery.NoTrackButton = false;
-                        flight.FlightStatusSummery.TrackingText = Resources.TrackFlight;
+                        flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackFlight;
                         if (MyFlightStatus.Count > 0)
                         {
                             foreach (List<FlightDetailViewModel> FD in MyFlightStatus)
@@ -221,7 +221,7 @@ namespace DallaVex.FlightStatus
                                                 && f?.OriginScheduleTime == flight?.OriginScheduleTime
                                                 && f?.DestinationScheduledTime == flight?.DestinationScheduledTime) != null)
                                 {
-                                    flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                    flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                                 }
 
                             }
@@ -294,7 +294,7 @@ namespace DallaVex.FlightStatus
                     if (flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                     }
                     else if (flightStatus?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED)
                         || flightStatus?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE))
@@ -304,7 +304,7 @@ namespace DallaVex.FlightStatus
                             || flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO))
                         {
                             flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                            flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                            flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                         }
                         else {
                             flight.FlightStatusSummery.generalStatus = flightStatus?.LastOrDefault()?.generalStatus;
@@ -316,7 +316,7 @@ namespace DallaVex.FlightStatus
                             && flightStatus?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                     }
                     else
                     {
@@ -341,7 +341,7 @@ namespace DallaVex.FlightStatus
                     {
                         flight.FlightStatusSummery.TrackingIsVisible = true;
                         flight.FlightStatusSummery.NoTrackButton = false;
-                        flight.FlightStatusSummery.TrackingText = Resources.TrackFlight;
+                        flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackFlight;
                         if (MyFlightStatus.Count > 0)
                         {
                             foreach (List<FlightDetailViewModel> FD in MyFlightStatus)
@@ -360,7 +360,7 @@ namespace DallaVex.FlightStatus
                                         // for another day still shows Track.
                                         if (FD?.FirstOrDefault()?.flightDate == flight?.flightDate)
                                         {
-                                            flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                            flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                                         }
                                     }
                                 }

@@ -103,7 +103,7 @@ namespace DallaVex.FlightStatus
                                 airportCodes.RemoveAt(--totalIteration);
                             }
                             var codes = string.Join(",", airportCodes.ToArray());
-                            codes = $"{count - 1} {Resources.Stops}: {codes}";
+                            codes = $"{count - 1} {Shared.Resources.Stops}: {codes}";
                             foreach (var flight in this.ViewModel.FlightDetailViewModelListByRoute.Where(f => f.FlightStatusSummery.flightGroupId == legCount))
                             {
                                 flight.FlightStatusSummery.FlightDescription = codes;
@@ -146,19 +146,19 @@ namespace DallaVex.FlightStatus
                     searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO)))
                 {
                     flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                    flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                    flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                 }
                 else if ((searchedGroup?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)) ||
                     (searchedGroup?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_TAKEOFF_INFO) &&
                     searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)))
                 {
                     flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                    flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                    flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                 }
                 else if ((searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED)))
                 {
                     flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                    flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                    flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                 }
 
                 else
@@ -181,7 +181,7 @@ namespace DallaVex.FlightStatus
                 {
                     flight.FlightStatusSummery.TrackingIsVisible = true;
                     flight.FlightStatusSummery.NoTrackButton = false;
-                    flight.FlightStatusSummery.TrackingText = Resources.TrackingFlight;
+                    flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackingFlight;
                     // The row reads "untrack" when a tracked trip matches this group's first leg
                     // on origin, destination, date and both scheduled times. Each tracked trip is
                     // searched across all its legs.
@@ -195,7 +195,7 @@ namespace DallaVex.FlightStatus
                                 && FD?.OriginScheduleTime == flight?.OriginScheduleTime
                                 && FD?.DestinationScheduledTime == flight?.DestinationScheduledTime) != null)
                             {
-                                flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                             }
                         }
                     }
@@ -252,7 +252,7 @@ namespace DallaVex.FlightStatus
                     if ((searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED)))
                     {
                         flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.ARRIVED).ToString();
-                        flight.FlightStatusSummery.generalStatus = Resources.Arrived.ToUpper();
+                        flight.FlightStatusSummery.generalStatus = Shared.Resources.Arrived.ToUpper();
                     }
                     // setting status for not ARRIVED flights
                     else
@@ -264,14 +264,14 @@ namespace DallaVex.FlightStatus
                             searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_ARRIVAL_INFO)))
                         {
                             flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.IN_ROUTE).ToString();
-                            flight.FlightStatusSummery.generalStatus = Resources.IN_ROUTE.ToUpper();
+                            flight.FlightStatusSummery.generalStatus = Shared.Resources.IN_ROUTE.ToUpper();
                         }
                         else if ((searchedGroup?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)) ||
                             (searchedGroup?.FirstOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NO_TAKEOFF_INFO) &&
                             searchedGroup?.LastOrDefault()?.generalStatusEnum == Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED)))
                         {
                             flight.FlightStatusSummery.generalStatusEnum = Enum.GetName(typeof(GeneralStatusEnum), GeneralStatusEnum.NOT_DEPARTED).ToString();
-                            flight.FlightStatusSummery.generalStatus = Resources.NOT_DEPARTED.ToUpper();
+                            flight.FlightStatusSummery.generalStatus = Shared.Resources.NOT_DEPARTED.ToUpper();
                         }
 
                         else
@@ -298,7 +298,7 @@ namespace DallaVex.FlightStatus
                         flight.FlightStatusSummery.NoTrackButton = false;
                         // Flight number search starts from TrackFlight, while route search starts
                         // from TrackingFlight.
-                        flight.FlightStatusSummery.TrackingText = Resources.TrackFlight;
+                        flight.FlightStatusSummery.TrackingText = Shared.Resources.TrackFlight;
                         if (legs.Count > 0)
                         {
                             foreach (var leg in legs)
@@ -316,7 +316,7 @@ namespace DallaVex.FlightStatus
                                     if (trackFlightNumber == origFlightNumber
                                         && leg?.FirstOrDefault()?.flightDate == flight?.flightDate)
                                     {
-                                        flight.FlightStatusSummery.TrackingText = Resources.UntrackFlight;
+                                        flight.FlightStatusSummery.TrackingText = Shared.Resources.UntrackFlight;
                                     }
                                 }
                             }

@@ -39,7 +39,7 @@ namespace DallaVex.FlightStatus
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     ViewModel.IsRefreshing = true;
-                    await ViewModel.SyncSavedFlightStatusTracking(showAlert: false);
+                    await ViewModel.SyncSavedFlightStatusTracking(false);
                     ViewModel.IsRefreshing = false;
                 }
                 else

@@ -1381,7 +1381,7 @@ namespace DallaVex.FlightStatus
                                 // GeneralStatusEnum name. Any other value throws and ends the
                                 // whole registration with false.
                                 flightNotificationReq.FlightStatus = (GeneralStatusEnum)Enum.Parse(typeof(GeneralStatusEnum), flight.generalStatusEnum);
-                                flightNotificationReq.Platform = (Device.RuntimePlatform == Device.Android ? AppPlatform.Android : AppPlatform.iOS);
+                                flightNotificationReq.Platform = (Device.RuntimePlatform == Device.Android ? AppPlatform.Android : AppPlatform.IOS);
                                 flightNotificationReq.NotificationType = NotificationType.Flight;
                                 // The date parts come from the UTC date fields, and the time comes
                                 // from the UTC schedule time. All parts are formatted with the

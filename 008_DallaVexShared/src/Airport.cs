@@ -37,6 +37,10 @@ namespace DallaVex.Shared
                 SetPropertyChanged(nameof(AirportName));
             }
         }
+        /// <summary>
+        /// The city the airport serves.
+        /// </summary>
+        public string AirportCity { get; set; }
         public string AirportShortName
         {
             get { return airportShortName; }

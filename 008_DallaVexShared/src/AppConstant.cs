@@ -263,7 +263,9 @@ namespace DallaVex.Shared
     public enum ResetType
     {
         WithPassword,
-        WithMembership
+        WithMembership,
+        Password,
+        MembershipID
     }
 
     public enum LoginType

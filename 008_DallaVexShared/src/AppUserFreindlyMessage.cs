@@ -26,6 +26,11 @@ namespace DallaVex.Shared
             }
         }
 
+        public static void BadRequestMessage()
+        {
+            Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);
+        }
+
         public static void UnknownErrorMessage()
         {
             Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);

@@ -7,6 +7,10 @@ namespace DallaVex.Shared
     {
         Economy,
         Business,
-        Both
+        Both,
+        // The one-letter codes the deep links carry.
+        E,
+        B,
+        F
     }
 }

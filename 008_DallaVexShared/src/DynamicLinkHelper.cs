@@ -14,6 +14,12 @@ namespace DallaVex.Shared
         public string DepartDate { get; set; }
         public string ReturnDate { get; set; }
         public PassengersNumber Passenger { get; set; }
+        // The booking link's other field names: travel date, campaign id (used as promo code),
+        // trip type as text, and number of adults.
+        public string TravelDate { get; set; }
+        public string Cid { get; set; }
+        public string TripType { get; set; }
+        public int Persons { get; set; }
     }
 
     /// <summary>

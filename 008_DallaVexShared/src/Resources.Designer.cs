@@ -8575,5 +8575,131 @@ namespace DallaVex.Shared {
                 return ResourceManager.GetString("PleaseProvideAValidEmailAddress", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please contact Minelor Airlines to continue the payment process..
+        /// </summary>
+        public static string PleaseContactMinelorAirlinesToContinueThePaymentProcess {
+            get {
+                return ResourceManager.GetString("PleaseContactMinelorAirlinesToContinueThePaymentProcess", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please contact RaldaVel to continue the payment process..
+        /// </summary>
+        public static string PleaseContactRaldaVelToContinueThePaymentProcess {
+            get {
+                return ResourceManager.GetString("PleaseContactRaldaVelToContinueThePaymentProcess", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment is pending..
+        /// </summary>
+        public static string PaymentIsPending {
+            get {
+                return ResourceManager.GetString("PaymentIsPending", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to WeChat SDK started..
+        /// </summary>
+        public static string WeChatSDKStarted {
+            get {
+                return ResourceManager.GetString("WeChatSDKStarted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment was not successful..
+        /// </summary>
+        public static string PaymentNotSuccessfull {
+            get {
+                return ResourceManager.GetString("PaymentNotSuccessfull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Duplicate file found.
+        /// </summary>
+        public static string DuplicateFileFound {
+            get {
+                return ResourceManager.GetString("DuplicateFileFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The membership card already exists. Do you want to replace it?.
+        /// </summary>
+        public static string MembershipCardExistDoYouWantToReplaceIt {
+            get {
+                return ResourceManager.GetString("MembershipCardExistDoYouWantToReplaceIt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please give permission to the app..
+        /// </summary>
+        public static string PleaseGivePermissionToRaldavelapp {
+            get {
+                return ResourceManager.GetString("PleaseGivePermissionToRaldavelapp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Boarding.
+        /// </summary>
+        public static string Boarding {
+            get {
+                return ResourceManager.GetString("Boarding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Payment reminder.
+        /// </summary>
+        public static string PaymentReminder {
+            get {
+                return ResourceManager.GetString("PaymentReminder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ticketing.
+        /// </summary>
+        public static string Ticketing {
+            get {
+                return ResourceManager.GetString("Ticketing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flight information.
+        /// </summary>
+        public static string FlightInformation {
+            get {
+                return ResourceManager.GetString("FlightInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frequent traveller.
+        /// </summary>
+        public static string FrequentTraveller {
+            get {
+                return ResourceManager.GetString("FrequentTraveller", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom event.
+        /// </summary>
+        public static string CustomEvent {
+            get {
+                return ResourceManager.GetString("CustomEvent", resourceCulture);
+            }
+        }
     }
 }

@@ -209,6 +209,51 @@ namespace AndroidHost
                 Closed = true;
         }
 
+        /// <summary>
+        /// Delivers a broadcast as the phone does: each BroadcastReceiver of the app whose
+        /// [IntentFilter] names the intent's action gets OnReceive on the main thread; returns how
+        /// many received it.
+        /// </summary>
+        public int Broadcast(Intent intent)
+        {
+            var receivers = AppAssembly.GetTypes()
+                .Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && !t.IsAbstract
+                    && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions != null && f.Actions.Contains(intent.Action)))
+                .ToList();
+            Loop.InvokeAsync(() =>
+            {
+                foreach (var type in receivers)
+                {
+                    var receiver = (BroadcastReceiver)Activator.CreateInstance(type, true);
+                    receiver.OnReceive(Application ?? (Context)Top, intent);
+                }
+            }).GetAwaiter().GetResult();
+            Loop.WaitIdle(Screen.Quiet, Screen.MaxWait);
+            return receivers.Count;
+        }
+
+        int pushes;
+
+        /// <summary>A push arrives (the Airship SDK's RECEIVED broadcast with a posted notification); returns its notification id.</summary>
+        public int Push(string alert, string title = null, IDictionary<string, string> extras = null)
+        {
+            int id = 1000 + (++pushes);
+            Broadcast(UrbanAirship.AirshipReceiver.CreatePushIntent(UrbanAirship.AirshipReceiver.ActionPushReceived, alert, title, null, extras, id));
+            lastPush = (alert, title, extras, id);
+            return id;
+        }
+
+        (string alert, string title, IDictionary<string, string> extras, int id)? lastPush;
+
+        /// <summary>The user taps the last notification (the SDK's OPENED broadcast).</summary>
+        public void OpenPush()
+        {
+            if (lastPush == null)
+                throw new Screen.ScreenException("no notification has arrived");
+            var p = lastPush.Value;
+            Broadcast(UrbanAirship.AirshipReceiver.CreatePushIntent(UrbanAirship.AirshipReceiver.ActionNotificationOpened, p.alert, p.title, null, p.extras, p.id));
+        }
+
         IEnumerable<string> ExtraLines()
         {
             foreach (var dialog in AlertDialog.Showing)

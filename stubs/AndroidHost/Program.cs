@@ -4,6 +4,7 @@
 //   tap <x:Name or text>            type <x:Name or placeholder> <text>
 //   pick <picker/list> <item text>  alert <button text>
 //   back                            quit
+//   push <alert text>               open push   (a notification arrives / the user taps it)
 // The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
 using System;
 
@@ -34,7 +35,25 @@ namespace AndroidHost
                     break;
                 Console.WriteLine();
                 Console.WriteLine("> " + line);
-                Console.WriteLine(host.Screen.Do(line));
+                if (line.StartsWith("push ", StringComparison.OrdinalIgnoreCase))
+                {
+                    host.Push(line.Substring(5).Trim());
+                    Console.WriteLine(host.Screen.Render());
+                }
+                else if (line.Equals("open push", StringComparison.OrdinalIgnoreCase))
+                {
+                    try
+                    {
+                        host.OpenPush();
+                        Console.WriteLine(host.Screen.Render());
+                    }
+                    catch (Screen.ScreenException e)
+                    {
+                        Console.WriteLine("! " + e.Message);
+                    }
+                }
+                else
+                    Console.WriteLine(host.Screen.Do(line));
                 if (host.Closed)
                     break;
             }

@@ -26,7 +26,7 @@ namespace DallaVex.Booking
         {
             _background = new Lazy<ITimaticInformationApi>(() =>
             {
-                var createClient = new Func<System.Net.Http.HttpMessageHandler, ITimaticInformationApi>(messageHandler => Refit.RestService.For<ITimaticInformationApi>(new System.Net.Http.HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
+                var createClient = new Func<System.Net.Http.HttpMessageHandler, ITimaticInformationApi>(messageHandler => DallaVex.RestService.For<ITimaticInformationApi>(new System.Net.Http.HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
                 // The rate-limiting handler sits outside the handler that adds the token from
                 // authentication.GetToken. Requests are queued by priority before they are
                 // authenticated.
@@ -34,11 +34,11 @@ namespace DallaVex.Booking
             });
             _userInitiated = new Lazy<ITimaticInformationApi>(() =>
             {
-                var createClient = new Func<System.Net.Http.HttpMessageHandler, ITimaticInformationApi>(messageHandler => Refit.RestService.For<ITimaticInformationApi>(new System.Net.Http.HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
+                var createClient = new Func<System.Net.Http.HttpMessageHandler, ITimaticInformationApi>(messageHandler => DallaVex.RestService.For<ITimaticInformationApi>(new System.Net.Http.HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
                 return createClient(new RateLimitedHttpMessageHandler(new AuthenticatedHttpClientHandler(authentication.GetToken), Priority.UserInitiated));
             });
             _speculative = new Lazy<ITimaticInformationApi>(() => {
-                var createClient = new Func<HttpMessageHandler, ITimaticInformationApi>(messageHandler => Refit.RestService.For<ITimaticInformationApi>(new HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
+                var createClient = new Func<HttpMessageHandler, ITimaticInformationApi>(messageHandler => DallaVex.RestService.For<ITimaticInformationApi>(new HttpClient(messageHandler) { BaseAddress = new Uri(apiBaseAddress ?? this.ApiBaseAddress) }));
                 return createClient(new RateLimitedHttpMessageHandler(new AuthenticatedHttpClientHandler(authentication.GetToken), Priority.Speculative));
             });
 

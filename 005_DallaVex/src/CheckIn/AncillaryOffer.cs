@@ -62,6 +62,7 @@ namespace DallaVex.CheckIn
         public int id { get; set; }
         public string Name { get; set; }
         public string Description { get; set; }
+        public string Logo { get; set; }
         public List<string> value { get; set; }
         /// <summary>
         /// Set by the app for groups it adds itself, never by the server.

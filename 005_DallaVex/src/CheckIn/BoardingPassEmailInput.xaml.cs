@@ -95,7 +95,7 @@ namespace DallaVex.CheckIn
                 // The lists are filled before InitializeComponent because Initialize, called
                 // below, reads PersonName to fill the picker.
                 InitializeComponent();
-                Title = Resources.EmailBoardingPass;
+                Title = Shared.Resources.EmailBoardingPass;
                 submiteBtn.IsVisible = true;
                 // This assignment shares the same list instance rather than copying it, so
                 // personSelected and PersonName stay identical.
@@ -135,14 +135,14 @@ namespace DallaVex.CheckIn
                 {
                     VerticalOptions = LayoutOptions.EndAndExpand,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    Title = Resources.SelectpassengerName,
+                    Title = Shared.Resources.SelectpassengerName,
                     FontSize = 18,
                 };
 
                 var passErrorLabel = new Label()
                 {
                     HorizontalOptions = LayoutOptions.Center,
-                    Text = Resources.PleaseSelectAtleastOnePassenger,
+                    Text = Shared.Resources.PleaseSelectAtleastOnePassenger,
                     TextColor = Color.Red,
                     FontSize = 11,
                     IsVisible = false
@@ -184,7 +184,7 @@ namespace DallaVex.CheckIn
                 {
                     VerticalOptions = LayoutOptions.EndAndExpand,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    Placeholder = Resources.EnterEmail
+                    Placeholder = Shared.Resources.EnterEmail
                 };
 
                 var emailStack = new StackLayout
@@ -199,7 +199,7 @@ namespace DallaVex.CheckIn
                 var passEmailErrorLabel = new Label()
                 {
                     HorizontalOptions = LayoutOptions.Center,
-                    Text = Resources.EmailAddressIsRequired,
+                    Text = Shared.Resources.EmailAddressIsRequired,
                     TextColor = Color.Red,
                     FontSize = 12,
                     IsVisible = false
@@ -321,7 +321,7 @@ namespace DallaVex.CheckIn
                                 // entries can still be sent.
                                 if (emailsAndNames.ContainsKey(nameKey))
                                 {
-                                    Resources.PleaseSelectOtherPassengerName.ToToast(ToastNotificationType.Warning, null);
+                                    Shared.Resources.PleaseSelectOtherPassengerName.ToToast(ToastNotificationType.Warning, null);
                                 }
                                 else
                                 {

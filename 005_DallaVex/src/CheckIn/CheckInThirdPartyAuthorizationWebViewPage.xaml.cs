@@ -50,7 +50,7 @@ namespace DallaVex.CheckIn
 
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            bool isClose = await DisplayAlert(Resources.AreYouSureYouWantToCancelThis, null, Resources.Yes, Resources.No);
+            bool isClose = await DisplayAlert(Shared.Resources.AreYouSureYouWantToCancelThis, null, Shared.Resources.Yes, Shared.Resources.No);
             if (!isClose)
             {
                 return;
@@ -107,7 +107,7 @@ namespace DallaVex.CheckIn
                         {
                             if (e.Url.ToLower().Contains("approved"))
                             {
-                                await DisplayAlert("Your payment is processing.", "Your ticket will be sent to your email upon successful process.", Resources.Ok, Resources.Cancel);
+                                await DisplayAlert("Your payment is processing.", "Your ticket will be sent to your email upon successful process.", Shared.Resources.Ok, Shared.Resources.Cancel);
                                 return;
                             }
                         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DallaVex.CheckInUpgrade;
 using DallaVex.Shared;
 using Xamarin.Forms;
 

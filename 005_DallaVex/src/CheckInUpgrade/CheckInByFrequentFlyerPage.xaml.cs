@@ -43,7 +43,7 @@ namespace DallaVex.CheckInUpgrade
                             NameEN = item.NameEN
                         });
                     }
-                    var popupPage = new PopupDataPickerPage(list, Resources.LoyaltyProgram, (selectedItem) =>
+                    var popupPage = new PopupDataPickerPage(list, Shared.Resources.LoyaltyProgram, (selectedItem) =>
                     {
                         if (selectedItem != null)
                         {

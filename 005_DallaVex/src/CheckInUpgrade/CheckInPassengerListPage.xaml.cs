@@ -123,7 +123,7 @@ namespace DallaVex.CheckInUpgrade
                 var passengers = CheckInGlobalVariables.GetGlobalVariablesInstance?.CheckInInfo?.PassengerInformationList;
                 if (passengers == null || !passengers.Any(p => p != null && p.IsPassengerSelectedForCheckin))
                 {
-                    Resources.PleaseSelectAtleastOnePassenger.ToToast(ToastNotificationType.Error);
+                    Shared.Resources.PleaseSelectAtleastOnePassenger.ToToast(ToastNotificationType.Error);
                     return;
                 }
                 await PageService.GetPageServiceInstance.OnPushAsync(new HazardousMaterialsNotifyPage() { BarBackgroundColor = Color.White });

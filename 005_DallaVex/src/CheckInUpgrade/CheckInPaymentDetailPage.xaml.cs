@@ -45,40 +45,40 @@ namespace DallaVex.CheckInUpgrade
                         // back to the generic card name.
                         if (paymentCode.Equals(PaymentCodes.VI.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.Visa;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.Visa;
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
                             VerifiedImage.Source = "verified_by_visa";
                         }
                         else if (paymentCode.Equals(PaymentCodes.AX.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.AmericanExpress;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.AmericanExpress;
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
                             VerifiedImage.Source = "safekey";
                         }
                         else if (paymentCode.Equals(PaymentCodes.DN.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.DinersClub;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.DinersClub;
                         }
                         else if (paymentCode.Equals(PaymentCodes.TP.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.UATP;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.UATP;
                         }
                         else if (paymentCode.Equals(PaymentCodes.MC.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.MasterCard;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.MasterCard;
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
                             VerifiedImage.Source = "mastercard_securecode";
                         }
                         else if (paymentCode.Equals(PaymentCodes.JC.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.JCB;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.JCB;
                         }
                         else
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.CreditCard;
+                            ViewModel.SelectedPaymentOptionName = Shared.Resources.CreditCard;
                         }
                     }
                     ViewModel.SelectedPaymentOption = selectedPaymentOption;
@@ -107,14 +107,14 @@ namespace DallaVex.CheckInUpgrade
                             var resourceNames = Enum.GetNames(typeof(Months));
                                 foreach (var item in resourceNames)
                                 {
-                                    OptionsList.Add(Resources.ResourceManager.GetString(item, Resources.Culture));
+                                    OptionsList.Add(Shared.Resources.ResourceManager.GetString(item, Shared.Resources.Culture));
                                 }
 
-                                var MonthResult = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month, Resources.Cancel, null, OptionsList.ToArray());
+                                var MonthResult = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Shared.Resources.Month, Shared.Resources.Cancel, null, OptionsList.ToArray());
 
                                 // A dismissed sheet returns null or the Cancel text, and either
                                 // one leaves the current month unchanged.
-                                if (!string.IsNullOrEmpty(MonthResult) && MonthResult != Resources.Cancel)
+                                if (!string.IsNullOrEmpty(MonthResult) && MonthResult != Shared.Resources.Cancel)
                                 {
                                     ViewModel.Month = MonthResult;
                                 }
@@ -138,10 +138,10 @@ namespace DallaVex.CheckInUpgrade
                                 OptionsList.Add(i.ToString());
                             }
 
-                            var YearResult = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Year, Resources.Cancel, null, OptionsList.ToArray());
+                            var YearResult = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Shared.Resources.Year, Shared.Resources.Cancel, null, OptionsList.ToArray());
 
                             // As with the month sheet, cancelling keeps the previous year.
-                            if (!string.IsNullOrEmpty(YearResult) && YearResult != Resources.Cancel)
+                            if (!string.IsNullOrEmpty(YearResult) && YearResult != Shared.Resources.Cancel)
                             {
                                 ViewModel.Year = YearResult;
                             }
@@ -160,7 +160,7 @@ namespace DallaVex.CheckInUpgrade
                                 NameEN = item.NameEN
                             }));
 
-                            var countryPicker = new PopupDataPickerPage(CountrList, Resources.Country, (PopupDataPickerModel a) => {
+                            var countryPicker = new PopupDataPickerPage(CountrList, Shared.Resources.Country, (PopupDataPickerModel a) => {
 
                                 ViewModel.Country = a.Label;
                                 // The state field is shown and required only when the state list
@@ -208,7 +208,7 @@ namespace DallaVex.CheckInUpgrade
                                 NameEN = item.ENStateProvinceName
                             }));
 
-                            var stateProvincePopup = new PopupDataPickerPage(StateProvinceRes, Resources.State, (PopupDataPickerModel SelectedItem) => {
+                            var stateProvincePopup = new PopupDataPickerPage(StateProvinceRes, Shared.Resources.State, (PopupDataPickerModel SelectedItem) => {
                                 if (SelectedItem != null)
                                 {
                                     ViewModel.State = SelectedItem.Label;
@@ -238,7 +238,7 @@ namespace DallaVex.CheckInUpgrade
                                 NameEN = item.NameEN
                             }));
 
-                            var countryCodePicker = new PopupDataPickerPage(items, Resources.CountryCode, (PopupDataPickerModel a) => {
+                            var countryCodePicker = new PopupDataPickerPage(items, Shared.Resources.CountryCode, (PopupDataPickerModel a) => {
                                 // Only the numeric code is stored in Value, so the plus sign is
                                 // added for display; e.g. "44" becomes "+44".
                                 ViewModel.CountryCode = string.Format("+{0}", a.Value);
@@ -335,7 +335,7 @@ namespace DallaVex.CheckInUpgrade
                                     ViewModel.Month = expiredDate.ToString("MMMM", CultureInfo.InvariantCulture);
                                     // If the resource has no entry for the English name, GetString
                                     // returns null and Month is cleared.
-                                    ViewModel.Month = Resources.ResourceManager.GetString(ViewModel.Month, Resources.Culture);
+                                    ViewModel.Month = Shared.Resources.ResourceManager.GetString(ViewModel.Month, Shared.Resources.Culture);
                                     ViewModel.Year = expiredDate.Year.ToString();
                                 }
 
@@ -364,7 +364,7 @@ namespace DallaVex.CheckInUpgrade
                     }
                     else
                     {
-                        AppUserFreindlyMessage.StatusNotOkMessage(Resources.ScanningCancelled);
+                        AppUserFreindlyMessage.StatusNotOkMessage(Shared.Resources.ScanningCancelled);
                         #region Analytics
                         try
                         {
@@ -401,7 +401,7 @@ namespace DallaVex.CheckInUpgrade
                 var resourceNames = Enum.GetValues(typeof(Months));
                 foreach (var item in resourceNames)
                 {
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = item.ToString(), MonthName = Resources.ResourceManager.GetString(item.ToString(), Resources.Culture) });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = item.ToString(), MonthName = Shared.Resources.ResourceManager.GetString(item.ToString(), Shared.Resources.Culture) });
                 }
 			}
 			catch (Exception ex)
@@ -411,7 +411,7 @@ namespace DallaVex.CheckInUpgrade
 		}
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            var result = await DisplayAlert(Resources.AreYouSureYouWantToCancelThisPayment,null, Resources.Yes, Resources.No);
+            var result = await DisplayAlert(Shared.Resources.AreYouSureYouWantToCancelThisPayment,null, Shared.Resources.Yes, Shared.Resources.No);
             if (!result) return;
             // Pops only when there is something beneath this page, so a page that is the root is
             // never removed.

@@ -9,6 +9,11 @@ namespace DallaVex.CheckInUpgrade
         PNR = 2,
         FFP = 3,
         FLIGHT = 4,
-        LastName = 5
+        LastName = 5,
+        Web = 6,
+        ConvTik = 7,
+        EREDOCPNR = 8,
+        OnlineCheckIn = 9,
+        None = 0
     }
 }

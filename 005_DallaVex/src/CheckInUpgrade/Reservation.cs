@@ -91,6 +91,11 @@ namespace DallaVex.CheckInUpgrade
         /// </summary>
         public List<string> BundledAncillaryRefs { get; set; }
         public BookingMethod ServiceType { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// Address of the terms of this extra service.
+        /// </summary>
+        public string TermsAndConditions { get; set; }
 
     }
 

@@ -44,7 +44,7 @@ namespace DallaVex.CheckInUpgrade
             try
             {
                 SeatMapInfo = seatMap;
-                ViewModel.LoadingMessage = Resources.Loading;
+                ViewModel.LoadingMessage = Shared.Resources.Loading;
                 // IsBusy and IsNotBusy are kept as a mirrored pair. Both stay in the busy state
                 // until ConstructSeatMap has run.
                 ViewModel.IsBusy = true;
@@ -104,7 +104,7 @@ namespace DallaVex.CheckInUpgrade
                 }
                 else
                 {
-                    Resources.SeatMapInformationNotFound.ToToast(ToastNotificationType.Error);
+                    Shared.Resources.SeatMapInformationNotFound.ToToast(ToastNotificationType.Error);
                 }
             }
         }
@@ -652,8 +652,8 @@ namespace DallaVex.CheckInUpgrade
                 else if (button.Price != null)
                 {
                     var price = await PageService.GetPageServiceInstance.OnDisplayAlertAsync
-                     (Resources.PremiumSeat, "" + Resources.Price + " :" + button.Price + " \n" + Resources.SeatNumber + " : " + button.SeatNumber,
-                     Resources.Select, Resources.Cancel);
+                     (Shared.Resources.PremiumSeat, "" + Shared.Resources.Price + " :" + button.Price + " \n" + Shared.Resources.SeatNumber + " : " + button.SeatNumber,
+                     Shared.Resources.Select, Shared.Resources.Cancel);
                     if (price)
                     {
                         await selectSeat_Clicked();
@@ -662,8 +662,8 @@ namespace DallaVex.CheckInUpgrade
                 else
                 {
                     var freeSeat = await PageService.GetPageServiceInstance.OnDisplayAlertAsync
-                         (Resources.FreeSeat, "" + Resources.SeatNumber + " : " + button.SeatNumber,
-                         Resources.Select, Resources.Cancel);
+                         (Shared.Resources.FreeSeat, "" + Shared.Resources.SeatNumber + " : " + button.SeatNumber,
+                         Shared.Resources.Select, Shared.Resources.Cancel);
                     if (freeSeat)
                     {
                         await selectSeat_Clicked();
@@ -738,7 +738,7 @@ namespace DallaVex.CheckInUpgrade
 
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            if (!await DisplayAlert(Resources.AreYouSureYouWantToCancelThisCheckIn, null, Resources.Yes, Resources.No))
+            if (!await DisplayAlert(Shared.Resources.AreYouSureYouWantToCancelThisCheckIn, null, Shared.Resources.Yes, Shared.Resources.No))
             {
                 return;
             }
@@ -760,7 +760,7 @@ namespace DallaVex.CheckInUpgrade
                 // Reached only when a confirmation closes without a current selection.
                 if (LastSelectedSeatButton == null)
                 {
-                    Resources.PleaseSelectASeatFirst.ToToast();
+                    Shared.Resources.PleaseSelectASeatFirst.ToToast();
                     return;
                 }
                 using (new HUD())

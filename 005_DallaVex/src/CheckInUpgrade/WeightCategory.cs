@@ -8,6 +8,7 @@ namespace DallaVex.CheckInUpgrade
         ADULT_MALE = 1,
         ADULT_FEMALE = 2,
         CHILD = 3,
-        INFANT = 4
+        INFANT = 4,
+        NotSelected = 0
     }
 }

@@ -81,7 +81,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings']/method[@name='getBeepSoundResourceId' and count(parameter)=0]"
-		public virtual int BeepSoundResourceId {
+		public virtual unsafe int BeepSoundResourceId {
 			[Register ("getBeepSoundResourceId", "()I", "GetGetBeepSoundResourceIdHandler")]
 			get {
 				const string __id = "getBeepSoundResourceId.()I";
@@ -110,7 +110,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings']/method[@name='getCameraSettings' and count(parameter)=0]"
-		public virtual global::Com.Gardadex.Fragment.Overlay.Components.Settings.OverlayCameraSettings CameraSettings {
+		public virtual unsafe global::Com.Gardadex.Fragment.Overlay.Components.Settings.OverlayCameraSettings CameraSettings {
 			[Register ("getCameraSettings", "()Lcom/gardadex/fragment/overlay/components/settings/OverlayCameraSettings;", "GetGetCameraSettingsHandler")]
 			get {
 				const string __id = "getCameraSettings.()Lcom/gardadex/fragment/overlay/components/settings/OverlayCameraSettings;";
@@ -138,7 +138,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings']/method[@name='getDebugImageListener' and count(parameter)=0]"
-		public virtual global::Com.Gardadex.Image.IDebugImageListener DebugImageListener {
+		public virtual unsafe global::Com.Gardadex.Image.IDebugImageListener DebugImageListener {
 			[Register ("getDebugImageListener", "()Lcom/gardadex/image/DebugImageListener;", "GetGetDebugImageListenerHandler")]
 			get {
 				const string __id = "getDebugImageListener.()Lcom/gardadex/image/DebugImageListener;";
@@ -166,7 +166,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings']/method[@name='getDocumentCaptureRecognizerTransferable' and count(parameter)=0]"
-		public virtual global::Com.Gardadex.Entities.Recognizers.Blinkinput.Documentcapture.DocumentCaptureRecognizerTransferable DocumentCaptureRecognizerTransferable {
+		public virtual unsafe global::Com.Gardadex.Entities.Recognizers.Blinkinput.Documentcapture.DocumentCaptureRecognizerTransferable DocumentCaptureRecognizerTransferable {
 			[Register ("getDocumentCaptureRecognizerTransferable", "()Lcom/gardadex/entities/recognizers/blinkinput/documentcapture/DocumentCaptureRecognizerTransferable;", "GetGetDocumentCaptureRecognizerTransferableHandler")]
 			get {
 				const string __id = "getDocumentCaptureRecognizerTransferable.()Lcom/gardadex/entities/recognizers/blinkinput/documentcapture/DocumentCaptureRecognizerTransferable;";
@@ -191,7 +191,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings']/method[@name='getSplashScreenLayoutResourceId' and count(parameter)=0]"
-		public virtual int SplashScreenLayoutResourceId {
+		public virtual unsafe int SplashScreenLayoutResourceId {
 			[Register ("getSplashScreenLayoutResourceId", "()I", "GetGetSplashScreenLayoutResourceIdHandler")]
 			get {
 				const string __id = "getSplashScreenLayoutResourceId.()I";
@@ -282,7 +282,7 @@ namespace Com.Gardadex.Fragment.Overlay.Documentcapture
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.gardadex.fragment.overlay.documentcapture']/class[@name='DocumentCaptureOverlaySettings.Builder']/method[@name='build' and count(parameter)=0]"
 			[Register ("build", "()Lcom/gardadex/fragment/overlay/documentcapture/DocumentCaptureOverlaySettings;", "GetBuildHandler")]
-			public virtual global::Com.Gardadex.Fragment.Overlay.Documentcapture.DocumentCaptureOverlaySettings Build ()
+			public virtual unsafe global::Com.Gardadex.Fragment.Overlay.Documentcapture.DocumentCaptureOverlaySettings Build ()
 			{
 				const string __id = "build.()Lcom/gardadex/fragment/overlay/documentcapture/DocumentCaptureOverlaySettings;";
 				

@@ -1,3 +1,4 @@
+using DallaVex.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -9,6 +10,16 @@ namespace DallaVex.Booking.UI.Pages.User
 		{
 			// Loads the page layout from its XAML markup.
 			InitializeComponent ();
+			Initialize ();
+		}
+
+		protected override async void Initialize ()
+		{
+			base.Initialize ();
+			using (new HUD ())
+			{
+				await ViewModel.PrepareViewModel ();
+			}
 		}
     }
 }

@@ -1,7 +1,4 @@
-using DallaVex.Booking.ViewModels.User;
 using DallaVex.Shared;
-using DallaVex.Shared.UI.Controls;
-using DallaVex.Shared.UI.Converters;
 using Xamarin.Forms;
 
 namespace DallaVex.Booking.UI.Pages.User
@@ -10,7 +7,7 @@ namespace DallaVex.Booking.UI.Pages.User
     /// Page with no extra code-behind; its content and behaviour come from the base page and its
     /// view model.
     /// </summary>
-    public class SelroRiaTermsAndConditionsXaml : BaseContentPage<SelroRiaTermsAndConditionsViewModel>
+    public class SelroRiaTermsAndConditionsXaml : BaseContentPage<SelroRiaTermsAndConditionsPageViewModel>
     {
         public SelroRiaTermsAndConditionsXaml()
         {

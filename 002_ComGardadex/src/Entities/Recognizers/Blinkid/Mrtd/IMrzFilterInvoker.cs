@@ -114,7 +114,7 @@ namespace Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd {
 		static int n_DescribeContents (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd.IMrzFilter __this = global::Java.Lang.Object.GetObject<global::Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd.IMrzFilter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			return ((global::Android.OS.IParcelable) __this).DescribeContents ();
+			return __this.DescribeContents ();
 		}
 #pragma warning restore 0169
 		
@@ -140,7 +140,7 @@ namespace Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd {
 			global::Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd.IMrzFilter __this = global::Java.Lang.Object.GetObject<global::Com.Gardadex.Entities.Recognizers.Blinkid.Mrtd.IMrzFilter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.Parcel dest = global::Java.Lang.Object.GetObject<global::Android.OS.Parcel> (native_dest, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.ParcelableWriteFlags flags = (global::Android.OS.ParcelableWriteFlags) native_flags;
-			((global::Android.OS.IParcelable) __this).WriteToParcel (dest, flags);
+			__this.WriteToParcel (dest, flags);
 		}
 #pragma warning restore 0169
 

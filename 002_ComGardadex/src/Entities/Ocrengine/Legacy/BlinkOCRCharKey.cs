@@ -1,0 +1,35 @@
+// Binding of the document scanning SDK class BlinkOCRCharKey, in the generated style of the files beside it.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Gardadex.Entities.Ocrengine.Legacy {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.gardadex.entities.ocrengine.legacy']/class[@name='BlinkOCRCharKey']"
+	[global::Android.Runtime.Register ("com/gardadex/entities/ocrengine/legacy/BlinkOCRCharKey", DoNotGenerateAcw=true)]
+	public class BlinkOCRCharKey : global::Java.Lang.Object {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/gardadex/entities/ocrengine/legacy/BlinkOCRCharKey", typeof (BlinkOCRCharKey));
+
+		internal static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected BlinkOCRCharKey (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}

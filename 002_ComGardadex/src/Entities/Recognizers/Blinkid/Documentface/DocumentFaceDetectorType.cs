@@ -1,0 +1,35 @@
+// Binding of the document scanning SDK class DocumentFaceDetectorType (a Java enum), in the generated style of the files beside it.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Gardadex.Entities.Recognizers.Blinkid.Documentface {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.gardadex.entities.recognizers.blinkid.documentface']/class[@name='DocumentFaceDetectorType']"
+	[global::Android.Runtime.Register ("com/gardadex/entities/recognizers/blinkid/documentface/DocumentFaceDetectorType", DoNotGenerateAcw=true)]
+	public sealed partial class DocumentFaceDetectorType : global::Java.Lang.Enum {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/gardadex/entities/recognizers/blinkid/documentface/DocumentFaceDetectorType", typeof (DocumentFaceDetectorType));
+
+		internal static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal DocumentFaceDetectorType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}

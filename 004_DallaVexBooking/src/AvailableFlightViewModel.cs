@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using DallaVex.Shared;
+using Xamarin.Forms;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// The flights of one leg of the search on the availability page: the request is built from
+    /// the shared flight details (airports, dates, passengers, cabin, promo code, award), sent to
+    /// BK Availability/Search, and the offers of the leg (RPHFlag 1 outbound, 2 return) are shown.
+    /// </summary>
+    public class AvailableFlightViewModel : BaseViewModel
+    {
+        readonly IBookingService bookingService;
+        ScrollView dateScrollView;
+
+        public AvailableFlightViewModel()
+        {
+            bookingService = new BookingService(new ApiBookingService());
+            PrepareViewModelCommand = new Command<ScrollView>(scrollView => dateScrollView = scrollView);
+        }
+
+        public ICommand PrepareViewModelCommand { get; }
+
+        SearchFinalResponse allSearchResponse;
+        public SearchFinalResponse AllSearchResponse
+        {
+            get => allSearchResponse;
+            set => SetPropertyChanged(ref allSearchResponse, value, nameof(AllSearchResponse));
+        }
+
+        /// <summary>
+        /// 1 for the outbound leg, 2 for the return leg.
+        /// </summary>
+        public int RPHFlag { get; set; }
+
+        public int? SelectedOutboundBrandedFareHashCode { get; set; }
+
+        public string PNR { get; set; }
+
+        public ObservableCollection<BrandedResultsItineraryPart> AvailableFlights { get; } = new ObservableCollection<BrandedResultsItineraryPart>();
+
+        string noFlightMessage;
+        public string NoFlightMessage
+        {
+            get => noFlightMessage;
+            set => SetPropertyChanged(ref noFlightMessage, value, nameof(NoFlightMessage));
+        }
+
+        SelectedFullFlightDetails FlightDetails => BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
+
+        /// <summary>
+        /// The request of the search asked for on the booking page.
+        /// </summary>
+        public SearchRequest BuildSearchRequest()
+        {
+            var details = FlightDetails;
+            var request = new SearchRequest
+            {
+                cabinClass = details.BookingClass,
+                awardBooking = details.AwardBooking,
+                searchType = SearchTypeResponse.BRANDED,
+                promoCodes = string.IsNullOrEmpty(details.PromoCode) ? null : new List<string> { details.PromoCode },
+                passengers = new Passengers { ADT = details.NumberOfAdult, CHD = details.NumberOfChildren, INF = details.NumberOfInfant },
+                CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
+            };
+            if (details.TripType == TripType.MultiCities && details.MultiCitySegments != null)
+            {
+                foreach (var segment in details.MultiCitySegments)
+                    request.itineraryParts.Add(Part(segment.DepartureAirport, segment.ArrivalAirport, segment.DepartureDate));
+            }
+            else
+            {
+                request.itineraryParts.Add(Part(details.DepartureAirport, details.ArrivalAirport, details.DepartureDate));
+                if (details.TripType == TripType.RoundTrip)
+                    request.itineraryParts.Add(Part(details.ArrivalAirport, details.DepartureAirport, details.ReturnDate));
+            }
+            return request;
+        }
+
+        static ItineraryPart Part(Airport from, Airport to, DateTime date)
+        {
+            return new ItineraryPart
+            {
+                type = "ItineraryPart",
+                from = new From { code = from?.AirportCode },
+                to = new To { code = to?.AirportCode },
+                when = new When { date = date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) },
+            };
+        }
+
+        /// <summary>
+        /// Searches and shows the offers of the outbound leg, or of the return leg when isReturn.
+        /// </summary>
+        public async Task SearchAvailableFlight(bool isReturn, int selectedOutboundHashCode)
+        {
+            try
+            {
+                using (new Busy(this))
+                {
+                    AvailableFlights.Clear();
+                    NoFlightMessage = null;
+                    AllSearchResponse = await bookingService.SearchAvailableFlightsAsync(Fusillade.Priority.UserInitiated, BuildSearchRequest(), "Bearer OAUTH-TOKEN");
+                    if (AllSearchResponse?.CookieSabreDataRequest?.SabreCookies != null)
+                        SabreCookieGlobalVariables.SabreCookies = AllSearchResponse.CookieSabreDataRequest.SabreCookies;
+
+                    var legs = AllSearchResponse?.SearchResponse?.brandedResults?.itineraryPartBrands;
+                    int leg = LegIndex(isReturn);
+                    if (legs != null && legs.Count > leg && legs[leg] != null)
+                    {
+                        foreach (var flight in legs[leg])
+                            AvailableFlights.Add(flight);
+                    }
+
+                    if (AvailableFlights.Count == 0)
+                    {
+                        NoFlightMessage = !string.IsNullOrEmpty(AllSearchResponse?.MessageAPI) ? AllSearchResponse.MessageAPI : DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain;
+                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", NoFlightMessage, DallaVex.Shared.Resources.Ok);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Which leg of the answer this page lists.
+        /// </summary>
+        protected virtual int LegIndex(bool isReturn) => isReturn ? 1 : 0;
+
+        /// <summary>
+        /// Fills the date strip with count days centred on date; tapping a day searches that day.
+        /// </summary>
+        public void AddScrollableDateTap(ScrollView scrollView, int rph, DateTime date, int count)
+        {
+            try
+            {
+                var strip = new StackLayout { Orientation = StackOrientation.Horizontal };
+                var first = date.Date.AddDays(-(count / 2));
+                for (int i = 0; i < count; i++)
+                {
+                    var day = first.AddDays(i);
+                    if (day < DateTime.Today)
+                        continue;
+                    var button = new Button { Text = day.ToString("ddd dd MMM", DallaVex.Shared.Resources.Culture), IsEnabled = day != date.Date };
+                    button.Clicked += async (sender, e) =>
+                    {
+                        if (rph == 1)
+                            FlightDetails.DepartureDate = day;
+                        else
+                            FlightDetails.ReturnDate = day;
+                        await SearchAvailableFlight(rph != 1, SelectedOutboundBrandedFareHashCode ?? 0);
+                        AddScrollableDateTap(scrollView, rph, day, count);
+                    };
+                    strip.Children.Add(button);
+                }
+                if (scrollView != null)
+                    scrollView.Content = strip;
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Searches again with fares in miles (award) or in money.
+        /// </summary>
+        public async Task OnRefreshing(bool awardBooking)
+        {
+            if (FlightDetails.AwardBooking == awardBooking && AllSearchResponse?.SearchResponse != null)
+                return;
+            FlightDetails.AwardBooking = awardBooking;
+            await SearchAvailableFlight(RPHFlag != 1, SelectedOutboundBrandedFareHashCode ?? 0);
+        }
+    }
+}
