@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\RecentProfilePage.xaml")]
     public partial class RecentProfilePage : RecentProfileXmal
     {
         /// <summary>

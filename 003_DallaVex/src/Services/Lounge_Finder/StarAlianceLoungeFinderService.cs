@@ -1,6 +1,5 @@
 using Akavache;
 using DallaVex.Abstractions.Lounge_Finder;
-using DallaVex.Exceptions;
 using DallaVex.Models.Lounge_Finder;
 using DallaVex.Shared;
 using Fusillade;

@@ -1,6 +1,5 @@
 using Akavache;
 using DallaVex.Abstractions.LoyalityProgram;
-using DallaVex.Exceptions;
 using DallaVex.Models.Lounge_Finder;
 using DallaVex.Shared;
 using Fusillade;
