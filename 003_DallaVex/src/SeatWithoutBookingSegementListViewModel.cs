@@ -72,6 +72,6 @@ namespace DallaVex
         /// Whole-number angle used to turn the leg's icon.
         /// </summary>
         public int IconRotation { get; set; }
-        public SegmentSeatMap segmentSeatMap { get; set; }
+        public Shared.SegmentSeatMap segmentSeatMap { get; set; }
     }
 }

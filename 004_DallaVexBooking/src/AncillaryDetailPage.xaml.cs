@@ -40,7 +40,7 @@ namespace DallaVex.Booking
             {
                 // The heading is the group name followed by the terms resource, all lower-cased on
                 // the next line. A group with no name leaves the text null.
-                ViewModel.TermsAndConditionsText = selectedAncillaryGroup?.Name != null ? selectedAncillaryGroup?.Name + " " + Resources.TermsAndConditions : null;
+                ViewModel.TermsAndConditionsText = selectedAncillaryGroup?.Name != null ? selectedAncillaryGroup?.Name + " " + DallaVex.Shared.Resources.TermsAndConditions : null;
                 ViewModel.TermsAndConditionsText = ViewModel.TermsAndConditionsText != null ? ViewModel?.TermsAndConditionsText?.ToLower() : null;
                 // The terms link comes from the group when it has one, otherwise from the first
                 // ancillary in the group, otherwise it is null.
@@ -169,7 +169,7 @@ namespace DallaVex.Booking
                         var currency = ancillary.travelPartOffers?.FirstOrDefault()?.passengerOffers?.FirstOrDefault()?.ancillaryPrice?.totalPrice?.alternatives[0][0]?.currency;
                         Label priceLabel = new Label()
                         {
-                            Text = $"{string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(price))} {currency}/{Resources.PerItem} - {Resources.MaxQuantityPerPassenger} {ancillary.ancillaryConfiguration.maxQuantityPerPax}",
+                            Text = $"{string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(price))} {currency}/{DallaVex.Shared.Resources.PerItem} - {DallaVex.Shared.Resources.MaxQuantityPerPassenger} {ancillary.ancillaryConfiguration.maxQuantityPerPax}",
                             TextColor = Color.FromHex("#9E9E9E"),
                             Margin = new Thickness(10, 0),
                         };
@@ -237,7 +237,7 @@ namespace DallaVex.Booking
 
                         Button purchaseAncillaryButton = new Button()
                         {
-                            Text = IsBundle ? Resources.PurchaseBundle : Resources.AddToCart,
+                            Text = IsBundle ? DallaVex.Shared.Resources.PurchaseBundle : DallaVex.Shared.Resources.AddToCart,
                             Margin = new Thickness(10, 5),
                             BackgroundColor = Color.White,
                             BorderWidth = 1.5,
@@ -363,9 +363,9 @@ namespace DallaVex.Booking
                                     {
                                         isAncillaryPreviouslyAdded = true;
                                         if (!IsBundle)
-                                            purchaseAncillaryButton.Text = Resources.UpdateCart;
+                                            purchaseAncillaryButton.Text = DallaVex.Shared.Resources.UpdateCart;
                                         else
-                                            purchaseAncillaryButton.Text = Resources.UpdateBundle;
+                                            purchaseAncillaryButton.Text = DallaVex.Shared.Resources.UpdateBundle;
 
                                     }
                                 }
@@ -390,7 +390,7 @@ namespace DallaVex.Booking
                                     VerticalOptions = LayoutOptions.Center,
                                     IsVisible = false
                                 };
-                                alreadyPurchasedItemNumber.Text = pax.originalAssignedQuantity + " " + Resources.ItemsAlreadyPurchased;
+                                alreadyPurchasedItemNumber.Text = pax.originalAssignedQuantity + " " + DallaVex.Shared.Resources.ItemsAlreadyPurchased;
                                 // The "already purchased" line shows only in the reservation and
                                 // exchange flows, where the original quantity is separate from the
                                 // new choice.
@@ -449,11 +449,11 @@ namespace DallaVex.Booking
                                         // when items restored from the cart are taken off.
                                         if (totalPrice < 0)
                                         {
-                                            totalPriceLabel.Text = $"{Resources.Total} : {String.Format("{0:n0}", 0)} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
+                                            totalPriceLabel.Text = $"{DallaVex.Shared.Resources.Total} : {String.Format("{0:n0}", 0)} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
                                         }
                                         else
                                         {
-                                            totalPriceLabel.Text = $"{Resources.Total} : {String.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(totalPrice))} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
+                                            totalPriceLabel.Text = $"{DallaVex.Shared.Resources.Total} : {String.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(totalPrice))} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
 
                                         }
                                         // For a fresh selection the button needs at least one
@@ -541,7 +541,7 @@ namespace DallaVex.Booking
 
                                     quantityLabel = new Label()
                                     {
-                                        Text = $"{stepper.Value} {Resources.Item} ",
+                                        Text = $"{stepper.Value} {DallaVex.Shared.Resources.Item} ",
                                         TextColor = Color.Black,
                                         HorizontalOptions = LayoutOptions.Start,
                                         VerticalOptions = LayoutOptions.Center,
@@ -561,7 +561,7 @@ namespace DallaVex.Booking
                                     // up or down, using this passenger's offer price.
                                     stepper.ValueChanged += (s, e) =>
                                     {
-                                        quantityLabel.Text = (stepper.Value).ToString() + " " + Resources.Item + ", ";
+                                        quantityLabel.Text = (stepper.Value).ToString() + " " + DallaVex.Shared.Resources.Item + ", ";
                                         priceLabelCel.Text = $"{stepper.Value * pax.ancillaryPrice.totalPrice.alternatives[0][0].amount} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
                                         if (e.NewValue > e.OldValue)
                                         {
@@ -587,11 +587,11 @@ namespace DallaVex.Booking
                                         }
                                         if (totalPrice < 0)
                                         {
-                                            totalPriceLabel.Text = $"{Resources.Total} : {String.Format("{0:n0}", 0)} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
+                                            totalPriceLabel.Text = $"{DallaVex.Shared.Resources.Total} : {String.Format("{0:n0}", 0)} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
                                         }
                                         else
                                         {
-                                            totalPriceLabel.Text = $"{Resources.Total} : {String.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(totalPrice))} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
+                                            totalPriceLabel.Text = $"{DallaVex.Shared.Resources.Total} : {String.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(totalPrice))} {pax.ancillaryPrice.totalPrice.alternatives[0][0].currency}";
                                         }
                                         if (!isAncillaryPreviouslyAdded)
                                         {
@@ -722,7 +722,7 @@ namespace DallaVex.Booking
                         // text is not rounded up, unlike the updates.
                         totalPriceLabel = new Label()
                         {
-                            Text = Resources.Total + " : " + string.Format("{0:n0}", totalPrice) + " " + ancillary.travelPartOffers?.FirstOrDefault()?.passengerOffers?.FirstOrDefault()?.ancillaryPrice?.totalPrice?.alternatives[0][0]?.currency,
+                            Text = DallaVex.Shared.Resources.Total + " : " + string.Format("{0:n0}", totalPrice) + " " + ancillary.travelPartOffers?.FirstOrDefault()?.passengerOffers?.FirstOrDefault()?.ancillaryPrice?.totalPrice?.alternatives[0][0]?.currency,
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             TextColor = Color.FromHex("#2E7D32"),
                             FontSize = 14,
@@ -771,9 +771,9 @@ namespace DallaVex.Booking
                                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AncillaryOperationResult.AddRange(AncillaryOperationResult);
 
                                    if (IsBundle)
-                                       purchaseAncillaryButton.Text = Resources.UpdateBundle;
+                                       purchaseAncillaryButton.Text = DallaVex.Shared.Resources.UpdateBundle;
                                    else
-                                       purchaseAncillaryButton.Text = Resources.UpdateCart;
+                                       purchaseAncillaryButton.Text = DallaVex.Shared.Resources.UpdateCart;
                                }
                                catch (Exception ex)
                                {
@@ -868,7 +868,7 @@ namespace DallaVex.Booking
                             else if (seatMapResponse.MessageAPI != null)
                                 seatMapResponse.MessageAPI.ToToast(ToastNotificationType.Error);
                             else
-                                Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);
+                                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);
                         }
                     }
                     else
@@ -913,7 +913,7 @@ namespace DallaVex.Booking
                             {
                                 if (InitializeSeatsMTOResponse.pnr.IsPastReservation)
                                 {
-                                    Resources.YouCantChangeSeatForThePastReservation.ToToast(ToastNotificationType.Error);
+                                    DallaVex.Shared.Resources.YouCantChangeSeatForThePastReservation.ToToast(ToastNotificationType.Error);
                                 }
                                 else
                                 {
@@ -934,7 +934,7 @@ namespace DallaVex.Booking
                     }
                     else
                     {
-                        Resources.FailedToInitalizingFlight.ToToast(ToastNotificationType.Error);
+                        DallaVex.Shared.Resources.FailedToInitalizingFlight.ToToast(ToastNotificationType.Error);
                     }
                 }
                 catch (Exception ex)

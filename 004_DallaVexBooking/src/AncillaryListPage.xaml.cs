@@ -50,9 +50,9 @@ namespace DallaVex.Booking
                 }
             }
             if (isFromMyReservation)
-                ViewModel.ButtonText = Resources.ContinueToPayment;
+                ViewModel.ButtonText = DallaVex.Shared.Resources.ContinueToPayment;
             else
-                ViewModel.ButtonText = Resources.Continue;
+                ViewModel.ButtonText = DallaVex.Shared.Resources.Continue;
 
             // Right-to-left layout is chosen only for ORO; every other language gets
             // left-to-right.

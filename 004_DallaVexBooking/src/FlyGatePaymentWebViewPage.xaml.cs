@@ -28,10 +28,10 @@ namespace DallaVex.Booking
 
 				if (isPaymentInstruction)
 				{
-					this.ViewModel.PageTitle = Resources.PaymentInstruction;
+					this.ViewModel.PageTitle = DallaVex.Shared.Resources.PaymentInstruction;
 					this.ViewModel.IsBusy = false;
 					this.ViewModel.IsNotBusy = true;
-					this.ViewModel.InstructionTitle = $"{ Resources.YourReservationCodeIs} {pnr}";
+					this.ViewModel.InstructionTitle = $"{ DallaVex.Shared.Resources.YourReservationCodeIs} {pnr}";
 					this.ViewModel.PNR = pnr;
 					var hs = new HtmlWebViewSource();
 					// A null htmlContent leaves the source empty, so the instruction view shows a
@@ -54,7 +54,7 @@ namespace DallaVex.Booking
 				}
 				else if (htmlContent != null && url == null)
 				{
-					this.ViewModel.PageTitle = Resources.PaymentInstruction;
+					this.ViewModel.PageTitle = DallaVex.Shared.Resources.PaymentInstruction;
 					this.ViewModel.IsBusy = false;
 					this.ViewModel.IsNotBusy = true;
 					try
@@ -80,7 +80,7 @@ namespace DallaVex.Booking
 				}
 				else
 				{
-					this.ViewModel.PageTitle = Resources.TeleBirr;
+					this.ViewModel.PageTitle = DallaVex.Shared.Resources.TeleBirr;
 					btnClose.IconImageSource = "home_selected";
 					this.ContentWebView.Source = url;
 				}
@@ -134,7 +134,7 @@ namespace DallaVex.Booking
 						}
 						else
 						{
-							string orderIsNullMessage = Resources.OrderIdIsNull;
+							string orderIsNullMessage = DallaVex.Shared.Resources.OrderIdIsNull;
 							orderIsNullMessage.ToToast(ToastNotificationType.Error);
 						}
 					}
@@ -156,7 +156,7 @@ namespace DallaVex.Booking
 					{
 						//get all text from the clipboard
 						var text = await Xamarin.Essentials.Clipboard.GetTextAsync();
-						Resources.PNRIsCopied.ToToast(ToastNotificationType.Info);
+						DallaVex.Shared.Resources.PNRIsCopied.ToToast(ToastNotificationType.Info);
 					}
 				});
 			}
@@ -168,7 +168,7 @@ namespace DallaVex.Booking
 
 		private async void CloseButton_Clicked(object sender, EventArgs args)
 		{
-			bool result = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSure, Resources.AreYouSureYourBookingProcessIsFinshed, Resources.Yes, Resources.No);
+			bool result = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(DallaVex.Shared.Resources.AreYouSure, DallaVex.Shared.Resources.AreYouSureYourBookingProcessIsFinshed, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No);
 			if (!result)
 			{
 				return;

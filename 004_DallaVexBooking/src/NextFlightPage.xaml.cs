@@ -16,7 +16,7 @@ namespace DallaVex.Booking
             
 
             ToolbarItem recentFlightsToolbarItem = new ToolbarItem();
-            recentFlightsToolbarItem.Text = Resources.Recent;
+            recentFlightsToolbarItem.Text = DallaVex.Shared.Resources.Recent;
             recentFlightsToolbarItem.Command = ViewModel.OnRecentFlightCommand;
             this.ToolbarItems.Add(recentFlightsToolbarItem);
 
@@ -45,7 +45,7 @@ namespace DallaVex.Booking
             DateTime date = _departureDate ?? DateTime.Now;
             // The shown date uses the app culture, or the Ethiopian calendar when that setting is
             // on.
-            this.ViewModel.DepartureDateFormated = date.ToString("dd MMMM yyyy", Resources.Culture);
+            this.ViewModel.DepartureDateFormated = date.ToString("dd MMMM yyyy", DallaVex.Shared.Resources.Culture);
             if (Settings.Current.ShowDateTimeInEthiopianCalendar == true)
             {
                 EthiopianCalendarFormatter fd = new EthiopianCalendarFormatter();

@@ -349,7 +349,7 @@ namespace DallaVex.Booking
                             DepartureDateFormated = etCalenar.FormatDate(eTCalendarResoponseModel.DepartureDateTime, EthiopianCalendarFormat.MMMM_DD_YYYY);
                         }
                         DepartureDate = eTCalendarResoponseModel.DepartureDateTime;
-                    }, Models.DateSelectionMode.single, MinimumDepartureDate, maxDate, null,MaximumDepartureDate);
+                    }, DallaVex.Shared.Models.DateSelectionMode.single, MinimumDepartureDate, maxDate, null,MaximumDepartureDate);
                 }
             }
             catch (Exception ex)
@@ -507,7 +507,7 @@ namespace DallaVex.Booking
                             {
                                 AirportsResponse airportsResponse = null;
                                 IAirportService airportService = new AirportService(new ApiService(Keys.MicroServiceUrl));
-                                airportsResponse = await airportService.GetAllAirportsAsync();
+                                airportsResponse = await airportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                                 var multiCityFlights = await new RecentMulticityFlights().GetRecentMultiCityFlightAsync();
                                 if (multiCityFlights != null && multiCityFlights.Count > 0)
                                 {

@@ -29,10 +29,10 @@ namespace DallaVex.Booking
                 if (Settings.Current.ShowDateTimeInEthiopianCalendar)
                 {
                     actionList = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
-                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month, Resources.Cancel, null, actionList.ToArray());
+                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Month, DallaVex.Shared.Resources.Cancel, null, actionList.ToArray());
                     // A dismissed sheet may return null or an empty string, and the Cancel button
                     // returns its own caption. Neither changes the model.
-                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != Resources.Cancel)
+                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != DallaVex.Shared.Resources.Cancel)
                     {
                         // The lookup is by display name. monthObj becomes null if no entry in
                         // monthLists has that name.
@@ -53,8 +53,8 @@ namespace DallaVex.Booking
                 else
                 {
                     actionList = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
-                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month, Resources.Cancel, null, actionList.ToArray());
-                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != Resources.Cancel)
+                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Month, DallaVex.Shared.Resources.Cancel, null, actionList.ToArray());
+                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.monthObj = ViewModel.monthLists.Where(month => month.MonthName == selectedMonth).FirstOrDefault();
                         ViewModel.Month = selectedMonth;
@@ -115,8 +115,8 @@ namespace DallaVex.Booking
                 // unchanged.
                 if (years.Count > 0)
                 {
-                    var selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Year, Resources.Cancel, null, years.ToArray());
-                    if (!string.IsNullOrEmpty(selectedYear) && selectedYear != Resources.Cancel)
+                    var selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Year, DallaVex.Shared.Resources.Cancel, null, years.ToArray());
+                    if (!string.IsNullOrEmpty(selectedYear) && selectedYear != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.Year = selectedYear;
                         ViewModel.IsMonthEnabled = true;
@@ -169,8 +169,8 @@ namespace DallaVex.Booking
                 if (Settings.Current.ShowDateTimeInEthiopianCalendar)
                 {
                     actionList = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
-                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month, Resources.Cancel, null, actionList.ToArray());
-                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != Resources.Cancel)
+                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Month, DallaVex.Shared.Resources.Cancel, null, actionList.ToArray());
+                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.monthObj = ViewModel.monthLists.Where(month => month.MonthName == selectedMonth).FirstOrDefault();
                         ViewModel.Month = selectedMonth;
@@ -187,8 +187,8 @@ namespace DallaVex.Booking
                 else
                 {
                     actionList = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
-                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month, Resources.Cancel, null, actionList.ToArray());
-                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != Resources.Cancel)
+                    var selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Month, DallaVex.Shared.Resources.Cancel, null, actionList.ToArray());
+                    if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.monthObj = ViewModel.monthLists.Where(month => month.MonthName == selectedMonth).FirstOrDefault();
                         ViewModel.Month = selectedMonth;
@@ -235,16 +235,16 @@ namespace DallaVex.Booking
                 // to choose another month instead of being shown an empty sheet.
                 if (days.Count > 0)
                 {
-                    var selectedDay = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Day, Resources.Cancel, null, days.ToArray());
+                    var selectedDay = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Day, DallaVex.Shared.Resources.Cancel, null, days.ToArray());
 
-                    if (!string.IsNullOrEmpty(selectedDay) && selectedDay != Resources.Cancel)
+                    if (!string.IsNullOrEmpty(selectedDay) && selectedDay != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.Day = selectedDay;
                     }
                 }
                 else
                 {
-                    Extensions.ToToast(Resources.PleaseSelectOtherMonth, ToastNotificationType.Warning);
+                    Extensions.ToToast(DallaVex.Shared.Resources.PleaseSelectOtherMonth, ToastNotificationType.Warning);
                 }
             }
         }
@@ -267,8 +267,8 @@ namespace DallaVex.Booking
                 years = GenerateYears(InfantDateTime, childDateTime, adultDateTime, departureDate);
                 if (years.Count > 0)
                 {
-                    var selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Year, Resources.Cancel, null, years.ToArray());
-                    if (!string.IsNullOrEmpty(selectedYear) && selectedYear != Resources.Cancel)
+                    var selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Year, DallaVex.Shared.Resources.Cancel, null, years.ToArray());
+                    if (!string.IsNullOrEmpty(selectedYear) && selectedYear != DallaVex.Shared.Resources.Cancel)
                     {
                         ViewModel.Year = selectedYear;
                         ViewModel.IsMonthEnabled = true;

@@ -212,15 +212,15 @@ namespace DallaVex.Booking
                     {
                         if (pax.PassengerType.Equals("Adult", StringComparison.OrdinalIgnoreCase))
                         {
-                            pax.PassengerTypeDisplay = Resources.Adult;
+                            pax.PassengerTypeDisplay = DallaVex.Shared.Resources.Adult;
                         }
                         else if (pax.PassengerType.Equals("Child", StringComparison.OrdinalIgnoreCase))
                         {
-                            pax.PassengerTypeDisplay = Resources.Child;
+                            pax.PassengerTypeDisplay = DallaVex.Shared.Resources.Child;
                         }
                         else
                         {
-                            pax.PassengerTypeDisplay = Resources.Infant;
+                            pax.PassengerTypeDisplay = DallaVex.Shared.Resources.Infant;
                         }
                         return true;
                     });
@@ -258,19 +258,19 @@ namespace DallaVex.Booking
                 // Values run from 1 to 13. Value 13 is the short extra month.
                 if (Settings.Current.ShowDateTimeInEthiopianCalendar)
                 {
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.SeptemberET, MonthName = Resources.SeptemberET, Value = 1 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.OctoberET, MonthName = Resources.OctoberET, Value = 2 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.NovemberET, MonthName = Resources.NovemberET, Value = 3 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.DecemberET, MonthName = Resources.DecemberET, Value = 4 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.JanuaryET, MonthName = Resources.JanuaryET, Value = 5 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.FebruaryET, MonthName = Resources.FebruaryET, Value = 6 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.MarchET, MonthName = Resources.MarchET, Value = 7 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.AprilET, MonthName = Resources.AprilET, Value = 8 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.MayET, MonthName = Resources.MayET, Value = 9 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.JuneET, MonthName = Resources.JuneET, Value = 10 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.JulyET, MonthName = Resources.JulyET, Value = 11 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.AugestET, MonthName = Resources.AugestET, Value = 12 });
-                    ViewModel.monthLists.Add(new MonthList() { MonthEN = Resources.PuagumeET, MonthName = Resources.PuagumeET, Value = 13 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.SeptemberET, MonthName = DallaVex.Shared.Resources.SeptemberET, Value = 1 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.OctoberET, MonthName = DallaVex.Shared.Resources.OctoberET, Value = 2 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.NovemberET, MonthName = DallaVex.Shared.Resources.NovemberET, Value = 3 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.DecemberET, MonthName = DallaVex.Shared.Resources.DecemberET, Value = 4 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.JanuaryET, MonthName = DallaVex.Shared.Resources.JanuaryET, Value = 5 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.FebruaryET, MonthName = DallaVex.Shared.Resources.FebruaryET, Value = 6 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.MarchET, MonthName = DallaVex.Shared.Resources.MarchET, Value = 7 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.AprilET, MonthName = DallaVex.Shared.Resources.AprilET, Value = 8 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.MayET, MonthName = DallaVex.Shared.Resources.MayET, Value = 9 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.JuneET, MonthName = DallaVex.Shared.Resources.JuneET, Value = 10 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.JulyET, MonthName = DallaVex.Shared.Resources.JulyET, Value = 11 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.AugestET, MonthName = DallaVex.Shared.Resources.AugestET, Value = 12 });
+                    ViewModel.monthLists.Add(new MonthList() { MonthEN = DallaVex.Shared.Resources.PuagumeET, MonthName = DallaVex.Shared.Resources.PuagumeET, Value = 13 });
                 }
                 else
                 {
@@ -279,7 +279,7 @@ namespace DallaVex.Booking
                     foreach (object value in Enum.GetValues(typeof(Months)))
                     {
 
-                        ViewModel.monthLists.Add(new MonthList() { MonthEN = value.ToString(), MonthName = Resources.ResourceManager.GetString(value.ToString(), Resources.Culture) });
+                        ViewModel.monthLists.Add(new MonthList() { MonthEN = value.ToString(), MonthName = DallaVex.Shared.Resources.ResourceManager.GetString(value.ToString(), DallaVex.Shared.Resources.Culture) });
 
                     }
                 }

@@ -110,11 +110,11 @@ namespace DallaVex.Booking
                         {
                             if (selectedPaymentOption != null && selectedPaymentOption.paymentInfo?.afopDetails?.Count > 0)
                             {
-                                ViewModel.SelectedPaymentOptionName = Resources.Visa;
+                                ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.Visa;
                             }
                             else
                             {
-                                ViewModel.SelectedPaymentOptionName = Resources.Visa;
+                                ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.Visa;
                             }
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
@@ -122,33 +122,33 @@ namespace DallaVex.Booking
                         }
                         else if (paymentCode.Equals(PaymentCodes.AX.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.AmericanExpress;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.AmericanExpress;
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
                             VerifiedImage.Source = "safekey";
                         }
                         else if (paymentCode.Equals(PaymentCodes.DC.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.DinersClub;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.DinersClub;
                         }
                         else if (paymentCode.Equals(PaymentCodes.TP.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.UATP;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.UATP;
                         }
                         else if (paymentCode.Equals(PaymentCodes.MC.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.MasterCard;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.MasterCard;
                             VerifiedImageFrame.IsVisible = true;
                             VerifiedImage.IsVisible = true;
                             VerifiedImage.Source = "mastercard_securecode";
                         }
                         else if (paymentCode.Equals(PaymentCodes.JCB.ToString(), StringComparison.OrdinalIgnoreCase))
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.JCB;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.JCB;
                         }
                         else
                         {
-                            ViewModel.SelectedPaymentOptionName = Resources.CreditCard;
+                            ViewModel.SelectedPaymentOptionName = DallaVex.Shared.Resources.CreditCard;
                         }
                     }
 
@@ -336,7 +336,7 @@ namespace DallaVex.Booking
                        // so that no fields are overwritten.
                        if (sender.ScanningCancelled)
                        {
-                           AppUserFreindlyMessage.StatusNotOkMessage(Resources.ScanningCancelled);
+                           AppUserFreindlyMessage.StatusNotOkMessage(DallaVex.Shared.Resources.ScanningCancelled);
                            // Analytics calls sit in their own try blocks so that a tracking
                            // failure is only logged and does not stop the handler.
                            try
@@ -398,7 +398,7 @@ namespace DallaVex.Booking
                                    // resource keys the month picker uses, rather than whatever the
                                    // device culture would produce.
                                    ViewModel.Month = temp.ToString("MMMM", CultureInfo.InvariantCulture);
-                                   ViewModel.Month = Resources.ResourceManager.GetString(ViewModel.Month, Resources.Culture);
+                                   ViewModel.Month = DallaVex.Shared.Resources.ResourceManager.GetString(ViewModel.Month, DallaVex.Shared.Resources.Culture);
                                    // The year is taken from the parsed date, so the result is four
                                    // digits and matches the strings offered by the year picker.
                                    ViewModel.Year = temp.Year.ToString();
@@ -435,7 +435,7 @@ namespace DallaVex.Booking
                     // Each entry keeps the enum name in MonthEN and the localized text in
                     // MonthName. The picker and the scanner both look months up by the localized
                     // text.
-                    ViewModel.monthLists.Add(new MonthList { MonthEN = item.ToString(), MonthName = Resources.ResourceManager.GetString(item.ToString(), Resources.Culture) });
+                    ViewModel.monthLists.Add(new MonthList { MonthEN = item.ToString(), MonthName = DallaVex.Shared.Resources.ResourceManager.GetString(item.ToString(), DallaVex.Shared.Resources.Culture) });
                 }
             }
             catch (Exception ex)
@@ -593,7 +593,7 @@ namespace DallaVex.Booking
         private async void CloseButton_Clicked(object sender, EventArgs args)
         {
             // Nothing happens unless the user confirms the cancellation.
-            bool answer = await DisplayAlert(Resources.AreYouSureYouWantToCancelThisPayment, null, Resources.Yes, Resources.No);
+            bool answer = await DisplayAlert(DallaVex.Shared.Resources.AreYouSureYouWantToCancelThisPayment, null, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No);
             if (!answer)
                 return;
 

@@ -71,16 +71,16 @@ namespace DallaVex.Booking
                 FormattedString fareandCondition = new FormattedString();
                 // One space span object is added several times to the same FormattedString.
                 Span space = new Span { Text = " " };
-                Span agreeLabel = new Span { Text = Resources.IAgree };
-                Span fareLabel = new Span { Text = Resources.FareRules, TextDecorations = TextDecorations.Underline};
+                Span agreeLabel = new Span { Text = DallaVex.Shared.Resources.IAgree };
+                Span fareLabel = new Span { Text = DallaVex.Shared.Resources.FareRules, TextDecorations = TextDecorations.Underline};
                 fareLabel.GestureRecognizers.Add(
                     new TapGestureRecognizer
                     {
                         Command = new Command<string>(async (termAndCondition) => await ViewModel.TermAndConditionCommand_Tapped(termAndCondition)),
                         CommandParameter = "FareRule"
                     });
-                Span andLabel = new Span { Text = Resources.And };
-                Span termsLabel = new Span { Text = Resources.TermsAndConditions, TextDecorations = TextDecorations.Underline };
+                Span andLabel = new Span { Text = DallaVex.Shared.Resources.And };
+                Span termsLabel = new Span { Text = DallaVex.Shared.Resources.TermsAndConditions, TextDecorations = TextDecorations.Underline };
                 termsLabel.GestureRecognizers.Add(
                     new TapGestureRecognizer
                     {
@@ -284,11 +284,11 @@ namespace DallaVex.Booking
                 // "no payment method" error.
                 if (ViewModel.IsZeroPayment)
                 {
-                    ViewModel.PaymentOptionFoundMessage = Resources.PleaseWait;
+                    ViewModel.PaymentOptionFoundMessage = DallaVex.Shared.Resources.PleaseWait;
                 }
                 else
                 {
-                    ViewModel.PaymentOptionFoundMessage = Resources.NoPaymentMethodFoundPleaseTryAgain;
+                    ViewModel.PaymentOptionFoundMessage = DallaVex.Shared.Resources.NoPaymentMethodFoundPleaseTryAgain;
                 }
             }              
 
@@ -318,7 +318,7 @@ namespace DallaVex.Booking
                         // In pay-in-birr mode, every tap first shows the hold-and-pay-later note.
                         if (ViewModel.IsUserAgreedToPayInEthiopianBirr)
                         {
-                            await PageService.GetPageServiceInstance.OnDisplayInfoAsync(Resources.Note, Resources.HoldAndPaylaterOptionInformation, Resources.Ok);
+                            await PageService.GetPageServiceInstance.OnDisplayInfoAsync(DallaVex.Shared.Resources.Note, DallaVex.Shared.Resources.HoldAndPaylaterOptionInformation, DallaVex.Shared.Resources.Ok);
                         }
 
                         // This is a press effect: shrink to 90 % over 50 ms, pause 50 ms, then
@@ -349,7 +349,7 @@ namespace DallaVex.Booking
                         if (string.IsNullOrEmpty(selectedPaymentCode))
                         {
                             ViewModel.IsPaymentOptionSelected = false;
-                            DallaVex.Shared.Extensions.ToToast(Resources.UnknownPaymentOption, ToastNotificationType.Warning);
+                            DallaVex.Shared.Extensions.ToToast(DallaVex.Shared.Resources.UnknownPaymentOption, ToastNotificationType.Warning);
                             return;
                         }
 
@@ -365,7 +365,7 @@ namespace DallaVex.Booking
                                 var paymentProduct = ViewModel.PaymentOptionsResponse.payment.paymentProducts.FirstOrDefault(payment => payment?.paymentInfo?.paymentCode == selectedPaymentCode);
                                 if (paymentProduct?.paymentInfo?.popUpMessages != null && paymentProduct?.paymentInfo?.popUpMessages?.MessageBody != null && paymentProduct != null && paymentProduct.paymentInfo?.popUpMessages?.Title != null)
                                 {
-                                    await PageService.GetPageServiceInstance.OnDisplayActionSheet(paymentProduct.paymentInfo.popUpMessages.Title, Resources.Ok, null, paymentProduct.paymentInfo.popUpMessages.MessageBody.ToArray());
+                                    await PageService.GetPageServiceInstance.OnDisplayActionSheet(paymentProduct.paymentInfo.popUpMessages.Title, DallaVex.Shared.Resources.Ok, null, paymentProduct.paymentInfo.popUpMessages.MessageBody.ToArray());
                                 }
                             }
 
@@ -380,8 +380,8 @@ namespace DallaVex.Booking
                                 BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails
                                     .IsPromoCodeApplied)
                             {
-                                await PageService.GetPageServiceInstance.OnDisplayInfoAsync(Resources.Note,
-                                    Resources.BPCPaymentOptionTappedInfo, Resources.Ok);
+                                await PageService.GetPageServiceInstance.OnDisplayInfoAsync(DallaVex.Shared.Resources.Note,
+                                    DallaVex.Shared.Resources.BPCPaymentOptionTappedInfo, DallaVex.Shared.Resources.Ok);
                             }
 
                             //This is for pay later info for flghy-gate
@@ -391,7 +391,7 @@ namespace DallaVex.Booking
                                 BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.AncillaryOperationResult != null && 
                                 BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.AncillaryOperationResult?.Count > 0)
                             {
-                                await PageService.GetPageServiceInstance.OnDisplayInfoAsync(Resources.Note, Resources.RemarkOnBNPLOption, Resources.Ok);
+                                await PageService.GetPageServiceInstance.OnDisplayInfoAsync(DallaVex.Shared.Resources.Note, DallaVex.Shared.Resources.RemarkOnBNPLOption, DallaVex.Shared.Resources.Ok);
                             }
 
                             // An alternative form of payment is matched by its fopCode against the
@@ -413,7 +413,7 @@ namespace DallaVex.Booking
                                         {
                                             if (popUpMessage.ExcludeOption?.Contains(selectedPaymentCode) == false)
                                             {
-                                                await PageService.GetPageServiceInstance.OnDisplayActionSheet(popUpMessage.Title, Resources.Ok, null, popUpMessage.MessageBody.ToArray());
+                                                await PageService.GetPageServiceInstance.OnDisplayActionSheet(popUpMessage.Title, DallaVex.Shared.Resources.Ok, null, popUpMessage.MessageBody.ToArray());
                                             }
                                         }
                                     }
@@ -882,7 +882,7 @@ namespace DallaVex.Booking
                         HorizontalTextAlignment = TextAlignment.Center,
                         VerticalTextAlignment = TextAlignment.Center,
                         TextColor = (Color) Application.Current.Resources["etColor"],
-                        Text = Resources.HoldAndPayLater,
+                        Text = DallaVex.Shared.Resources.HoldAndPayLater,
                         Margin = new Thickness(5, 0),
                         Padding = new Thickness(0, 0, 0, 10)
                     };

@@ -51,7 +51,7 @@ namespace DallaVex.Booking
 
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            if (!await DisplayAlert(Resources.AreYouSureYouWantToCancelThis, null, Resources.Yes, Resources.No))
+            if (!await DisplayAlert(DallaVex.Shared.Resources.AreYouSureYouWantToCancelThis, null, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No))
             {
                 return;
             }

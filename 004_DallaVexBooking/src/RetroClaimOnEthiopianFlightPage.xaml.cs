@@ -1,10 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DallaVex.Shared;
-using DallaVex.Shared.BaseClasses;
 using DallaVex.Shared.Interfaces;
-using DallaVex.Shared.UI.Modals;
-using DallaVex.Shared.UI.Pages;
 using Rg.Plugins.Popup.Services;
 
 namespace DallaVex.Booking

@@ -2,10 +2,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DallaVex.Shared;
-using DallaVex.Shared.BaseClasses;
 using DallaVex.Shared.Interfaces;
-using DallaVex.Shared.UI.Modals;
-using DallaVex.Shared.UI.Pages;
 using Rg.Plugins.Popup.Services;
 using System.Collections.Generic;
 
@@ -154,7 +151,7 @@ namespace DallaVex.Booking
                             BarBackgroundColor = Color.FromHex("517842");
                         }
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
-                    }, base.ViewModel.ArrivalAirportObj?.AirportCode, base.ViewModel.ArrivalAirportObj?.AirportName, true, false);
+                    }, base.ViewModel.ArrivalAirportObj?.AirportCode, base.ViewModel.ArrivalAirportObj?.AirportName, true, false, null);
 
                     await PageService.GetPageServiceInstance.OnPushModalAsync(page);
                 }
@@ -180,7 +177,7 @@ namespace DallaVex.Booking
                             BarBackgroundColor = Color.FromHex("#2E7D32");
                         }
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
-                    }, base.ViewModel.DepartureAirportObj?.AirportCode, base.ViewModel.DepartureAirportObj?.AirportName, false, false);
+                    }, base.ViewModel.DepartureAirportObj?.AirportCode, base.ViewModel.DepartureAirportObj?.AirportName, false, false, null);
 
                     await PageService.GetPageServiceInstance.OnPushModalAsync(page);
                 }

@@ -365,7 +365,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task PrepareRetroClaimOnPartner()
         {
-            var partnerAirlineResponse = await partnerAirlinesService.GetPartnerAirlinesAsync(Fusillade.Priority.UserInitiated);
+            var partnerAirlineResponse = await partnerAirlinesService.GetPartnerAirlinesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
             // On a null response PartnerAirlinesList is left unchanged; on a missing or empty
             // AirlinesResponses it is reset to an empty list.
             if (partnerAirlineResponse != null)

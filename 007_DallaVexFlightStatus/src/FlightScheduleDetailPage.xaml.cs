@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.FlightStatus
 {
-    [XamlFilePath ("UI\\Pages\\FlightSchedule\\FlightScheduleDetailPage.xaml")]
     public partial class FlightScheduleDetailPage : FlightScheduleDetailPageXaml
     {
         /// <summary>

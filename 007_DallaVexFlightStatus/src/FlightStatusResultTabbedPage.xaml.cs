@@ -21,14 +21,14 @@ namespace DallaVex.FlightStatus
                 var destination = arrivalAirport?.AirportCode;
                 Children.Add(new FlightStatusResultYesterday(routeResult.YesterdayFlightStatusResponse, destination) { Title = Shared.Resources.Yesterday });
                 Children.Add(new FlightStatusResultToday(routeResult.TodayFlightStatusResponse, destination) { Title = Shared.Resources.Today });
-                Children.Add(new FlightStatusResultTomorrow(routeResult.TomorrowFlightStatusResponse, destination) { Title = Shared.Resources.Tomorrow });
+                Children.Add(new FlightStatusResultTomorrow(routeResult.TomorrowFlightStatusResponse, destination) { Title = Shared.Resources.ResourceManager.GetString("Tomorrow", Shared.Resources.Culture) ?? "Tomorrow" });
             }
             else
             {
                 Title = flightNumber;
                 Children.Add(new FlightStatusResultYesterday(flightNumberResult?.YesterdayFlightStatusResponse) { Title = Shared.Resources.Yesterday });
                 Children.Add(new FlightStatusResultToday(flightNumberResult?.TodayFlightStatusResponse) { Title = Shared.Resources.Today });
-                Children.Add(new FlightStatusResultTomorrow(flightNumberResult?.TomorrowFlightStatusResponse) { Title = Shared.Resources.Tomorrow });
+                Children.Add(new FlightStatusResultTomorrow(flightNumberResult?.TomorrowFlightStatusResponse) { Title = Shared.Resources.ResourceManager.GetString("Tomorrow", Shared.Resources.Culture) ?? "Tomorrow" });
             }
             CurrentPage = Children[1];
         }

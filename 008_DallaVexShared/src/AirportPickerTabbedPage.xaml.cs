@@ -12,6 +12,20 @@ namespace DallaVex.Shared
     public partial class AirportPickerTabbedPage : TabbedPage
     {
         /// <summary>
+        /// The shorter forms the booking, multi-city and next-flight pages use: a picker for a
+        /// search (not for settings), with no country preset.
+        /// </summary>
+        public AirportPickerTabbedPage(IAZDepartureAirport aZDepartureAirport, Action<Airport> onAirportSelected, string airportCode, string airportName, bool isDeparture = true)
+            : this(aZDepartureAirport, onAirportSelected, airportCode, airportName, isDeparture, false, null)
+        {
+        }
+
+        public AirportPickerTabbedPage(IAZArrivalAirport aZArrivalAirport, Action<Airport> onAirportSelected, string airportCode, string airportName, bool isDeparture = false)
+            : this(aZArrivalAirport, onAirportSelected, airportCode, airportName, isDeparture, false, null)
+        {
+        }
+
+        /// <summary>
         /// Builds the departure picker: A–Z and favourites tabs always, plus a nearby tab only when
         /// a default airport country code is set. The exclude list is passed to every tab.
         /// </summary>

@@ -47,7 +47,8 @@ namespace DallaVex.Shared
         CELLULANT,
         BT,
         FLYGATE,
-
+        // Further codes the payment pages compare with (each its own value, so Enum.GetName gives it back).
+        AF, AMEX, AUB, AWASH, AutomatedVoice, Award, AwardPayment, BB, BNK, BNPL, BOA, BP, BPCVAS, CASH, CBK, CC, CCA, CCAMEX, CCDINER, CCDISCOVER, CCMASTER, CCVISA, CELLULANTAFOP, CIB, DN, EB, EP, EarlyPayPp, FLEGO, FP, HND, HOLDRESERVATION, HP, HPP, IK, JC, JCB, LP, MC, ML, MPESA, MilesPayment, NE, PA, PAR, PAYAGENT, PAYPAL, PT, PYFG, Redemption, SBK, SEIF, SHEBAPAY, SV, T35, TABALIEXCASH, TAL, TB, TBK, TELVERIAAFOP, TOKEN, TeleBirr, UP, UPY, VCD, VISA_MASTER, VS, WA, WSN, WX, flowcash
     }
 
     public enum PNRStatus
@@ -59,12 +60,13 @@ namespace DallaVex.Shared
 
     public enum TripType
     {
+        // Each kind is followed by the other spellings the code uses for it (same value). Declared in
+        // value order, so ToString and Enum.GetName give the first name: OneWay, RoundTrip, MultiCities.
         OneWay,
-        RoundTrip,
-        MultiCities,
-        // Other spellings the code uses for the same three kinds (same values).
         Oneway = OneWay, OnWay = OneWay, ONEWAY = OneWay, SingleTrip = OneWay,
+        RoundTrip,
         Roundtrip = RoundTrip, Round = RoundTrip, Return = RoundTrip, ReturnTrip = RoundTrip, ROUNDTRIP = RoundTrip, ROUND_TRIP = RoundTrip, BI_DIRECTIONAL = RoundTrip,
+        MultiCities,
         MultiCity = MultiCities, Multicity = MultiCities, Multi = MultiCities, MULTI_CITY = MultiCities, MultiStop = MultiCities, MultiCitySegment = MultiCities
     }
 
@@ -161,7 +163,11 @@ namespace DallaVex.Shared
         //'Booking','Checkin','Both'
         Booking = 1,
         Checkin,
-        Both
+        Both,
+        // The names the booking search's restriction check uses: booking (pickup) and airport
+        // check-in (same values).
+        Pickup = Booking,
+        AirportCheckin = Checkin
     }
 
     public enum PickerType
@@ -282,7 +288,9 @@ namespace DallaVex.Shared
     {
         BNPL,
         Ancillaries,
-        Seats
+        Seats,
+        // Further codes the payment pages compare with (each its own value, so Enum.GetName gives it back).
+        ANCILLARY, Ancillary, BOOKING, BookingPayment, FLIGHT, Other, SEAT, SEATMAP, SeatAssignment, SeatMap, UnknownAssignment, ancillaryAssignment
     }
 
 }

@@ -7,5 +7,9 @@ namespace DallaVex.Shared
     {
         Android = 1,
         IOS = 2,
+        // Other spellings the code uses (same values).
+        ANDROID = Android,
+        Ios = IOS,
+        iOS = IOS,
     }
 }

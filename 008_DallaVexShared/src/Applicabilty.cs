@@ -7,6 +7,8 @@ namespace DallaVex.Shared
     {
         Origin = 1,
         Destination = 2,
-        Both = 3
+        Both = 3,
+        // The name the booking page's restriction check uses (same value).
+        OriginAndDestination = Both
     }
 }

@@ -8,6 +8,8 @@ namespace DallaVex.Shared
         Economy,
         Business,
         Both,
+        // The spelling the booking deep link uses (same value).
+        Bussines = Business,
         // The one-letter codes the deep links carry.
         E,
         B,

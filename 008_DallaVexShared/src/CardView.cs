@@ -27,4 +27,15 @@ namespace DallaVex.Shared
             HorizontalOptions = LayoutOptions.FillAndExpand;
         }
     }
+
+    /// <summary>
+    /// A card's section title: a bold label.
+    /// </summary>
+    public class LabelSection : Label
+    {
+        public LabelSection()
+        {
+            FontAttributes = FontAttributes.Bold;
+        }
+    }
 }

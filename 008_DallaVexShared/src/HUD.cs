@@ -74,6 +74,22 @@ namespace DallaVex.Shared
         /// <summary>
         /// Dismisses unconditionally, even when nothing was displayed yet.
         /// </summary>
+        /// <summary>
+        /// Shows the overlay outside a using block; the next HUD disposed dismisses it.
+        /// </summary>
+        public static Task ShowHUD(object controller = null)
+        {
+            try
+            {
+                AppResource.GetAppResourceInstance.Hud.DisplayProgress(Resources.PleaseWait);
+            }
+            catch (Exception exc)
+            {
+                Utility.ErrorLog(exc, typeof(HUD).FullName);
+            }
+            return Task.CompletedTask;
+        }
+
         public void Dispose()
         {
             _cancel = true;

@@ -8,7 +8,11 @@ namespace DallaVex.Shared
         BookingStarted,
         BookingComplated,
         FlightSearchStarted,
-        FlightSearchComplated
+        FlightSearchComplated,
+        // Event names the booking page sends.
+        BookFlight,
+        BookingFlow,
+        Search
 
     }
 }

@@ -64,6 +64,38 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public async Task Miles_calculator_shows_the_miles_the_route_earns_per_cabin()
+        {
+            var url = FreeUrl();
+            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                // The view model reads the app's colours from Application.Current.
+                Xamarin.Forms.Forms.Init(null, null);
+                if (Xamarin.Forms.Application.Current == null)
+                    Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+                if (!Xamarin.Forms.Application.Current.Resources.ContainsKey("disabledTextColor"))
+                    Xamarin.Forms.Application.Current.Resources["disabledTextColor"] = Xamarin.Forms.Color.FromHex("#9E9E9E");
+                var vm = new DallaVex.ViewModels.EarnMilesCalculatorViewModel
+                {
+                    DepartureAirport = "ADD", ArrivalAirport = "NBO",
+                    DepartureAirportObj = new Airport { AirportCode = "ADD" }, ArrivalAirportObj = new Airport { AirportCode = "NBO" },
+                    TireLevels = new DallaVex.ViewModels.TireLevelClass { TierLevelsEN = "Gold" }
+                };
+                vm.CalculateMilesButtonCommand.Execute(null);
+                for (int i = 0; i < 100 && vm.EarnmilesList == null; i++)
+                    await Task.Delay(100);
+
+                Assert.NotNull(vm.EarnmilesList);
+                var economy = Assert.Single(vm.EarnmilesList, m => m.Group == "Economy");
+                var business = Assert.Single(vm.EarnmilesList, m => m.Group == "Business");
+                Assert.True(economy.Miles > 0);
+                Assert.True(business.Miles > economy.Miles);
+            }
+        }
+
         class EnrolmentPassword : BaseViewModel
         {
             // The rules SelroRiaEnrollmentViewModel puts on EnrollmentPassword.

@@ -1,5 +1,6 @@
 using DallaVex.Shared;
 using DallaVex.Shared.Interfaces;
+using DallaVex.Shared.Models;
 using Fusillade;
 using Microsoft.AppCenter.Crashes;
 using Plugin.Connectivity;

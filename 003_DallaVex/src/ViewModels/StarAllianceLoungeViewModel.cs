@@ -284,7 +284,7 @@ namespace DallaVex.ViewModels
                 }
 
                 FrequentFlyerProgramService frequentFlyerProgramService = new FrequentFlyerProgramService(new ApiFrequentFlyerProgramService());
-                FrequentFlyerProgramsResponse loyalityProgram = await frequentFlyerProgramService.GetFrequentFlyerProgramsAsync();
+                FrequentFlyerProgramsResponse loyalityProgram = await frequentFlyerProgramService.GetFrequentFlyerProgramsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                 FrequentFlyerProgramList = new List<FrequentFlyerProgram>();
                 // The programme list is only built when partner airlines were loaded, because each
                 // programme name needs an airline name. Otherwise it stays empty.
@@ -367,7 +367,7 @@ namespace DallaVex.ViewModels
                 }
 
                 StarAllianceLoyalityProgramsService starAllianceLoyalityProgramsServices = new StarAllianceLoyalityProgramsService(new ApiStarAllianceLoyalityProgramsService());
-                StarAllianceProgramRS starAllianceLoyalityPorgramsResult = await starAllianceLoyalityProgramsServices.StarAllianceLoyalityProgramsAsync();
+                StarAllianceProgramRS starAllianceLoyalityPorgramsResult = await starAllianceLoyalityProgramsServices.StarAllianceLoyalityProgramsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                 // Same rule for tier levels: they are always a non-null list after a successful
                 // load.
                 if (starAllianceLoyalityPorgramsResult != null && starAllianceLoyalityPorgramsResult?.starAllianceTierLevels != null && starAllianceLoyalityPorgramsResult?.starAllianceTierLevels?.Count > 0)
@@ -580,7 +580,7 @@ namespace DallaVex.ViewModels
                         // removed before navigating or showing a message.
                         using (new HUD())
                         {
-                            result = await starAlianceLoungeFinderService.StarAlianceLoungeFinderAsync(Priority.UserInitiated, searchParameters);
+                            result = await starAlianceLoungeFinderService.StarAlianceLoungeFinderAsync(Priority.UserInitiated, searchParameters, "Bearer OAUTH-TOKEN");
                         }
 
                         if (result != null)

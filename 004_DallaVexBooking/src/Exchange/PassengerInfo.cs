@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DallaVex.Booking.Models.Responses;
 
 namespace DallaVex.Booking.Exchange
 {

@@ -628,7 +628,7 @@ namespace DallaVex.CheckInUpgrade
                     else if (pNRLookupRS.MessageAPI != null)
                         pNRLookupRS.MessageAPI.ToToast(ToastNotificationType.Error);
                     else
-                        AppUserFreindlyMessage.StatusNotOkMessage();
+                        AppUserFreindlyMessage.StatusNotOkMessage(null);
                 }
             }
         }

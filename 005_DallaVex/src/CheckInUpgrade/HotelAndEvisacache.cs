@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Akavache;
 using System.Reactive.Linq;
 using DallaVex.Shared;
-using Xamarin.Forms.Internals;
 
 namespace DallaVex.CheckInUpgrade
 {

@@ -98,7 +98,7 @@ namespace DallaVex.CheckInUpgrade
                                             }
                                             else
                                             {
-                                                AppUserFreindlyMessage.StatusNotOkMessage();
+                                                AppUserFreindlyMessage.StatusNotOkMessage(null);
                                             }
                                         }
                                     }

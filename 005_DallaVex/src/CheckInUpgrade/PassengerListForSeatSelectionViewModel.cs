@@ -184,7 +184,7 @@ namespace DallaVex.CheckInUpgrade
                                 else if (response.MessageAPI != null)
                                     response.MessageAPI.ToToast(ToastNotificationType.Error);
                                 else
-                                    AppUserFreindlyMessage.StatusNotOkMessage();
+                                    AppUserFreindlyMessage.StatusNotOkMessage(null);
                                 return;
                             }
                         }

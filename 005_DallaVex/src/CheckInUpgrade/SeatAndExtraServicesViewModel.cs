@@ -286,7 +286,7 @@ namespace DallaVex.CheckInUpgrade
                                 }
                                 else
                                 {
-                                    AppUserFreindlyMessage.StatusNotOkMessage();
+                                    AppUserFreindlyMessage.StatusNotOkMessage(null);
                                 }
                             }
                         }

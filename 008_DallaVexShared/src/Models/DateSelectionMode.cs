@@ -6,6 +6,10 @@ namespace DallaVex.Shared.Models
     public enum DateSelectionMode
     {
         SingleSelection,
-        RangeSelection
+        RangeSelection,
+        // Other names the callers use for the same two modes (same values).
+        single = SingleSelection, SingleDate = SingleSelection, SingleDateSelection = SingleSelection, SingleTrip = SingleSelection,
+        OneWay = SingleSelection, OneWayTrip = SingleSelection, OnlyDepartDate = SingleSelection, OnlyDepartureDate = SingleSelection, DateOnly = SingleSelection,
+        SingleDateRange = RangeSelection, DateWithDateRange = RangeSelection, RoundTrip = RangeSelection, RoundTripTrip = RangeSelection
     }
 }
