@@ -8,6 +8,16 @@ namespace DallaVex
 {
     public partial class StarAllianceLoungePage : StarAllianceLoungeXaml
     {
+        // The named views InitializeComponent (StarAllianceLoungePage.cs) builds.
+        private Grid FromGrid;
+        private Image imgFromStarAllianceLounge;
+        private SportEntry From;
+        private Grid AirlineNameGrid;
+        private SportEntry etyPartnerAirlines;
+        private Grid ToGrid;
+        private SportEntry To;
+        private StackLayout FrequentFlyerProgramGrid;
+        private SportEntry etyFrequentFlyerProgram;
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ namespace DallaVex {
 
 			var formControlStyle = new Style(typeof(Grid));
 			formControlStyle.Setters.Add(new Setter { Property = VisualElement.HeightRequestProperty, Value = 60d });
-			formControlStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(7, 0) });
+			formControlStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(7, 0) });
 			var SelroRiaEnrollmentPageStyle = new Style(typeof(Label));
 			SelroRiaEnrollmentPageStyle.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = Color.Black });
 			SelroRiaEnrollmentPageStyle.Setters.Add(new Setter { Property = Label.FontSizeProperty, Value = 16d });

@@ -146,8 +146,8 @@ namespace Backend
             Get(app, "/api/MetaDataAPI/City", r => Json(new { ProcessStatus = "Success", cityBO = CityList(Q(r, "countryCode")) }));
             Get(app, "/api/MetaDataAPI/EnrollmentCombos", r => Json(new JObject { ["TitleList"] = new JArray(Store.Titles.Select(t => new JObject { ["ComboId"] = t.Id, ["ComboName"] = t.Name, ["ComboLabel"] = t.Name, ["Combovalue"] = t.Code })) }));
             Get(app, "/otherflight-starapi/V1.0/api/FrequentFlyerprogram/getmemberships", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold" }, new { TierLevel = "Silver" } } }));
-            Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(Find(b, "airportCode", "AirportCode", "airport")));
-            Get(app, "/starallianceloungefinderapi-etloungeapi/lounge/Search", r => Lounges(Q(r, "airportCode") ?? Q(r, "airport")));
+            Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(Find(b, "DEPARTUREAIRPORTCODE", "airportCode", "AirportCode", "airport")));
+            Get(app, "/starallianceloungefinderapi-etloungeapi/lounge/Search", r => Lounges(Q(r, "DEPARTUREAIRPORTCODE") ?? Q(r, "airportCode") ?? Q(r, "airport")));
         }
 
         static object Claim(JToken b)
@@ -162,8 +162,10 @@ namespace Backend
         static Microsoft.AspNetCore.Http.IResult Lounges(string airport)
         {
             var a = Store.Airport(airport);
-            if (a == null) return Op("ERROR", new { lounges = new object[0] }, "No lounges found.");
-            return Op("SUCCESS", new { lounges = new[] { new { name = "Cloud Nine Lounge", airportCode = a.Code, terminal = "2", location = "After security, level 2", openingHours = "24 hours" } } });
+            // The shape of the app's LoungeSearchResModel; the app reads status "Ok".
+            if (a == null) return Op("ERROR", new { AirportCode = airport, LoungeDetails = new object[0] }, "No lounges found.");
+            return Op("Ok", new { AirportCode = a.Code, LoungeDetails = new[] { new { MemberAirlineCode = "ET", LoungeName = "Cloud Nine Lounge", LoungeType = "Business", Terminal = "2", Floor = "2",
+                Gate = "A1", OpeningTimes = "24 hours", WalkingDirection = "After security, level 2", Destination = "All", ContractFlag = "N", LoungeFacilities = new object[0] } } });
         }
     }
 }

@@ -96,6 +96,21 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public async Task Lounge_finder_answers_the_lounges_of_the_departure_airport()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                // As StarAllianceLoungeViewModel's search joins them.
+                var service = new DallaVex.Services.Lounge_Finder.StarAlianceLoungeFinderService(new DallaVex.Services.Lounge_Finder.ApiStarAlianceLoungeFinderService(url));
+                var found = await service.StarAlianceLoungeFinderAsync(Priority.UserInitiated, new DallaVex.Models.Lounge_Finder.LoungeSearchReqModel { CALLINGAIRLINE = "ET", DEPARTUREAIRPORTCODE = "ADD" }, "Bearer OAUTH-TOKEN");
+                Assert.Equal("Ok", found.StatusAPI, ignoreCase: true);
+                Assert.Equal("ADD", found.AirportCode);
+                Assert.NotEmpty(found.LoungeDetails);
+            }
+        }
+
         class EnrolmentPassword : BaseViewModel
         {
             // The rules SelroRiaEnrollmentViewModel puts on EnrollmentPassword.
