@@ -195,9 +195,9 @@ namespace DallaVex
                     if (link.IsWebView)
                     {
                         await PageService.GetPageServiceInstance.OnPushAsync(
-                          new WebViewerPage(link.URL, "GET", PostData: null,
-                          PageTitle: link.Description, HTMLcontet: null, HideHeader: false,
-                          contentTitle: null, hideLoading: false, BankUSSDPayOption: null, RetryAction: null));
+                          new WebViewerPage(link.URL, "GET", postData: null,
+                          title: link.Description, htmlContent: null,
+                          ussdPayOption: null, pushToMyTrip: null));
                     }
                     else
                     {

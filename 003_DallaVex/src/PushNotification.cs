@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 using DallaVex.Shared;
 using Xamarin.Forms;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 using DallaVex.Shared;
 using Xamarin.Forms;
 
@@ -114,10 +115,10 @@ namespace DallaVex
                     {
                         // The message shows DetailMessage when present and falls back to the short
                         // Message, with the received time on the second line.
-                        bool response = await DisplayAlert(selectedNotification.Title, string.Format("{0}\n{1}", selectedNotification?.DetailMessage != null ? selectedNotification.DetailMessage : selectedNotification?.Message, selectedNotification.ReceivedDateAndTimeDetails), Resources.Delete, Resources.Ok);
+                        bool response = await DisplayAlert(selectedNotification.Title, string.Format("{0}\n{1}", selectedNotification?.DetailMessage != null ? selectedNotification.DetailMessage : selectedNotification?.Message, selectedNotification.ReceivedDateAndTimeDetails), DallaVex.Shared.Resources.Delete, DallaVex.Shared.Resources.Ok);
                         if (response)
                         {
-                            bool response1 = await DisplayAlert("", Resources.DeleteThisNotification, Resources.Yes, Resources.No);
+                            bool response1 = await DisplayAlert("", DallaVex.Shared.Resources.DeleteThisNotification, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No);
                             if (response1)
                             {
                                 // Notifications without an Id exist only locally, so there is
@@ -134,7 +135,7 @@ namespace DallaVex
                                 // shown.
                                 await BlobCache.LocalMachine.Invalidate(Keys.PushNotification);
                                 await push.InsertAsync(viewModel.Notifications.ToList());
-                                Extensions.ToToast(Resources.ItemSuccessfullyDeleted, ToastNotificationType.INFORMATION, null);
+                                Extensions.ToToast(DallaVex.Shared.Resources.ItemSuccessfullyDeleted, ToastNotificationType.INFORMATION, null);
                                 // Removing the last item switches the view model to its empty
                                 // state.
                                 if (viewModel.Notifications.Count == 0)
@@ -167,10 +168,10 @@ namespace DallaVex
                 {
                     // Here the body comes from the response's Instruction rather than from the
                     // notification itself.
-                    bool response = await DisplayAlert(pushNotification.Title, string.Format("{0}\n{1}", pushNotificationMessageResponse.Instruction, pushNotification.ReceivedDateAndTimeDetails), Resources.Delete, Resources.Ok);
+                    bool response = await DisplayAlert(pushNotification.Title, string.Format("{0}\n{1}", pushNotificationMessageResponse.Instruction, pushNotification.ReceivedDateAndTimeDetails), DallaVex.Shared.Resources.Delete, DallaVex.Shared.Resources.Ok);
                     if (response)
                     {
-                        bool response1 = await DisplayAlert("", Resources.DeleteThisNotification, Resources.Yes, Resources.No);
+                        bool response1 = await DisplayAlert("", DallaVex.Shared.Resources.DeleteThisNotification, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No);
                         if (response1)
                         {
                             await notificationMessage.DeleteMyPushNotificationAsync(pushNotification.Id);
@@ -179,7 +180,7 @@ namespace DallaVex
                             PushNotification push = new PushNotification();
                             await BlobCache.LocalMachine.Invalidate(Keys.PushNotification);
                             await push.InsertAsync(viewModel.Notifications.ToList());
-                            Extensions.ToToast(Resources.ItemSuccessfullyDeleted, ToastNotificationType.INFORMATION, null);
+                            Extensions.ToToast(DallaVex.Shared.Resources.ItemSuccessfullyDeleted, ToastNotificationType.INFORMATION, null);
                             if (viewModel.Notifications.Count == 0)
                             {
                                 viewModel.NoNotification = true;

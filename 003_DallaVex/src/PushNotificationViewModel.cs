@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 
 using Akavache;
+using System.Reactive.Linq;
 
 using DallaVex.Shared;
 
@@ -86,7 +87,7 @@ namespace DallaVex
                 // connectivity check and HUD creation.
                 using (new HUD())
                 {
-                    IMyReservationService myTripService = new MyReservationService(new ApiMyReservationService(null));
+                    Booking.IMyReservationService myTripService = new Booking.MyReservationService(new Booking.ApiMyReservationService(null));
                     try
                     {
                         if (traveller == null || traveller.PNR == null || traveller.LastName == null)

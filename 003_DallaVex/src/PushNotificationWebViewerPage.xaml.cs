@@ -29,7 +29,7 @@ namespace DallaVex
             }
 
             // Example: title "Offer" gives " Offer " followed by the localized notification word.
-            Title = $" {title} {Resources.Notification}";
+            Title = $" {title} {DallaVex.Shared.Resources.Notification}";
             if (isPaymentInstruction)
             {
                 HtmlWebViewSource source = new HtmlWebViewSource();

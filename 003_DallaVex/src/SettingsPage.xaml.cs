@@ -215,7 +215,7 @@ namespace DallaVex
                 if (Xamarin.Essentials.Clipboard.HasText)
                 {
                     await Xamarin.Essentials.Clipboard.GetTextAsync();
-                    Extensions.ToToast("Riskified Session Id coped");
+                    Shared.Extensions.ToToast("Riskified Session Id coped");
                 }
             });
         }

@@ -185,7 +185,7 @@ namespace DallaVex
                 if (Sortedlanguagelist.Count <= 0 && CrossConnectivity.Current.IsConnected)
                 {
                     var inReleaseLanguages = new AviableLanguageInRelease();
-                    var languagelist = await languageService.GetLanguageAsync();
+                    var languagelist = await languageService.GetLanguageAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                     if (languagelist != null)
                     {
                         if (languagelist?.Languages != null)
@@ -276,7 +276,7 @@ namespace DallaVex
                                 UpdateSettingList(Shared.Settings.Current.DefaultAirport, SettingType.Default_Airport);
                                 await PageService.GetPageServiceInstance.OnPopModalAsync();
                             }
-                        });
+                        }, null, null, true, true, null);
                         await PageService.GetPageServiceInstance.OnPushModalAsync(departurepage);
                     }
                     if (setting.Type == SettingType.Language)
@@ -410,7 +410,7 @@ namespace DallaVex
                                         Device.BeginInvokeOnMainThread(async () =>
                                         {
                                             var _geoLocationService = geoLocationService;
-                                            var geoLocationResponse = await _geoLocationService?.GetGeoLocationAsync();
+                                            var geoLocationResponse = await _geoLocationService?.GetGeoLocationAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                                             if (geoLocationResponse != null && geoLocationResponse?.GetNearestAirport != null)
                                             {
                                                 Shared.Settings.Current.DefaultAirportCode = geoLocationResponse?.GetNearestAirport?.AirportCode;

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Ancillary\\AncillaryConfirmationPage.xaml")]
     public partial class AncillaryConfirmationPage : ContentPage
     {
         AncillaryConfirmationViewModel ViewModel = new AncillaryConfirmationViewModel();

@@ -1,5 +1,4 @@
 using DallaVex.Booking.Models.Ancillary;
-using DallaVex.Models.Responses;
 using DallaVex.Shared;
 using Plugin.Connectivity;
 using System;
@@ -9,7 +8,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static DallaVex.Shared.OperationSelectExistingAncillaryResponse;
 
 namespace DallaVex.Booking
 {
@@ -272,7 +270,7 @@ namespace DallaVex.Booking
                             }
                             else
                             {
-                                foreach (ItineraryPart itparts in AncillaryResponse.itinerary?.itineraryParts)
+                                foreach (var itparts in AncillaryResponse.itinerary?.itineraryParts)
                                 {
                                     if (itparts.id == @ref)
                                     {

@@ -181,7 +181,7 @@ namespace DallaVex.Booking
                     else
                     {
                         // Invoking the inAppWebview to open the PDF and HTML URLS
-                        AncillaryTermsAndConditionsWebView ancillaryTermsAndConditionsWebView = new AncillaryTermsAndConditionsWebView(url: TermsAndConditionsRedirectURL, isPDF: isPDF)
+                        AncillaryTermsAndConditionsWebView ancillaryTermsAndConditionsWebView = new AncillaryTermsAndConditionsWebView(redirectURL: TermsAndConditionsRedirectURL, isPDF: isPDF)
                         {
                             BarBackgroundColor = Color.White
                         };

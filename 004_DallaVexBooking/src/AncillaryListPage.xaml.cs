@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using DallaVex.Booking.Models.Ancillary;
 using DallaVex.Shared;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 

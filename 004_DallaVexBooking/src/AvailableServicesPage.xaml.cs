@@ -1,5 +1,4 @@
 #pragma warning disable IDE1006 // Naming Styles
-using DallaVex.Booking.UI.PageModels.AirportServices;
 using DallaVex.Shared;
 using Microsoft.AppCenter.Analytics;
 using System;

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DallaVex.Shared;
 using Xamarin.Essentials;
-using DallaVex.Shared.Constants;
 
 namespace DallaVex.Booking
 {

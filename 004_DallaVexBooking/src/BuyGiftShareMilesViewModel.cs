@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using DallaVex.Shared;
 using Xamarin.Forms;
-using static DallaVex.Booking.BookingSearchFlightResponse;
 
 namespace DallaVex.Booking
 {

@@ -1,5 +1,3 @@
-using DallaVex.Booking.BarcodeReader;
-using DallaVex.Booking.BarcodeReader.PlugIn;
 using DallaVex.CheckIn;
 using DallaVex.Shared;
 using DallaVex.Shared.ViewModels;

@@ -54,7 +54,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task InitializeFilterPageTitle()
         {
-            AirportsResponse allAirports = await airportService.GetAllAirportsAsync(Priority.UserInitiated);
+            AirportsResponse allAirports = await airportService.GetAllAirportsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
             // This local hides the DepartureAirportCode property, so the lookup never uses the
             // property value.
             string DepartureAirportCode = "ADD";

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using DallaVex.Shared;
 using System.Windows.Input;
 
 namespace DallaVex.Booking

@@ -1,4 +1,3 @@
-using DallaVex.CheckIn.Helpers;
 using DallaVex.Shared;
 using Fusillade;
 using Newtonsoft.Json;

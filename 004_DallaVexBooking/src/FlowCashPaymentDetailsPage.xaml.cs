@@ -15,7 +15,6 @@ namespace DallaVex.Booking
     /// </summary>
     public class FlowCashPaymentDetailsPageXaml : BaseContentPage<FlowCashPaymentDetailViewModel>{}
 
-    [XamlFilePath("UI\\Pages\\Payment\\FlowCashPaymentDetailsPage.xaml")]
     public partial class FlowCashPaymentDetailsPage : FlowCashPaymentDetailsPageXaml
     {
         /// <summary>

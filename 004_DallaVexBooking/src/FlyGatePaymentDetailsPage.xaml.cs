@@ -15,7 +15,6 @@ namespace DallaVex.Booking
     /// </summary>
     public class FlyGatePaymentDetailsPageXaml : BaseContentPage<FlyGatePaymentDetailsViewModel> { }
 
-    [XamlFilePath("UI\\Pages\\Payment\\FlyGatePaymentDetailsPage.xaml")]
     public partial class FlyGatePaymentDetailsPage : FlyGatePaymentDetailsPageXaml
     {
         public FlyGatePaymentDetailsPage(PaymentProduct selectedPaymentOption, bool isFromMyReservation)

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using DallaVex.Shared;
 using Xamarin.Forms;
-using static DallaVex.Shared.StandardFunctionality;
 
 namespace DallaVex.Booking
 {

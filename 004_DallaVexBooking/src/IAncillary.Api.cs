@@ -1,5 +1,4 @@
 using DallaVex.Booking.Abstractions.Booking;
-using DallaVex.Booking.Account;
 using DallaVex.Booking.Helpers;
 using DallaVex.Booking.Models.Ancillary;
 using Fusillade;

@@ -253,7 +253,7 @@ namespace DallaVex.Booking
                     Password = Password
                 };
 
-                SelroriaLoginResponse selroriaLoginResponse = await _iSelroRiaLoginService.LoginIfNotYetAsync(userLogInBOReq, Priority.UserInitiated);
+                UserLoginRes selroriaLoginResponse = await _iSelroRiaLoginService.LoginIfNotYetAsync(userLogInBOReq, Priority.UserInitiated);
 
                 // Success requires a non-null response carrying both a flyer ID and a first name.
                 // Anything else counts as a failed login, and nothing is saved.
@@ -321,7 +321,7 @@ namespace DallaVex.Booking
                 else
                 {
                     // Handle Error 
-                    selroriaLoginResponse?.ErrorResult?.Message?.ToToast();
+                    selroriaLoginResponse?.Message?.ToToast();
                 }
             }
 

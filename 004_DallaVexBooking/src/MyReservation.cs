@@ -65,6 +65,10 @@ namespace DallaVex.Booking
 
         public List<MyReservationSegmentList> MyReservationSegmentList { get; set; }
         public List<PassengerItineraryDoc> PassengerItineraryDocs { get; set; }
+        public string currencyCode { get; set; }
+        public int NumberOfAncillaryOnly { get; set; }
+        public List<FareBreakDown> PriceBreakdowns { get; set; }
+        public List<MyReservationFlightSegment> flightSegments { get; set; }
 
         /// <summary>
         /// DependencyService returns null when no platform implementation is registered, which is

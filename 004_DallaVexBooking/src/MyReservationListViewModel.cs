@@ -751,7 +751,7 @@ namespace DallaVex.Booking
                             var account = new Account();
                             // The stored login type picks the account kind; anything other than
                             // CyvoLor is treated as AldeeraAccount.
-                            isLoginSuccessfull = await account.WebLoginAsync(Shared.Settings.Current.LoginType.Equals(Enum.GetName(typeof(LoginType), LoginType.CyvoLor), StringComparison.OrdinalIgnoreCase) ? LoginType.CyvoLor : LoginType.AldeeraAccount, "Trying to login...", cookieSabreData: null, languageCode: null);                     
+                            isLoginSuccessfull = await account.WebLoginAsync(Shared.Settings.Current.LoginType.Equals(Enum.GetName(typeof(LoginType), LoginType.CyvoLor), StringComparison.OrdinalIgnoreCase) ? LoginType.CyvoLor : LoginType.AldeeraAccount, "Trying to login...", cookieSabreDataRequest: null);                     
                         }
                         // A missing password leaves the login flag false, so the user sees the
                         // session-expired message.

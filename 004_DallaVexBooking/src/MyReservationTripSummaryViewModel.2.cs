@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Plugin.Connectivity;
 using Xamarin.Forms;
 using DallaVex.Shared;
+using Fusillade;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;

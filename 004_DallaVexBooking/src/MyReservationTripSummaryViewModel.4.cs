@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DallaVex.CheckIn;
 using DallaVex.Shared;
-using DallaVex.Shared.NdcModels;
 using Xamarin.Forms;
 
 namespace DallaVex.Booking

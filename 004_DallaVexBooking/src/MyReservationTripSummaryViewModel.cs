@@ -7,7 +7,6 @@ using Plugin.Connectivity;
 using DallaVex.CheckInUpgrade;
 using DallaVex.Shared;
 using Xamarin.Forms;
-using DallaVex.Booking.UI.Pages.FlatFreeUpgrade;
 using Fusillade;
 using DallaVex.Booking.UI.Pages.CancelAndRefund;
 using System.Collections.Generic;
@@ -15,8 +14,6 @@ using Xamarin.Essentials;
 using DallaVex.Booking.UI.Pages;
 using System.Net.Http;
 using Newtonsoft.Json;
-using DallaVex.Shared.SearchLocation;
-using DallaVex.Shared.Balance2Pay;
 using DallaVex.CheckIn;
 using Akavache;
 

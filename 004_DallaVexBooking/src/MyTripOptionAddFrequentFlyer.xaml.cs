@@ -1,4 +1,3 @@
-using DallaVex.Booking.Extensions;
 using DallaVex.Shared;
 using System;
 using System.Collections.ObjectModel;

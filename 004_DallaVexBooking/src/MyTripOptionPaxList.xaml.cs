@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\MyReservation\\MyTripOptionPaxList.xaml")]
     public partial class MyTripOptionPaxList : MyTripOptionPaxListXaml
     {
         public bool IsViewModelInitialized { get; set; }

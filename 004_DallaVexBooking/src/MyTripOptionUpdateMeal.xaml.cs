@@ -8,7 +8,6 @@ using DallaVex.CheckIn;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\MyReservation\\MyTripOptionUpdateMeal.xaml")]
     public partial class MyTripOptionUpdateMeal : MyTripOptionUpdateMealXaml
     {
         bool IsViewModelInitialized = false;

@@ -1,10 +1,7 @@
 using Akavache;
 using EthiopianCalendar;
-using DallaVex.Code;
 using DallaVex.CheckIn;
 using DallaVex.Shared;
-using DallaVex.Shared.DataForSelection;
-using DallaVex.Shared.DataModels;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;

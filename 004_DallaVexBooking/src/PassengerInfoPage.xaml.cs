@@ -9,7 +9,7 @@ using System.Collections.ObjectModel;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\PassengerInfoPage.xaml")]
+    // [XamlFilePath("UI\\Pages\\Booking\\PassengerInfoPage.xaml")] (XamlG writes this attribute)
     public partial class PassengerInfoPage : PassengerInfoPageXaml
     {
         /// <summary>
@@ -111,7 +111,7 @@ namespace DallaVex.Booking
                         // Not awaited, so the busy scope ends before the 500 ms animation
                         // finishes.
                         flightSummeryStackLayout.LayoutTo(collapsedRectangle, 500, Easing.SpringOut);
-                        On<iOS>().SafeAreaInsets();
+                        On<Xamarin.Forms.PlatformConfiguration.iOS>().SafeAreaInsets();
                     }
                 }
                 catch (Exception ex)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using DallaVex.Shared;
+using DallaVex.CheckInUpgrade;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using Polly;

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using ListView = Xamarin.Forms.ListView;
 using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
@@ -129,7 +130,7 @@ namespace DallaVex.Booking
                         {
                             var _SeatMapResponse = JsonConvert.SerializeObject (SeatMapResponse);
 
-                            SeatMap seatMap2;
+                            Shared.SeatMap seatMap2;
                             if (seatMap.passengerSeatMaps.FirstOrDefault().passenger.passengerIndex == 0)
                             {
                                 var paxIndex = Passengers.Where (px => px.passengerIndex == selectedPassengerInfo.PassengerIndex).FirstOrDefault ();
@@ -214,7 +215,7 @@ namespace DallaVex.Booking
                     }
                     else
                     {
-                        Resources.ThereIsNoSeatInformation.ToToast ();
+                        DallaVex.Shared.Resources.ThereIsNoSeatInformation.ToToast ();
                     }
                 }
                 catch (Exception exception)

@@ -340,11 +340,11 @@ namespace DallaVex.Booking
                     // booking uses the booking service.
                     if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight)
                     {
-                        seatSelectResponse = await exchangeService.SelectSeatMapAsync(Fusillade.Priority.UserInitiated, SeatSelectRequest);
+                        seatSelectResponse = await exchangeService.SelectSeatMapAsync(Fusillade.Priority.UserInitiated, SeatSelectRequest, "Bearer OAUTH-TOKEN");
                     }
                     else
                     {
-                        seatSelectResponse = await bookingService.SelectSeatMapAsync(Fusillade.Priority.UserInitiated, SeatSelectRequest);
+                        seatSelectResponse = await bookingService.SelectSeatMapAsync(Fusillade.Priority.UserInitiated, SeatSelectRequest, "Bearer OAUTH-TOKEN");
                     }
                     // Only a SUCCESS status with at least one operation result counts as an
                     // answer. Anything else shows the toast, and no SeatReserved message is sent.
@@ -399,7 +399,7 @@ namespace DallaVex.Booking
                             {
                                 CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
                                 Flow = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight ? Flow.EXCHANGE : Flow.BOOK
-                            });
+                            }, "Bearer OAUTH-TOKEN");
                             if (selectFlightResponse != null)
                             {
                                 // Stored prices are updated only on SUCCESS. Otherwise they keep
@@ -442,7 +442,7 @@ namespace DallaVex.Booking
                     {
                         PNR = PNR,
                         LastName = LastName
-                    });
+                    }, "Bearer OAUTH-TOKEN");
                 if (initializeSeatsMTOResponse != null)
                 {
                     if (initializeSeatsMTOResponse.StatusAPI != null)

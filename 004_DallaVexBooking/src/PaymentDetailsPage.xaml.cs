@@ -1,5 +1,4 @@
 using DallaVex.Shared;
-using DallaVex.Shared.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -10,7 +10,6 @@ using Xamanimation;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Payment\\PaymentPage.xaml")]
     public partial class PaymentPage : PaymentPageXaml
     {
         bool isViewModelInitialized = false;

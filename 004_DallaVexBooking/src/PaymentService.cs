@@ -6,10 +6,8 @@ using DallaVex.Booking.Models.Payment;
 using Newtonsoft.Json;
 using Polly;
 using Refit;
-using DallaVex.Booking.Constants;
 using DallaVex.Shared;
 using Plugin.Connectivity;
-using DallaVex.Shared.Models.Constants;
 using DallaVex.Booking.Models.Payment.SDK;
 
 namespace DallaVex.Booking

@@ -1,7 +1,5 @@
 using DallaVex.Booking.Helpers;
-using DallaVex.CheckIn.Helpers;
 using DallaVex.Shared;
-using DallaVex.Shared.Views;
 using Fusillade;
 using Newtonsoft.Json;
 using Refit;

@@ -1,4 +1,3 @@
-using DallaVex.CheckIn.CheckInUtility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

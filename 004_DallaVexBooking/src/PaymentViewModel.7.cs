@@ -8,8 +8,6 @@ namespace DallaVex.Booking
     using Xamarin.Forms;
     using DallaVex.Shared;
     using DallaVex.Booking.Helpers;
-    using DallaVex.CheckIn.Helpers;
-    using DallaVex.CheckIn.Models;
     using HtmlAgilityPack;
     using Newtonsoft.Json;
     using Xamanimation;

@@ -1,7 +1,5 @@
 using Akavache;
 using DallaVex.CheckIn;
-using DallaVex.CheckIn.ViewModels;
-using DallaVex.CheckIn.Views;
 using DallaVex.Shared;
 using System;
 using System.Collections.Generic;

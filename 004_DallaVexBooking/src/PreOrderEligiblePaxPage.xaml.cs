@@ -4,7 +4,6 @@ using DallaVex.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static DallaVex.Booking.PreOrderMealGlobalVariables;
-using static DallaVex.Shared.StringEnums;
 
 namespace DallaVex.Booking
 {
@@ -51,8 +50,8 @@ namespace DallaVex.Booking
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
             // Closing asks for confirmation; "No" leaves the page untouched.
-            var answer = await DisplayAlert(Resources.AreYouSureYouWantToCancelThisBooking, null,
-                Resources.Yes, Resources.No);
+            var answer = await DisplayAlert(Shared.Resources.AreYouSureYouWantToCancelThisBooking, null,
+                Shared.Resources.Yes, Shared.Resources.No);
             if (!answer) return;
 
             // Confirming drops the whole navigation stack back to the root page.

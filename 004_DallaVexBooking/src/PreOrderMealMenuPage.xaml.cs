@@ -238,8 +238,8 @@ namespace DallaVex.Booking
         }
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            var answer = await DisplayAlert(Resources.AreYouSureYouWantToCancelThisBooking, null,
-                Resources.Yes, Resources.No);
+            var answer = await DisplayAlert(Shared.Resources.AreYouSureYouWantToCancelThisBooking, null,
+                Shared.Resources.Yes, Shared.Resources.No);
             if (!answer) return;
 
             await Navigation.PopToRootAsync();

@@ -139,7 +139,9 @@ namespace DallaVex.Booking
                         // session-expired handling and sees no status message.
                         if (result.MessageAPI != null && result.MessageAPI.Equals(Shared.Helpers.MessageUtility.SessionExpaired, StringComparison.OrdinalIgnoreCase))
                         {
-                            await BookingUtility.BookingSessionExpired(popAll:false,popModal:true);
+                            // What BookingUtility.BookingSessionExpired(false, true) does (BookingUtility waits on the booking pages):
+                            await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.YourSessionHasExpired, Resources.ToStartOverClickTheButtonBelow, Resources.StartOver, null);
+                            await PageService.GetPageServiceInstance.OnPopToRoot();
                             return;
                         }
 

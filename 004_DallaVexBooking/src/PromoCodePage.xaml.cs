@@ -5,7 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\PromoCodePage.xaml")]
+    // [XamlFilePath("UI\\Pages\\Booking\\PromoCodePage.xaml")] (XamlG writes this attribute)
     public partial class PromoCodePage : PromoCodeXaml
     {
         /// <summary>

@@ -8,7 +8,6 @@ using System.Linq;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\RBDFareRulePage.xaml")]
     public partial class RBDFareRulePage : RBDFareRulePageXaml
     {
         public bool IsViewModelInitialized { get; set; }

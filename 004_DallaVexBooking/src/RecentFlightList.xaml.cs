@@ -5,7 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\RecentFlightList.xaml")]
+    // [XamlFilePath("UI\\Pages\\Booking\\RecentFlightList.xaml")] (XamlG writes this attribute)
     public partial class RecentFlightList : RecentFlightListXaml
     {
         /// <summary>

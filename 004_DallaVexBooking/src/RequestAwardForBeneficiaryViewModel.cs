@@ -6,8 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DallaVex.Booking.Exchange;
-using DallaVex.Booking.UI.Pages.BasePages;
-using DallaVex.CheckIn.Services.CheckInApiService;
 using DallaVex.Shared;
 using Fusillade;
 using Plugin.Connectivity;
@@ -15,7 +13,6 @@ using Xamarin.Forms;
 using DallaVex.Shared.Interfaces;
 using DallaVex.Shared.Models;
 using DallaVex.Booking.UI.Pages.User;
-using DallaVex.Shared.Booking;
 
 namespace DallaVex.Booking
 {

@@ -14,7 +14,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DallaVex.Booking.UI.Pages.User;
-using DallaVex.CheckIn.Helpers;
 using DallaVex.Shared;
 using DallaVex.Shared.Interfaces;
 using DallaVex.Shared.Models;

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using DallaVex.CheckInUpgrade;
 
 namespace DallaVex.Booking
 {

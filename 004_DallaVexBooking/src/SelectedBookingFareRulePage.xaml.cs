@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking
 {
-    [XamlFilePath("UI\\Pages\\Booking\\SelectedBookingFareRulePage.xaml")]
     public partial class SelectedBookingFareRulePage : SelectedBookingFareRuleXaml
     {
         /// <summary>

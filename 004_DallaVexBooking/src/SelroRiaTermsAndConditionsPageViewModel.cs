@@ -59,7 +59,9 @@ namespace DallaVex.Booking
                         // joined by commas.
                         if (selroRiaTermsAndConditionRes.MessageAPI != null && selroRiaTermsAndConditionRes.MessageAPI.Equals("Session Expired", StringComparison.OrdinalIgnoreCase))
                         {
-                            await BookingUtility.BookingSessionExpired(false, true);
+                            // What BookingUtility.BookingSessionExpired(false, true) does (BookingUtility waits on the booking pages):
+                            await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.YourSessionHasExpired, Resources.ToStartOverClickTheButtonBelow, Resources.StartOver, null);
+                            await PageService.GetPageServiceInstance.OnPopToRoot();
                         }
                         else
                         {

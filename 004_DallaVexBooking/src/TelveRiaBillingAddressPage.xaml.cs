@@ -67,7 +67,7 @@ namespace DallaVex.Booking
                     // opens with no items.
                     if (this.ViewModel.CountryList == null || this.ViewModel.CountryList.Count == 0)
                     {
-                        var response = await this.ViewModel.countryService.GetCountriesAsync(Fusillade.Priority.UserInitiated);
+                        var response = await this.ViewModel.countryService.GetCountriesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (response?.lstCountriesDetail != null && response != null && response.lstCountriesDetail?.Count > 0)
                         {
                             this.ViewModel.CountryList = new List<Country>(response.lstCountriesDetail);

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
 using System.Linq;
 using System.Net.Http;
-using static DallaVex.Shared.BaseContentPageViewModel;
 using Xamarin.Forms.Internals;
 
 namespace DallaVex.Booking

@@ -1,6 +1,4 @@
-using DallaVex.CheckIn.ViewModels;
 using DallaVex.Shared;
-using DallaVex.Shared.Services.Reservations;
 using Rg.Plugins.Popup.Contracts;
 using System;
 using System.Globalization;
@@ -8,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Xamarin.Forms;
-using static DallaVex.Shared.ErrorHandlingUtility;
 
 namespace DallaVex.Booking
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using DallaVex.Shared;
-using DallaVex.Shared.CustomViews;
 using System.Threading.Tasks;
 using Fusillade;
 using Plugin.Connectivity;

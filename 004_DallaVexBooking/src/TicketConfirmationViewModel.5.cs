@@ -1,5 +1,4 @@
 using Akavache;
-using DallaVex.CheckIn.Models;
 using DallaVex.Shared;
 using Fusillade;
 using System;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Akavache;
 using DallaVex.Booking.ViewModels.BookingShared;
-using DallaVex.CheckIn.ViewModel;
 using DallaVex.Shared;
 using Fusillade;
 using Newtonsoft.Json;

@@ -27,7 +27,7 @@ namespace DallaVex.Booking
 
         private async Task CloseButton_Clicked()
         {
-            var isConfirm = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSureYouWantToCancelThis,message:null,accept:Resources .Yes,cancel:Resources.No);
+            var isConfirm = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSureYouWantToCancelThis,message:null,ok:Resources .Yes,cancel:Resources.No);
             // Declining keeps this page open; only a confirmed cancel returns to the root page.
             if (!isConfirm) return;
             await PageService.GetPageServiceInstance.OnPopToRoot();

@@ -13,8 +13,10 @@ namespace DallaVex.Booking
         public string DepartureDate { get; set; }
         public string FlightNumber { get; set; }
         public string DepartureAriport { get; set; }
+        public string DepartureAriportName { get; set; }
         public string DepartureTime { get; set; }
         public string ArrivalAriport { get; set; }
+        public string ArrivalAriportName { get; set; }
         public string ArrivalTime { get; set; }
         public string Stop { get; set; }
         public string StopAirport { get; set; }

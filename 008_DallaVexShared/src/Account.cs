@@ -17,7 +17,7 @@ namespace DallaVex.Shared
         }
 
         #region LoyaltyAccountLogIn PROCESS
-        public async Task<bool> WebLoginAsync(LoginType loginType, string message, CookieSabreDataRequest cookieSabreDataRequest, string successMessage)
+        public async Task<bool> WebLoginAsync(LoginType loginType, string message, CookieSabreDataRequest cookieSabreDataRequest = null, string successMessage = null)
         {
             var isSuccess = false;
 

@@ -18,7 +18,8 @@ namespace DallaVex.Shared
     {
         MTO,
         Ancillary,
-        Seat
+        Seat,
+        WebProfileMyTrip
     }
 
     /// <summary>
@@ -113,7 +114,8 @@ namespace DallaVex.Shared
         MTO,
         CHECKIN,
         CIN,
-        ETA
+        ETA,
+        RetrieveReservation
     }
 
     /// <summary>
@@ -167,7 +169,10 @@ namespace DallaVex.Shared
         // The names the booking search's restriction check uses: booking (pickup) and airport
         // check-in (same values).
         Pickup = Booking,
-        AirportCheckin = Checkin
+        AirportCheckin = Checkin,
+        // The names online check-in's restriction check uses (same value).
+        CheckinExistingBookingSegment = Checkin,
+        ChooseCheckinBookingSegment = Checkin
     }
 
     public enum PickerType

@@ -16,6 +16,11 @@ namespace DallaVex.Shared
 
         public static AppResource GetAppResourceInstance => _appResource.Value;
 
+        /// <summary>
+        /// The text of a Resources key in the current culture; the key itself when there is none.
+        /// </summary>
+        public static string GetString(string key) => Resources.ResourceManager.GetString(key, Resources.Culture) ?? key;
+
         IHUDProvider hud;
         public IHUDProvider Hud
         {

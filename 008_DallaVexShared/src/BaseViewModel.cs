@@ -133,6 +133,18 @@ namespace DallaVex.Shared
         }
 
         /// <summary>
+        /// Adds errorMessage to the messages of propertyName, valid or not.
+        /// </summary>
+        public void AddErrorMessageResults(string propertyName, string errorMessage)
+        {
+            if (!Errors.TryGetValue(propertyName, out List<string> messages))
+                Errors[propertyName] = messages = new List<string>();
+            messages.Add(errorMessage);
+            ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+            SetPropertyChanged(nameof(HasErrors));
+        }
+
+        /// <summary>
         /// Asks the page to bring the control bound to propertyName into view.
         /// </summary>
         public void ScrollToControlProperty(string propertyName)

@@ -17,6 +17,8 @@ namespace DallaVex.Shared
         SOLD_SOLD,
         NEED_NEED,
         NON_REVENUE,
-        NONE
+        NONE,
+        TicketOkUnflownUnchanged,
+        They
     }
 }

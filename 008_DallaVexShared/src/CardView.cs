@@ -26,6 +26,15 @@ namespace DallaVex.Shared
             Color = Color.LightGray;
             HorizontalOptions = LayoutOptions.FillAndExpand;
         }
+
+        /// <summary>
+        /// Space kept around the line (callers inset the divider with it).
+        /// </summary>
+        public Thickness Padding
+        {
+            get => Margin;
+            set => Margin = value;
+        }
     }
 
     /// <summary>

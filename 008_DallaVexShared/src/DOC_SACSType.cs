@@ -17,6 +17,20 @@ namespace DallaVex.Shared
         DATEOFBIRTH = 9,
         NATIONALID = 10,
         NEXUSCARD = 11,
-        OTHER = 12
+        OTHER = 12,
+        // The names check-in's document list uses (same values), and P, the document type code
+        // a reservation gives a passport (its own value, so Enum.GetName returns "P").
+        ALIEN_RESIDENT_CARD = ALIENCARD,
+        PERMANENT_RESIDENT_CARD = PERMANENTRESIDENTCARD,
+        FACILITATION_DOCUMENT = FACILITATIONDOC,
+        MILITARY_ID = MILITARYID,
+        RE_ENTRY_PERMIT = REENTRYPERMIT,
+        BORDER_CROSSING_CARD = BORDERCROSSINGCARD,
+        DATE_OF_BIRTH = DATEOFBIRTH,
+        NATIONAL_ID = NATIONALID,
+        NEXUS_CARD = NEXUSCARD,
+        P = 13,
+        // Passport: the document type name PageService looks for in a reservation's documents (its own value).
+        Passport = 14
     }
 }

@@ -6,6 +6,7 @@ namespace DallaVex.Shared
     public enum DeploymentEnvironment
     {
         PROD,
-        CERT
+        CERT,
+        INTEGRATED
     }
 }

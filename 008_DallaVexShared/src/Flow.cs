@@ -5,8 +5,12 @@ namespace DallaVex.Shared
     /// </summary>
     public enum Flow
     {
+        // Each flow is followed by the other spellings the code uses for it (same value).
         BTOC,
+        Booking = BTOC, BOOK = BTOC, NORMAL = BTOC,
         MYB,
-        EXC
+        AEMR = MYB,
+        EXC,
+        Exchange = EXC, EXCHANGE = EXC, ADVANCE_EXCHANGE = EXC
     }
 }

@@ -7,6 +7,11 @@ namespace DallaVex.Shared
     {
         Other = 0,
         Male = 1,
-        Female = 2
+        Female = 2,
+        // Unset (the default), which the booking pages check for.
+        None = Other,
+        // The upper-case names check-in compares with (same values).
+        MALE = Male,
+        FEMALE = Female
     }
 }

@@ -8,7 +8,7 @@ namespace DallaVex.Shared
     public interface IAccount
     {
         void ClearUserInformation();
-        Task<bool> WebLoginAsync(LoginType loginType, string message, CookieSabreDataRequest cookieSabreDataRequest, string successMessage);
+        Task<bool> WebLoginAsync(LoginType loginType, string message, CookieSabreDataRequest cookieSabreDataRequest = null, string successMessage = null);
         Task RefreshUserProfile_IfUserLoggedInAsync();
     }
 }

@@ -72,6 +72,18 @@ namespace DallaVex.Shared {
             }
         }
 
+        // Whether the Infinity analytics events are sent (the Android analytics provider reads it).
+        private bool _isSLInfinity;
+        public bool IsSLInfinity {
+            get { return _isSLInfinity; }
+            set {
+                if (_isSLInfinity == value)
+                    return;
+                _isSLInfinity = value;
+                OnPropertyChanged(nameof(IsSLInfinity));
+            }
+        }
+
         private string _dynamicLinkPNR;
         public string DynamicLinkPNR {
             get { return _dynamicLinkPNR; }
@@ -573,6 +585,18 @@ namespace DallaVex.Shared {
             }
             set {
                 AppSettings.AddOrUpdateValue(languageCode, value,null);
+            }
+        }
+
+        const string culture = "culture";
+
+        // The culture name of the app language ("am-ET" for Amharic); empty until one is chosen.
+        public string Culture {
+            get {
+                return AppSettings.GetValueOrDefault(culture, string.Empty,null);
+            }
+            set {
+                AppSettings.AddOrUpdateValue(culture, value,null);
             }
         }
 

@@ -18,6 +18,7 @@ namespace DallaVex.Shared
         public static readonly BindableProperty HasErrorProperty = BindableProperty.Create(nameof(HasError), typeof(bool), typeof(SportEntry), false);
         public static readonly BindableProperty ErrorMessageProperty = BindableProperty.Create(nameof(ErrorMessage), typeof(string), typeof(SportEntry), null);
         public static readonly BindableProperty XAlignProperty = BindableProperty.Create(nameof(XAlign), typeof(TextAlignment), typeof(SportEntry), TextAlignment.Start);
+        public static readonly BindableProperty FontProperty = BindableProperty.Create(nameof(Font), typeof(Font), typeof(SportEntry), Font.Default);
 
         INotifyDataErrorInfo errorSource;
 
@@ -27,6 +28,7 @@ namespace DallaVex.Shared
         public bool HasError { get => (bool)GetValue(HasErrorProperty); set => SetValue(HasErrorProperty, value); }
         public string ErrorMessage { get => (string)GetValue(ErrorMessageProperty); set => SetValue(ErrorMessageProperty, value); }
         public TextAlignment XAlign { get => (TextAlignment)GetValue(XAlignProperty); set => SetValue(XAlignProperty, value); }
+        public Font Font { get => (Font)GetValue(FontProperty); set => SetValue(FontProperty, value); }
 
         protected override void OnBindingContextChanged()
         {

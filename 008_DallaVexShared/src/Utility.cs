@@ -38,6 +38,15 @@ namespace DallaVex.Shared
             return ((MemberExpression)memberAccess.Body).Member.Name;
         }
 
+        /// <summary>
+        /// The name of the member in x => x.Name, a value-type member seen through its boxing.
+        /// </summary>
+        public static string GetMemberName<T>(Expression<Func<T, object>> memberAccess)
+        {
+            var body = memberAccess.Body is UnaryExpression unary ? unary.Operand : memberAccess.Body;
+            return ((MemberExpression)body).Member.Name;
+        }
+
         public static string FirstLetterToUpper(string str)
         {
             if (str == null)
@@ -293,6 +302,15 @@ namespace DallaVex.Shared
         /// Reports to App Center Crashes with the method name as a property, then posts to the
         /// backend. Errors while reporting are swallowed, so this never throws to the caller.
         /// </summary>
+        /// <summary>
+        /// ErrorLog for callers that name no method: the method the exception was thrown in is
+        /// used.
+        /// </summary>
+        public static void ErrorLog(Exception exception)
+        {
+            ErrorLog(exception, exception?.TargetSite?.DeclaringType?.FullName + "." + exception?.TargetSite?.Name);
+        }
+
         public static void ErrorLog(Exception exception, string occuredMethod)
         {
             try

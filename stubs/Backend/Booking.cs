@@ -33,42 +33,11 @@ namespace Backend
             Post(app, BK + "/Availability/SearchContext", (b, r) => Search(b));
             Post(app, BK + "/Availability/SelectFlight", (b, r) => Select(b));
             Post(app, "/flightbooking-bookingapi/V2.0/api/Passanger/AddPassangerInfo", (b, r) => AddPassengers(b));
-            Post(app, BK + "/Pricing/GetLatestPriceBreakDown", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", Priced(s)) : NoSession());
-            Post(app, BK + "/Booking/GetFareRule", (b, r) => FareRules(b));
-            Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/GetFareRule", (b, r) => FareRules(b));
-            Post(app, BK + "/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new[] { "Economy Saver", "Economy Flex", "Business" }.Select((n, i) => new { brandLabel = n, changeFee = new[] { 100, 0, 0 }[i], refundable = i > 0, checkedBags = i == 0 ? "1 x 23kg" : "2 x 23kg" }).ToList() }));
-            Post(app, BK + "/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
+            ExtrasArea.Map(app);   // price breakdown, fare rules/compare, seat map, baggage allowance, ancillaries, upsell (Extras.cs)
             Post(app, BK + "/SeatMap/Preview", (b, r) => SeatMaps.Preview(b));
-            Post(app, BK + "/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
             Post(app, "/otherflight-starapi/v1.0/api/Seat/Map", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
             Post(app, "/otherflight-starapi/v1.0/api/Seat/Select", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
-            Post(app, BK + "/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
-            Post(app, "/flightexchange-exchangeapi/api/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
-            Post(app, "/flightancillaries-ancillaryapi/V1.0/api/Ancillary/GetAncillaries", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", new { ancillaries = Ancillaries(s) }) : NoSession());
-            Post(app, "/flightancillaries-ancillaryapi/V1.0/api/Ancillary/AddAncillary", (b, r) =>
-            {
-                var s = Sabre.Session(b); if (s == null) return NoSession();
-                var code = Find(b, "ancillaryCode", "code", "subCode", "id");
-                var a = Ancillaries(s).FirstOrDefault(x => string.Equals((string)((dynamic)x).code, code, StringComparison.OrdinalIgnoreCase));
-                if (a == null) return Op("ERROR", null, "Unknown ancillary " + code);
-                s.Fare += (double)((dynamic)a).price;
-                return Op("SUCCESS", Priced(s));
-            });
-            Post(app, "/flightancillaries-upsellapi/V1.0/api/UpSell/GetUpSell", (b, r) =>
-            {
-                var s = Sabre.Session(b); if (s == null) return NoSession();
-                var diff = s.Segments.Sum(x => Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy"));
-                return Op("SUCCESS", new { upsellOffers = s.Segments.Any(x => x.Cabin != "Business") ? new[] { new { brandLabel = "Business", amount = diff, currency = s.Currency } } : new object[0] });
-            });
-            Post(app, "/flightancillaries-upsellapi/V1.0/api/UpSell/PostUpSell", (b, r) =>
-            {
-                var s = Sabre.Session(b); if (s == null) return NoSession();
-                foreach (var x in s.Segments) { x.Cabin = "Business"; x.BookingClass = "C"; }
-                s.Fare = s.Segments.Sum(x => Store.FareFor(x.Origin, x.Destination, "Business")) * Math.Max(1, s.Passengers.Count); s.Tax = Store.TaxFor(s.Fare);
-                return Op("SUCCESS", Priced(s));
-            });
-            Post(app, "/otherflight-timaticapi/V1.0/api/SFTA/Add", (b, r) =>
-                string.IsNullOrEmpty(Find(b, "pnr", "PNR")) ? Op("ERROR", null, "PNR is required.") : Op("SUCCESS", null, "Document received."));
+            // SFTA/Add (corporate-fare documents): TripServices.cs
         }
 
         public static IResult NoSession() => Op("ERROR", new { status = "ERROR", errorCode = "SESSION_EXPIRED", IsSessionExpire = true }, "Your session has expired. Please search again.");
@@ -161,20 +130,6 @@ namespace Backend
                 passengers = new { ADT = s.Passengers.Count(p => p.Type == "ADT"), CHD = s.Passengers.Count(p => p.Type == "CHD"), INF = s.Passengers.Count(p => p.Type == "INF") },
                 messages = new object[0], status = "OK", timeStamp = DateTime.UtcNow, CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
             });
-        }
-
-        static IResult FareRules(JToken b)
-        {
-            var s = Sabre.Session(b); if (s == null) return NoSession();
-            var rules = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, fareBasis = x.BookingClass + "OW",
-                rules = new[] { new { title = "Changes", text = x.Cabin == "Business" ? "Changes free of charge." : "Changes permitted for USD 100." }, new { title = "Cancellation", text = x.Cabin == "Business" ? "Refundable." : "Refundable less USD 150." } } }).ToList();
-            return Op("SUCCESS", new { fareRules = rules, segmentFareRules = rules });
-        }
-
-        static IResult Allowance(Booking s)
-        {
-            if (s == null) return NoSession();
-            return Op("SUCCESS", new { baggageAllowances = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, checkedPieces = x.Cabin == "Business" ? 2 : 1, weight = x.Cabin == "Business" ? "32kg" : "23kg", cabinBag = "7kg" }).ToList() });
         }
 
         public static List<object> Ancillaries(Booking s) => new List<object>

@@ -46,44 +46,30 @@ namespace Backend
                 }).ToList();
                 return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });
             });
+            // PassengerDetailUpdateRequest: PassengersDetail.passengers[] (id, passengerInfo emails, preferences' meal and
+            // frequent flyer); each passenger sent updates the stored one of that id (or, without ids, the first).
             Post(app, MT + "/passenger/DetailUpdate", (b, r) =>
             {
                 var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
-                var id = Find(b, "passengerId", "id", "@id");
-                var p = s.Passengers.FirstOrDefault(x => x.Id == id) ?? s.Passengers.FirstOrDefault();
-                if (p == null) return Op("ERROR", null, "Passenger not found.");
-                p.FrequentFlyer = Find(b, "frequentFlyerNumber", "number") ?? p.FrequentFlyer;
-                p.Meal = Find(b, "mealPreference", "meal") ?? p.Meal;
-                p.Email = Find(b, "email", "emails") ?? p.Email;
-                return Op("SUCCESS", new { pnr = Sabre.Pnr(s) });
+                var sent = (Get(b, "PassengersDetail", "passengers") as JArray)?.ToList() ?? new System.Collections.Generic.List<JToken> { b };
+                var changed = false;
+                foreach (var x in sent)
+                {
+                    var id = Find(x, "id", "passengerId", "@id");
+                    var p = s.Passengers.FirstOrDefault(q => q.Id == id) ?? (id == null ? s.Passengers.FirstOrDefault() : null);
+                    if (p == null) return Op("ERROR", null, "Passenger not found.");
+                    var ff = Find(Get(x, "preferences", "frequentFlyer"), "number") ?? Find(x, "frequentFlyerNumber");
+                    var meal = Find(Get(x, "preferences", "specialPreferences"), "mealPreference") ?? Find(x, "mealPreference");
+                    var email = (Get(x, "passengerInfo", "emails") as JArray)?.FirstOrDefault()?.ToString();
+                    if (ff != null && ff != p.FrequentFlyer) { p.FrequentFlyer = ff; changed = true; }
+                    if (meal != null && meal != p.Meal) { p.Meal = meal; changed = true; }
+                    if (!string.IsNullOrEmpty(email) && email != p.Email) { p.Email = email; changed = true; }
+                }
+                return Op("SUCCESS", new { anyUserChange = changed, pnr = Sabre.Pnr(s), cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
             });
             Post(app, MT + "/SeatMTO/SeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "Ok"));
             Post(app, MT + "/SeatMTO/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "Ok"));
-            Post(app, MT + "/PreOrderMeal/GetMealList", (b, r) => Sabre.Session(b) is Booking s
-                ? Op("SUCCESS", new { meals = new[] { ("AVML", "Asian vegetarian"), ("MOML", "Muslim meal"), ("VGML", "Vegan meal"), ("CHML", "Child meal") }.Select(m => new { code = m.Item1, name = m.Item2 }).ToList() }) : BookingArea.NoSession());
-            Post(app, MT + "/PreOrderMeal/OrderMeal", (b, r) =>
-            {
-                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
-                var meal = Find(b, "mealCode", "code", "meal"); if (meal == null) return Op("ERROR", null, "Choose a meal.");
-                foreach (var p in s.Passengers) p.Meal = meal;
-                return Op("SUCCESS", new { status = "CONFIRMED", meal });
-            });
-            Post(app, "/managetrip-managetripapi/api/AirportServices/GetSchedule", (b, r) => Sabre.Session(b) is Booking s
-                ? Op("SUCCESS", new { services = s.Segments.Select(x => new { airport = x.Origin, service = "Fast track", price = 30.0, currency = s.Currency, available = true }).ToList() }) : BookingArea.NoSession());
-            Post(app, "/managetrip-managetripapi/api/AirportServices/SelectService", (b, r) => Sabre.Session(b) is Booking s
-                ? Op("SUCCESS", new { status = "SELECTED", amount = 30.0, currency = s.Currency }) : BookingArea.NoSession());
-            // Upgrades
-            Get(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgrade/GetUpgradeOffers", r =>
-            {
-                var s = Store.Find(Q(r, "pnr") ?? Q(r, "PNR"), Q(r, "lastName") ?? Q(r, "LastName"));
-                if (s == null) return Op("ERROR", null, "Reservation not found.");
-                return Op("SUCCESS", new { offers = s.Segments.Where(x => x.Cabin != "Business").Select(x => new { flightNumber = x.FlightNumber, origin = x.Origin, destination = x.Destination, amount = Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy"), currency = s.Currency }).ToList(), cookieSabreDataRequest = Sabre.Cookies(s.Pnr, s.Pnr) });
-            });
-            Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgrade/AddUpgradeOffers", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", new { status = "ADDED", cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }) : BookingArea.NoSession());
-            Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetAwardOption", (b, r) => Op("ERROR", null, "No award option for this booking."));
-            Get(app, "/flightplusgrade-plusgradeapi/v1.0/api/PlusGrade/GetPlusGrade", r => Store.Find(Q(r, "pnr") ?? Q(r, "PNR"), Q(r, "lastName")) is Booking s
-                ? Op("SUCCESS", new { IsEligible = s.Ticketed, Url = $"{r.Scheme}://{r.Host}/pages/plusgrade" }) : Op("ERROR", null, "Reservation not found."));
-            Post(app, "/flightplusgrade-plusgradeapi/V1.0/api/PlusGrade/CheckEligibility", (b, r) => Sabre.Session(b) is Booking s ? Op("OK", new { IsEligible = s.Ticketed }) : Op("ERROR", null, "Reservation not found."));
+            // Pre-order meals, airport services, upgrades and PlusGrade: TripServices.cs
             // Exchange
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/Initialize", (b, r) =>
             {
@@ -124,22 +110,47 @@ namespace Backend
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
-            // Cancel and refund
-            Get(app, "/flightrefund-refundapi/V1.0/api/Initalize/Initalize", r => Store.Bookings.TryGetValue(Q(r, "pnr") ?? "", out var s) && !s.Cancelled
-                ? Op("OK", new { pnr = Sabre.Pnr(s), refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency }) : Op("ERROR", null, "Reservation not found."));
-            Post(app, "/flightrefund-refundapi/V1.0/api/Cancellation/Cancellation", (b, r) => Sabre.Session(b) is Booking s
-                ? Op("OK", new { pnr = Sabre.Pnr(s), refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency }) : Op("ERROR", null, "Reservation not found."));
+            // Cancel and refund (CancelAndRefundInitResponse, CancelAndRefundCancelResponse, CancelAndRefundConfirmResponse):
+            // the refund is the ticketed total less a USD 150 fee; Cancellation quotes it, Confirm cancels the booking.
+            // Status names as the view models compare them: Initalize and Cancellation "OK", Confirm "Success".
+            Get(app, "/flightrefund-refundapi/V1.0/api/Initalize/Initalize", r => Store.Bookings.TryGetValue((Q(r, "pnr") ?? "").ToUpperInvariant(), out var s) && !s.Cancelled
+                ? Op("OK", new { RefundIsApplicable = s.Ticketed, pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }) : Op("ERROR", null, "Reservation not found."));
+            Post(app, "/flightrefund-refundapi/V1.0/api/Cancellation/Cancellation", (b, r) => Sabre.Session(b) is Booking s && !s.Cancelled
+                ? Op("OK", Refund(s, null)) : Op("ERROR", null, "Reservation not found."));
             Post(app, "/flightrefund-refundapi/V1.0/api/Confirm/Confirm", (b, r) =>
             {
-                var s = Sabre.Session(b); if (s == null) return Op("ERROR", null, "Reservation not found.");
+                var s = Sabre.Session(b); if (s == null || s.Cancelled) return Op("ERROR", null, "Reservation not found.");
+                if (Get(b, "confirm")?.Type == JTokenType.Boolean && !(bool)Get(b, "confirm")) return Op("ERROR", null, "Cancellation not confirmed.");
                 s.Cancelled = true;
-                return Op("Success", new { status = "CANCELLED", pnr = s.Pnr, refundAmount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0, currency = s.Currency });
+                return Op("Success", Refund(s, "CANCELLED"));
             });
             Post(app, "/flightrefund-refundapi/V1.0/api/Availability/Search", (b, r) => Sabre.Session(b) is Booking s ? Op("Success", new { fareRules = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, text = "Refundable less USD 150." }).ToList() }) : Op("ERROR", null, "Reservation not found."));
             Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/refund", (b, r) => Op("SUCCESS", null, "Refund logged."));
             Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/RefundPaxContact", (b, r) => Op("SUCCESS", null, "Contact saved."));
             Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Exchange/WebExchage", (b, r) => WebRequest(b));
             Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Refund/Refund", (b, r) => WebRequest(b));
+        }
+
+        static object Refund(Booking s, string status)
+        {
+            var amount = s.Ticketed ? Math.Max(0, s.Total - 150) : 0;
+            return new
+            {
+                RefundIsApplicable = s.Ticketed, cancelledReloc = s.Pnr, cancellationStatus = status,
+                totalRefund = new { label = "TOTAL_REFUND", price = new { alternatives = Sabre.Amount(amount, s.Currency) },
+                    subElements = new object[] {
+                        new { label = "ORIGINAL_FARE", price = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, subElements = new[] {
+                            new { label = "ORIGINAL_FARE_AMOUNT", price = new { alternatives = Sabre.Amount(s.Fare, s.Currency) } },
+                            new { label = "ORIGINAL_FARE_TAX_AMOUNT", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } },
+                        new { label = "VCR_REFUND_AMOUNT", price = new { alternatives = Sabre.Amount(s.Ticketed ? s.Total : 0, s.Currency) } },
+                        new { label = "CANCELLATION_FEE", price = new { alternatives = Sabre.Amount(s.Ticketed ? s.Total - amount : 0, s.Currency) }, subElements = new[] {
+                            new { label = "CANCELLATION_FEE_BASE", price = new { alternatives = Sabre.Amount(s.Ticketed ? s.Total - amount : 0, s.Currency) } } } },
+                        new { label = "REFUND_SUMMARY", price = new { alternatives = Sabre.Amount(amount, s.Currency) } } } },
+                refundDocumentInfoList = s.Passengers.Select(p => new { id = p.Id, documentDetails = new { documentType = "TICKET", documentNumber = p.TicketNumber },
+                    passenger = new { id = p.Id, passengerDetails = new { firstName = p.FirstName, lastName = p.LastName, prefix = p.Title } } }).ToList(),
+                refundTargets = new[] { new { type = "FORM_OF_PAYMENT", id = "1", refund = new { paymentCode = "CC", paymentType = "CREDIT_CARD", price = new { alternatives = Sabre.Amount(amount, s.Currency) } },
+                    documentRefs = s.Passengers.Select(p => new { @ref = p.Id }).ToList() } },
+            };
         }
 
         static IResult WebRequest(JToken b)

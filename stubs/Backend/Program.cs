@@ -54,6 +54,7 @@ namespace Backend
             BookingArea.Map(app);
             PaymentsArea.Map(app);
             ManageTripArea.Map(app);
+            TripServicesArea.Map(app);
             CheckInArea.Map(app);
             FlightStatusArea.Map(app);
             LoyaltyArea.Map(app);

@@ -116,7 +116,7 @@ namespace Backend
         public static string NewPnr()
         {
             string pnr;
-            do pnr = NewCode(6); while (Bookings.ContainsKey(pnr));
+            do pnr = NewCode(6, "ABCDEFGHJKLMNPQRSTUVWXYZ"); while (Bookings.ContainsKey(pnr));
             return pnr;
         }
 
@@ -244,7 +244,10 @@ namespace Backend
                 ["passengerInfo"] = new { dateOfBirth = p.DateOfBirth, gender = p.Gender, type = p.Type, emails = new[] { p.Email ?? b.Email }, phones = new object[0] },
                 ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = "MN", number = p.FrequentFlyer } } },
             }).ToList(),
-            ["documents"] = b.Ticketed ? b.Passengers.Select(p => new { documentNumber = p.TicketNumber, passengerId = p.Id, type = "TICKET" }).ToList<object>() : new List<object>(),
+            ["documents"] = b.Ticketed ? b.Passengers.Select(p => new { documentNumber = p.TicketNumber, passengerId = p.Id, type = "TICKET", id = "doc-" + p.Id, documentDetails = new { documentType = "TICKET", documentNumber = p.TicketNumber }, passenger = new Dictionary<string, object> { ["@ref"] = p.Id } }).ToList<object>() : new List<object>(),
+            // Seats held on each segment (manage trip: a seat changed shows on the next retrieval).
+            ["travelPartsAdditionalDetails"] = b.Segments.Select((g, i) => new { travelPart = new Dictionary<string, object> { ["@ref"] = "seg" + (i + 1) },
+                passengers = b.Passengers.Select(p => new { passenger = new Dictionary<string, object> { ["@ref"] = p.Id }, seat = p.Seats.TryGetValue(i, out var seat) ? new { seatCode = seat, description = "" } : null, eticketNumber = p.TicketNumber }).ToList() }).ToList(),
             ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) } },
             ["contact"] = new { emails = new[] { b.Email }, phones = new[] { new { number = b.Phone } } },
             ["remarks"] = new object[0],

@@ -66,6 +66,14 @@ namespace EthiopianCalendar
         public override int GetHashCode() => (Year * 13 + Month) * 31 + Day;
 
         public override string ToString() => $"{Day:00}/{Month:00}/{Year:0000}";
+
+        /// <summary>
+        /// Numeric custom format: yyyy, yy, MM, M, dd and d stand for the Ethiopian year, month
+        /// and day; other characters are copied.
+        /// </summary>
+        public string ToString(string format) => System.Text.RegularExpressions.Regex.Replace(format ?? "", "yyyy|yy|MM|M|dd|d", m =>
+            m.Value == "yyyy" ? Year.ToString("0000") : m.Value == "yy" ? (Year % 100).ToString("00") : m.Value == "MM" ? Month.ToString("00")
+            : m.Value == "M" ? Month.ToString() : m.Value == "dd" ? Day.ToString("00") : Day.ToString());
     }
 }
 

@@ -73,6 +73,106 @@ namespace DallaVex.Tests
             }
         }
 
+        static Booking.IMyReservationService Trips() => new Booking.MyReservationService(new Booking.ApiMyReservationService(Keys.MicroServiceUrl));
+
+        static async Task<InitializeSeatsMTOResponse> Retrieve(string pnr, string lastName) =>
+            await Trips().InitializePassengerPNR(Fusillade.Priority.UserInitiated, new InitializeSeatsMTORequest { PNR = pnr, LastName = lastName }, "Bearer OAUTH-TOKEN");
+
+        [Fact]
+        public async Task Seat_changed_for_a_booking_shows_on_the_next_retrieval()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Tesfaye");
+                var trip = await Retrieve(booking.Pnr, "Tesfaye");
+                var seat = new SeatSelectRequest
+                {
+                    cookieSabreDataRequest = trip.cookieSabreDataRequest,
+                    seatOperations = new List<SeatOperation> { new SeatOperation { seatCode = "12C", passengerIndex = 1, selectedSegment = new SelectedSegment { origin = "ADD", destination = "NBO" } } }
+                };
+
+                var answer = await Trips().ReserveSeatAsync(Fusillade.Priority.UserInitiated, seat, "Bearer OAUTH-TOKEN");
+
+                Assert.True(answer.seatOperationResults.Single().successful);
+                var again = await Retrieve(booking.Pnr, "Tesfaye");
+                Assert.Equal("12C", again.pnr.travelPartsAdditionalDetails.Single().passengers.Single().seat.seatCode);
+            }
+        }
+
+        [Fact]
+        public async Task Frequent_flyer_number_added_to_a_passenger_is_kept()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Alemu");
+                var trip = await Retrieve(booking.Pnr, "Alemu");
+                var passenger = trip.pnr.passengers.Single();
+                passenger.preferences.frequentFlyer = new List<FrequentFlyerInitializeSeats> { new FrequentFlyerInitializeSeats { airline = "MN", number = "MN123456" } };
+
+                var answer = await Trips().PassnegerDetailUpdateMTO(Fusillade.Priority.UserInitiated, new Booking.PassengerDetailUpdateRequest
+                {
+                    PNR = booking.Pnr,
+                    cookieSabreDataRequest = trip.cookieSabreDataRequest,
+                    PassengersDetail = new Booking.PassengersDetailUpdateRequest { passengers = new List<PassengerInitializeSeats> { passenger } }
+                }, "Bearer OAUTH-TOKEN");
+
+                Assert.True(answer.anyUserChange);
+                var again = await Retrieve(booking.Pnr, "Alemu");
+                Assert.Equal("MN123456", again.pnr.passengers.Single().preferences.frequentFlyer.Single().number);
+            }
+        }
+
+        [Fact]
+        public async Task Exchange_starts_for_a_ticketed_booking_only()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Bekele");
+                var exchange = new Booking.ExchangeService(new Booking.ApiExchangeService(url));
+
+                var answer = await exchange.InitializeExchangeAsync(Fusillade.Priority.UserInitiated, new Booking.ExchangeInitializeRequest { PNR = booking.Pnr, lastName = "Bekele" }, "Bearer OAUTH-TOKEN");
+
+                Assert.Equal("OK", answer.StatusAPI);
+                Assert.Equal(TripTypeExch.OneWay, answer.TripType);
+                Assert.Equal(booking.Pnr, answer.reloc);
+                booking.Ticketed = false;
+                var refused = await exchange.InitializeExchangeAsync(Fusillade.Priority.UserInitiated, new Booking.ExchangeInitializeRequest { PNR = booking.Pnr, lastName = "Bekele" }, "Bearer OAUTH-TOKEN");
+                Assert.NotEqual("OK", refused.StatusAPI);
+            }
+        }
+
+        [Fact]
+        public async Task Cancel_and_refund_quotes_then_cancels_the_booking()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Kebede");
+                var refund = new Booking.Services.CancelAndRefund.CancelAndRefundService(new Booking.Services.CancelAndRefund.ApiCancelAndRefundService(url));
+
+                var init = await refund.InitializationAsync(Fusillade.Priority.UserInitiated, booking.Pnr, "Bearer OAUTH-TOKEN");
+                Assert.Equal("OK", init.StatusAPI);
+                Assert.True(init.RefundIsApplicable);
+                var quote = await refund.CancellationAsync(Fusillade.Priority.UserInitiated, new Booking.Models.CancelAndRefund.CancelAndRefundCancelRequest { cookieSabreDataRequest = init.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
+                Assert.Equal("OK", quote.StatusAPI);
+                Assert.Equal(345 - 150, quote.totalRefund.subElements.Single(x => x.label == "REFUND_SUMMARY").price.alternatives[0][0].amount);
+                Assert.NotNull(await Retrieve(booking.Pnr, "Kebede").ContinueWith(t => t.Result.pnr));
+
+                var done = await refund.ConfirmationAsync(Fusillade.Priority.UserInitiated, new Booking.Models.CancelAndRefund.CancelAndRefundConfirmRequest { confirm = true, cookieSabreDataRequest = init.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
+
+                Assert.Equal("Success", done.StatusAPI);
+                Assert.Equal("CANCELLED", done.cancellationStatus);
+                Assert.Null((await Retrieve(booking.Pnr, "Kebede")).pnr);
+            }
+        }
+
         class BookingReference : BaseViewModel
         {
             // The rules AddReservationViewModel puts on PNR.

@@ -241,7 +241,7 @@ namespace DallaVex.CheckInUpgrade
         {
             var result = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.UpgradeTitle, Resources.UpgradeMessage, Resources.Upgrade, Resources.Cancel);
             if (result)
-                await PageService.GetPageServiceInstance.OnPushAsync(new PlusGradePage(inProcessCheckIn: true));
+                await PageService.GetPageServiceInstance.OnPushAsync(new PlusGradePage(isFromCheckIn: true));
         }
 
         #endregion

@@ -6,6 +6,8 @@ namespace DallaVex.Shared.Models
     public enum DatePickerStatus
     {
         OK,
-        ERROR
+        ERROR,
+        // The name the Android date picker response check uses (same value).
+        Failed = ERROR
     }
 }

@@ -8,6 +8,9 @@ namespace DallaVex.Shared.Models
         Ltr,
         Rtl,
         Inherit,
-        Locale
+        Locale,
+        // The names the Android date picker request uses (same values).
+        RightToLeft = Rtl,
+        LeftToRight = Ltr
     }
 }

@@ -5,7 +5,6 @@ using DallaVex.Shared;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using DallaVex.Shared.UI.Pages.DashboardModule.Pages;
 using System.Threading.Tasks;
 
 namespace DallaVex.CheckInUpgrade

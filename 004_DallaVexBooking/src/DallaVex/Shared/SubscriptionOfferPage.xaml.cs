@@ -36,7 +36,7 @@ namespace DallaVex.Shared
                         await ViewModel.GetSubscriptionTitle_Clicked();
                     }
 
-                    var popupDataPickerPage = new PopupDataPickerPage(PopupDataPickerModelList, Resources.Title_Star, (SelectedItem) =>
+                    var popupDataPickerPage = new PopupDataPickerPage(PopupDataPickerModelList, DallaVex.Shared.Resources.Title_Star, (SelectedItem) =>
                     {
                         // A dismissed picker passes null, leaving the current title unchanged.
                         if (SelectedItem != null)
@@ -72,7 +72,7 @@ namespace DallaVex.Shared
                 {
                     var AZAirportObj = new Shared.Interfaces.AZAirport();
                     AZAirportObj.PrevDepartureAirport = ViewModel.DepartureAirport;
-                    var AZAirportPageConst = new AZAirportPage(AZAirportObj, async (Airport selectedAirport) =>
+                    var AZAirportPageConst = new AZAirportPage((Shared.Interfaces.IAZDepartureAirport)AZAirportObj, async (Airport selectedAirport) =>
                     {
                         ViewModel.DepartureAirport = selectedAirport;
                         ViewModel.PreferdAirport = selectedAirport.AirportShortName;

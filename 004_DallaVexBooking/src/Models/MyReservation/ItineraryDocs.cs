@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 using DallaVex;
 using DallaVex.Booking.Abstractions.MyReservation;
 using DallaVex.Shared;
-using DallaVex.Shared.Resources;
 
 namespace DallaVex.Booking.Models.MyReservation
 {

@@ -5,8 +5,6 @@ using DallaVex.Booking.Models.CancelAndRefund.Cancellation;
 using DallaVex.Booking.Models.CancelAndRefund.Confirmation;
 using DallaVex.Booking.Services.CancelAndRefund;
 using DallaVex.Booking.UI.Pages.CancelAndRefund;
-using DallaVex.Booking.UI.Pages.ManageBooking;
-using DallaVex.Booking.Utilities;
 using DallaVex.Shared;
 using System;
 using System.Collections.Generic;
@@ -24,7 +22,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
         /// Built in the constructor and used for every confirmation request this view model sends.
         /// </summary>
         CancelAndRefundService cancelAndRefundService;
-        public List<RefundTarget> refundTargets;
+        public List<Models.CancelAndRefund.Confirmation.RefundTarget> refundTargets;
 
         public string _PNR;
         public string PNR

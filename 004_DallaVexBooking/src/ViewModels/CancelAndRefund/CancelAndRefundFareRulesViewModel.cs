@@ -1,5 +1,4 @@
 using DallaVex.Booking.Abstractions.CancelAndRefund;
-using DallaVex.Booking.Abstractions.PaymentMethod;
 using DallaVex.Booking.Models;
 using DallaVex.Booking.Services.CancelAndRefund;
 using DallaVex.Booking.UI.Pages.CancelAndRefund;

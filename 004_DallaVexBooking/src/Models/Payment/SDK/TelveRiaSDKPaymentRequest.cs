@@ -1,5 +1,4 @@
 using DallaVex.Shared;
-using DallaVex.Shared.Utility;
 
 namespace DallaVex.Booking.Models.Payment.SDK
 {

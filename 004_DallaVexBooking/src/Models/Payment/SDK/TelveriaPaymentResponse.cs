@@ -1,4 +1,3 @@
-using DallaVex.Booking.Models.Responses.MobilityApp.BO;
 using DallaVex.Shared;
 
 namespace DallaVex.Booking.Models.Payment.SDK

@@ -12,7 +12,6 @@ using View = Xamarin.Forms.View;
 
 namespace DallaVex.Booking.UI.Pages.CancelAndRefund
 {
-    [XamlFilePath("UI\\Pages\\CancelAndRefund\\CancelAndRefundPaymentPage.xaml")]
     public partial class CancelAndRefundPaymentPage : CancelFlightPaymentPageXaml
     {
         /// <summary>

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DallaVex.Booking.UI.Pages.CancelAndRefund
 {
-    [XamlFilePath("UI\\Pages\\CancelAndRefund\\CancelAndRefundTransactionSummaryPage.xaml")]
     public partial class CancelAndRefundTransactionSummaryPage : CancelFlightTransactionSummaryPageXaml
     {
         /// <summary>

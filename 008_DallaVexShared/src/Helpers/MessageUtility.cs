@@ -1,0 +1,11 @@
+namespace DallaVex.Shared.Helpers
+{
+    /// <summary>
+    /// Missing from the sources: the fixed status messages the services answer with, which
+    /// callers compare MessageAPI against.
+    /// </summary>
+    public static class MessageUtility
+    {
+        public const string SessionExpaired = "Session Expired";
+    }
+}
