@@ -10,7 +10,9 @@ namespace DallaVex
     public enum AppPlatform
     {
         Android = 1,
-        IOS = 2
+        IOS = 2,
+        // Other spellings the payment code uses (same values).
+        ANDROID = Android, Ios = IOS, iOS = IOS
     }
 
     [Headers("Accept: application/json")]

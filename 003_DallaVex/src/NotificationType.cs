@@ -14,6 +14,16 @@ namespace DallaVex
         Mile,
         Flight,
         CustomEvent,
-        FrequentTraveller
+        FrequentTraveller,
+        // The "type" extras a push notification carries (UrbanAirshipReceiver compares their names).
+        BoardingNotification,
+        CheckInClosedNotification,
+        PaymentInstructionNotification,
+        PaymentReminderNotification,
+        TicketingNotification,
+        MilesNotification,
+        FlightInformationChangeNotification,
+        OtherNotification,
+        mPointGoPartnerSyncRequestNotification
     }
 }

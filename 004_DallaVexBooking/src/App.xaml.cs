@@ -1,4 +1,5 @@
 using DallaVex.Booking;
+using DallaVex.Shared;
 using Xamarin.Forms;
 
 namespace DallaVex
@@ -19,6 +20,7 @@ namespace DallaVex
         {
             InitializeComponent();
             _instance = this;
+            DependencyService.RegisterSingleton<IPageService>(new PageServiceHandler());
             MainPage = new SelroriaHomePage();
         }
 

@@ -19,6 +19,10 @@ namespace DallaVex.Booking
         SCHEDULE_CHANGE = (8),
         SOLD_SOLD = (9),
         NEED_NEED = (10),
-        NON_REVENUE = (11)
+        NON_REVENUE = (11),
+        // Other spellings the payment code uses (same values).
+        Confirmed = CONFIRMED, UpcomingConfirmed = CONFIRMED,
+        // The status my trips gives a stored reservation that has none.
+        They = (12)
     }
 }

@@ -15,7 +15,7 @@ namespace DallaVex.Booking
             ViewModel.DepartureAirportFullName = departureAirport;
             ViewModel.IsFromHomePage = isFromHomePage;
             ViewModel.IsFromMonthPage = !isFromHomePage;
-            SetBinding(TitleProperty, nameof(FiltersPageViewModel.FilterPageTitle));
+            SetBinding(TitleProperty, new Binding(nameof(FiltersPageViewModel.FilterPageTitle)));
 
             var airport = new Button();
             airport.SetBinding(Button.TextProperty, nameof(FiltersPageViewModel.DepartureAirportFullName));

@@ -139,7 +139,7 @@ namespace DallaVex.Booking
         {
             try
             {
-                AirportsResponse AirportResponse = await ((IAirportService)new AirportService(new ApiService(Keys.MicroServiceUrl))).GetAllAirportsAsync();
+                AirportsResponse AirportResponse = await ((IAirportService)new AirportService(new ApiService(Keys.MicroServiceUrl))).GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
                 FlatFreeUpgradeList = new ObservableCollection<FlatFreeUpgradeItem>();
                 // Tracks travel parts already listed, so duplicate successful results for the same
@@ -386,7 +386,7 @@ namespace DallaVex.Booking
                                             // This is a booking which has upgrade payment and the PNR is not yet ticketed. So we will show PNBL up message page.
                                             if (purchaseResponse.pnr != null && purchaseResponse.pnr.IsTicketed)
                                             {
-                                                var ticketConfirmationPage = new TicketConfirmationPage(null, isTicketed: false, isTicketedInitialy: false, true, true, false);
+                                                var ticketConfirmationPage = new TicketConfirmationPage(null, false, false, true, true, false);
                                                 ticketConfirmationPage.BarBackgroundColor = Color.White;
                                                 await PageService.GetPageServiceInstance.OnPushAsync(ticketConfirmationPage);
                                             }

@@ -375,7 +375,7 @@ namespace DallaVex.Booking
 
                 // The phone code list is loaded before the contact fields, because matching
                 // CountryCodeObj needs it.
-                var countryPhoneCodeList = await countryPhoneCodeService.GetCountryPhoneCodeAsync();
+                var countryPhoneCodeList = await countryPhoneCodeService.GetCountryPhoneCodeAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                 if (countryPhoneCodeList != null)
                 {
                     CountryCodeList = new List<CountryPhoneCode>(countryPhoneCodeList.lstCountriesPhoneCode);
@@ -503,7 +503,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task PrepareCountryList()
         {
-            var countryPhoneCodeList = await countryPhoneCodeService.GetCountryPhoneCodeAsync();
+            var countryPhoneCodeList = await countryPhoneCodeService.GetCountryPhoneCodeAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
             if (countryPhoneCodeList != null)
             {
                 CountryCodeList = new List<CountryPhoneCode>(countryPhoneCodeList.lstCountriesPhoneCode);
@@ -746,14 +746,14 @@ namespace DallaVex.Booking
                         // it came from.
                         if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight)
                         {
-                            floCashOrderResponse = await paymentService.FloCashPurchaseExchange(Priority.UserInitiated, floCashPurchaseRequest);
+                            floCashOrderResponse = await paymentService.FloCashPurchaseExchange(Priority.UserInitiated, floCashPurchaseRequest, "Bearer OAUTH-TOKEN");
                         }
                         else if (IsFromMyReservation)
                         {
                             // Only the reservation-payment path sends the existing PNR. For the
                             // other two paths the server returns the new one.
                             floCashPurchaseRequest.PNR = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
-                            floCashOrderResponse = await paymentService.FloCashPurchaseBNPLAsync(Priority.UserInitiated, floCashPurchaseRequest);
+                            floCashOrderResponse = await paymentService.FloCashPurchaseBNPLAsync(Priority.UserInitiated, floCashPurchaseRequest, "Bearer OAUTH-TOKEN");
                         }
                         else
                         {
@@ -761,7 +761,7 @@ namespace DallaVex.Booking
                             {
                                 SabreCookies = SabreCookieGlobalVariables.SabreCookies,
                             };
-                            floCashOrderResponse = await paymentService.SubmitFlowCashPaymentDetailAsync(Priority.UserInitiated, floCashPurchaseRequest);
+                            floCashOrderResponse = await paymentService.SubmitFlowCashPaymentDetailAsync(Priority.UserInitiated, floCashPurchaseRequest, "Bearer OAUTH-TOKEN");
                         }
                         #endregion
 

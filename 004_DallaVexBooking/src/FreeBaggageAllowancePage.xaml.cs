@@ -21,7 +21,7 @@ namespace DallaVex.Booking
             InitializeComponent();
             // A null title falls back to the localized baggage allowance caption; an empty string
             // is kept as given.
-            Title = title != null ? title : Resources.BaggageAllowance;
+            Title = title != null ? title : DallaVex.Shared.Resources.BaggageAllowance;
 
             // All is used only for its side effect of setting the flag on each passenger, and
             // since the lambda returns true it visits every item.

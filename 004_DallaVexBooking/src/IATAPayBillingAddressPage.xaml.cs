@@ -44,7 +44,7 @@ namespace DallaVex.Booking
                         popupDataPickerModels.Add(new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value, NameEN = item.NameEN });
                     }
 
-                    PopupDataPickerPage dataPickerPage = new PopupDataPickerPage(popupDataPickerModels, Resources.BillingCountry, (PopupDataPickerModel model) =>
+                    PopupDataPickerPage dataPickerPage = new PopupDataPickerPage(popupDataPickerModels, DallaVex.Shared.Resources.BillingCountry, (PopupDataPickerModel model) =>
                     {
                         // The displayed text comes from the picker model's Label, while the stored
                         // country is rebuilt from its Id, Value, Name and NameEN.
@@ -59,7 +59,7 @@ namespace DallaVex.Booking
                 }
                 else
                 {
-                    Resources.NoCountriesFound.ToToast(ToastNotificationType.Warning);
+                    DallaVex.Shared.Resources.NoCountriesFound.ToToast(ToastNotificationType.Warning);
                 }
             };
         }

@@ -60,7 +60,7 @@ namespace DallaVex.Booking
                                 NameEN = item.NameEN
                             }
                 ));
-                    var list = new PopupDataPickerPage(source, Resources.LoyaltyProgram, (item) =>
+                    var list = new PopupDataPickerPage(source, DallaVex.Shared.Resources.LoyaltyProgram, (item) =>
                     {
                         // A null pick, or one whose value is "DEFAULT" in any letter case, clears
                         // the chosen programme instead of storing it.
@@ -98,7 +98,7 @@ namespace DallaVex.Booking
         protected override async void Initialize()
         {
             NavigationPage.SetHasNavigationBar(this, true);
-            ViewModel.SubmitButtonText = Resources.Next?.ToUpper();
+            ViewModel.SubmitButtonText = DallaVex.Shared.Resources.Next?.ToUpper();
             using (new HUD())
             {
                 await ViewModel.PreparePassengerDetail();
@@ -126,7 +126,7 @@ namespace DallaVex.Booking
                             NameEN = item.NameEN
                         }
             ));
-                var list = new PopupDataPickerPage(source, Resources.LoyaltyProgram, (item) =>
+                var list = new PopupDataPickerPage(source, DallaVex.Shared.Resources.LoyaltyProgram, (item) =>
                 {
                     if (item != null && item.Value?.ToUpper() != "DEFAULT")
                     {

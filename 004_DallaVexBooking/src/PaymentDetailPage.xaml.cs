@@ -182,13 +182,13 @@ namespace DallaVex.Booking
                             string[] arrayMonth = System.Enum.GetNames(typeof(Months));
                             for (int i = 0; i < arrayMonth.Length; i++)
                             {
-                                monthizes.Add(Resources.ResourceManager.GetString(arrayMonth[i], Resources.Culture));
+                                monthizes.Add(DallaVex.Shared.Resources.ResourceManager.GetString(arrayMonth[i], DallaVex.Shared.Resources.Culture));
                             }
-                            string selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Month,
-                                                                                    Resources.Cancel, null, monthizes.ToArray());
+                            string selectedMonth = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Month,
+                                                                                    DallaVex.Shared.Resources.Cancel, null, monthizes.ToArray());
                             // An empty result or the Cancel label leaves the current month
                             // unchanged.
-                            if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != Resources.Cancel)
+                            if (!string.IsNullOrEmpty(selectedMonth) && selectedMonth != DallaVex.Shared.Resources.Cancel)
                             {
                                 // The month object is matched by its localized name. If nothing
                                 // matches, it becomes null while Month still holds the chosen
@@ -218,9 +218,9 @@ namespace DallaVex.Booking
                             {
                                 years.Add(year.ToString());
                             }
-                            string selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(Resources.Year,
-                                                                                    Resources.Cancel, null, years.ToArray());
-                            if (!string.IsNullOrEmpty(selectedYear) && selectedYear != Resources.Cancel)
+                            string selectedYear = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Year,
+                                                                                    DallaVex.Shared.Resources.Cancel, null, years.ToArray());
+                            if (!string.IsNullOrEmpty(selectedYear) && selectedYear != DallaVex.Shared.Resources.Cancel)
                             {
                                 ViewModel.Year = selectedYear;
                             }
@@ -235,7 +235,7 @@ namespace DallaVex.Booking
                         if (ViewModel.CountryList != null)
                         {
                             popupDataPickerModels.AddRange(ViewModel.CountryList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value, NameEN = item.NameEN }));
-                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, Resources.Country, (PopupDataPickerModel a) =>
+                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, DallaVex.Shared.Resources.Country, (PopupDataPickerModel a) =>
                             {
                                 ViewModel.Country = a.Label;
                                 // The state field is shown and required only when the state list
@@ -272,7 +272,7 @@ namespace DallaVex.Booking
                             // Only states whose CountryCode equals the selected country's Value
                             // are offered, so the country has to be chosen first.
                             popupDataPickerModels.AddRange(ViewModel.StateProvinceList.Where(s => s.CountryCode == ViewModel.CountryObj.Value).Select(item => new PopupDataPickerModel { Id = item.StateProvinceId, Value = item.StateProvinceCode, Name = item.StateProvinceName, NameEN = item.ENStateProvinceName }));
-                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, Resources.State, (PopupDataPickerModel SelectedItem) =>
+                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, DallaVex.Shared.Resources.State, (PopupDataPickerModel SelectedItem) =>
                             {
                                 if (SelectedItem != null)
                                 {
@@ -297,7 +297,7 @@ namespace DallaVex.Booking
                         {
                             List<PopupDataPickerModel> popupDataPickerModels = new List<PopupDataPickerModel>();
                             popupDataPickerModels.AddRange(ViewModel.CountryCodeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value, NameEN = item.NameEN }));
-                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, Resources.CountryCode, (PopupDataPickerModel a) =>
+                            PopupDataPickerPage popupDataPickerPage = new PopupDataPickerPage(popupDataPickerModels, DallaVex.Shared.Resources.CountryCode, (PopupDataPickerModel a) =>
                             {
                                 // The phone code is shown with a leading plus, so a value of "44"
                                 // is displayed as "+44".

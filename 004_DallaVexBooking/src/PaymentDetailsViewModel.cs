@@ -217,7 +217,7 @@ namespace DallaVex.Booking
                         return;
                     }
                     var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
-                    var amount = SelectedPaymentOption?.paymentInfo?.amount;
+                    BasePrice amount = SelectedPaymentOption?.paymentInfo?.amount;
                     if (details != null && details.AwardBooking && details.CashTotal != null)
                         amount = details.CashTotal;
                     SelectedInstallment = InstallmentOptions?.FirstOrDefault(o => o.IsSelected);

@@ -586,7 +586,7 @@ namespace DallaVex.Booking
                                             BackgroundColor = (Color)Application.Current.Resources["etColor"],
                                             IsVisible = false
                                         }, 0, 0);
-                                        grid.Children.Add(stack, column: 1, row: 0);
+                                        grid.Children.Add(stack, left: 1, top: 0);
                                         var cardView = new CardView()
                                         {
                                             Content = grid,
@@ -725,7 +725,7 @@ namespace DallaVex.Booking
                                                                 (Color)Application.Current.Resources["etColor"],
                                                             IsVisible = false
                                                         }, 0, 0);
-                                                        grid.Children.Add(stack, column: 1, row: 0);
+                                                        grid.Children.Add(stack, left: 1, top: 0);
                                                         cardView = new CardView()
                                                         {
                                                             Content = grid,
@@ -786,7 +786,7 @@ namespace DallaVex.Booking
                                             BackgroundColor = (Color)Application.Current.Resources["etColor"],
                                             IsVisible = false
                                         }, 0, 0);
-                                        grid.Children.Add(stack, column: 1, row: 0);
+                                        grid.Children.Add(stack, left: 1, top: 0);
                                         grid.ClassId = award.Value;
                                         tapGestureRecognizer.Tapped += OnPaymentOptionCard_Tapped;
                                         grid.GestureRecognizers.Add(tapGestureRecognizer);
@@ -893,7 +893,7 @@ namespace DallaVex.Booking
                         BackgroundColor = (Color) Application.Current.Resources["etColor"],
                         IsVisible = false
                     }, 0, 0);
-                    payInEtbgrid.Children.Add(payOnHoldstack, column: 1, row: 0);
+                    payInEtbgrid.Children.Add(payOnHoldstack, left: 1, top: 0);
                     // The card's ClassId is the product's own payment code, so tapping it selects
                     // that code through the common tap handler.
                     payInEtbgrid.ClassId = paymentOption.paymentInfo.paymentCode;

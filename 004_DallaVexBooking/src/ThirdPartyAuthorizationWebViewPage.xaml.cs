@@ -73,7 +73,7 @@ namespace DallaVex.Booking
 
         async void CloseButton_Clicked(object sender, EventArgs args)
         {
-            if (!await DisplayAlert(Resources.AreYouSureYouWantToCancelThis, null, Resources.Yes, Resources.No))
+            if (!await DisplayAlert(DallaVex.Shared.Resources.AreYouSureYouWantToCancelThis, null, DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No))
             {
                 return;
             }
@@ -103,7 +103,7 @@ namespace DallaVex.Booking
                         {
                             // The PNR of the selected flight is placed into the "{0}" slot of the
                             // prompt.
-                            if (!await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", Resources.ContinuePaymentOnBrowser.Replace("{0}", BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR), Resources.Yes, Resources.No))
+                            if (!await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", DallaVex.Shared.Resources.ContinuePaymentOnBrowser.Replace("{0}", BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR), DallaVex.Shared.Resources.Yes, DallaVex.Shared.Resources.No))
                             {
                                 return;
                             }
@@ -173,7 +173,7 @@ namespace DallaVex.Booking
                         {
                             if (e.Url.ToLower().Contains("approved"))
                             {
-                                await DisplayAlert("Your payment is processing.", "Your ticket will be sent to your email upon successful process.", Resources.Ok, Resources.Cancel);
+                                await DisplayAlert("Your payment is processing.", "Your ticket will be sent to your email upon successful process.", DallaVex.Shared.Resources.Ok, DallaVex.Shared.Resources.Cancel);
                                 return;
                             }
                         }

@@ -520,11 +520,11 @@ namespace DallaVex.Booking
                     if (IsHoldOn)
                     {
                         //HOLD ON - BNPL ENDPOINTS
-                        purchaseResponse = await _iBNPLPaymentService.PurchaseBNPLAsync(Priority.UserInitiated, purchaseRequest);
+                        purchaseResponse = await _iBNPLPaymentService.PurchaseBNPLAsync(Priority.UserInitiated, purchaseRequest, "Bearer OAUTH-TOKEN");
                     }
                     else
                     {
-                        purchaseResponse = await _iPaymentService.PurchaseAsync(Priority.UserInitiated, purchaseRequest);
+                        purchaseResponse = await _iPaymentService.PurchaseAsync(Priority.UserInitiated, purchaseRequest, "Bearer OAUTH-TOKEN");
                     }
                     // Both serialization results are discarded.
                     JsonConvert.SerializeObject(purchaseRequest);
@@ -607,7 +607,7 @@ namespace DallaVex.Booking
             {
                 if (string.IsNullOrEmpty(SelectedPaymentCode))
                 {
-                    Resources.PleaseSelectPaymentOption.ToToast(type: ToastNotificationType.Error);
+                    Resources.PleaseSelectPaymentOption.ToToast(toastNotificationType: ToastNotificationType.Error);
                     return;
                 }
 
@@ -656,7 +656,7 @@ namespace DallaVex.Booking
                     await PageService.GetPageServiceInstance.OnPushAsync(new PaymentDetailPage(SelectedPaymentOption, IsFromMyReservation, IsHoldOn, SelectedPaymentCode,
                                                  BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails != null
                                                    && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking
-                                                     ? "CREDIT_CARD" : null, travelBankPaymentRequest: new PaymentRequest()
+                                                     ? "CREDIT_CARD" : null, tbPaymentRequest: new PaymentRequest()
                                                      {
                                                          type = "TRAVEL_BANK",
                                                          paymentCode = "BT",
@@ -718,11 +718,11 @@ namespace DallaVex.Booking
                         if (IsHoldOn)
                         {
                             //HOLD ON - BNPL ENDPOINTS
-                            TravelBankResponse = await _iBNPLPaymentService.GetTravelBankBNPLPaymentOption(Priority.UserInitiated, travelBankLoginRequest);
+                            TravelBankResponse = await _iBNPLPaymentService.GetTravelBankBNPLPaymentOption(Priority.UserInitiated, travelBankLoginRequest, "Bearer OAUTH-TOKEN");
                         }
                         else 
                         {
-                            TravelBankResponse = await _iPaymentService.GetTravelBankPaymentOption(Priority.UserInitiated, travelBankLoginRequest);
+                            TravelBankResponse = await _iPaymentService.GetTravelBankPaymentOption(Priority.UserInitiated, travelBankLoginRequest, "Bearer OAUTH-TOKEN");
                         }
                             
 
@@ -844,7 +844,7 @@ namespace DallaVex.Booking
                         {
                             userId = IsUserAlreadyLoggedIn ? credentialsService.TravelBankUserName : UserName,
                             password = IsUserAlreadyLoggedIn ? credentialsService.TravelBankPassword : Password
-                        });
+                        }, "Bearer OAUTH-TOKEN");
                         IsCancelShow = false;
                         if (travelBankLogedInResponse != null)
                         {

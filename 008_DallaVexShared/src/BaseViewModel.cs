@@ -122,6 +122,18 @@ namespace DallaVex.Shared
         }
 
         /// <summary>
+        /// Clears the messages of propertyName so the property no longer counts in HasErrors (used
+        /// for optional fields whose rules must not stop an update).
+        /// </summary>
+        public void InValidateProp(object value, string propertyName)
+        {
+            if (string.IsNullOrEmpty(propertyName) || !Errors.Remove(propertyName))
+                return;
+            ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+            SetPropertyChanged(nameof(HasErrors));
+        }
+
+        /// <summary>
         /// Replaces the messages of an invalid property with errorMessage.
         /// </summary>
         public void ChangeErrorMessageResults(string propertyName, string errorMessage)

@@ -18,7 +18,6 @@ namespace DallaVex.Shared
         NEED_NEED,
         NON_REVENUE,
         NONE,
-        TicketOkUnflownUnchanged,
-        They
+        TicketOkUnflownUnchanged
     }
 }

@@ -18,7 +18,7 @@ namespace Backend
             Post(app, "/flightstatus-flightstatusapi/V1.0/api/FlightStatus/ByFlightNumber", (b, r) =>
             {
                 var no = Int(Regex.Replace(Find(b, "FlightNo", "FlightNumber") ?? "", "[^0-9]", ""), -1);
-                var day = Store.ParseDate(Find(b, "TravelDate", "DepartureDate"), DateTime.Today).Date;
+                var day = TravelDay(b);
                 var days = new[] { day.AddDays(-1), day, day.AddDays(1) }.Select(d => Store.FlightByNumber(no, d)).ToList();
                 if (days.All(x => x == null)) return Op("ERROR", new { Date = day }, "No flight MN" + no + " found.");
                 return Op("SUCCESS", new { Date = day, YesterdayFlightStatusResponse = Status(days[0], day.AddDays(-1)), TodayFlightStatusResponse = Status(days[1], day), TomorrowFlightStatusResponse = Status(days[2], day.AddDays(1)) });
@@ -26,7 +26,7 @@ namespace Backend
             Post(app, "/flightstatus-flightstatusapi/V1.0/api/FlightStatus/ByRoute", (b, r) =>
             {
                 var o = Find(b, "OrigCode", "Origin"); var d = Find(b, "DestCode", "Destination");
-                var day = Store.ParseDate(Find(b, "TravelDate", "DepartureDate"), DateTime.Today).Date;
+                var day = TravelDay(b);
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { Date = day }, "Unknown route.");
                 object Day(DateTime x) => new { RouteFlightStatusResponses = Store.Schedule(o, d, x).Select(s => new { SegmentFlightStatusResponses = new[] { Status(s, x) } }).ToList() };
                 return Op("SUCCESS", new { Date = day, YesterdayFlightStatusResponse = Day(day.AddDays(-1)), TodayFlightStatusResponse = Day(day), TomorrowFlightStatusResponse = Day(day.AddDays(1)) });
@@ -54,9 +54,20 @@ namespace Backend
             Post(app, "/notificationapi-notificationapi/V1.0/api/FlightRegistration/SubscribeFlight", (b, r) =>
             {
                 Store.PushRegistrations.Enqueue(b);
-                return Op("SUCCESS", new { IsSubscribed = true });
+                // FlightSubscriptionRequests: one entry per leg; the app checks StatusAPI "Success".
+                var legs = (Get(b, "FlightSubscriptionRequests") as JArray)?.OfType<JObject>().ToList() ?? new List<JObject>();
+                if (legs.Count == 0) return Op("ERROR", null, "No flight to subscribe.");
+                string Names(bool on) => string.Join(",", legs.Where(l => (bool?)l.GetValue("IsSubscribing", StringComparison.OrdinalIgnoreCase) == on).Select(l => Str(l, "Carrier") + Str(l, "FlightNumber")));
+                return Op("Success", new { SubscribedFlights = Names(true), UnubscribedFlights = Names(false) });
             });
             Post(app, "/otherflight-starapi/V1.0/api/Bag/Track", (b, r) => BagTrack(b));
+        }
+
+        /// <summary>The travel date asked for; the app sends none (DateTime.MinValue) when it means today.</summary>
+        static DateTime TravelDay(JToken b)
+        {
+            var day = Store.ParseDate(Find(b, "TravelDate", "DepartureDate"), DateTime.Today).Date;
+            return day.Year < 2000 ? DateTime.Today : day;
         }
 
         static string Fmt(DateTime d) => d.ToString("yyyy-MM-ddTHH:mm:ss");
@@ -67,6 +78,8 @@ namespace Backend
             if (s == null) return null;
             var now = DateTime.Now;
             var state = now < s.Departure ? "Scheduled" : now < s.Arrival ? "Departed" : "Arrived";
+            // GeneralStatusEnum names the app compares with.
+            var general = now < s.Departure ? "NOT_DEPARTED" : now < s.Arrival ? "IN_ROUTE" : "ARRIVED";
             return new
             {
                 flightNumber = s.FlightNumber, date = day.ToString("yyyy-MM-dd"), airlineCode = s.Airline,
@@ -74,7 +87,7 @@ namespace Backend
                 {
                     new
                     {
-                        Status = state, generalStatusEnum = state.ToUpperInvariant(),
+                        Status = state, generalStatusEnum = general,
                         departureInfo = new { flightStatus = state, airportCode = s.Origin, airportName = Store.AirportName(s.Origin), terminal = "2", gate = "A" + (s.FlightNumber % 20 + 1), scheduledDateTime = Fmt(s.Departure), estimatedDateTime = Fmt(s.Departure), actualDateTime = now >= s.Departure ? Fmt(s.Departure) : null },
                         arrivalInfo = new { flightStatus = state, airportCode = s.Destination, airportName = Store.AirportName(s.Destination), terminal = "1", gate = "B" + (s.FlightNumber % 15 + 1), scheduledDateTime = Fmt(s.Arrival), estimatedDateTime = Fmt(s.Arrival), actualDateTime = now >= s.Arrival ? Fmt(s.Arrival) : null, baggageClaimAreaCode = now >= s.Arrival ? "3" : null },
                     },

@@ -140,7 +140,14 @@ namespace Backend
                 var basic = (int)Math.Round(Store.RouteMinutes(o, d) * 40 / 1000.0) * 1000 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
                 return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
             });
-            Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) => Op("SUCCESS", new { IsEligible = Store.Members.ContainsKey(Find(b, "FlyerID") ?? "") }));
+            Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) =>
+            {
+                // Buying is open to every member; gifting and transferring need miles to give (at most what the member holds).
+                Store.Members.TryGetValue(Find(b, "FlyerID") ?? "", out var m);
+                var site = $"{r.Scheme}://{r.Host}/pages/";
+                object Option(string kind, bool eligible, double max) => new { IsEligible = eligible, MaximumAmount = max, URL = site + kind + "-miles?member=" + m?.Number, Name = kind, Description = kind + " miles" };
+                return Op("SUCCESS", new { IsEligible = m != null, BuyMile = Option("buy", m != null, 50000), GiftMile = Option("gift", m?.Miles > 0, m?.Miles ?? 0), TransferMile = Option("transfer", m?.Miles > 0, m?.Miles ?? 0) });
+            });
             // The store has no states: a country answers its airports' cities (as the app reads for countries without states).
             Get(app, "/api/MetaDataAPI/State", r => Json(new { ProcessStatus = "Success", stateBO = new object[0], cityBO = CityList(Q(r, "countryCode")) }));
             Get(app, "/api/MetaDataAPI/City", r => Json(new { ProcessStatus = "Success", cityBO = CityList(Q(r, "countryCode")) }));

@@ -25,25 +25,31 @@ namespace Backend
                 "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetPaymentOptionAWARD", "/flightexchange-exchangeapi/V1.0/api/PaymentOption/GetPaymentOption",
                 "/managetrip-managetripapi/V1.0/api/MTOPaymentOption/GetPaymentOption", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions" })
                 Post(app, p, (b, r) => Options(b));
-            foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase",
-                "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
+            // The booking's own purchase calls compare StatusAPI with "OK"; the others with "SUCCESS".
+            foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase" })
+                Post(app, p, (b, r) => Purchase(b, "OK"));
+            foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
                 Post(app, p, (b, r) => Purchase(b));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
                 "/flygate-flygateapi/api/FlyGatePurchase/Purchase", "/flygate-flygateapi/api/FlyGatePurchase/PurchaseBNPL", "/flygate-flygateapi/api/Redirect/Forward",
                 "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
                 Post(app, p, (b, r) => Gateway(b));
             Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetBNPLOption", (b, r) => Sabre.Session(b) is Booking s
-                ? Op("SUCCESS", new { holdOptions = new[] { new { holdOptionId = "HOLD24", hours = 24, amount = 0.0, currency = s.Currency } } }) : BookingArea.NoSession());
+                ? Op("OK", new { holdOptions = new[] { new { optionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", holdOptionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", type = "HOLD", period = "PT24H", hours = 24, amount = 0.0, currency = s.Currency } }, status = "OK" }) : BookingArea.NoSession());
             Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) =>
             {
                 var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
                 s.Status = "HOLD";
-                return Op("SUCCESS", new { pnr = Sabre.Pnr(s), status = "HOLD" });
+                var pnr = JObject.FromObject(Sabre.Pnr(s));
+                var left = s.Created.AddDays(1) - DateTime.UtcNow; // held for a day from booking
+                pnr["timeToTicket"] = JObject.FromObject(new { days = Math.Max(0, left.Days), hours = Math.Max(0, left.Hours), minutes = Math.Max(0, left.Minutes), seconds = Math.Max(0, left.Seconds) });
+                return Op("OK", new { pnr, status = "OK" });
             });
             Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
             {
                 var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
-                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("SUCCESS", new { pnr = Sabre.Pnr(s), cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
+                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK" });
             });
             foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption", "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin" })
                 Post(app, p, (b, r) => Op("ERROR", new { balance = 0.0 }, "Travel bank account not found."));
@@ -62,12 +68,17 @@ namespace Backend
             return Op("SUCCESS", new
             {
                 result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
-                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentOptions = new[] { new { type = "CREDIT_CARD", code = "VI", name = "Visa" }, new { type = "CREDIT_CARD", code = "CA", name = "Mastercard" } } },
+                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentProducts = new[] { "VI", "CA" }.Select((code, i) => new
+                {
+                    productType = new[] { "FLIGHT" }, Priorty = i + 1,
+                    paymentInfo = new { paymentType = "CREDIT_CARD", paymentCode = code, InstallmentEnabed = false, amount = new { amount = s.Total, currency = s.Currency },
+                        afopDetails = new[] { new { fopCode = code, fopSubCode = "", PaymentName = code == "VI" ? "Visa" : "Mastercard", LogoURI = "" } } },
+                }).ToList() },
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
             });
         }
 
-        static IResult Purchase(JToken b)
+        static IResult Purchase(JToken b, string ok = "SUCCESS")
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             if (!PaymentsStore.AcceptPayments)
@@ -75,7 +86,7 @@ namespace Backend
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
             s.Ticketed = true; s.Status = "TICKETED";
             foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
-            return Op("SUCCESS", new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });
+            return Op(ok, new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });
         }
 
         static IResult Gateway(JToken b)

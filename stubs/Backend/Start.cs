@@ -154,7 +154,7 @@ namespace Backend
                     .Select((l, i) => new { Id = (long)(i + 1), URL = Base(r) + "/pages/" + l.Item2, PDFLink = "", Description = l.Item1, IsWebView = true, HasPdf = false, LinkId = l.Item2 }).ToList(),
             }));
             app.MapGet("/pages/{name}", (string name) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(name)}</h1></body></html>", "text/html"));
-            Get(app, MD + "/PrivacyPolicy/List", r => Op("SUCCESS", new
+            Get(app, MD + "/PrivacyPolicy/List", r => Op("OK", new
             {
                 privacyPolicyList = new[] { new { Id = 1, Title = "Privacy policy", Discription = "We keep your personal data only to serve your booking.", IsHtmlContent = false, IsDeviceiOS = false } },
             }));
@@ -162,7 +162,7 @@ namespace Backend
             {
                 TermsAndConditionList = new[] { new { Title = "Terms and conditions", Discription = "Tickets are subject to the fare rules of the fare bought.", IsHtmlContent = false, IsDeviceiOS = false } },
             }));
-            Get(app, MD + "/DrareviaMileTermsAndCondition/List", r => Op("SUCCESS", new
+            Get(app, MD + "/DrareviaMileTermsAndCondition/List", r => Op("OK", new
             {
                 TermsAndConditionList = new[] { new { Title = "ShebaMiles terms", Discription = "Miles are credited on flown segments and expire after 36 months.", IsHtmlContent = false, IsDeviceiOS = false } },
             }));

@@ -160,7 +160,7 @@ namespace Backend
             var results = new List<object>();
             foreach (var item in items)
             {
-                var name = Str(item, "PaxName")?.Trim();
+                var name = System.Text.RegularExpressions.Regex.Replace(Str(item, "PaxName") ?? "", "\\s+", " ").Trim();
                 var pax = s.Passengers.FirstOrDefault(p => string.Equals(PaxName(p), name, StringComparison.OrdinalIgnoreCase) || string.Equals(p.FirstName + " " + p.LastName, name, StringComparison.OrdinalIgnoreCase) || string.Equals(p.LastName + " " + p.FirstName, name, StringComparison.OrdinalIgnoreCase));
                 var meal = (long)Int(Str(item, "MealID"));
                 var segment = s.Segments.FindIndex(x => string.Equals(x.Origin, Str(item, "Origin"), StringComparison.OrdinalIgnoreCase) && string.Equals(x.Destination, Str(item, "Destination"), StringComparison.OrdinalIgnoreCase)) + 1;

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Shared;
@@ -11,13 +13,60 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Info pages: contact us through the app's ContactUsViewModel and health and visa (Timatic)
-    /// through the app's service, against the backend stand-in in-process.
+    /// Info pages: contact us, feedback, important links, privacy policy and the offers
+    /// subscription through the app's view models, and health and visa (Timatic) through the
+    /// app's service, against the backend stand-in in-process.
     /// </summary>
     public class InfoTests
     {
         // The view models show HUDs and toasts through DependencyService, as on the phone.
         static InfoTests() => Xamarin.Forms.Forms.Init(null, null);
+
+        /// <summary>Records toasts, pushed pages and alerts (what the phone's providers and PageServiceHandler show).</summary>
+        internal sealed class Screen : IToastNotifier, IDisposable
+        {
+            public readonly List<string> Toasts = new List<string>();
+            public readonly List<Xamarin.Forms.Page> Pushed = new List<Xamarin.Forms.Page>();
+            public readonly List<string> Alerts = new List<string>();
+            public int Pops;
+            readonly PushAsyncEventHandler push;
+            readonly PushModalAsyncEventHandler modal;
+            readonly DisplayAlertAsyncEventHandler alert;
+            readonly PopAsyncEventHandler pop;
+            readonly PopToRootEventHandler popToRoot;
+
+            public Screen()
+            {
+                Xamarin.Forms.DependencyService.RegisterSingleton<IToastNotifier>(this);
+                push = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
+                modal = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
+                alert = (s, e) => { lock (Alerts) Alerts.Add(e.Message); return Task.FromResult(true); };
+                PageService.GetPageServiceInstance.PushAsyncEvent += push;
+                PageService.GetPageServiceInstance.PushModalAsyncEvent += modal;
+                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
+                pop = (s, e) => { Pops++; return Task.CompletedTask; };
+                popToRoot = (s, e) => { Pops++; return Task.CompletedTask; };
+                PageService.GetPageServiceInstance.PopAsyncEvent += pop;
+                PageService.GetPageServiceInstance.PopToRootEvent += popToRoot;
+            }
+
+            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
+            {
+                lock (Toasts) Toasts.Add(description);
+                return Task.FromResult(true);
+            }
+
+            public void HideAll() { }
+
+            public void Dispose()
+            {
+                PageService.GetPageServiceInstance.PushAsyncEvent -= push;
+                PageService.GetPageServiceInstance.PushModalAsyncEvent -= modal;
+                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
+                PageService.GetPageServiceInstance.PopAsyncEvent -= pop;
+                PageService.GetPageServiceInstance.PopToRootEvent -= popToRoot;
+            }
+        }
 
         static string FreeUrl()
         {
@@ -93,6 +142,80 @@ namespace DallaVex.Tests
                 // The view model shows MessageAPI for an empty list (NullValueMessage) or a status other than Success/Warning.
                 Assert.Empty(answer.DocumentCountryInfos);
                 Assert.False(string.IsNullOrEmpty(answer.MessageAPI));
+            }
+        }
+
+        [Fact]
+        public async Task Feedback_is_sent_and_an_empty_one_shows_the_apps_message()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                var before = Backend.Store.Feedback.Count;
+                var vm = new FeedbackViewModel { CategoryObj = new AppMainFunction { Value = "FlightStatus", Label = "Flight status" }, Category = "FlightStatus", CategoryText = "Flight status" };
+
+                await vm.FeedbackButton_Clicked();
+                Assert.Contains(Resources.FeedBackIsRequired, screen.Toasts);
+                Assert.Equal(before, Backend.Store.Feedback.Count);
+
+                vm.Feedback = "The status page was clear.";
+                await vm.FeedbackButton_Clicked();
+                Assert.Contains(Resources.ThankYouForYourFeedback, screen.Toasts);
+                Assert.Equal(1, screen.Pops);
+                Assert.Contains(Backend.Store.Feedback, f => (string)f["Description"] == "The status page was clear." && (string)f["Type"] == "FlightStatus");
+            }
+        }
+
+        [Fact]
+        public async Task Important_links_are_listed_and_open_in_the_web_viewer()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                await Akavache.BlobCache.LocalMachine.InvalidateAll();
+                var vm = new ImportantLinksViewModel();
+                await vm.PrepareImportantLinks();
+                var link = vm.ImportantLinksList.Single(l => l.Description == "Baggage policy");
+
+                vm.OnListViewItemSelectedCommand.Execute(link);
+                await Until(() => screen.Pushed.Count > 0);
+                var page = Assert.IsType<WebViewerPage>(screen.Pushed.Single());
+                Assert.Equal("Baggage policy", page.Title);
+            }
+        }
+
+        [Fact]
+        public async Task About_shows_the_privacy_policy()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var vm = new PrivacyPolicyViewModel();
+                await vm.PrepareViewModel();
+                Assert.True(vm.IsPrivacyPolicyFound);
+                Assert.Contains(vm.PrivacyPolicies, p => p.Title == "Privacy policy" && !string.IsNullOrEmpty(p.Discription));
+            }
+        }
+
+        [Fact]
+        public async Task Offers_subscription_is_confirmed()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                var vm = new SubscriptionOfferViewModel { Title = "Ms", SubscriptionOfferTitle = "Ms", FirstName = "Hana", LastName = "Bekele", Email = "hana.bekele@example.com", PreferdAirport = "ADD", IsSubscriptionOffer = true };
+                vm.SuscribeOffersCommand.Execute(null);
+                await Until(() => screen.Alerts.Count > 0);
+                Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, screen.Alerts);
+                await Until(() => screen.Pops > 0);
+                Assert.Equal(1, screen.Pops);
             }
         }
     }

@@ -58,7 +58,7 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                                     // Titles carry a chevron icon and are drawn larger and in the
                                     // theme colour. Plain child rows show the parts that make up
                                     // that title.
-                                    Name = Resources.OriginalBooking,
+                                    Name = DallaVex.Shared.Resources.OriginalBooking,
                                     Price = ViewModel.OriginalBooking,
                                     Icon = FontAwesome.FAChevronDown,
                                     IsTitle = true,
@@ -66,28 +66,28 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.OriginalFareAmount,
+                                    Name = DallaVex.Shared.Resources.OriginalFareAmount,
                                     Price = ViewModel.OriginalFareAmount,
-                                    ParentName = Resources.OriginalBooking,
+                                    ParentName = DallaVex.Shared.Resources.OriginalBooking,
                                     IsVisible = true
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.OriginalFareTaxAmount,
+                                    Name = DallaVex.Shared.Resources.OriginalFareTaxAmount,
                                     Price = ViewModel.OriginalFareTaxAmount,
-                                    ParentName = Resources.OriginalBooking,
+                                    ParentName = DallaVex.Shared.Resources.OriginalBooking,
                                     IsVisible = true
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.FareToBeRefunded,
+                                    Name = DallaVex.Shared.Resources.FareToBeRefunded,
                                     Price = ViewModel.FareToBeRefunded,
                                     IsTitle = true,
                                     IsVisible = true
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.CancellationFee,
+                                    Name = DallaVex.Shared.Resources.CancellationFee,
                                     Price = ViewModel.CancellationFee,
                                     Icon = FontAwesome.FAChevronDown,
                                     IsTitle = true,
@@ -95,21 +95,21 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.BaseCancellationFee,
+                                    Name = DallaVex.Shared.Resources.BaseCancellationFee,
                                     Price = ViewModel.BaseCancellationFee,
-                                    ParentName = Resources.CancellationFee,
+                                    ParentName = DallaVex.Shared.Resources.CancellationFee,
                                     IsVisible = true
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.CancellationFeeTax,
+                                    Name = DallaVex.Shared.Resources.CancellationFeeTax,
                                     Price = ViewModel.CancellationFeeTax,
-                                    ParentName = Resources.CancellationFee,
+                                    ParentName = DallaVex.Shared.Resources.CancellationFee,
                                     IsVisible = true
                                 },
                                 new RefundPaymentDetails()
                                 {
-                                    Name = Resources.RefundSummary,
+                                    Name = DallaVex.Shared.Resources.RefundSummary,
                                     Price = ViewModel.RefundSummary,
                                     IsTitle = true,
                                     IsVisible = true

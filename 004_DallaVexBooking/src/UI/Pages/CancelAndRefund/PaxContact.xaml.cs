@@ -30,7 +30,7 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                 this.entTitle.Focused += async (sender, e) =>
                 {
                     this.entTitle.Unfocus();
-                    var popupPage = new PopupDataPickerPage(ViewModel.TitleList?.ToList(), Resources.Title, (s) =>
+                    var popupPage = new PopupDataPickerPage(ViewModel.TitleList?.ToList(), DallaVex.Shared.Resources.Title, (s) =>
                     {
                         // Choosing nothing, or the entry whose value is DEFAULT in any case,
                         // clears both the title text and the title object.
@@ -59,7 +59,7 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                         Name = item.Name,
                         Value = item.Value,
                         NameEN = item.NameEN,
-                    }).ToList(), Resources.PhoneCountryCode, (s) =>
+                    }).ToList(), DallaVex.Shared.Resources.PhoneCountryCode, (s) =>
                     {
                         // The value is shown with a leading plus. The callback reads s without a
                         // null check, unlike the title picker.
@@ -99,7 +99,7 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
         private async void mcm(object sender, FocusEventArgs e)
         {
             this.entTitle.Unfocus();
-            var popupPage = new PopupDataPickerPage(ViewModel.TitleList?.ToList(), Resources.Title, (s) =>
+            var popupPage = new PopupDataPickerPage(ViewModel.TitleList?.ToList(), DallaVex.Shared.Resources.Title, (s) =>
             {
                 if (s == null || s.Value?.ToUpper() == "DEFAULT")
                 {
@@ -126,7 +126,7 @@ namespace DallaVex.Booking.UI.Pages.CancelAndRefund
                 Name = item.Name,
                 Value = item.Value,
                 NameEN = item.NameEN,
-            }).ToList(), Resources.PhoneCountryCode, (s) =>
+            }).ToList(), DallaVex.Shared.Resources.PhoneCountryCode, (s) =>
             {
                 ViewModel.CountryCode = $"+{s.Value}";
                 ViewModel.CountryCodeObj = new CountryPhoneCode { Id = s.Id, Value = s.Value, Name = s.Name, NameEN = s.NameEN };
