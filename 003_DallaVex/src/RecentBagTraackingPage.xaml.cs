@@ -17,6 +17,15 @@ namespace DallaVex
             }
 
         }
+        /// <summary>
+        /// A tapped row is the list's selected item (bound to SelectedItem); the view model opens
+        /// its detail.
+        /// </summary>
+        void RecentBagTrackingOnTapped(object sender, ItemTappedEventArgs e)
+        {
+            ViewModel.ItemSelectedCommand.Execute(null);
+        }
+
         protected override void OnAppearing()
         {
             base.OnAppearing();

@@ -69,7 +69,7 @@ namespace DallaVex.Booking
             {
                 // This is an async void handler, so errors must be caught here or they go
                 // unhandled.
-                Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);
+                DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);
                 Utility.ErrorLog(ex, "SelectDepartureDate_Tabbed()");
             }
         }

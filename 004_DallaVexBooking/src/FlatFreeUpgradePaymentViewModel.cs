@@ -382,7 +382,7 @@ namespace DallaVex.Booking
                                                 BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerDetails = purchaseResponse?.pnr?.passengers;
                                             }
 
-                                            await myReservation.SaveMyReservationAsync(BookingStatusCode.UpcomingConfirmed, purchaseResponse?.pnr?.IsTicketed ?? false);
+                                            await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED, purchaseResponse?.pnr?.IsTicketed ?? false);
                                             // This is a booking which has upgrade payment and the PNR is not yet ticketed. So we will show PNBL up message page.
                                             if (purchaseResponse.pnr != null && purchaseResponse.pnr.IsTicketed)
                                             {

@@ -336,6 +336,7 @@ namespace DallaVex.Booking
                                         // When restrictions exist, the page is pushed with a
                                         // delegate for carrying on afterwards. The passenger list
                                         // is not opened directly in that case.
+                                        checkInReservationInfo = reservationInfo;
                                         var restrictionsPage = new TravelRestrictionPage(CheckInRestrictionDelegate,
                                             restrictions)
                                         {

@@ -31,7 +31,7 @@ namespace DallaVex.Booking
                     // escapes to the outer catch.
                     using (HUD hUD = new())
                     {
-                        var getPNRBNPLResponse = await new BNPLPurchaseService(new ApiBNPLPurchaseService()).GetPNRForBNPLAsync(Priority.UserInitiated, new GetPNRBNPLRequest { PNR = PNR, LastName = LastName });
+                        var getPNRBNPLResponse = await new BNPLPurchaseService(new ApiBNPLPurchaseService()).GetPNRForBNPLAsync(Priority.UserInitiated, new GetPNRBNPLRequest { PNR = PNR, LastName = LastName }, "Bearer OAUTH-TOKEN");
 
                         if (getPNRBNPLResponse != null)
                         {
@@ -45,7 +45,7 @@ namespace DallaVex.Booking
                                 // the global to null.
                                 SabreCookieGlobalVariables.SabreCookies = getPNRBNPLResponse?.CookieSabreDataRequest?.SabreCookies;
 
-                                var airportResponse = await new AirportService(new ApiService()).GetAllAirportsAsync(Priority.UserInitiated);
+                                var airportResponse = await new AirportService(new ApiService()).GetAllAirportsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
                                 // A reservation with no itinerary parts shows the no-trip toast,
                                 // leaves every global untouched and does not open payment.
@@ -106,11 +106,11 @@ namespace DallaVex.Booking
                                             arrival = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1].arrival : DateTime.MinValue,
                                             duration = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0].duration : 0,
                                         });
-                                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType = TripType.RoundTrip;
+                                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType = DallaVex.Shared.TripType.RoundTrip;
                                     }
                                     else
                                     {
-                                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType = TripType.OneWay;
+                                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType = DallaVex.Shared.TripType.OneWay;
                                         // A one-way trip shows the arrival of its final segment,
                                         // so a connecting trip ends at its last landing time and
                                         // not at the first stop.

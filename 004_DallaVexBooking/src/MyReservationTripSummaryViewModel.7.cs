@@ -108,7 +108,7 @@ namespace DallaVex.Booking
 
                         // This line only ever sets IsRoundTrip to true. A non-round-trip booking
                         // keeps whatever value IsRoundTrip already had.
-                        if (myReservation.TripType == TripType.RoundTrip)
+                        if (myReservation.TripType == DallaVex.Shared.TripType.RoundTrip)
                         {
                             IsRoundTrip = true;
                         }

@@ -690,7 +690,7 @@ namespace DallaVex.Booking
         /// A new PlusGradeService is created for every view model instance unless a caller replaces
         /// this public field.
         /// </summary>
-        public IPlusGradeService getPlusGrade = new PlusGradeService();
+        public IPlusGradeService getPlusGrade = new PlusGradeService(new APIPlusGradeService());
         public ICommand BidToUpgradeButtontClicked { set; get; }
         readonly ICheckInService filterService;
         readonly ICheckInService checkInService;

@@ -292,7 +292,7 @@ namespace DallaVex.Booking
                     await myReservation.DeleteMyReservationAsync(purchaseResponse.pnr.reloc);
                     if (details.PassengerDetails == null || details.PassengerDetails.Count == 0)
                         details.PassengerDetails = purchaseResponse.pnr.passengers;
-                    await myReservation.SaveMyReservationAsync(BookingStatusCode.Confirmed, purchaseResponse.pnr.IsTicketed);
+                    await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED, purchaseResponse.pnr.IsTicketed);
                     await PageService.GetPageServiceInstance.OnPushAsync(new TicketConfirmationPage(null, false, purchaseResponse.pnr.IsTicketed, IsFromMyReservation) { BarBackgroundColor = Color.White });
                 }
                 catch (Exception ex)

@@ -115,7 +115,7 @@ namespace DallaVex.Booking
             purchaseRequest.Language = Resources.Culture.ToString();
             purchaseRequest.DepartureDate = this.NotificationDepartureDate;
             // Any platform value other than "Android", including null, is sent as iOS.
-            purchaseRequest.Platform = this.NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios;
+            purchaseRequest.Platform = this.NotificationPlatform == "Android" ? DallaVex.AppPlatform.Android : DallaVex.AppPlatform.Ios;
             purchaseRequest.DeviceId = this.NotificationDeviceId;
             purchaseRequest.IsUrbanAirShip = true;
             purchaseRequest.IsConsentOn = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsConsentOn;
@@ -269,7 +269,7 @@ namespace DallaVex.Booking
                                 // is shown. A missing value attribute stores a null PNR.
                                 var myReservation = new MyReservation();
                                 BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR = customerRefNoNodes?.FirstOrDefault()?.Attributes?.Where(x => x.Name == "value")?.FirstOrDefault()?.Value;
-                                await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED);
+                                await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED, false);
                             }
 
                             // This if user purchase from Mobility, need to navigate back on HTML load success

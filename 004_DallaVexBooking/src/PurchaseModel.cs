@@ -37,6 +37,10 @@ namespace DallaVex.Booking
         /// </summary>
         public string holdOptionId { get; set; }
         public CookieSabreDataRequest cookieSabreDataRequest { get; set; }
+        /// <summary>
+        /// The TelveRia payer's billing details, sent with the purchase.
+        /// </summary>
+        public AfopClientDetail afopClientDetail { get; set; }
 
         //Adding Corporate Booking properties
         public string TinNumber { get; set; }
@@ -181,6 +185,14 @@ namespace DallaVex.Booking
         public string city { get; set; }
         public string country { get; set; }
         public object issuer { get; set; }
+        public string district { get; set; }
+        public string homeAddress { get; set; }
+        public AfopClients afopClients { get; set; }
+    }
+
+    public class AfopClients
+    {
+        public List<string> phoneNumber { get; set; }
     }
 
     public class Installment

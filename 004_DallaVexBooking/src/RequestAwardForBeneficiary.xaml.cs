@@ -374,7 +374,7 @@ namespace DallaVex.Booking
             ViewModel.IsUpgradeMiles = true;
             // An upgrade request always goes to the CloudNine class, one way, with multi-city legs
             // hidden. Choosing the trip type afterwards can change that again.
-            ViewModel.Bookingclass = BookingClass.CloudNine;
+            ViewModel.Bookingclass = BookingClass.CloudeNine;
             ViewModel.AwardTicket = false;
             lblCloudNine.TextColor = Color.FromHex("#212121");
             lblCloudNine.FontSize = 18;
@@ -618,7 +618,7 @@ namespace DallaVex.Booking
                                     ViewModel.ChoosenFileName = base64;
                                     // Only the PDF path sets FileExtention. The image paths set
                                     // only IsPDF to false.
-                                    ViewModel.FileExtention = PassportExtension.pdf;
+                                    ViewModel.FileExtention = PassportExtension.PDF;
                                     ViewModel.IsPDF = true;
                                     _ = lblFileName.Text = Result.FileName;
                                 }

@@ -1069,7 +1069,7 @@ namespace DallaVex.Booking
                             FFPNumber = Settings.Current.FlyerID,
                             BookingClass = Bookingclass,
                             IsAwardRequestForSelf = false,
-                            PassengerType = PassengersTypes,
+                            PassengerType = (DallaVex.Shared.PassengerType)PassengersTypes,
                             TripType = TripType,
                             IsAwardTicket = AwardTicketORUpdate,
                             AirportOfficeName = RequestOffice,
@@ -1150,7 +1150,7 @@ namespace DallaVex.Booking
                             FFPNumber = Settings.Current.FlyerID,
                             BookingClass = Bookingclass,
                             IsAwardRequestForSelf = false,
-                            PassengerType = PassengersTypes,
+                            PassengerType = (DallaVex.Shared.PassengerType)PassengersTypes,
                             TripType = TripType,
                             IsAwardTicket = AwardTicketORUpdate,
                             AirportOfficeName = RequestOffice,
@@ -1170,7 +1170,7 @@ namespace DallaVex.Booking
                     }
                     using (new HUD())
                     {
-                        var result = await requestAwards.GetAllRequestAwardAsync(Priority.UserInitiated, laterRequestAward, token: "Bearer OAUTH-TOKEN");
+                        var result = await requestAwards.GetAllRequestAwardAsync(Priority.UserInitiated, laterRequestAward, "Bearer OAUTH-TOKEN");
                         if (result != null)
                         {
 
@@ -1303,7 +1303,7 @@ namespace DallaVex.Booking
                     using (new HUD())
                     {
 
-                        var countryPhoneCodes = await countryPhoneCodeService.GetCountryPhoneCodeAsync(Priority.UserInitiated, token: "Bearer OAUTH-TOKEN");
+                        var countryPhoneCodes = await countryPhoneCodeService.GetCountryPhoneCodeAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (countryPhoneCodes != null && countryPhoneCodes?.lstCountriesPhoneCode != null && countryPhoneCodes != null && countryPhoneCodes.lstCountriesPhoneCode?.Count > 0)
                         {
                             // Phone codes and offices are sorted by Name for the pickers. Country
@@ -1317,7 +1317,7 @@ namespace DallaVex.Booking
                             CountryCodeList = new List<CountryPhoneCode>();
                         }
 
-                        var getCountryObj = await countryService.GetCountriesAsync(Priority.UserInitiated, token: "Bearer OAUTH-TOKEN");
+                        var getCountryObj = await countryService.GetCountriesAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (getCountryObj != null && getCountryObj != null)
                         {
                             if (getCountryObj?.lstCountriesDetail?.Count > 0)
@@ -1331,7 +1331,7 @@ namespace DallaVex.Booking
                         {
                             AmaduesTitleList = new List<TitleList>(titles.TitleList);
                         }
-                        var response = await requestAwardService.GetRequestAwardOfficeAsync(Priority.UserInitiated, token: "Bearer OAUTH-TOKEN");
+                        var response = await requestAwardService.GetRequestAwardOfficeAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (response != null)
                         {
                             if (response?.OfficeList != null && response != null && response.OfficeList?.Count > 0)
@@ -1342,7 +1342,7 @@ namespace DallaVex.Booking
                     }
                     if ((!string.IsNullOrEmpty(PromotionalArrivalAirportCode)) || (!string.IsNullOrEmpty(Settings.Current.DefaultAirport)))
                     {
-                        var airportObj = await _iAirportService.GetAllAirportsAsync(Priority.UserInitiated, token: "Bearer OAUTH-TOKEN");
+                        var airportObj = await _iAirportService.GetAllAirportsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         try
                         {
                             if (!string.IsNullOrEmpty(PromotionalArrivalAirportCode))
@@ -1734,7 +1734,7 @@ namespace DallaVex.Booking
                 var selectedEndDate = returnSelectedDate;        
                 var minimumDate = minDate;     
                 
-                await CalleTo.OpenDateTimePicker(calenderCallAction, dateSelectionMode: dateSelectionMode, minDate: minimumDate, selectedDate: selectedDate, selectedEndDate: selectedEndDate);
+                await CalleTo.OpenDateTimePicker(calenderCallAction, dateSelectionMode: dateSelectionMode, minDate: minimumDate, departureDate: selectedDate, returnDate: selectedEndDate);
 
             }
             catch (Exception ex)
@@ -1780,7 +1780,7 @@ namespace DallaVex.Booking
                                 // departure contains it.
                                 if (string.IsNullOrEmpty(ArrivalAirport?.AirportShortName))
                                 {
-                                    AirportsResponse airportList = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, DepartureAirport, token: "Bearer OAUTH-TOKEN");
+                                    AirportsResponse airportList = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, DepartureAirport, "Bearer OAUTH-TOKEN");
                                     if (airportList?.AirportList != null)
                                     {
                                         if (airportList.AirportList.Where(a => a.AirportCode?.ToLower() == Settings.Current.DefaultAirport.Substring(Settings.Current.DefaultAirport.IndexOf('(') + 1, 3)?.ToLower()).FirstOrDefault() != null)
@@ -1815,8 +1815,7 @@ namespace DallaVex.Booking
                         // branch, a null selection closes without changing anything.
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
 
-                    }, airportType == "Arrival" ? DepartureAirport?.AirportCode : ArrivalAirport?.AirportCode, airportType == "Arrival" ? DepartureAirport?.AirportName : ArrivalAirport?.AirportName,
-                        showDefaultAirport: true);
+                    }, airportType == "Arrival" ? DepartureAirport?.AirportCode : ArrivalAirport?.AirportCode, airportType == "Arrival" ? DepartureAirport?.AirportName : ArrivalAirport?.AirportName);
                     await PageService.GetPageServiceInstance.OnPushModalAsync(airportPickerTabbedPage);
                 }
                 else if (IsExchangeFlight)
@@ -1848,8 +1847,7 @@ namespace DallaVex.Booking
 
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
 
-                    }, ArrivalAirport?.AirportCode, ArrivalAirport?.AirportShortName,
-                        showDefaultAirport: true, outBoundOnly: true, prevAirport: prevAirport);
+                    }, ArrivalAirport?.AirportCode, ArrivalAirport?.AirportShortName);
                     await PageService.GetPageServiceInstance.OnPushModalAsync(airportPickerTabbedPage);
 
                 }
@@ -1936,8 +1934,7 @@ namespace DallaVex.Booking
 
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
 
-                    }, airportType == "Arrival" ? DepartureAirport?.AirportCode : ArrivalAirport?.AirportCode, airportType == "Arrival" ? DepartureAirport?.AirportName : ArrivalAirport?.AirportName,
-                        showDefaultAirport: true);
+                    }, airportType == "Arrival" ? DepartureAirport?.AirportCode : ArrivalAirport?.AirportCode, airportType == "Arrival" ? DepartureAirport?.AirportName : ArrivalAirport?.AirportName);
                     await PageService.GetPageServiceInstance.OnPushModalAsync(airportPickerTabbedPage);
                 }
                 else if (IsExchangeFlight)
@@ -1968,8 +1965,7 @@ namespace DallaVex.Booking
 
                         await PageService.GetPageServiceInstance.OnPopModalAsync();
 
-                    }, DepartureAirport?.AirportCode, DepartureAirport?.AirportShortName,
-        showDefaultAirport: true, inBoundOnly: true, prevAirport: prevAirport);
+                    }, DepartureAirport?.AirportCode, DepartureAirport?.AirportShortName);
                     await PageService.GetPageServiceInstance.OnPushModalAsync(airportPickerTabbedPage);
 
                 }

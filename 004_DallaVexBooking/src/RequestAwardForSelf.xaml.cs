@@ -159,7 +159,7 @@ namespace DallaVex.Booking
             // turned off and the leg list is hidden.
             ViewModel.AwardTicketORUpdate = false;
             ViewModel.IsUpgradeMiles = true;
-            ViewModel.Bookingclass = BookingClass.CLOUD9;
+            ViewModel.Bookingclass = BookingClass.CloudeNine;
             ViewModel.AwardTicket = false;
             lblCloudNine.TextColor = Color.FromHex("#212121");
             lblCloudNine.FontSize = 18;

@@ -1135,7 +1135,7 @@ namespace DallaVex.Booking
                             FFPNumber = Shared.Settings.Current.FlyerID,
                             BookingClass = Bookingclass,
                             IsAwardRequestForSelf = true,
-                            PassengerType = PassengersTypes,
+                            PassengerType = (DallaVex.Shared.PassengerType)PassengersTypes,
                             TripType = TripType,
                             IsAwardTicket = this.AwardTicketORUpdate,
                             AirportOfficeName = this.RequestOffice,
@@ -1210,7 +1210,7 @@ namespace DallaVex.Booking
                             FFPNumber = Shared.Settings.Current.FlyerID,
                             BookingClass = Bookingclass,
                             IsAwardRequestForSelf = true,
-                            PassengerType = PassengersTypes,
+                            PassengerType = (DallaVex.Shared.PassengerType)PassengersTypes,
                             TripType = TripType,
                             IsAwardTicket = this.AwardTicketORUpdate,
                             AirportOfficeName = this.RequestOffice,
@@ -1278,7 +1278,7 @@ namespace DallaVex.Booking
 
                 if (string.IsNullOrEmpty(message) == false)
                 {
-                    Extensions.ToToast(message, ToastNotificationType.Warning);
+                    Shared.Extensions.ToToast(message, ToastNotificationType.Warning);
                     return false;
                 }
 
@@ -1311,17 +1311,17 @@ namespace DallaVex.Booking
             if (termAndConditions.Equals("ConditionOne", StringComparison.OrdinalIgnoreCase))
             {
                 await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.TermAndCondition,
-                    Resources.AwardTermsAndConditions1, cancelButtonText: Resources.Ok);
+                    Resources.AwardTermsAndConditions1, Resources.Ok);
             }
             else if (termAndConditions.Equals("ConditionTwo", StringComparison.OrdinalIgnoreCase))
             {
                 await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.TermAndCondition,
-                    Resources.AwardTermsAndConditions2, cancelButtonText: Resources.Ok);
+                    Resources.AwardTermsAndConditions2, Resources.Ok);
             }
             else if (termAndConditions.Equals("ConditionThree", StringComparison.OrdinalIgnoreCase))
             {
                 await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.TermAndCondition,
-                    Resources.AwardAcceptTermsAndConditions, cancelButtonText: Resources.Ok);
+                    Resources.AwardAcceptTermsAndConditions, Resources.Ok);
             }
         }
 
@@ -1615,12 +1615,12 @@ namespace DallaVex.Booking
                 }
 
                 // Reached only on non-iOS platforms when no picker was given.
-                Extensions.ToToast(Resources.ErrorHasOccuredPleaseTryAgain, ToastNotificationType.Error);
+                Shared.Extensions.ToToast(Resources.ErrorHasOccuredPleaseTryAgain, ToastNotificationType.Error);
             }
             catch (Exception ex)
             {
                 ex.ErrorLog(this.GetType().FullName + "." + this.GetType().Name, departureDatePicker);
-                Extensions.ToToast(Resources.ErrorHasOccuredPleaseTryAgain, ToastNotificationType.Error);
+                Shared.Extensions.ToToast(Resources.ErrorHasOccuredPleaseTryAgain, ToastNotificationType.Error);
             }
         }
 
@@ -1650,7 +1650,7 @@ namespace DallaVex.Booking
                         DepartureDateLong = Resources.SelectDepart;
                         DepartureMonthDayColor = inactiveFontColor;
                         DepartureDateLongColor = inactiveFontColor;
-                        Extensions.ToToast(Resources.DepartureDateCanNotBeAfterArrivalDate, ToastNotificationType.Warning);
+                        Shared.Extensions.ToToast(Resources.DepartureDateCanNotBeAfterArrivalDate, ToastNotificationType.Warning);
                         return;
                     }
                 }

@@ -88,6 +88,11 @@ namespace DallaVex.Booking
         /// CountryId is the only billing member not pre-created; it stays null until set.
         /// </summary>
         public string CountryId { get; set;}
+
+        // The plain values of the parts above, as the TelveRia purchase sends them.
+        [Newtonsoft.Json.JsonIgnore] public string city => City?.Text;
+        [Newtonsoft.Json.JsonIgnore] public string state => State?.Text;
+        [Newtonsoft.Json.JsonIgnore] public string address => street?.Text;
     }
 
     /// <summary>

@@ -208,7 +208,7 @@ namespace DallaVex.Booking
                                 FlightNumber = FlightNumberAndModel,
                                 IconRotation = Settings.Current?.Language == System.Enum.GetName(typeof(Language), Language.AmharicLocale) ? -180 : 0
                             };
-                            TicketConfirmationModel = new Models.TicketConfirmation.TicketConfirmationModel
+                            TicketConfirmationModel = new DallaVex.Booking.TicketConfirmationModel
                             {
                                 DepartureDate = item?.itineraryPart?.segments?.FirstOrDefault()?.departure == null ? "-" : Convert.ToDateTime(item?.itineraryPart?.segments?.FirstOrDefault()?.departure).ToString("ddd, dd MMM yyyy", Resources.Culture),
                                 ArrivalDate = item?.itineraryPart?.segments?.LastOrDefault()?.arrival == null ? "-" : Convert.ToDateTime(item?.itineraryPart?.segments?.LastOrDefault()?.arrival).ToString("ddd, dd MMM yyyy", Resources.Culture),
@@ -373,7 +373,7 @@ namespace DallaVex.Booking
                                     FlightNumber = (string.IsNullOrEmpty(segment?.flight?.airlineCode) ? segment?.flight?.operatingAirlineCode : segment?.flight?.airlineCode) + " " + segment?.flight?.flightNumber,
                                     IconRotation = Settings.Current?.Language == System.Enum.GetName(typeof(Language), Language.AmharicLocale) ? -180 : 0
                                 };
-                                TicketConfirmationModel = new Models.TicketConfirmation.TicketConfirmationModel
+                                TicketConfirmationModel = new DallaVex.Booking.TicketConfirmationModel
                                 {
                                     DepartureDate = flightPart?.segments?.FirstOrDefault()?.departure == null ? "-" : Convert.ToDateTime(flightPart?.segments?.FirstOrDefault()?.departure).ToString("ddd, dd MMM yyyy", Resources.Culture),
                                     ArrivalDate = flightPart?.segments?.LastOrDefault()?.arrival == null ? "-" : Convert.ToDateTime(flightPart?.segments?.LastOrDefault()?.arrival).ToString("ddd, dd MMM yyyy", Resources.Culture),
@@ -594,7 +594,7 @@ namespace DallaVex.Booking
                                         FlightNumber = (string.IsNullOrEmpty(segment?.flight?.airlineCode) ? segment?.flight?.operatingAirlineCode : segment?.flight?.airlineCode) + " " + segment?.flight?.flightNumber,
                                         IconRotation = Settings.Current?.Language == System.Enum.GetName(typeof(Language), Language.AmharicLocale) ? -180 : 0
                                     };
-                                    TicketConfirmationModel = new Models.TicketConfirmation.TicketConfirmationModel
+                                    TicketConfirmationModel = new DallaVex.Booking.TicketConfirmationModel
                                     {
                                         DepartureDate = item?.segments?.FirstOrDefault()?.departure == null ? "-" : Convert.ToDateTime(item?.segments?.FirstOrDefault()?.departure).ToString("ddd, dd MMM yyyy", Resources.Culture),
                                         ArrivalDate = item?.segments?.LastOrDefault()?.arrival == null ? "-" : Convert.ToDateTime(item?.segments?.LastOrDefault()?.arrival).ToString("ddd, dd MMM yyyy", Resources.Culture),
@@ -691,7 +691,7 @@ namespace DallaVex.Booking
 
                                     // The ticket model still uses the whole itinerary part's first
                                     // and last segments and total duration, not just this segment.
-                                    TicketConfirmationModel = new Models.TicketConfirmation.TicketConfirmationModel
+                                    TicketConfirmationModel = new DallaVex.Booking.TicketConfirmationModel
                                     {
                                         DepartureDate = item?.segments?.FirstOrDefault()?.departure == null ? "-" : Convert.ToDateTime(item?.segments?.FirstOrDefault()?.departure).ToString("ddd, dd MMM yyyy", Resources.Culture),
                                         ArrivalDate = item?.segments?.LastOrDefault()?.arrival == null ? "-" : Convert.ToDateTime(item?.segments?.LastOrDefault()?.arrival).ToString("ddd, dd MMM yyyy", Resources.Culture),

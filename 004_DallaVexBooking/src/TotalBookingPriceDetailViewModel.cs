@@ -19,14 +19,14 @@ namespace DallaVex.Booking
         private string childNumberOfPassenger, childTotalBookingPrice, childTotalBookingPriceCurrency;
         private string infantNumberOfPassenger, infantTotalBookingPrice, infantTotalBookingPriceCurrency;
         private bool isThereAdult, isThereChild, isThereInfant;
-        private ObservableCollection<CompareFare> adultTaxesList;
+        private ObservableCollection<Taxes> adultTaxesList;
 
         public string AdultNumberOfPassenger { get { return adultNumberOfPassenger; } set { SetPropertyChanged(ref adultNumberOfPassenger, value); } }
         public string AdultBaseFare { get { return adultBaseFare; } set { SetPropertyChanged(ref adultBaseFare, value); } }
         public string AdultBaseFareCurrency { get { return adultBaseFareCurrency; } set { SetPropertyChanged(ref adultBaseFareCurrency, value); } }
         public string AdultTotalBookingPrice { get { return adultTotalBookingPrice; } set { SetPropertyChanged(ref adultTotalBookingPrice, value); } }
         public string AdultTotalBookingPriceCurrency { get { return adultTotalBookingPriceCurrency; } set { SetPropertyChanged(ref adultTotalBookingPriceCurrency, value); } }
-        public ObservableCollection<CompareFare> AdultTaxesList { get { return adultTaxesList; } set { SetPropertyChanged(ref adultTaxesList, value); } }
+        public ObservableCollection<Taxes> AdultTaxesList { get { return adultTaxesList; } set { SetPropertyChanged(ref adultTaxesList, value); } }
         public bool IsThereAdult { get { return isThereAdult; } set { SetPropertyChanged(ref isThereAdult, value); } }
         public string ChildNumberOfPassenger { get { return childNumberOfPassenger; } set { SetPropertyChanged(ref childNumberOfPassenger, value); } }
         public string ChildTotalBookingPrice { get { return childTotalBookingPrice; } set { SetPropertyChanged(ref childTotalBookingPrice, value); } }
@@ -42,10 +42,10 @@ namespace DallaVex.Booking
 
         public TotalBookingPriceDetailViewModel()
         {
-            AdultTaxesList = new ObservableCollection<CompareFare>();
+            AdultTaxesList = new ObservableCollection<Taxes>();
             PreparePriceDetailsCommand = new Command(() => PreparePriceDetails());
             // Tax rows are read-only; picking one does nothing.
-            SelectedTaxesCommand = new Command<object>((tax) => { });
+            SelectedTaxesCommand = new Command<Taxes>((tax) => { });
         }
 
         static BasePrice FirstAmount(List<List<Alternative>> alternatives) => alternatives?.FirstOrDefault()?.FirstOrDefault();
@@ -70,8 +70,8 @@ namespace DallaVex.Booking
                 AdultNumberOfPassenger = $"{Resources.Adult} (x{details.NumberOfAdult})";
                 AdultBaseFare = Format(Sum("ADT", IsFare));
                 AdultBaseFareCurrency = currency;
-                AdultTaxesList = new ObservableCollection<CompareFare>(elements.Where(e => !IsFare(e) && string.Equals(e.breakdownElementAssignment?.passengerType ?? "ADT", "ADT", StringComparison.OrdinalIgnoreCase))
-                    .Select(e => new CompareFare { Name = e.label, Value = $"{currency} {Format(FirstAmount(e.price?.alternatives)?.amount ?? 0)}" }));
+                AdultTaxesList = new ObservableCollection<Taxes>(elements.Where(e => !IsFare(e) && string.Equals(e.breakdownElementAssignment?.passengerType ?? "ADT", "ADT", StringComparison.OrdinalIgnoreCase))
+                    .Select(e => new Taxes { Name = e.label, Price = Format(FirstAmount(e.price?.alternatives)?.amount ?? 0), Currency = FirstAmount(e.price?.alternatives)?.currency }));
                 AdultTotalBookingPrice = Format(Sum("ADT", e => true));
                 AdultTotalBookingPriceCurrency = currency;
 

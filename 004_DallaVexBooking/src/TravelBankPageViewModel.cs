@@ -571,7 +571,7 @@ namespace DallaVex.Booking
                                 // null-conditional Count comparison is false.
                                 if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerDetails?.Count == 0)
                                     BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerDetails = purchaseResponse?.pnr?.passengers;
-                                await myReservation.SaveMyReservationAsync(BookingStatusCode.Confirmed, purchaseResponse?.pnr?.IsTicketed ?? false);
+                                await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED, purchaseResponse?.pnr?.IsTicketed ?? false);
 
 
                                 if (purchaseResponse.pnr.IsTicketed)

@@ -19,7 +19,11 @@ namespace DallaVex.Shared
         MTO,
         Ancillary,
         Seat,
-        WebProfileMyTrip
+        WebProfileMyTrip,
+        // Further values the ticket confirmation names.
+        ADD, SeatMap, AddBag,
+        // Further values the trip summary names.
+        PreTravel, REEMP
     }
 
     /// <summary>
@@ -56,7 +60,11 @@ namespace DallaVex.Shared
     {
         Others,
         ReadyToPayment,
-        ReadyToCheckIn
+        ReadyToCheckIn,
+        // Further values the ticket confirmation names.
+        OnCheckInScreen, TicketConfirm,
+        // Further values the trip summary names.
+        StartCheckIn, StartBuyingProcess
     }
 
     public enum TripType
@@ -106,7 +114,9 @@ namespace DallaVex.Shared
     {
         MTO,
         Seat,
-        Ancillary
+        Ancillary,
+        // Further values the payment options request names.
+        SeatMap, Ancilarry, BookFlight
     }
 
     public enum Paths

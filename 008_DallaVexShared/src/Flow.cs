@@ -11,6 +11,8 @@ namespace DallaVex.Shared
         MYB,
         AEMR = MYB,
         EXC,
-        Exchange = EXC, EXCHANGE = EXC, ADVANCE_EXCHANGE = EXC
+        Exchange = EXC, EXCHANGE = EXC, ADVANCE_EXCHANGE = EXC, ExchangeFlight = EXC,
+        // Seat change of a booking in manage trip.
+        Change_seat = MYB
     }
 }

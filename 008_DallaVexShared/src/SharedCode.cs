@@ -126,7 +126,7 @@ namespace DallaVex.Shared
         /// Lets the user pick a gallery photo. Every failure or cancel returns (null, null), so
         /// callers must check for null bytes.
         /// </summary>
-        public async Task<(byte[], string)> imageUpload(string imageupload = null, bool returnFileName = false)
+        public async Task<(byte[] image, string)> imageUpload(string imageupload = null, bool returnFileName = false)
         {
             try
             {
@@ -202,7 +202,7 @@ namespace DallaVex.Shared
         /// Takes a rear-camera photo. Every failure or cancel returns (null, null), so callers must
         /// check for null bytes.
         /// </summary>
-        public async Task<(byte[], string)> captureImage()
+        public async Task<(byte[] image, string)> captureImage()
         {
             try
             {

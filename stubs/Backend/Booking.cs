@@ -23,8 +23,10 @@ namespace Backend
 
         static string Cabin(JToken b)
         {
+            // CabinClassResponse: ECONOMY = 1, BUSINESS = 2, BOTH = 3 (sent as numbers or names).
             var c = Find(b, "cabinClass") ?? "";
-            return c.IndexOf("bus", StringComparison.OrdinalIgnoreCase) >= 0 || c == "1" ? "Business" : "Economy";
+            if (c == "3" || c.IndexOf("both", StringComparison.OrdinalIgnoreCase) >= 0) return "Both";
+            return c.IndexOf("bus", StringComparison.OrdinalIgnoreCase) >= 0 || c == "2" ? "Business" : "Economy";
         }
 
         public static void Map(WebApplication app)
@@ -65,7 +67,7 @@ namespace Backend
                 foreach (var s in Store.Schedule(o, d, day).Where(s => s.Departure > DateTime.Now))
                 {
                     var offers = new JArray();
-                    foreach (var c in new[] { "Economy", "Business" }.Where(c => cabin == "Business" ? true : true))
+                    foreach (var c in new[] { "Economy", "Business" }.Where(c => cabin == "Both" || c == cabin))
                     {
                         var (fare, tax) = StartArea.DayFare(o, d, c, day, false);
                         fare *= pax; tax = Store.TaxFor(fare);
@@ -80,7 +82,7 @@ namespace Backend
                 brands.Add(list);
             }
             var alt = Enumerable.Range(-3, 7).Select(i => firstDay.AddDays(i)).Where(x => x >= DateTime.Today)
-                .Select(x => { var (f, t) = StartArea.DayFare(o0, d0, cabin, x, parts.Count > 1); return new { Date = x, Amount = (f + t) * pax, Currency = "USD" }; }).ToList();
+                .Select(x => { var (f, t) = StartArea.DayFare(o0, d0, cabin == "Both" ? "Economy" : cabin, x, parts.Count > 1); return new { Date = x, Amount = (f + t) * pax, Currency = "USD" }; }).ToList();
             var found = brands.Any(x => ((JArray)x).Count > 0);
             return (found ? "SUCCESS" : "ERROR", (object)new
             {

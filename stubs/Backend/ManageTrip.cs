@@ -33,7 +33,9 @@ namespace Backend
             Post(app, "/TravelItineraryReadAPI/V2.0/api/TravelItineraryRead/PNRStatus", (b, r) =>
             {
                 var s = Store.Find(Find(b, "PNR", "pnr", "RecordLocator"), Find(b, "LastName", "lastName"));
-                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("SUCCESS", new { PNR = s.Pnr, Status = s.Ticketed ? "TICKETED" : s.Status, IsTicketed = s.Ticketed, TicketNumbers = s.Passengers.Select(p => p.TicketNumber).Where(t => t != null).ToList() });
+                // PNRStatusResponse: TicketedStatus, FlightInitializedStatus (its flights are held), ReadyToBeTicketed (held, not yet ticketed).
+                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("SUCCESS", new { PNR = s.Pnr, Status = s.Ticketed ? "TICKETED" : s.Status, IsTicketed = s.Ticketed, TicketNumbers = s.Passengers.Select(p => p.TicketNumber).Where(t => t != null).ToList(),
+                    TicketedStatus = s.Ticketed, FlightInitializedStatus = s.Segments.Count > 0, ReadyToBeTicketed = !s.Ticketed && s.Segments.Count > 0 });
             });
             Post(app, "/loyality-profileapi/V1.0/api/DrareviaMile/MyTrips", (b, r) =>
             {

@@ -15,6 +15,9 @@ namespace Backend
     {
         /// <summary>Off by default: purchases are declined. Only a test's own code sets it.</summary>
         public static bool AcceptPayments { get; set; }
+
+        /// <summary>FlyGate orders waiting for the bank's page, by order id.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> Orders = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
     }
 
     public static class PaymentsArea
@@ -31,9 +34,26 @@ namespace Backend
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
                 Post(app, p, (b, r) => Purchase(b));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
-                "/flygate-flygateapi/api/FlyGatePurchase/Purchase", "/flygate-flygateapi/api/FlyGatePurchase/PurchaseBNPL", "/flygate-flygateapi/api/Redirect/Forward",
                 "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
                 Post(app, p, (b, r) => Gateway(b));
+            // FlyGate (TeleBirr): the purchase opens an order paid on the bank's page; the page's
+            // Continue address makes the app forward the order, which tickets it once paid.
+            foreach (var p in new[] { "/flygate-flygateapi/api/FlyGatePurchase/Purchase", "/flygate-flygateapi/api/FlyGatePurchase/PurchaseBNPL" })
+                Post(app, p, (b, r) =>
+                {
+                    var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                    if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+                    var order = "FG" + Store.NewCode(8, "0123456789");
+                    PaymentsStore.Orders[order] = s;
+                    return Op("SUCCESS", new { status = 1, paymentFlowType = 0, paymentFlowTypeDescription = "Redirect", orderId = order, customOrderCode = order, pnr = s.Pnr,
+                        amount = (int)s.Total, redirectMSG = $"{r.Scheme}://{r.Host}/redirect-paymentapi/api/Flygate/Continue?orderId={order}" });
+                });
+            Post(app, "/flygate-flygateapi/api/Redirect/Forward", (b, r) =>
+            {
+                if (!PaymentsStore.Orders.TryGetValue(Find(b, "OrderId", "orderId") ?? "", out var s)) return Op("ERROR", null, "Order not found.");
+                if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { IsSuccess = false }, "The payment was declined.");
+                return Purchase(JObject.FromObject(new { pnr = s.Pnr }), "Success");
+            });
             Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetBNPLOption", (b, r) => Sabre.Session(b) is Booking s
                 ? Op("OK", new { holdOptions = new[] { new { optionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", holdOptionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", type = "HOLD", period = "PT24H", hours = 24, amount = 0.0, currency = s.Currency } }, status = "OK" }) : BookingArea.NoSession());
             Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) =>

@@ -147,13 +147,12 @@ namespace Backend
         }
 
         /// <summary>SelectPreOrderMealMTOResponse: one result per meal asked. With the e-mail on file the order answers OK;
-        /// an order that brings a new contact e-mail (the app's e-mail page) answers MtoCompleted, the contact being updated too.</summary>
+        /// an order from the app's e-mail page (a new contact e-mail, kept on the booking, or none) answers MtoCompleted.</summary>
         static IResult OrderMeal(JToken b)
         {
             var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
             if (s == null) return Op("ERROR", null, "Reservation not found. Check the booking reference and last name.");
             var email = Str(b, "PaxContactEmail");
-            if (string.IsNullOrWhiteSpace(email)) return Op("ERROR", null, "An e-mail address is required.");
             var items = (Get(b, "SaveMealReq") as JArray ?? new JArray()).OfType<JObject>().ToList();
             if (items.Count == 0) return Op("ERROR", null, "Choose a meal.");
             var ordered = Meals.GetOrAdd(s.Pnr, _ => new ConcurrentDictionary<(string, int), long>());
@@ -173,8 +172,8 @@ namespace Backend
                 pax.Meal = MealMenu.First(m => m.Id == meal).Name;
                 results.Add(new { Status = "Completed", Message = "Meal ordered." });
             }
-            var onFile = s.Passengers.Any(p => string.Equals(p.Email ?? s.Email, email, StringComparison.OrdinalIgnoreCase));
-            if (!onFile) { s.Email ??= email; foreach (var p in s.Passengers.Where(p => string.IsNullOrEmpty(p.Email))) p.Email = email; }
+            var onFile = !string.IsNullOrWhiteSpace(email) && s.Passengers.Any(p => string.Equals(p.Email ?? s.Email, email, StringComparison.OrdinalIgnoreCase));
+            if (!onFile && !string.IsNullOrWhiteSpace(email)) { s.Email ??= email; foreach (var p in s.Passengers.Where(p => string.IsNullOrEmpty(p.Email))) p.Email = email; }
             return Op(onFile ? "OK" : "MtoCompleted", new { Operationresults = results, DoesPaxEmailExist = true });
         }
 
@@ -260,15 +259,44 @@ namespace Backend
             return Op("Ok", null, "Document received.");
         }
 
+        static object PlusGradeFlights(Booking s) => s.Segments.Where(Upgradable).Select(x => new
+        {
+            carrierCode = x.Airline, flightNumber = x.FlightNumber.ToString(), origin = x.Origin, destination = x.Destination, departureDate = x.Departure.ToString("yyyy-MM-dd"), fareClass = x.BookingClass,
+            operatingCarrierCode = x.Airline, operatingFlightNumber = x.FlightNumber.ToString(), marketingCarrierCode = x.Airline, marketingFlightNumber = x.FlightNumber.ToString(),
+            products = new[] { new { productType = "UPGRADE", productName = "Business", upgradeType = "BID", eligible = true, offerCurrencyCode = s.Currency, fixedPriceAmount = (Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy")).ToString(System.Globalization.CultureInfo.InvariantCulture) } },
+        }).ToList();
+
+        /// <summary>PlusGradeResponse: NEW for a ticketed booking with a future economy segment (MODIFY once an upgrade offer was added), else NOT_ELIGIBLE; PNR_NOT_FOUND.</summary>
+        static IResult PlusGrade(HttpRequest r, string pnr, string lastName)
+        {
+            var s = Store.Find(pnr, lastName);
+            if (s == null) return Op("SUCCESS", new { responseStatus = "PNR_NOT_FOUND" });
+            if (!s.Ticketed || !s.Segments.Any(Upgradable)) return Op("SUCCESS", new { responseStatus = "NOT_ELIGIBLE", flights = PlusGradeFlights(s) });
+            var url = $"{r.Scheme}://{r.Host}/pages/plusgrade?pnr={s.Pnr}";
+            var modify = PendingUpgrades.TryGetValue(s.Pnr, out var p) && p.Count > 0;
+            return Op("SUCCESS", new { requestId = s.Pnr + "-PG", responseStatus = modify ? "MODIFY" : "NEW", offerUrl = url, modifyUrl = modify ? url + "&modify=1" : null, trackingUrl = url, flights = PlusGradeFlights(s) });
+        }
+
+        /// <summary>SeatBlocksResponse (seat block offer): Eligible with the offer page for a ticketed booking with a future segment.</summary>
+        static IResult SeatBlock(HttpRequest r, JToken b)
+        {
+            var s = Store.Find(Find(b, "Pnr", "pnr"), Find(b, "LastName", "lastName")) ?? Sabre.Session(b);
+            if (s == null) return Op("ERROR", new { responseStatus = "PNR_NOT_FOUND" }, "Reservation not found.");
+            var eligible = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now);
+            return Op("OK", new { Pnr = s.Pnr, responseStatus = eligible ? "Eligible" : "NOT_ELIGIBLE", offerUrl = eligible ? $"{r.Scheme}://{r.Host}/pages/plusgrade?pnr={s.Pnr}" : null, flights = PlusGradeFlights(s) });
+        }
+
         public static void Map(WebApplication app)
         {
             // Upgrades
             Get(app, UP + "/FlightUpgrade/GetUpgradeOffers", UpgradeOffers);
             Post(app, UP + "/FlightUpgrade/AddUpgradeOffers", (b, r) => AddUpgradeOffers(b));
             Post(app, UP + "/FlightUpgradePurchase/GetAwardOption", (b, r) => Op("ERROR", null, "No award option for this booking."));
-            Get(app, "/flightplusgrade-plusgradeapi/v1.0/api/PlusGrade/GetPlusGrade", r => Store.Find(Q(r, "pnr") ?? Q(r, "PNR"), Q(r, "lastName")) is Booking s
-                ? Op("SUCCESS", new { IsEligible = s.Ticketed, Url = $"{r.Scheme}://{r.Host}/pages/plusgrade" }) : Op("ERROR", null, "Reservation not found."));
-            Post(app, "/flightplusgrade-plusgradeapi/V1.0/api/PlusGrade/CheckEligibility", (b, r) => Sabre.Session(b) is Booking s ? Op("OK", new { IsEligible = s.Ticketed }) : Op("ERROR", null, "Reservation not found."));
+            Get(app, "/flightplusgrade-plusgradeapi/v1.0/api/PlusGrade/GetPlusGrade", r => PlusGrade(r, Q(r, "Pnr"), Q(r, "LastName")));
+            Post(app, "/flightplusgrade-plusgradeapi/V1.0/api/PlusGrade/CheckEligibility", (b, r) => SeatBlock(r, b));
+            Get(app, "/pages/plusgrade", r => Store.Find(Q(r, "pnr"), null) is Booking s
+                ? Results.Content($"<html><body><h1>Upgrade offer {s.Pnr}</h1>" + string.Concat(s.Segments.Where(Upgradable).Select(x => $"<p>{FlightNumber(x)} {x.Origin}-{x.Destination} {x.Departure:dd MMM yyyy}: bid for business class</p>")) + "</body></html>", "text/html")
+                : Results.NotFound());
             // Pre-order meals
             Post(app, MT + "/PreOrderMeal/GetMealList", (b, r) => MealList(b));
             Post(app, MT + "/PreOrderMeal/OrderMeal", (b, r) => OrderMeal(b));

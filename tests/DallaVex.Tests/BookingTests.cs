@@ -1,9 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Shared;
+using Xamarin.Forms;
 using Xunit;
 
 namespace DallaVex.Tests
@@ -21,6 +24,108 @@ namespace DallaVex.Tests
             var port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return $"http://127.0.0.1:{port}/";
+        }
+
+        static BookingTests()
+        {
+            Forms.Init(null, null);
+        }
+
+        class ToastRecorder : IToastNotifier
+        {
+            public readonly List<string> Shown = new List<string>();
+            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
+            {
+                lock (Shown) Shown.Add(description);
+                return Task.FromResult(true);
+            }
+            public void HideAll() { }
+        }
+
+        static async Task Settle(BaseViewModel viewModel)
+        {
+            for (int i = 0; i < 100 && viewModel.IsBusy; i++)
+                await Task.Delay(50);
+        }
+
+        [Fact]
+        public async Task Search_shows_the_available_flights_for_the_route_and_date_asked()
+        {
+            using (TestBackend.Start())
+            {
+                var day = DateTime.Today.AddDays(5);
+                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new SelectedFullFlightDetails
+                {
+                    DepartureAirport = new Airport { AirportCode = "ADD" },
+                    ArrivalAirport = new Airport { AirportCode = "NBO" },
+                    DepartureDate = day,
+                    TripType = TripType.OneWay,
+                    NumberOfAdult = 1,
+                    BookingClass = CabinClassResponse.ECONOMY,
+                };
+                var viewModel = new AvailableFlightViewModel();
+
+                await viewModel.SearchAvailableFlight(false, 0);
+
+                Assert.NotEmpty(viewModel.AvailableFlights);
+                Assert.All(viewModel.AvailableFlights, flight =>
+                {
+                    Assert.Equal(day, flight.departure.Date);
+                    Assert.Equal("ADD", flight.itineraryPart.segments.First().origin);
+                    Assert.Equal("NBO", flight.itineraryPart.segments.Last().destination);
+                    Assert.NotEmpty(flight.brandOffers);
+                    Assert.All(flight.brandOffers, offer => Assert.Equal("Economy", offer.cabinClass));
+                });
+            }
+        }
+
+        [Fact]
+        public async Task Passenger_details_without_a_first_name_are_refused_with_the_app_message()
+        {
+            var submitted = new List<PassengerDetailsViewModel>();
+            var viewModel = new PassengerDetailsViewModel
+            {
+                IsThisTheFirstPassenger = false,
+                IsDateOfBirthRequired = false,
+                LastName = "Bekele",
+                OnPassengerDetailsSubmit = vm => submitted.Add(vm),
+            };
+
+            viewModel.SubmitPassangerInfoCommand.Execute(null);
+            await Settle(viewModel);
+
+            Assert.Empty(submitted);
+            Assert.Contains(DallaVex.Shared.Resources.FirstNameIsRequired, viewModel.Errors["FirstName"]);
+
+            viewModel.FirstName = "  Sara ";
+            viewModel.SubmitPassangerInfoCommand.Execute(null);
+            await Settle(viewModel);
+
+            Assert.Single(submitted);
+            Assert.Equal("Sara", submitted[0].FirstName);
+        }
+
+        [Fact]
+        public async Task A_recent_search_is_kept_and_offered_again()
+        {
+            var departure = DateTime.Today.AddDays(9);
+            IRecentSearchedFlight store = new RecentSearchedFlight();
+            foreach (var old in await store.GetRecentFlightAsync() ?? new List<RecentSearchedFlight>())
+                await store.Delete(old.Id);
+            await store.SaveRecentFlightAsync(new RecentSearchedFlight
+            {
+                Id = "ADD-JNB-test", DepartureAirportCode = "ADD", ArrivalAirportCode = "JNB", DepartureAirportName = "Addis Ababa", ArrivalAirportName = "Johannesburg",
+                DepartureDate = departure, ReturnDate = departure, NumberOfAdult = 2, TripType = TripType.OneWay, BookingClass = "ECONOMY", SearchedDate = DateTime.UtcNow,
+            });
+            var viewModel = new RecentFlightListViewModel();
+
+            await viewModel.PrepareRecentFlight();
+
+            var recent = Assert.Single(viewModel.RecentSearchedFlightList);
+            Assert.Equal("ADD", recent.DepartureAirportCode);
+            Assert.Equal("JNB", recent.ArrivalAirportCode);
+            Assert.Equal(departure, recent.DepartureDate.Date);
+            Assert.Equal(2, recent.NumberOfAdult);
         }
 
         [Fact]

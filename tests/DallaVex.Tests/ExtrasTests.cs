@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Shared;
@@ -20,15 +18,6 @@ namespace DallaVex.Tests
     {
         // The view models show HUDs and toasts through DependencyService, as on the phone.
         static ExtrasTests() => Xamarin.Forms.Forms.Init(null, null);
-
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
 
         /// <summary>A booking session as search, select and passengers leave it: the app holds its cookie.</summary>
         static Backend.Booking Session()
@@ -51,10 +40,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task A_free_seat_from_the_seat_map_is_kept_for_the_passenger()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 var booking = Session();
                 var service = new BookingService(new ApiBookingService());
 
@@ -74,10 +61,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task An_ancillary_added_shows_in_the_price_breakdown()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 var booking = Session();
                 var ancillaries = new AncillaryService(new ApiAncillaryService());
 
@@ -104,10 +89,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task An_ancillary_over_the_quantity_allowed_is_refused_and_not_charged()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 var booking = Session();
 
                 var added = await new AncillaryService(new ApiAncillaryService()).AddAncillaryAsync(Priority.UserInitiated, new AddAncillaryRequest
@@ -126,10 +109,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Taking_the_upsell_offer_moves_the_outbound_flight_to_business()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 var booking = Session();
                 var offer = await new UpsellService(new ApiUpsellService()).SearchForUpsellAsync(Priority.UserInitiated, Cookie(), "Bearer OAUTH-TOKEN");
                 bool? upgraded = null;
@@ -149,10 +130,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Baggage_allowance_follows_each_passenger_and_cabin()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 var booking = Session();
                 booking.Segments[1].Cabin = "Business";
 
@@ -168,10 +147,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Fare_rules_of_the_booking_are_listed_per_segment()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 Session();
                 var viewModel = new SelectedBookingFareRuleViewModel { IsFromBooking = true };
 
@@ -185,10 +162,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Fare_rules_without_a_session_list_nothing()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 Session();
                 SabreCookieGlobalVariables.SabreCookies = new List<CookieSabreDataRequestKeyValues> { new CookieSabreDataRequestKeyValues { Key = "SESSION", Value = "expired" } };
                 var viewModel = new SelectedBookingFareRuleViewModel { IsFromBooking = true };
@@ -202,10 +177,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Fare_comparison_of_the_business_brand_has_free_changes()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 Session();
 
                 var compare = await new BookingService(new ApiBookingService()).GetFareCompareAsync(Priority.UserInitiated, new GetFareCompareRequest { CookieSabreDataRequest = Cookie(), BrandID = "BF" }, "Bearer OAUTH-TOKEN");
@@ -220,10 +193,8 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Price_breakdown_per_passenger_type_follows_the_latest_price()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             {
-                Keys.MicroServiceUrl = url;
                 Session();
                 var price = await new BookingService(new ApiBookingService()).GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest { CookieSabreDataRequest = Cookie() }, "Bearer OAUTH-TOKEN");
                 BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.ProductBreakdowns = price.productBreakdowns;
@@ -235,6 +206,7 @@ namespace DallaVex.Tests
                 Assert.False(viewModel.IsThereChild);
                 Assert.Equal("600", viewModel.AdultBaseFare);
                 Assert.Equal("733", viewModel.AdultTotalBookingPrice);
+                Assert.Contains(viewModel.AdultTaxesList, t => t.Name == "TAXES" && t.Price == "133");
                 Assert.Equal("USD", viewModel.AdultTotalBookingPriceCurrency);
             }
         }

@@ -128,5 +128,49 @@ namespace DallaVex.Tests
             Assert.False(form.ValidateProperty("abc123", nameof(EnrolmentPassword.EnrollmentPassword)));
             Assert.True(form.ValidateProperty("abcd1234", nameof(EnrolmentPassword.EnrollmentPassword)));
         }
+
+        [Fact]
+        public async Task Login_page_signs_the_member_in_and_opens_the_landing_page()
+        {
+            Xamarin.Forms.Forms.Init(null, null);
+            // LoginViewModel builds its sign-in client on Keys.selroRiaApiPathProd (DALLAVEX_SERVICES, read once).
+            var url = Keys.selroRiaApiPathProd;
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new InfoTests.Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                Settings.Current.FlyerID = null;
+                var vm = new DallaVex.Booking.LoginViewModel { UserName = "ET100000001", Password = "Pass1234" };
+                vm.LoginCommand.Execute(null);
+                for (int i = 0; i < 100 && screen.Pushed.Count == 0; i++)
+                    await Task.Delay(100);
+
+                Assert.IsType<DallaVex.Booking.LoginLandingPage>(Assert.Single(screen.Pushed));
+                Assert.Equal("ET100000001", Settings.Current.FlyerID);
+                Assert.Equal("Abebe", Settings.Current.FirstName);
+                Assert.Equal(12000, Settings.Current.AwardMiles);
+            }
+        }
+
+        [Fact]
+        public async Task Login_page_with_a_wrong_password_shows_the_services_message_and_stays()
+        {
+            Xamarin.Forms.Forms.Init(null, null);
+            var url = Keys.selroRiaApiPathProd;
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new InfoTests.Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                Settings.Current.FlyerID = null;
+                var vm = new DallaVex.Booking.LoginViewModel { UserName = "ET100000001", Password = "not-the-pin" };
+                vm.LoginCommand.Execute(null);
+                for (int i = 0; i < 100 && screen.Toasts.Count == 0; i++)
+                    await Task.Delay(100);
+
+                Assert.Contains("Invalid membership number or password.", screen.Toasts);
+                Assert.Empty(screen.Pushed);
+                Assert.True(string.IsNullOrEmpty(Settings.Current.FlyerID));
+            }
+        }
     }
 }

@@ -173,6 +173,64 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public async Task Exchange_moves_the_booking_to_the_new_flight_chosen()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Haile");
+                var newDay = DateTime.Today.AddDays(25);
+                var init = await new Booking.ExchangeService(new Booking.ApiExchangeService(url)).InitializeExchangeAsync(Fusillade.Priority.UserInitiated, new Booking.ExchangeInitializeRequest { PNR = booking.Pnr, lastName = "Haile" }, "Bearer OAUTH-TOKEN");
+                SabreCookieGlobalVariables.SabreCookies = init.CookieSabreDataRequest.SabreCookies;
+                Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new Booking.SelectedFullFlightDetails
+                {
+                    TripType = TripType.OneWay, NumberOfAdult = 1, IsExchangeFlight = true, ExchangeType = Booking.ExchangeType.Outbound,
+                    DepartureAirport = new Airport { AirportCode = "ADD" }, ArrivalAirport = new Airport { AirportCode = "NBO" }, DepartureDate = newDay,
+                };
+                var alerts = new List<string>();
+                DisplayAlertAsyncEventHandler alert = (s, e) => { alerts.Add(e.Message); return Task.FromResult(true); };
+                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
+                try
+                {
+                    var vm = new Booking.ExchangeFlightAvailabilityViewModel { PNR = booking.Pnr, RPHFlag = 1 };
+                    await vm.SearchAvailableFlight(false, 0);
+                    Assert.NotEmpty(vm.AvailableFlights);
+
+                    await vm.SelectFlightAsync(vm.AvailableFlights.First());
+
+                    var again = await Retrieve(booking.Pnr, "Haile");
+                    Assert.Equal(newDay, DateTime.Parse(again.pnr.itinerary.itineraryParts.Single().segments.Single().departure, System.Globalization.CultureInfo.InvariantCulture).Date);
+                }
+                finally
+                {
+                    PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
+                }
+            }
+        }
+
+        [Fact]
+        public async Task PNR_status_tells_a_held_booking_from_a_ticketed_one()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Tadesse");
+                var status = new PNRStatusService(new Booking.ApiPNRStatusService(url));
+
+                var ticketed = await status.GetPNRStatusAsync(Fusillade.Priority.UserInitiated, new PNRStatusRequest { PNR = booking.Pnr });
+                booking.Ticketed = false;
+                var held = await status.GetPNRStatusAsync(Fusillade.Priority.UserInitiated, new PNRStatusRequest { PNR = booking.Pnr });
+
+                Assert.True(ticketed.TicketedStatus);
+                Assert.False(ticketed.ReadyToBeTicketed);
+                Assert.False(held.TicketedStatus);
+                Assert.True(held.ReadyToBeTicketed);
+            }
+        }
+
         class BookingReference : BaseViewModel
         {
             // The rules AddReservationViewModel puts on PNR.

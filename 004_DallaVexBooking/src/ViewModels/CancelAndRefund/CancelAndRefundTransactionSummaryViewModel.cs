@@ -23,9 +23,9 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
         private CancelAndRefundService cancelAndRefundService;
         private CookieSabreDataRequest cookieSabreDataRequest;
         private CancelAndRefundCancelResponse cancelAndRefundCancelResponse;
-        public List<Payment> refundPayments;
-        public Pnr pnr { get; set; }
-        public List<Payment> RefundPayments
+        public List<Models.CancelAndRefund.Init.Payment> refundPayments;
+        public Models.CancelAndRefund.Init.Pnr pnr { get; set; }
+        public List<Models.CancelAndRefund.Init.Payment> RefundPayments
         {
             get => refundPayments;
             set
@@ -399,7 +399,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
 
                 // A missing totalRefund or subElements list gives an empty loop, and every amount
                 // keeps its previous value.
-                foreach (var subElements in cancelAndRefundCancelResponse?.totalRefund?.subElements ?? new List<SubElement>())
+                foreach (var subElements in cancelAndRefundCancelResponse?.totalRefund?.subElements ?? new List<Models.CancelAndRefund.Cancellation.SubElement>())
                 {
                     // Only elements with at least one price in the first alternative are read.
                     // Indexing [0] still throws when alternatives exists but is empty, and the
@@ -429,7 +429,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                         // Nested breakdown amounts are read only under parents that passed the
                         // price check above. Each read uses the first price of the first
                         // alternative, the same as the parent.
-                        foreach (var subElements2 in subElements.subElements ?? new List<SubElement2>())
+                        foreach (var subElements2 in subElements.subElements ?? new List<Models.CancelAndRefund.Cancellation.SubElement2>())
                         {
                             switch (subElements2.label)
                             {
@@ -516,10 +516,10 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                     // The passenger list is copied into request models for the global flight
                     // details. passengerDetails and passengerInfo are not null-guarded, so a
                     // missing one throws here.
-                    var passengersPnr = pnr.passengers.Select(item => new Models.CancelAndRefund.Passenger
+                    var passengersPnr = pnr.passengers.Select(item => new DallaVex.Booking.Passenger
                     {
                         id = item.id,
-                        passengerDetails = new Models.CancelAndRefund.PassengerDetails
+                        passengerDetails = new DallaVex.Shared.PassengerDetails
                         {
                             prefix = item.passengerDetails.prefix,
                             firstName = item.passengerDetails.firstName,
@@ -531,7 +531,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                             dateOfBirth = item.passengerInfo.dateOfBirth,
                             emails = item.passengerInfo.emails,
                             gender = item.passengerInfo.gender,
-                            phones = item.passengerInfo.phones?.Select(x => new Models.CancelAndRefund.Phone
+                            phones = item.passengerInfo.phones?.Select(x => new DallaVex.Booking.Phone
                             {
                                 areaCode = x.areaCode,
                                 countryCode = x.countryCode,
@@ -543,12 +543,12 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                         }
                     }).ToList();
                     // When pnr.contact is null, an empty Contact is stored, not null.
-                    var contact = new Models.CancelAndRefund.Contact();
+                    var contact = new DallaVex.Booking.Contact();
                     if (pnr.contact is not null)
                     {
-                        contact = new Models.CancelAndRefund.Contact
+                        contact = new DallaVex.Booking.Contact
                         {
-                            addresses = pnr.contact.addresses?.Select(item => new Models.CancelAndRefund.Address
+                            addresses = pnr.contact.addresses?.Select(item => new DallaVex.Booking.Address
                             {
                                 city = item.city,
                                 country = item.country,
@@ -557,7 +557,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                                 street1 = item.street1
                             })?.ToList(),
                             emails = pnr.contact.emails,
-                            phones = pnr.contact.phones?.Select(x => new Models.CancelAndRefund.Phone
+                            phones = pnr.contact.phones?.Select(x => new DallaVex.Booking.Phone
                             {
                                 areaCode = x.areaCode,
                                 countryCode = x.countryCode,

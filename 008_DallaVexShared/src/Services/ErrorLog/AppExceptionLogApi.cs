@@ -29,7 +29,7 @@ namespace DallaVex.Shared.Services.ErrorLog
             Func<HttpMessageHandler, IAppExceptionLogApi> createClient =
                 messageHandler =>
                 {
-                    return Refit.RestService.For<IAppExceptionLogApi>(
+                    return RestService.For<IAppExceptionLogApi>(
                         new HttpClient(messageHandler)
                         {
                             BaseAddress = new Uri(apiBaseAddress ?? ApiBaseAddress)

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using DallaVex.Shared;
+using Fusillade;
+
+namespace DallaVex.Booking
+{
+    /// <summary>
+    /// New flights for an exchange: searches EX Availability/SearchFlights with the trip held in
+    /// BookingGlobalVariables and the cookies of the exchange initialization, and selects the
+    /// tapped flight (EX Availability/SelectFlights).
+    /// </summary>
+    public class ExchangeFlightAvailabilityViewModel : BaseViewModel
+    {
+        readonly IExchangeService exchangeService = new ExchangeService(new ApiExchangeService());
+
+        ExchangeSearchFinalResponse allSearchResponse;
+        public ExchangeSearchFinalResponse AllSearchResponse
+        {
+            get => allSearchResponse;
+            set => SetPropertyChanged(ref allSearchResponse, value, nameof(AllSearchResponse));
+        }
+
+        public int RPHFlag { get; set; }
+        public int? SelectedOutboundBrandedFareHashCode { get; set; }
+        public int MultiCityCurrentFlightIndex { get; set; }
+        public string PNR { get; set; }
+
+        public ObservableCollection<ExchangeBrandedResultsItineraryPart> AvailableFlights { get; } = new ObservableCollection<ExchangeBrandedResultsItineraryPart>();
+
+        ExchangeBrandedResultsItineraryPart selectedFlight;
+        public ExchangeBrandedResultsItineraryPart SelectedFlight
+        {
+            get => selectedFlight;
+            set
+            {
+                SetPropertyChanged(ref selectedFlight, value, nameof(SelectedFlight));
+                if (value != null)
+                    _ = SelectFlightAsync(value);
+            }
+        }
+
+        string noFlightMessage;
+        public string NoFlightMessage
+        {
+            get => noFlightMessage;
+            set => SetPropertyChanged(ref noFlightMessage, value, nameof(NoFlightMessage));
+        }
+
+        SelectedFullFlightDetails FlightDetails => BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
+
+        public void PrepareViewModel()
+        {
+            AvailableFlights.Clear();
+            NoFlightMessage = null;
+        }
+
+        public async Task SearchAvailableFlight(bool isReturn, int selectedOutboundHashCode)
+        {
+            try
+            {
+                using (new Busy(this))
+                {
+                    AvailableFlights.Clear();
+                    NoFlightMessage = null;
+                    var request = new Exchange.ExchangeSearchFlightRequest
+                    {
+                        SearchCriteria = new AvailableFlightViewModel().BuildSearchRequest(),
+                        ExchangeType = (FlightDetails?.ExchangeType ?? ExchangeType.Unknown).ToString(),
+                        CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
+                    };
+                    AllSearchResponse = await exchangeService.SearchExchangeAvailableFlightsAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                    if (AllSearchResponse?.SearchResponse?.CookieSabreDataRequest?.SabreCookies != null)
+                        SabreCookieGlobalVariables.SabreCookies = AllSearchResponse.SearchResponse.CookieSabreDataRequest.SabreCookies;
+
+                    var legs = AllSearchResponse?.SearchResponse?.brandedResults?.itineraryPartBrands;
+                    int leg = isReturn ? 1 : 0;
+                    if (legs != null && legs.Count > leg && legs[leg] != null)
+                    {
+                        foreach (var flight in legs[leg])
+                            AvailableFlights.Add(flight);
+                    }
+
+                    if (AvailableFlights.Count == 0)
+                    {
+                        NoFlightMessage = !string.IsNullOrEmpty(AllSearchResponse?.MessageAPI) ? AllSearchResponse.MessageAPI : DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain;
+                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", NoFlightMessage, DallaVex.Shared.Resources.Ok);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Selects the first brand of the tapped flight that is not sold out; the answer's message
+        /// (or the new total) is shown.
+        /// </summary>
+        public async Task SelectFlightAsync(ExchangeBrandedResultsItineraryPart flight)
+        {
+            try
+            {
+                var offer = flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
+                if (offer == null)
+                {
+                    await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, DallaVex.Shared.Resources.Ok);
+                    return;
+                }
+                using (new HUD())
+                {
+                    var request = new SelectFlightRequest
+                    {
+                        OutGoingShoppingBasketHashCode = RPHFlag == 1 ? offer.shoppingBasketHashCode : SelectedOutboundBrandedFareHashCode ?? offer.shoppingBasketHashCode,
+                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? (int?)null : offer.shoppingBasketHashCode,
+                        CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
+                    };
+                    var response = await exchangeService.SelectExchangeFlightsAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                    if (response != null && string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), StringComparison.OrdinalIgnoreCase))
+                    {
+                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync(PNR, response.MessageAPI ?? response.message ?? DallaVex.Shared.Resources.Ok, DallaVex.Shared.Resources.Ok);
+                    }
+                    else
+                    {
+                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", response?.MessageAPI ?? DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, DallaVex.Shared.Resources.Ok);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+    }
+}

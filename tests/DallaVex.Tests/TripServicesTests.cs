@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using DallaVex.Booking;
+using DallaVex.Shared;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// Services around a booked trip, through the app's own view models, pages and services against
+    /// the backend stand-in in-process: pre-order a meal, book an airport service time slot, get and
+    /// add a flat-fee upgrade offer, the service-request list; then the rules they rest on.
+    /// </summary>
+    public class TripServicesTests
+    {
+        static TripServicesTests()
+        {
+            Forms.Init(null, null);
+            DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+            // The phone's locale (the Droid head registers its own).
+            DependencyService.Register<ILocalize, InvariantLocale>();
+        }
+
+        class InvariantLocale : ILocalize
+        {
+            public System.Globalization.CultureInfo GetCurrentCultureInfo() => System.Globalization.CultureInfo.InvariantCulture;
+            public void SetLocale(System.Globalization.CultureInfo ci) { }
+            public string GetDevicePath() => System.IO.Path.GetTempPath();
+        }
+
+        static readonly ToastRecorder Toasts = new ToastRecorder();
+
+        class ToastRecorder : IToastNotifier
+        {
+            public readonly List<string> Shown = new List<string>();
+            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
+            {
+                lock (Shown) Shown.Add(description);
+                return Task.FromResult(true);
+            }
+            public void HideAll() { }
+        }
+
+        static string FreeUrl()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return $"http://127.0.0.1:{port}/";
+        }
+
+        static async Task Until(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+                await Task.Delay(100);
+        }
+
+        /// <summary>Records the pages the app pushes and the alerts it shows.</summary>
+        sealed class Navigation : IDisposable
+        {
+            public readonly List<Page> Pushed = new List<Page>();
+            public readonly List<string> Alerts = new List<string>();
+            readonly PushAsyncEventHandler push;
+            readonly DisplayAlertAsyncEventHandler alert;
+
+            public Navigation()
+            {
+                push = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
+                alert = (s, e) => { lock (Alerts) Alerts.Add(e.Message); return Task.FromResult(true); };
+                PageService.GetPageServiceInstance.PushAsyncEvent += push;
+                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
+            }
+
+            public T Last<T>() where T : Page { lock (Pushed) return Pushed.OfType<T>().LastOrDefault(); }
+
+            public void Dispose()
+            {
+                PageService.GetPageServiceInstance.PushAsyncEvent -= push;
+                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
+            }
+        }
+
+        static Backend.Booking Booked(string cabin, string lastName = "Girma")
+        {
+            var day = DateTime.Today.AddDays(3).AddHours(14);
+            var booking = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true, Fare = 900, Tax = 187, Email = "hana@example.com" };
+            booking.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "LHR", FlightNumber = 700, Departure = day, Arrival = day.AddHours(8), Cabin = cabin, BookingClass = cabin == "Business" ? "C" : "Y" });
+            booking.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", Title = "Ms", FirstName = "Hana", LastName = lastName, Email = "hana@example.com", TicketNumber = "0712345678901" });
+            Backend.Store.Bookings[booking.Pnr] = booking;
+            return booking;
+        }
+
+        static Backend.RunningBackend Start()
+        {
+            var url = FreeUrl();
+            var backend = Backend.BackendHost.Start(url.TrimEnd('/'));
+            Keys.MicroServiceUrl = url;
+            // The colours App.xaml gives the pages on the phone.
+            Application.Current = new Application();
+            foreach (var (key, hex) in new[] { ("WindowBackground", "#F5F5F5"), ("etColor", "#2E7D32"), ("lightGreen", "#66BB6A"), ("emphasizedTextColor", "#212121"), ("disabledTextColor", "#9E9E9E") })
+                Application.Current.Resources[key] = Color.FromHex(hex);
+            lock (Toasts.Shown) Toasts.Shown.Clear();
+            return backend;
+        }
+
+        [Fact]
+        public async Task Meal_chosen_for_a_business_class_booking_is_ordered()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Business");
+                var search = new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" };
+                search.SearchMealCommand.Execute(null);
+                await Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
+                var page = navigation.Last<PreOrderEligiblePaxPage>();
+                Assert.NotNull(page);
+                var save = PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave;
+                await Until(() => save.SaveMealReq?.Count > 0);
+
+                // What the menu popup does when a meal is picked.
+                save.SaveMealReq[0].MealID = 102;
+                page.ViewModel.ConfirmButtonCommand.Execute(null);
+                await Until(() => navigation.Alerts.Count > 0);
+
+                Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, navigation.Alerts);
+                Assert.Equal("Grilled fish", booking.Passengers[0].Meal);
+                var again = await new PreOrderMealService(new ApiPreOrderMealService(Keys.MicroServiceUrl)).GetMealMenuAsync(Fusillade.Priority.UserInitiated, new PreOrderMealMenuRequest { PNR = booking.Pnr, FamilyName = "Girma" }, "Bearer OAUTH-TOKEN");
+                Assert.True(again.IsPreOrderExist);
+                Assert.Equal(102, again.PreOrderExist.Single().MealID);
+            }
+        }
+
+        [Fact]
+        public async Task Without_an_email_on_file_the_meal_order_asks_for_one_and_keeps_it()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Business");
+                booking.Email = null;
+                booking.Passengers[0].Email = null;
+                new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
+                await Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
+                var save = PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave;
+                await Until(() => save.SaveMealReq?.Count > 0);
+                save.SaveMealReq[0].MealID = 101;
+                navigation.Last<PreOrderEligiblePaxPage>().ViewModel.ConfirmButtonCommand.Execute(null);
+                await Until(() => navigation.Last<PreOrderMealEmailPage>() != null);
+                var emailPage = navigation.Last<PreOrderMealEmailPage>();
+                Assert.NotNull(emailPage);
+
+                emailPage.ViewModel.Email = "hana.girma@example.com";
+                emailPage.ViewModel.EmailConfirmAndSendCommand.Execute(null);
+                await Until(() => navigation.Alerts.Count > 0);
+
+                Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, navigation.Alerts);
+                Assert.Equal("hana.girma@example.com", booking.Passengers[0].Email);
+                Assert.Equal("Doro wat with injera", booking.Passengers[0].Meal);
+            }
+        }
+
+        [Fact]
+        public async Task Economy_booking_gets_the_apps_not_business_class_message()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Economy");
+                new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
+                await Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
+
+                Assert.Contains(DallaVex.Shared.Resources.FlightNotBusinessClass, Toasts.Shown);
+                Assert.Null(navigation.Last<PreOrderEligiblePaxPage>());
+            }
+        }
+
+        [Fact]
+        public async Task Airport_service_time_slot_is_booked_for_a_passenger()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Business");
+                AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq = new SelectAirportServiceRequest();
+                var search = new AirportServicesViewModel { PNR = booking.Pnr, LastName = "Girma" };
+                search.SearchMealCommand.Execute(null);
+                await Until(() => navigation.Last<AirportServicesPaxListPage>() != null);
+                var paxList = navigation.Last<AirportServicesPaxListPage>();
+                Assert.NotNull(paxList);
+
+                var passenger = paxList.ViewModel.AirportServicePassengers.Single();
+                Assert.Equal("HANA GIRMA", passenger.FullName);
+                paxList.ViewModel.AirportServicePassengersCommand.Execute(passenger);
+                await Until(() => navigation.Last<AvailableServicesPage>() != null);
+                var servicesPage = navigation.Last<AvailableServicesPage>();
+                // A tap on the card: the list's selection runs the view model's command.
+                var cards = ((StackLayout)servicesPage.Content).Children.OfType<CollectionView>().Single();
+                cards.SelectedItem = servicesPage.ViewModel.AvailableServicesList.First(s => s.Title == "Massage");
+                await Until(() => navigation.Last<AvailableTimeSlotPage>() != null);
+                var slots = navigation.Last<AvailableTimeSlotPage>().ViewModel;
+                var slot = slots.AvailableTimeSlots.First();
+                slots.AvailableTimeSlotCommand.Execute(slot);
+                slots.ConfirmButtonCommand.Execute(null);
+                await Until(() => AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq.SelectedServiceByPax.Single().SERVICETYPE.Single().HOURS != "");
+
+                paxList.ViewModel.ConfirmButtonCommand.Execute(null);
+                await Until(() => navigation.Alerts.Count > 0);
+
+                Assert.Contains(DallaVex.Shared.Resources.YourLoungeSelectionIsSuccessful + DallaVex.Shared.Resources.YouWillReceiveANotificationWhenItIsYourTurn, navigation.Alerts);
+                var kept = Backend.TripServicesArea.AirportSelections[booking.Pnr].Single();
+                Assert.Equal("MASSAGE", (string)kept["Service_Type"]);
+                Assert.Equal(slot.SlotTime, (string)kept["Hour_Range"]);
+            }
+        }
+
+        [Fact]
+        public async Task Economy_booking_without_status_is_not_qualified_for_airport_services()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Economy");
+                new AirportServicesViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
+                await Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
+
+                Assert.Contains(DallaVex.Shared.Resources.SorryThisBookingIsNotQualifiedForAirportFacilities, Toasts.Shown);
+                Assert.Null(navigation.Last<AirportServicesPaxListPage>());
+            }
+        }
+
+        [Fact]
+        public async Task Upgrade_offer_priced_in_miles_is_added_to_the_booking()
+        {
+            using (Start())
+            {
+                var booking = Booked("Economy");
+                IFlatFreeUpgradeService upgrades = new FlatFreeUpgradeService(new ApiFlatFreeUpgradeService(Keys.MicroServiceUrl));
+
+                var offers = await upgrades.GetPNRDetailAsync(Fusillade.Priority.UserInitiated, new FlightUpgradeRequest { PNR = booking.Pnr, LastName = "Girma" }, "Bearer OAUTH-TOKEN");
+
+                Assert.Equal("ClientDownload", offers.StatusAPI);
+                var part = offers.upgradeOffers.Single().travelPartUpgradeOffers.Single();
+                Assert.Equal("ADD", part.travelPart.origin);
+                var miles = part.totalPrice.alternatives.Single().Single();
+                Assert.Equal("FFCURRENCY", miles.currency);
+                Assert.Equal(Backend.TripServicesArea.UpgradeMiles(booking.Segments[0]), miles.amount);
+
+                var added = await upgrades.AddUpgradeOffersAsync(Fusillade.Priority.UserInitiated, new AddUpgradeOfferRequest
+                {
+                    CookieSabreDataRequest = offers.cookieSabreDataRequest,
+                    upgradeOfferOperations = new List<UpgradeOfferOperation> { new UpgradeOfferOperation { code = offers.upgradeOffers[0].code, offerSelected = true, selectedTravelPart = new SelectedTravelPart1 { origin = "ADD", destination = "LHR", departure = part.travelPart.departure.ToString("yyyy-MM-ddTHH:mm:ss") } } },
+                }, "Bearer OAUTH-TOKEN");
+
+                Assert.True(added.upgradeOfferOperationResults.Single().successful);
+                Assert.Contains(1, Backend.TripServicesArea.PendingUpgrades[booking.Pnr]);
+            }
+        }
+
+        [Fact]
+        public async Task Business_class_booking_has_no_upgrade_offer()
+        {
+            using (Start())
+            {
+                var booking = Booked("Business");
+                var offers = await new FlatFreeUpgradeService(new ApiFlatFreeUpgradeService(Keys.MicroServiceUrl)).GetPNRDetailAsync(Fusillade.Priority.UserInitiated, new FlightUpgradeRequest { PNR = booking.Pnr, LastName = "Girma" }, "Bearer OAUTH-TOKEN");
+
+                Assert.Equal("ERROR", offers.StatusAPI);
+                Assert.Null(offers.upgradeOffers);
+            }
+        }
+
+        [Fact]
+        public async Task PlusGrade_bid_opens_the_offer_page_for_an_economy_booking()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Economy");
+                new PlusGradePageViewModel { BookingReferenceNo = booking.Pnr, LastName = "Girma" }.SubmitPlusGradeButtonCommand.Execute(null);
+                await Until(() => navigation.Last<PlusGradeWebViewPage>() != null);
+
+                Assert.NotNull(navigation.Last<PlusGradeWebViewPage>());
+                Assert.Empty(navigation.Alerts);
+            }
+        }
+
+        [Fact]
+        public async Task PlusGrade_bid_on_a_business_booking_shows_the_apps_not_eligible_message()
+        {
+            using (Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Business");
+                new PlusGradePageViewModel { BookingReferenceNo = booking.Pnr, LastName = "Girma" }.SubmitPlusGradeButtonCommand.Execute(null);
+                await Until(() => navigation.Alerts.Count > 0);
+
+                Assert.Contains(DallaVex.Shared.Resources.FlightNotEligibleForPlusGrade, navigation.Alerts);
+                Assert.Null(navigation.Last<PlusGradeWebViewPage>());
+            }
+        }
+
+        [Fact]
+        public async Task Service_request_list_is_read_from_the_backend()
+        {
+            using (Start())
+            {
+                await Akavache.BlobCache.LocalMachine.InvalidateAll();
+                var list = await new ServiceRequestService(new ApiServiceRequestService(Keys.MicroServiceUrl)).GetServiceRequestAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+
+                Assert.Contains(list.ServiceRequestList, s => s.Code == "WCHR");
+                Assert.Contains(list.ServiceRequestList, s => s.Code == "VGML" && s.RequestType == RequestType.Meal);
+            }
+        }
+    }
+}
