@@ -22,7 +22,7 @@ namespace DallaVex
                 if (Device.RuntimePlatform == Device.iOS)
                 {
                     IconImageSource = "more.png";
-                    Title = Resources.ResourceManager.GetString("More", DependencyService.Get<ILocalize>().GetCurrentCultureInfo()) ?? Resources.More;
+                    Title = DallaVex.Shared.Resources.ResourceManager.GetString("More", DependencyService.Get<ILocalize>().GetCurrentCultureInfo()) ?? DallaVex.Shared.Resources.More;
                 }
                 // Only Hebrew is laid out right-to-left; any other value, or a null
                 // Settings.Current, gives left-to-right.

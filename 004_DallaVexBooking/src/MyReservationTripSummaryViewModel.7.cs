@@ -95,8 +95,8 @@ namespace DallaVex.Booking
                         // An airport matches when any of its cities has the reservation's code,
                         // ignoring case. When there is no match, the airport on the new details
                         // object is simply left unset.
-                        Airport departureAirport = response?.AirportList?.Where(a => a.AirportCities.Any(ac => ac.AirportCode?.ToLower() == myReservation.DepartureAirport?.ToLower())).FirstOrDefault();
-                        Airport arrivalAirport = response?.AirportList?.Where(a => a.AirportCities.Any(ac => ac.AirportCode?.ToLower() == myReservation.ArrivalAirport?.ToLower())).FirstOrDefault();
+                        Airport departureAirport = response?.AirportList?.Where(a => a.AirportCode?.ToLower() == myReservation.DepartureAirport?.ToLower()).FirstOrDefault();
+                        Airport arrivalAirport = response?.AirportList?.Where(a => a.AirportCode?.ToLower() == myReservation.ArrivalAirport?.ToLower()).FirstOrDefault();
                         if (departureAirport != null)
                         {
                             BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.DepartureAirport = new Airport(departureAirport, departureAirport.TextColor, departureAirport.FavoriteColor);
@@ -208,7 +208,7 @@ namespace DallaVex.Booking
                                     // Itinerary legs are grouped into this segment by calendar
                                     // date, not by exact time. Two segments on the same day would
                                     // therefore both collect each other's legs.
-                                    var segmentReservations = itinerary.Where(a => a.DepartureTime.DateString.Date == segment.DepartureTime.Date).ToList();
+                                    var segmentReservations = itinerary.Where(a => a.DepartureTimeHrMinute?.Date == segment.DepartureTime?.Date).ToList();
                                     foreach (var reservation in segmentReservations)
                                     {
                                         if (reservation != null)

@@ -308,7 +308,7 @@ namespace DallaVex.Booking
                 {
                     ex.ErrorLog(GetType().FullName + "." + GetType().Name + "meal prepare");
                 }
-                List<TitleList> titleList = ViewModel.TitleList;
+                var titleList = ViewModel.TitleList;
 
                 try
                 {

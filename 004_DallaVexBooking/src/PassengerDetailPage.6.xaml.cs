@@ -244,7 +244,7 @@ namespace DallaVex.Booking
                 }
                 else
                 {
-                    Extensions.ToToast(DallaVex.Shared.Resources.PleaseSelectOtherMonth, ToastNotificationType.Warning);
+                    DallaVex.Shared.Extensions.ToToast(DallaVex.Shared.Resources.PleaseSelectOtherMonth, ToastNotificationType.Warning);
                 }
             }
         }

@@ -28,6 +28,20 @@ namespace DallaVex.Booking
 
         public bool ValidationResult { get { return validationResult; } set { validationResult = value; SetPropertyChanged("ValidationResult"); } }
 
+        /// <summary>
+        /// The page showing this form (set when it appears).
+        /// </summary>
+        public Page Page { get; set; }
+
+        /// <summary>
+        /// Clears every field's validation errors, for a form that was just emptied.
+        /// </summary>
+        public void InValidate()
+        {
+            foreach (var propertyName in Errors.Keys.ToList())
+                InValidateProp(null, propertyName);
+        }
+
         public bool IsEnteredInfoHasError { get; set; }
 
         public ICommand InfoRemarkCommand { get; set; }

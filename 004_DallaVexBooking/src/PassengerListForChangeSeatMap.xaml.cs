@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using DallaVex.Shared;
-using DallaVex.CheckInUpgrade;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using Polly;
@@ -20,7 +19,7 @@ namespace DallaVex.Booking
     public partial class PassengerListForChangeSeatMap : PassengerListForChangeSeatMapXaml
     {
         private List<SeatRes> SeatMapInfoList { get; set; } = new List<SeatRes>();
-        private List<Passenger> Passengers { get; set; } = new List<Passenger>();
+        private List<DallaVex.Shared.Passenger> Passengers { get; set; } = new List<DallaVex.Shared.Passenger>();
         public bool IsTicketed { get; set; }
         private SeatMapPartialPassengerInfo currentSeatMapPartialPassengerInfo { get; set; }
         private Action PriceAction { get; set; }
@@ -159,7 +158,7 @@ namespace DallaVex.Booking
                                                         // Passengers is filled from the booking's global
                                                         // passenger list. It is appended on every successful
                                                         // partner tap.
-                                                        Passengers.Add(new Passenger { passengerIndex = p.PassengerIndex, passengerDetails = new PassengerDetails { firstName = p.FirstName, lastName = p.LastName, middleName = p.MiddleName } });
+                                                        Passengers.Add(new DallaVex.Shared.Passenger { passengerIndex = p.PassengerIndex, passengerDetails = new PassengerDetails { firstName = p.FirstName, lastName = p.LastName, middleName = p.MiddleName } });
                                                     }
 
                                                     // The response is passed in directly because partner
@@ -199,7 +198,7 @@ namespace DallaVex.Booking
                                         }
                                         // The call is identified by the session cookies held in
                                         // SabreCookieGlobalVariables, not by the PNR.
-                                        seatMapResponse = await new MyReservationService(new ApiMyReservationService()).GetSeatInfoAsync(Fusillade.Priority.UserInitiated, new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies });
+                                        seatMapResponse = await new MyReservationService(new ApiMyReservationService()).GetSeatInfoAsync(Fusillade.Priority.UserInitiated, new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies }, "Bearer OAUTH-TOKEN");
                                         if (seatMapResponse != null)
                                         {
                                             if (seatMapResponse.StatusAPI != null)
@@ -352,7 +351,7 @@ namespace DallaVex.Booking
                     // this session.
                     var occupidSeatListByOtherPassenger = GetOccupidSeatsByOtherPassenger();
 
-                    SeatMap seatMap;
+                    DallaVex.Shared.SeatMap seatMap;
                     // Partner responses carry one seat map for the segment. Own-airline responses
                     // carry one per passenger.
                     if (currentSeatMapPartialPassengerInfo.IsOtherAirlinesFlight)
@@ -605,7 +604,7 @@ namespace DallaVex.Booking
                                                         requesterAncillarySalesReference =
                                                             string.Empty,
                                                         price =
-                                                            new Price
+                                                            new DallaVex.Shared.Price
                                                             {
                                                                 amount = string.Empty,
                                                                 currency = string.Empty
@@ -776,7 +775,7 @@ namespace DallaVex.Booking
                                 {
                                     // All own-airline seat operations for all passengers and
                                     // segments go out in this one call.
-                                    reservedSeat = await iMyReservationService.ReserveSeatAsync(Fusillade.Priority.UserInitiated, ViewModel.SeatSelectRequest);
+                                    reservedSeat = await iMyReservationService.ReserveSeatAsync(Fusillade.Priority.UserInitiated, ViewModel.SeatSelectRequest, "Bearer OAUTH-TOKEN");
                                     Debug.WriteLine($"{JsonConvert.SerializeObject(ViewModel.SeatSelectRequest)}");
                                     Debug.WriteLine($"{JsonConvert.SerializeObject(reservedSeat)}");
 
@@ -881,7 +880,7 @@ namespace DallaVex.Booking
                                                     Flow = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight ? 
                                                                                             Flow.ExchangeFlight :
                                                                                             Flow.Booking
-                                                });
+                                                }, "Bearer OAUTH-TOKEN");
 
                                                 // On success the global breakdown and total are
                                                 // replaced, so the payment page charges the updated

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using DallaVex.CheckIn;
 using DallaVex.Shared;
-using DallaVex.CheckInUpgrade;
 using Fusillade;
 using Xamarin.Forms;
 

@@ -13,6 +13,7 @@ namespace DallaVex.Booking
         {
             Title = DallaVex.Shared.Resources.NewPassword;
             Children.Add(new PasswordresetPage());
+            Children.Add(new MembershipResetPage());
         }
     }
 }

@@ -454,10 +454,10 @@ namespace DallaVex.Booking
                 // The fallback reads the same property again, so receiver_id stays null or empty
                 // when the first read is. A null oraclceDMP throws on the next call; the catch
                 // logs it and the payment list still opens.
-                var receiver_id = BookingGlobalVariables.GetGlobalVariablesInstance?.UserPassanger?.email_address;
+                var receiver_id = BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.Email;
                 if (string.IsNullOrEmpty(receiver_id))
                 {
-                    receiver_id = BookingGlobalVariables.GetGlobalVariablesInstance?.UserPassanger?.email_address;
+                    receiver_id = BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.PaxContactInfo?.emails?.FirstOrDefault();
                 }
                 oraclceDMP.AppOpenDMPExtendedLocation(receiver_id);
 

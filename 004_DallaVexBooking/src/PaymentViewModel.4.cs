@@ -763,7 +763,7 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// Sends the total price to the PayPal card handler.
+        /// Pays with PayPal on the provider's page.
         /// </summary>
         private async Task PrepareAndPostPayPalPaymentOption()
         {
@@ -771,56 +771,9 @@ namespace DallaVex.Booking
             {
                 try
                 {
-                    var purchaseRequest = new CardHandlerRequest();
-                    // Throws when TotalPrice has no value. The catch below then logs it.
-                    var totalPrice = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.FlightSummary.TotalPrice.Value.ToString();
-                    purchaseRequest.Amount = totalPrice;
-                    // Replaces the view model's payment service for every later call, not only
-                    // this one.
-                    this.paymentService = new PaymentService(GlobalAppSettingsProvider.SelectedEnvironment);
-                    var creditCardResponse = await paymentService.PayPalCreditCardPayment(purchaseRequest);
-                    if (creditCardResponse != null && creditCardResponse.purchaseResponse?.StatusAPI != null)
-                    {
-                        if (!string.Equals(creditCardResponse.purchaseResponse.StatusAPI, System.Enum.GetName(typeof(OperationStatus), OperationStatus.OK), StringComparison.OrdinalIgnoreCase))
-                        {
-                            // On a status that is not OK, the changes made for the returned PNR
-                            // are cancelled first, and only then is the session expiry or the
-                            // error shown.
-                            using (new HUD())
-                            {
-                                await this.paymentService.CancelChanges(creditCardResponse.PNR);
-                            }
-
-                            if (string.Equals(creditCardResponse.purchaseResponse.MessageAPI, @"Session Expired", StringComparison.OrdinalIgnoreCase))
-                            {
-                                await DallaVex.Booking.Helpers.BookingUtility.BookingSessionExpired(IsFromMyReservation);
-                            }
-                            else
-                            {
-                                AppUserFreindlyMessage.StatusNotOkMessage($"{creditCardResponse.purchaseResponse?.MessageAPI} {(creditCardResponse.purchaseResponse.ErrorList?.Count > 0 ? string.Join(",", creditCardResponse.purchaseResponse.ErrorList) : "")}");
-                            }
-                        }
-                        else
-                        {
-                            var redirectUpdate = new RedirectUpdate
-                            {
-                                searchParameters = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedAdvancedSearch,
-                                selectedFlightSegmentDetails = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFlightSegmentInstance,
-                                carrier = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFlightSegmentInstance.FlightSegmentInfo.carrier.marketingCarrier,
-                                IsSelectBaggageAllowanceOptions = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsUpdateSimpleChanged,
-                                travelers = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.Travelers,
-                                pnr = creditCardResponse?.PNR,
-                            };
-
-                            // On success the single entry page is pushed using the page service's
-                            // second option.
-                            await PageService.GetPageServiceInstance.OnPushAsync(new SingleEntryPage(), true);
-                        }
-                    }
-                    else
-                    {
-                        AppUserFreindlyMessage.NullValueMessage();
-                    }
+                    // PayPal is paid on the provider's page: the purchase goes with the selected
+                    // option like the other alternate payments, and its redirect opens that page.
+                    await SubmittingIATAPayPurchaseRequest(BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.Email ?? BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PaxContactInfo?.emails?.FirstOrDefault(), null, SelectedPaymentCode);
                 }
                 catch (Exception ex)
                 {
@@ -879,7 +832,7 @@ namespace DallaVex.Booking
                 {
                     // The device id is read from settings, while the new subscription result goes
                     // to the client's channel id.
-                    NotificationDeviceId = Settings.Current.AirShipId;
+                    NotificationDeviceId = Settings.Current.ChannelId;
                     client.ChannelID = resubscribeAirShip.Result;
                     NotificationPlatform = Device.RuntimePlatform;
                 }
@@ -992,20 +945,10 @@ namespace DallaVex.Booking
                     {
                         // On success the page is built from the response itself; this path does
                         // not check for redirect info.
-                        var redirectPaymentRequest = new PaymentRedirectRequestPage(response, purchaseRequest, IsFromMyReservation);
-
-                        var paymentRedirect = redirectPaymentRequest as PaymentRedirectBasePage;
-                        var contentpage = new MainBaseContentPage()
-                        {
-                            Title = Resources.PeYs,
-                            Content = paymentRedirect,
-                            HasBackButtonHandler = true,
-                            BackButtonCommand = new CustomCommand(async () =>
-                            {
-                                await PageService.GetPageServiceInstance.OnPopAsync();
-                            })
-                        };
-                        await PageService.GetPageServiceInstance.OnPushAsync(contentpage);
+                        // The provider's redirect page is this version's third-party authorization web view.
+                        var redirectPaymentRequest = new ThirdPartyAuthorizationWebViewPage(response.redirectInfo, purchaseRequest, IsFromMyReservation, PaymentType, response, true, null);
+                        redirectPaymentRequest.Title = Resources.PeYs;
+                        await PageService.GetPageServiceInstance.OnPushAsync(redirectPaymentRequest);
                     }
                 }
                 else

@@ -179,7 +179,7 @@ namespace DallaVex.Booking
                         }
                         else if (response.MessageAPI != null && response.MessageAPI.Equals("Session Expired", StringComparison.OrdinalIgnoreCase))
                         {
-                            await BookingUtility.BookingSessionExpired(isFromMyResevation: IsFromMyReservation);
+                            await BookingUtility.BookingSessionExpired(isFromMyReservation: IsFromMyReservation);
                         }
                         else
                         {

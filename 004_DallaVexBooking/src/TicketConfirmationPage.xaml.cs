@@ -28,6 +28,7 @@ namespace DallaVex.Booking
                 this.ViewModel.IsForFlyGate = isFromFlyGate;
                 this.ViewModel.TimeTicketed = timeTicketed;
                 this.ViewModel.IsFromMyReservation = IsFromMyReservation;
+                this.ViewModel.IsNewBooking = !IsFromMyReservation;
                 this.ViewModel.IsForFlatFreeUpgrade = isForFlightUpgrade;
                 this.ViewModel.IsFromDrareviaPay = isFromDrareviaPay;
                 // The flags above must be assigned before this call so that initialization can

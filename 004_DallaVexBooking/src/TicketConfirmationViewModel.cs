@@ -8,6 +8,7 @@ using DallaVex.Shared;
 using Fusillade;
 using Plugin.Connectivity;
 using Polly;
+using Rg.Plugins.Popup.Extensions;
 using XamEffects;
 using Xamarin.Forms;
 namespace DallaVex.Booking
@@ -428,6 +429,12 @@ namespace DallaVex.Booking
         }
 
         private bool isFromMyReservation;
+        /// <summary>
+        /// True for the confirmation of a booking just made (not opened from My Reservation): closing
+        /// it goes back to the home page.
+        /// </summary>
+        public bool IsNewBooking { get; set; }
+
         public bool IsFromMyReservation
         {
             get { return isFromMyReservation; }
@@ -718,94 +725,15 @@ namespace DallaVex.Booking
                 {
                     IconRotation = -180;
                 }
-                // The Sabre cookies from the booking request take precedence. The stored settings
-                // cookies are used only when there is no booking request and the booking completed
-                // successfully. Otherwise the current global cookies are left as they are.
-                if (BookingGlobalVariables.GetGlobalVariablesInstance.BookingRequestSave != null && BookingGlobalVariables.GetGlobalVariablesInstance.BookingRequestSave.sabreCookieDataRequest != null)
-                {
-                    SabreCookieGlobalVariables.SabreCookies = BookingGlobalVariables.GetGlobalVariablesInstance?.BookingRequestSave.sabreCookieDataRequest?.SabreCookies;
-                }
-                else if (Settings.Current.IsBookingSuccessfull)
-                {
-                    SabreCookieGlobalVariables.SabreCookies = Settings.Current.SabreCookies;
-                }
+                // The Sabre cookies of the booking stay in SabreCookieGlobalVariables (this version
+                // saves no booking request and no cookies in Settings).
                 // The title is hardcoded for reservations and comes from Resources otherwise.
                 if (IsFromMyReservation == true) { ConfirmationPageTitle = "Reserved ticket"; }
                 else { ConfirmationPageTitle = Resources.TicketConfirmation; }
 
 
-                // A fresh view model is created as the target that GetFlightConfirmationDetails
-                // fills in. Only its ticketConfirmationModel is read back afterwards, on line 726.
-                // The segment lists passed in alongside it belong to this instance.
-                var ticketConfirmationViewModel = new TicketConfirmationViewModel();
-
-                if (tripType != TripType.Multicity)
-                {
-                    ticketConfirmationViewModel = BookingShared.FlightConfirmationViewModel.GetFlightConfirmationDetails(initializeSeats, ticketConfirmationViewModel, BookingConfirmationSegmentList, TicketConfirmationSegmentList);
-                }
-                else
-                {
-                    // For a multicity trip, only as many PNR entries are kept as there are
-                    // multicity segments. If initializeSeats holds fewer entries, the list simply
-                    // stops at its length rather than indexing past the end. Any extra entries
-                    // beyond the segment count are dropped.
-                    var pnrDataList = new List<PnrInitializeSeats>();
-                    // SelectedFullFlightDetails and its MultiCitySegments are read here without
-                    // null checks. A multicity trip must therefore have both set before this
-                    // method runs.
-                    for (int i = 0; i < BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.MultiCitySegments.Count; i++)
-                    {
-                        if (i < initializeSeats.Count)
-                            pnrDataList.Add(initializeSeats[i]);
-                    }
-                    
-                    ticketConfirmationViewModel = BookingShared.FlightConfirmationViewModel.GetFlightConfirmationDetails(pnrDataList, ticketConfirmationViewModel, BookingConfirmationSegmentList, TicketConfirmationSegmentList);
-                }
-                if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails != null)
-                {
-                    // This is the grand total from the first PNR, converted to a string. If the
-                    // first PNR or its pricing is null, TripTotalCost becomes null.
-                    BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripTotalCost = initializeSeats.FirstOrDefault()?.checkInPnrResponse?.DisplayPricingInformation?.GrandTotal.ToString();
-                }
-                // This passes the filled model to GetTicketConfirmationModelInstance, which runs
-                // after the details are built. Moving this call above line 709 or line 720 would
-                // hand it the unfilled model.
-                TicketConfirmationModel.GetTicketConfirmationModelInstance(ticketConfirmationViewModel.ticketConfirmationModel);
-
-                if (isFromShareFlight)
-                {
-                    var request = new MyReservationRequest
-                    {
-                        pnr = initializeSeats?.FirstOrDefault()?.PNRInformation?.PNR,
-                        passengerLastName = initializeSeats?.FirstOrDefault()?.PNRInformation?.LastNames?.FirstOrDefault(),
-                        IsShared = initializeSeats.FirstOrDefault()?.checkInPnrResponse?.isShared,
-                        IsBooking = false
-                    };
-
-                    // The reservation is looked up by the PNR and the first last name from the
-                    // first entry. The shared flag from the check-in response is then stored on it
-                    // and saved. The result is used without a null check.
-                    var myReservation = await reservation.FindReservationDetailByLastName(request.pnr, request.passengerLastName); ;
-
-                    myReservation.IsShared = initializeSeats.FirstOrDefault()?.checkInPnrResponse?.isShared;
-                    await reservation.SaveReservationAsync(myReservation);
-                }
-                else if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails?.IsForStandby == true)
-                {
-                    var request = new MyReservationRequest
-                    {
-                        IsForStandBy = true
-                    };
-
-                    // For a standby booking, the first saved reservation flagged IsForStandby is
-                    // updated. If FindByLastName is null or has no match, myReservation is null
-                    // and line 752 throws. Because this method is async void, that exception is
-                    // not caught here.
-                    var myReservation = reservation.FindByLastName?.FirstOrDefault(x => x.IsForStandby == true);
-
-                    myReservation.IsShared = initializeSeats.FirstOrDefault()?.checkInPnrResponse?.isShared;
-                    await reservation.SaveReservationAsync(myReservation);
-                }
+                // The confirmation rows of the reservation are built by GetNavigationParameter
+                // (TicketConfirmationViewModel.3.cs) from the same reservation list.
             }
         }
 
@@ -830,10 +758,7 @@ namespace DallaVex.Booking
                 // The eligibility call is wrapped in ExecuteWithExtraShortTimeout. The result
                 // replaces the global response that was set to an empty MealResponse in the
                 // constructor.
-                PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse = await ExecuteWithExtraShortTimeout(async () => await new MyReservationService().PostEligiblePreOrderMeal(pachedRequest, "Bearer OAUTH-TOKEN").ConfigureAwait(false));
-                // This flag lets the pre-order meal flow know it was entered from this
-                // confirmation page.
-                PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave.isFromTicketConfirmationPage = true;
+                PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse = await ExecuteWithExtraShortTimeout(async () => await new PreOrderMealService(new ApiPreOrderMealService(null)).GetMealMenuAsync(Priority.UserInitiated, new PreOrderMealMenuRequest { PNR = pachedRequest.PNR, FamilyName = pachedRequest.LastName }, "Bearer OAUTH-TOKEN").ConfigureAwait(false));
 
                 Page pachedPage = new PreOrderMealPage();
                 if (PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse != null)
@@ -939,8 +864,6 @@ namespace DallaVex.Booking
         /// <returns></returns>
         public async Task AddAncillaryButton_Clicked()
         {
-            FinanceGlobalVariable.RestSsrRequest = null;
-
             if (!CrossConnectivity.Current.IsConnected)
             {
                 AppUserFreindlyMessage.NetworErrorMessage();
@@ -978,7 +901,10 @@ namespace DallaVex.Booking
                                 // This adopts the Sabre session cookies from this response for the
                                 // ancillary pages that follow.
                                 SabreCookieGlobalVariables.SabreCookies = initializeSeats?.cookieSabreDataRequest?.SabreCookies;
-                                var page = new PassengerListForAncillary(initializeSeats, true);
+                                // The extras of this version are chosen on the ancillary list page.
+                                IAncillaryService ancillaryService = new AncillaryService(new ApiAncillaryService());
+                                var ancillaryResponse = await ancillaryService.GetAncillaryListAsync(Priority.UserInitiated, new AncillaryRequest() { CookieSabreDataRequest = new CookieSabreDataRequest() { SabreCookies = SabreCookieGlobalVariables.SabreCookies }, Flow = Flow.Booking, Storefront = Storefront.Sabre }, "Bearer OAUTH-TOKEN");
+                                var page = new AncillaryListPage(ancillaryResponse, true, IsTicketed, initializeSeats, PNR);
                                 page.BarBackgroundColor = (Color)Application.Current.Resources["etColor"];
 
                                 await PageService.GetPageServiceInstance.OnPushAsync(page);

@@ -145,7 +145,7 @@ namespace DallaVex.Booking
                                         continue;
                                     StackLayout stack = ViewModel.GetPaymentOptionsStack();
                                     stack.Children.Add(ViewModel.GetPaymentOptionsIcon(paymentOption, paymentOption.paymentInfo.paymentCode));
-                                    stack.Children.Add(ViewModel.GetPaymentOptionsLabel(paymentOption));
+                                    stack.Children.Add(ViewModel.GetPaymentOptionsLabel(paymentOption, paymentOption.paymentInfo.paymentCode));
 
                                     Grid paymentOptionGrid = ViewModel.GetPaymentOptionsGrid();
                                     paymentOptionGrid.Children.Add(new Label
@@ -239,7 +239,7 @@ namespace DallaVex.Booking
                                                         productType = paymentOption.productType,
                                                     };
                                                     stack.Children.Add(ViewModel.GetPaymentOptionsIcon(paymentOptionSingle, paymentOption.paymentInfo.paymentCode?.ToUpper()));
-                                                    stack.Children.Add(ViewModel.GetPaymentOptionsLabel(paymentOptionSingle));
+                                                    stack.Children.Add(ViewModel.GetPaymentOptionsLabel(paymentOptionSingle, paymentOptionSingle.paymentInfo.paymentCode));
                                                     paymentOptionGrid = ViewModel.GetPaymentOptionsGrid();
                                                     // Each extra card gets its own recognizer, so its
                                                     // handler is not also attached to the main card's

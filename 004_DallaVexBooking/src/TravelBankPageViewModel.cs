@@ -403,6 +403,14 @@ namespace DallaVex.Booking
         public ICommand LoginOutCommand { get; set; }
         public ICommand OnToolbarClickedCommand { get; set; }
 
+        /// <summary>
+        /// Each time the travel bank page appears, the password starts hidden.
+        /// </summary>
+        public void Initialize()
+        {
+            IsShowPassword = false;
+        }
+
         public TravelBankPageViewModel()
         {
             IsShowPassword = false;

@@ -87,6 +87,8 @@ namespace DallaVex.Shared
         Booking = 1,
         CheckIn,
         MyTrip,
+        // One segment of a booking (manage-trip seat change).
+        SingleSegment,
     };
 
     /// <summary>

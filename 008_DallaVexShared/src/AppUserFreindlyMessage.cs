@@ -26,6 +26,11 @@ namespace DallaVex.Shared
             }
         }
 
+        public static void Message(string message)
+        {
+            StatusNotOkMessage(message);
+        }
+
         public static void BadRequestMessage()
         {
             Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);

@@ -44,6 +44,17 @@ namespace DallaVex.Shared
 
         public bool HasErrors => Errors.Any(e => e.Value.Count > 0);
 
+        /// <summary>
+        /// Runs a service call with an extra short timeout (5 seconds): a call that has not
+        /// answered by then gives the default value, as a failed call does.
+        /// </summary>
+        protected async System.Threading.Tasks.Task<T> ExecuteWithExtraShortTimeout<T>(Func<System.Threading.Tasks.Task<T>> action)
+        {
+            var call = action();
+            var finished = await System.Threading.Tasks.Task.WhenAny(call, System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(5)));
+            return finished == call ? await call : default(T);
+        }
+
         public IEnumerable GetErrors(string propertyName)
         {
             if (string.IsNullOrEmpty(propertyName))

@@ -11,6 +11,14 @@ namespace DallaVex.Shared
     public static class Extensions
     {
         /// <summary>
+        /// The date in the given format, read with the invariant culture (yyyy-MM-dd stays ASCII).
+        /// </summary>
+        public static string ToStringDateTime(this System.DateTime dateTime, string format)
+        {
+            return dateTime.ToString(format, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// Shows the message as a toast through the platform IToastNotifier; the title defaults
         /// to the notification type.
         /// </summary>

@@ -9,7 +9,7 @@ namespace DallaVex.Shared
         Male = 1,
         Female = 2,
         // Unset (the default), which the booking pages check for.
-        None = Other,
+        None = Other, none = Other, NONE = Other,
         // The upper-case names check-in compares with (same values).
         MALE = Male,
         FEMALE = Female

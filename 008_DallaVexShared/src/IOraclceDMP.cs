@@ -7,6 +7,11 @@ namespace DallaVex.Shared
     public interface IOraclceDMP
     {
         void SearchFlight(SearchFlightDMPModel searchFlightDMPModel);
+        /// <summary>
+        /// App-open step with the user's email as the extended location; platforms without it
+        /// record nothing.
+        /// </summary>
+        void AppOpenDMPExtendedLocation(string receiverId) { }
         void ApplyPromoCode(PromoCodeAppliedDMPModel promoCodeAppliedDMPModel);
         void SelectedFlight(SelectedFlightDetailDMPModel selectedFlightDetailDMPModel);
         void PassengerDetail(PassengerDetailDMPModel passengerDetailDMPModel);

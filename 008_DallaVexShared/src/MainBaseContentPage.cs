@@ -70,6 +70,14 @@ namespace DallaVex.Shared
             }
         }
 
+        /// <summary>
+        /// A page that shows (true) or hides the navigation bar of its NavigationPage.
+        /// </summary>
+        public MainBaseContentPage(bool hasNavigationBar) : this()
+        {
+            NavigationPage.SetHasNavigationBar(this, hasNavigationBar);
+        }
+
         public bool HasInitialized { get; private set; }
 
         protected virtual void Initialize() { }

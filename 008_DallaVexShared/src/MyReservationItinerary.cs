@@ -55,6 +55,12 @@ namespace DallaVex.Shared
         public string DepartureDateTime { get; set; }
 
         /// <summary>
+        /// DepartureDateTime read as a date and time (MinValue when it does not parse); the trip
+        /// summary matches legs to its segments with it.
+        /// </summary>
+        public DateTime IsoDepartureDateTimeTz => DateTime.TryParse(DepartureDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out var departure) ? departure : DateTime.MinValue;
+
+        /// <summary>
         /// Gets or sets DateTime of arrival (local time at the arrival location)
         /// </summary>
         public string ArrivalDateTime { get; set; }

@@ -125,6 +125,14 @@ namespace DallaVex.Shared
             await popAsyncEvent?.Invoke(this, EventArgs.Empty);
         }
 
+        public async Task PopAllPopupAsync()
+        {
+            if (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count > 0)
+            {
+                await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync();
+            }
+        }
+
         public async Task OnPopModalAsync()
         {
             await popModalAsyncEvent?.Invoke(this, EventArgs.Empty);

@@ -260,6 +260,15 @@ namespace AndroidHost
                         nodes.Add(new Node { Kind = "flyout item", Text = ShellTitle(item), Name = (item as BaseShellItem)?.Route, Element = item, Tap = () => { controller.OnFlyoutItemSelected(target); shell.FlyoutIsPresented = false; } });
                     }
                 }
+                // The flyout's own header (the app's menu) shows while the flyout is open; the
+                // hamburger button opens it, as on the phone.
+                if (shell.FlyoutIsPresented && shell.FlyoutHeader is View header)
+                {
+                    nodes.Add(new Node { Kind = "flyout", Text = shell.Title, Depth = 0 });
+                    Walk(header, 1, null, false);
+                }
+                else if (shell.FlyoutHeader != null)
+                    nodes.Add(new Node { Kind = "button", Text = "Menu", Element = shell, Tap = () => shell.FlyoutIsPresented = true });
             }
         }
 

@@ -123,9 +123,9 @@ namespace Backend
             {
                 Id = "pax" + (i + 1), Title = Str(p, "passengerDetails", "prefix"), FirstName = Str(p, "passengerDetails", "firstName").Trim(), LastName = Str(p, "passengerDetails", "lastName").Trim(),
                 DateOfBirth = Str(p, "passengerInfo", "dateOfBirth"), Gender = Str(p, "passengerInfo", "gender"), Type = Str(p, "passengerInfo", "type") ?? "ADT",
-                Email = Str(p, "passengerInfo", "emails"), FrequentFlyer = Find(Get(p, "preferences"), "number", "frequentFlyerNumber"),
+                Email = Get(p, "passengerInfo", "emails") is JArray em && em.Count > 0 ? em[0].ToString() : Str(p, "passengerInfo", "emails"), FrequentFlyer = Find(Get(p, "preferences"), "number", "frequentFlyerNumber"),
             }).ToList();
-            s.Email = Find(Get(b, "contact"), "emails") ?? s.Passengers[0].Email; s.Phone = Find(Get(b, "contact"), "number", "phoneNumber");
+            s.Email = (Get(b, "contact", "emails") is JArray ce && ce.Count > 0 ? ce[0].ToString() : Find(Get(b, "contact"), "emails")) ?? s.Passengers[0].Email; s.Phone = Find(Get(b, "contact"), "number", "phoneNumber");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
             return Op("SUCCESS", new
             {

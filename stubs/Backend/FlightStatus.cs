@@ -95,7 +95,7 @@ namespace Backend
             };
         }
 
-        /// <summary>A bag tag from a booking in the store (tag = airline code + 6 digits); its route is the flight asked for.</summary>
+        /// <summary>A bag tag (6 to 10 letters or digits) on a flight of the timetable: its journey is that flight's route, its state follows the clock.</summary>
         static Microsoft.AspNetCore.Http.IResult BagTrack(JToken b)
         {
             var tag = Str(b, "bagTagNumber"); var flight = Str(b, "flightNumber");

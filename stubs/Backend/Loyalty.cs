@@ -14,6 +14,9 @@ namespace Backend
     {
         const string LP = "/loyality-profileapi";
 
+        /// <summary>Award requests sent (RequestAward/SendRequest), in order.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentQueue<JToken> AwardRequests = new System.Collections.Concurrent.ConcurrentQueue<JToken>();
+
         static Member Check(string id, string password) =>
             id != null && Store.Members.TryGetValue(id.Trim(), out var m) && m.Password == password ? m : null;
 
@@ -77,8 +80,12 @@ namespace Backend
             });
             Post(app, "/api/ProfileAPI/ForgetMembership", (b, r) =>
             {
-                var email = Find(b, "Email", "EmailAddress", "email");
-                var m = Store.Members.Values.FirstOrDefault(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase));
+                // The member whose e-mail and surname (SureName) both match; a birth date sent must match too.
+                var email = Find(b, "Email", "EmailAddress", "email"); var surname = Find(b, "SureName", "Surname", "LastName");
+                var born = Store.ParseDate(Find(b, "Birthdate", "BirthDate"), DateTime.MinValue).Date;
+                var m = Store.Members.Values.FirstOrDefault(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase)
+                    && (surname == null || string.Equals(x.LastName, surname, StringComparison.OrdinalIgnoreCase))
+                    && (born.Year < 1900 || x.DateOfBirth == null || Store.ParseDate(x.DateOfBirth, DateTime.MinValue).Date == born));
                 return m == null ? Json(Failed("No member with this e-mail.")) : Json(new { FlyerID = m.Number, Name = m.FirstName, EmailAddress = m.Email, Status = "Sent" });
             });
             Post(app, "/api/ProfileAPI/ResetPin", (b, r) =>
@@ -124,7 +131,16 @@ namespace Backend
             Post(app, "/api/RetroactiveMileageClaimAPI/ETRegisterClaim", (b, r) => Json(new[] { Claim(b) }));
             Post(app, "/api/RetroactiveMileageClaimAPI/PartnerRegisterClaim", (b, r) => Json(new[] { Claim(b) }));
             Post(app, LP + "/V1.0/api/RequestAward/SendRequest", (b, r) =>
-                string.IsNullOrEmpty(Find(b, "FlyerID", "MemberID", "MembershipNumber", "flyerId")) ? Op("ERROR", null, "Membership number is required.") : Op("SUCCESS", null, "Your award request has been sent."));
+            {
+                // SelroRiaAwardRequest: FFPNumber, FlightDetial[], AirportOfficeName; the request is kept for the office to read.
+                var id = Find(b, "FFPNumber", "FlyerID", "MemberID", "MembershipNumber", "flyerId");
+                if (string.IsNullOrEmpty(id) || !Store.Members.ContainsKey(id)) return Op("ERROR", null, "Membership number is required.");
+                var flights = Get(b, "FlightDetial") as JArray;
+                if (flights == null || flights.Count == 0) return Op("ERROR", null, "At least one flight is required.");
+                AwardRequests.Enqueue(b);
+                var route = string.Join(", ", flights.Select(f => Str(f, "DepartureAirportCode") + "-" + Str(f, "ArrivalAirportCode")));
+                return Op("SUCCESS", null, $"Your award request for {route} has been sent to {Str(b, "AirportOfficeName") ?? "the office"}.");
+            });
             Post(app, LP + "/api/EarnMiles/EarnMilesCalculator", (b, r) =>
             {
                 var o = Str(b, "Origin"); var d = Str(b, "Destination");

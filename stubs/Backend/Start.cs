@@ -107,9 +107,9 @@ namespace Backend
             {
                 ServiceRequestList = new[]
                 {
-                    new { Code = "WCHR", Name = "Wheelchair to the aircraft", AllowedPassangerTypes = "ADT,CHD", RequestType = 1, NameEN = "Wheelchair to the aircraft" },
-                    new { Code = "VGML", Name = "Vegetarian meal", AllowedPassangerTypes = "ADT,CHD", RequestType = 2, NameEN = "Vegetarian meal" },
-                    new { Code = "CHML", Name = "Child meal", AllowedPassangerTypes = "CHD", RequestType = 2, NameEN = "Child meal" },
+                    new { Code = "WCHR", Name = "Wheelchair to the aircraft", AllowedPassangerTypes = "ADT,CHD", RequestType = 1, ENServiceName = "Wheelchair to the aircraft" },
+                    new { Code = "VGML", Name = "Vegetarian meal", AllowedPassangerTypes = "ADT,CHD", RequestType = 2, ENServiceName = "Vegetarian meal" },
+                    new { Code = "CHML", Name = "Child meal", AllowedPassangerTypes = "CHD", RequestType = 2, ENServiceName = "Child meal" },
                 },
             }));
             Get(app, MD + "/LoyalityProgram/GetLoyalityPrograms", r => Op("SUCCESS", new JObject { ["lstLoyalityProgram"] = new JArray(

@@ -129,6 +129,41 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public async Task A_flight_found_can_be_selected_and_its_passengers_added_but_not_without_a_name()
+        {
+            using (TestBackend.Start())
+            {
+                var day = DateTime.Today.AddDays(6);
+                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new SelectedFullFlightDetails
+                {
+                    DepartureAirport = new Airport { AirportCode = "ADD" }, ArrivalAirport = new Airport { AirportCode = "DXB" },
+                    DepartureDate = day, TripType = TripType.OneWay, NumberOfAdult = 1, BookingClass = CabinClassResponse.BOTH,
+                };
+                var search = new AvailableFlightViewModel();
+                await search.SearchAvailableFlight(false, 0);
+                var offer = search.AvailableFlights.First().brandOffers.First();
+                var cookies = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies };
+                IBookingService booking = new BookingService(new ApiBookingService());
+
+                var selected = await booking.SelectFlightAsync(Fusillade.Priority.UserInitiated, new SelectFlightRequest { OutGoingShoppingBasketHashCode = offer.shoppingBasketHashCode, CookieSabreDataRequest = cookies }, "Bearer OAUTH-TOKEN");
+                var refused = await booking.PostPassengerInformationAsync(Fusillade.Priority.UserInitiated, new PassengerRequest
+                {
+                    CookieSabreDataRequest = cookies,
+                    passengers = { new DallaVex.Booking.Passenger { passengerDetails = new PassengerDetails { lastName = "Bekele" }, passengerInfo = new PassengerInfoRequest { type = "ADT" } } },
+                }, "Bearer OAUTH-TOKEN");
+                var added = await booking.PostPassengerInformationAsync(Fusillade.Priority.UserInitiated, new PassengerRequest
+                {
+                    CookieSabreDataRequest = cookies,
+                    passengers = { new DallaVex.Booking.Passenger { passengerDetails = new PassengerDetails { firstName = "Sara", lastName = "Bekele" }, passengerInfo = new PassengerInfoRequest { type = "ADT" } } },
+                }, "Bearer OAUTH-TOKEN");
+
+                Assert.True(selected.total.alternatives.First().First().amount > 0);
+                Assert.Equal("First and last names are required.", refused.MessageAPI);
+                Assert.Equal(1, added.passengers.ADT);
+            }
+        }
+
+        [Fact]
         public async Task Cheapest_fares_from_the_home_airport_are_listed_by_destination()
         {
             var url = FreeUrl();

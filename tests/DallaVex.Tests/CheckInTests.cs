@@ -28,61 +28,6 @@ namespace DallaVex.Tests
 
         static readonly ToastRecorder Toasts = new ToastRecorder();
 
-        class ToastRecorder : IToastNotifier
-        {
-            public readonly List<string> Shown = new List<string>();
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Shown) Shown.Add(description);
-                return Task.FromResult(true);
-            }
-            public void HideAll() { }
-        }
-
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                await Task.Delay(100);
-        }
-
-        /// <summary>Records the pages the app pushes (what PageServiceHandler does on the phone).</summary>
-        sealed class Navigation : IDisposable
-        {
-            public readonly List<Page> Pushed = new List<Page>();
-            public readonly List<string> Alerts = new List<string>();
-            readonly PushAsyncEventHandler push;
-            readonly PushModalAsyncEventHandler modal;
-            readonly DisplayAlertAsyncEventHandler alert;
-
-            public Navigation()
-            {
-                push = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
-                modal = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
-                alert = (s, e) => { lock (Alerts) Alerts.Add(e.Message); return Task.FromResult(true); };
-                PageService.GetPageServiceInstance.PushAsyncEvent += push;
-                PageService.GetPageServiceInstance.PushModalAsyncEvent += modal;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
-            }
-
-            public T Last<T>() where T : Page { lock (Pushed) return Pushed.OfType<T>().LastOrDefault(); }
-
-            public void Dispose()
-            {
-                PageService.GetPageServiceInstance.PushAsyncEvent -= push;
-                PageService.GetPageServiceInstance.PushModalAsyncEvent -= modal;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
-            }
-        }
-
         static Backend.Booking Booked(string lastName, string passport = "EP1234567")
         {
             var day = DateTime.Today.AddDays(1).AddHours(9);
@@ -97,11 +42,9 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Booking_found_by_PNR_and_last_name_is_checked_in_and_its_boarding_pass_issued()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             using (var navigation = new Navigation())
             {
-                Keys.MicroServiceUrl = url;
                 // App.xaml gives the app's colours on the phone.
                 Application.Current = new Application();
                 Application.Current.Resources["etColor"] = Color.FromHex("#2E7D32");
@@ -110,7 +53,7 @@ namespace DallaVex.Tests
                 var passengers = await ToPassengerDetails(navigation, booking);
                 passengers.FindByName<Button>("btnCheckIn").SendClicked();
 
-                await Until(() => navigation.Last<BoardingPassPage>() != null);
+                await TestBackend.Until(() => navigation.Last<BoardingPassPage>() != null);
                 var boardingPassPage = navigation.Last<BoardingPassPage>();
                 Assert.NotNull(boardingPassPage);
                 Assert.Empty(navigation.Alerts);
@@ -140,7 +83,7 @@ namespace DallaVex.Tests
             lookup.BookingReferenceNo = booking.Pnr.ToLower();
             lookup.LastName = "Girma";
             lookup.SubmitCheckInButtonClickedCommand.Execute(null);
-            await Until(() => navigation.Last<CheckInPassengerListPage>() != null);
+            await TestBackend.Until(() => navigation.Last<CheckInPassengerListPage>() != null);
 
             var passengerList = navigation.Last<CheckInPassengerListPage>();
             Assert.NotNull(passengerList);
@@ -155,18 +98,16 @@ namespace DallaVex.Tests
             Assert.NotNull(hazardous);
             hazardous.ViewModel.CheckBoxClickedCommand.Execute(null);
             hazardous.ViewModel.SkipSeatButtonClickedCommand.Execute(null);
-            await Until(() => navigation.Last<PassengerListPage>() != null);
+            await TestBackend.Until(() => navigation.Last<PassengerListPage>() != null);
             return navigation.Last<PassengerListPage>();
         }
 
         [Fact]
         public async Task Passenger_without_a_travel_document_enters_one_before_check_in()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             using (var navigation = new Navigation())
             {
-                Keys.MicroServiceUrl = url;
                 Application.Current = new Application();
                 Application.Current.Resources["etColor"] = Color.FromHex("#2E7D32");
                 lock (Toasts.Shown) Toasts.Shown.Clear();
@@ -185,10 +126,10 @@ namespace DallaVex.Tests
 
                 // The passenger's form: passport details; then check-in goes through with them.
                 passengers.ViewModel.PassengerListViewItemSelectedCommand.Execute(details);
-                await Until(() => navigation.Last<EditPassengerDetailsPage>() != null);
+                await TestBackend.Until(() => navigation.Last<EditPassengerDetailsPage>() != null);
                 var form = navigation.Last<EditPassengerDetailsPage>();
                 ((IPageController)form).SendAppearing();
-                await Until(() => form.ViewModel.CountryList != null && form.ViewModel.NationalityList != null);
+                await TestBackend.Until(() => form.ViewModel.CountryList != null && form.ViewModel.NationalityList != null);
                 var edit = form.ViewModel;
                 edit.DocumentTypeObj = edit.DocumentTypeList.First();
                 edit.DocumentType = edit.DocumentTypeObj.Name;
@@ -201,10 +142,10 @@ namespace DallaVex.Tests
                 edit.ExpiryDate = DateTime.Today.AddYears(5).ToString("yyyy-MM-dd");
                 edit.MaleToggleButtonClickedCommand.Execute(null);
                 edit.SubmitPassengerDetailsCommand.Execute(null);
-                await Until(() => passengers.ViewModel.PassengerDetailsList.Single().IsPassengerInfoEntered);
+                await TestBackend.Until(() => passengers.ViewModel.PassengerDetailsList.Single().IsPassengerInfoEntered);
                 passengers.FindByName<Button>("btnCheckIn").SendClicked();
 
-                await Until(() => navigation.Last<BoardingPassPage>() != null);
+                await TestBackend.Until(() => navigation.Last<BoardingPassPage>() != null);
                 Assert.NotNull(navigation.Last<BoardingPassPage>());
                 Assert.Equal("EP7654321", booking.Passengers[0].DocumentNumber);
                 Assert.Contains(0, booking.Passengers[0].CheckedIn);
@@ -214,11 +155,9 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Wrong_PNR_shows_the_apps_message_and_opens_no_page()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (TestBackend.Start())
             using (var navigation = new Navigation())
             {
-                Keys.MicroServiceUrl = url;
                 lock (Toasts.Shown) Toasts.Shown.Clear();
 
                 var lookup = new CheckInAnyFlightViewModel();
@@ -226,7 +165,7 @@ namespace DallaVex.Tests
                 lookup.BookingReferenceNo = "ZZZZZZ";
                 lookup.LastName = "Nobody";
                 lookup.SubmitCheckInButtonClickedCommand.Execute(null);
-                await Until(() => { lock (Toasts.Shown) return Toasts.Shown.Contains(DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain); });
+                await TestBackend.Until(() => { lock (Toasts.Shown) return Toasts.Shown.Contains(DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain); });
 
                 Assert.Empty(navigation.Pushed);
                 Assert.Contains(DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, Toasts.Shown);
@@ -239,7 +178,7 @@ namespace DallaVex.Tests
             using (var navigation = new Navigation())
             {
                 // No backend: a request sent would fail and show a toast.
-                Keys.MicroServiceUrl = FreeUrl();
+                Keys.MicroServiceUrl = TestBackend.FreeUrl();
                 lock (Toasts.Shown) Toasts.Shown.Clear();
 
                 var lookup = new CheckInAnyFlightViewModel();
@@ -247,7 +186,7 @@ namespace DallaVex.Tests
                 lookup.BookingReferenceNo = "AB12";
                 lookup.LastName = "";
                 lookup.SubmitCheckInButtonClickedCommand.Execute(null);
-                await Until(() => !lookup.IsBusy);
+                await TestBackend.Until(() => !lookup.IsBusy);
 
                 var messages = lookup.GetModelValidationResult().Select(r => r.ErrorMessage).ToList();
                 Assert.Contains(DallaVex.Shared.Resources.StringLengthMustBe6, messages);

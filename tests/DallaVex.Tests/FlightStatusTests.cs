@@ -21,44 +21,18 @@ namespace DallaVex.Tests
         static FlightStatusTests()
         {
             Forms.Init(null, null);
+        }
+
+        public FlightStatusTests()
+        {
+            // Other test classes register their own recorders: take the toasts back for each test.
             DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
         }
 
         static readonly ToastRecorder Toasts = new ToastRecorder();
 
-        class ToastRecorder : IToastNotifier
-        {
-            public readonly List<string> Shown = new List<string>();
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Shown) Shown.Add(description);
-                return Task.FromResult(true);
-            }
-            public void HideAll() { }
-        }
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                await Task.Delay(100);
-        }
-
-        /// <summary>Records the pages the app pushes (what PageServiceHandler does on the phone).</summary>
-        sealed class Pushed : IDisposable
-        {
-            public readonly List<Page> Pages = new List<Page>();
-            readonly PushAsyncEventHandler push;
-
-            public Pushed()
-            {
-                push = (s, e) => { lock (Pages) Pages.Add(e.page); return Task.CompletedTask; };
-                PageService.GetPageServiceInstance.PushAsyncEvent += push;
-            }
-
-            public T Last<T>() where T : Page { lock (Pages) return Pages.OfType<T>().LastOrDefault(); }
-
-            public void Dispose() => PageService.GetPageServiceInstance.PushAsyncEvent -= push;
-        }
+        static T Find<T>(Element element) where T : Element =>
+            element as T ?? ((IElementController)element).LogicalChildren.Select(Find<T>).FirstOrDefault(x => x != null);
 
         static int FlightOn(string origin, string destination) => Backend.Store.Schedule(origin, destination, DateTime.Today)[0].FlightNumber;
 
@@ -66,7 +40,7 @@ namespace DallaVex.Tests
         public async Task Status_by_flight_number_shows_the_flight_for_yesterday_today_and_tomorrow()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 var no = FlightOn("ADD", "NBO");
                 var viewModel = new FlightStatusByFlightNumberViewModel { FlightNumber = no.ToString() };
@@ -76,14 +50,14 @@ namespace DallaVex.Tests
                 var tabs = pushed.Last<FlightStatusResultTabbedPage>();
                 Assert.NotNull(tabs);
                 var today = (FlightStatusResultToday)tabs.CurrentPage;
-                await Until(() => today.ViewModel.FlightStatusSummaryList?.Count > 0);
+                await TestBackend.Until(() => today.ViewModel.FlightStatusSummaryList?.Count > 0);
                 var flight = Assert.Single(today.ViewModel.FlightStatusSummaryList);
                 // The summary prefixes the operating airline to the leg's airline-and-number.
                 Assert.EndsWith("MN" + no, flight.flightNumber);
                 Assert.Equal("ADD", flight.origin);
                 Assert.Equal("NBO", flight.destination);
                 var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
-                await Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
+                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
                 Assert.Equal(Resources.NOT_DEPARTED.ToUpper(), Assert.Single(tomorrow.ViewModel.FlightStatusSummaryList).generalStatus);
             }
         }
@@ -92,7 +66,7 @@ namespace DallaVex.Tests
         public async Task Status_by_route_lists_the_flights_of_the_route_and_a_flight_opens_its_detail()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 var viewModel = new FlightStatusByRouteViewModel
                 {
@@ -104,17 +78,21 @@ namespace DallaVex.Tests
 
                 viewModel.FlightStatusByRouteButtonClickedCommand.Execute(null);
 
-                await Until(() => pushed.Last<FlightStatusResultTabbedPage>() != null);
+                await TestBackend.Until(() => pushed.Last<FlightStatusResultTabbedPage>() != null);
                 var tabs = pushed.Last<FlightStatusResultTabbedPage>();
                 Assert.NotNull(tabs);
                 var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
-                await Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
+                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
                 var numbers = Backend.Store.Schedule("ADD", "DXB", DateTime.Today.AddDays(1)).Select(s => "MN" + s.FlightNumber).ToList();
                 Assert.Equal(numbers, tomorrow.ViewModel.FlightDetailViewModelListByRoute.Select(f => f.flightNumber).ToList());
                 Assert.Equal(2, tomorrow.ViewModel.FlightStatusSummaryList.Count);
 
-                var legs = tomorrow.ViewModel.FlightDetailViewModelListByRoute.Where(f => f.flightGroupId == tomorrow.ViewModel.FlightStatusSummaryList[0].flightGroupId);
-                var detail = new FlightStatusResultDetailNew(new System.Collections.ObjectModel.ObservableCollection<FlightDetailViewModel>(legs));
+                // A tap on the first flight opens its detail.
+                var navigation = new NavigationPage(tabs);
+                var list = Find<ListView>(tomorrow);
+                list.NotifyRowTapped(0, ((ITemplatedItemsView<Cell>)list).TemplatedItems[0]);
+                await TestBackend.Until(() => navigation.CurrentPage is FlightStatusResultDetailNew);
+                var detail = Assert.IsType<FlightStatusResultDetailNew>(navigation.CurrentPage);
                 var shown = Assert.Single(detail.FindByName<ListView>("FlightStatusListView").ItemsSource.Cast<FlightDetailViewModel>());
                 Assert.Equal(numbers[0], shown.flightNumber);
                 Assert.Equal("DXB", shown.destination);
@@ -125,22 +103,28 @@ namespace DallaVex.Tests
         public async Task Tracking_a_flight_subscribes_it_and_keeps_it_on_the_device()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 await Akavache.BlobCache.LocalMachine.InvalidateAll();
                 var before = Backend.Store.PushRegistrations.Count;
                 var no = FlightOn("ADD", "LHR");
                 var tomorrow = new FlightStatusResultTomorrow((await FlightByNumber(no)).TomorrowFlightStatusResponse);
-                await Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
+                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
                 var flight = Assert.Single(tomorrow.ViewModel.FlightStatusSummaryList);
 
                 tomorrow.ViewModel.TrackingButtonCommand.Execute(flight);
 
-                await Until(() => flight.TrackingText == Resources.UntrackFlight);
+                await TestBackend.Until(() => flight.TrackingText == Resources.UntrackFlight);
                 Assert.Equal(Resources.UntrackFlight, flight.TrackingText);
                 Assert.True(Backend.Store.PushRegistrations.Count > before);
                 var saved = Assert.Single(await new MyFlightStatus().GetMyFlightStatusAsync());
                 Assert.Equal("MN" + no, saved[0].flightNumber);
+                // The tracking tab lists it.
+                var tracking = new FlightStatusTrackingPage();
+                await tracking.ViewModel.PrepareFlightStatusTracking();
+                var list = tracking.FindByName<ListView>("FlightStatusTrackingListView");
+                await TestBackend.Until(() => list.ItemsSource != null);
+                Assert.Equal("MN" + no, Assert.Single(list.ItemsSource.Cast<FlightStatusTrackingViewModel>()).FlightNumber);
             }
         }
 
@@ -151,7 +135,7 @@ namespace DallaVex.Tests
         public async Task Seat_map_of_a_flight_is_shown_without_a_booking()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 var no = FlightOn("ADD", "FRA");
                 var viewModel = new CheckAvailabilitySeatViewModel
@@ -167,7 +151,7 @@ namespace DallaVex.Tests
 
                 viewModel.SubmitCheckSeatWithOutBookingClickedCommand.Execute(null);
 
-                await Until(() => pushed.Last<SeatMapPage>() != null);
+                await TestBackend.Until(() => pushed.Last<SeatMapPage>() != null);
                 var page = pushed.Last<SeatMapPage>();
                 Assert.NotNull(page);
                 Assert.Equal(no, page.ViewModel.SeatMapInformationList.segmentSeatMaps[0].segment.flight.flightNumber);
@@ -179,7 +163,7 @@ namespace DallaVex.Tests
         public async Task A_bag_is_tracked_by_tag_and_flight_and_kept_in_the_recent_searches()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 await Akavache.BlobCache.LocalMachine.InvalidateAll();
                 var no = FlightOn("ADD", "JNB");
@@ -187,7 +171,7 @@ namespace DallaVex.Tests
 
                 viewModel.BagTrakingCommand.Execute(null);
 
-                await Until(() => pushed.Last<BagTrackingStatus>() != null);
+                await TestBackend.Until(() => pushed.Last<BagTrackingStatus>() != null);
                 var status = pushed.Last<BagTrackingStatus>();
                 Assert.NotNull(status);
                 Assert.Equal("123456", status.ViewModel.BagTagNumber);
@@ -198,10 +182,26 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public async Task A_bag_on_no_known_flight_shows_the_app_message()
+        {
+            using (TestBackend.Start())
+            using (var pushed = new Navigation())
+            {
+                var viewModel = new BagTrackingViewModel { BagTagNumber = "123456", FlightNumber = "12", SelectedDepartureDate = DateTime.Today };
+
+                viewModel.BagTrakingCommand.Execute(null);
+
+                await TestBackend.Until(() => Toasts.Shown.Contains(Resources.ThereIsNoAvailableBagInfo));
+                Assert.Contains(Resources.ThereIsNoAvailableBagInfo, Toasts.Shown);
+                Assert.Null(pushed.Last<BagTrackingStatus>());
+            }
+        }
+
+        [Fact]
         public async Task Empty_flight_number_shows_the_app_message_and_asks_nothing()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 var viewModel = new FlightStatusByFlightNumberViewModel { FlightNumber = "" };
 
@@ -216,7 +216,7 @@ namespace DallaVex.Tests
         public async Task Unknown_flight_number_shows_the_service_message()
         {
             using (TestBackend.Start())
-            using (var pushed = new Pushed())
+            using (var pushed = new Navigation())
             {
                 var viewModel = new FlightStatusByFlightNumberViewModel { FlightNumber = "999999" };
 

@@ -218,5 +218,32 @@ namespace DallaVex.Tests
                 Assert.Equal(1, screen.Pops);
             }
         }
+
+        [Fact]
+        public async Task Flight_schedule_by_route_lists_the_flights_of_each_direction()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                // As FlightScheduleViewModel asks for a round trip: one week from each date, out and back.
+                var service = new DallaVex.FlightStatus.FlightScheduleService(new DallaVex.FlightStatus.ApiFlightScheduleService(url));
+                var day = DateTime.Today.AddDays(3);
+                var answer = await service.GetFlightScheduleAsync(Priority.UserInitiated, new DallaVex.FlightStatus.FlightScheduleRequest
+                {
+                    FlightSchedule = new System.Collections.Generic.List<DallaVex.FlightStatus.FlightSchedule>
+                    {
+                        new DallaVex.FlightStatus.FlightSchedule { origin = "ADD", destination = "NBO", departureDate = day, requestType = DallaVex.FlightStatus.RequestType.WEEK },
+                        new DallaVex.FlightStatus.FlightSchedule { origin = "NBO", destination = "ADD", departureDate = day.AddDays(7), requestType = DallaVex.FlightStatus.RequestType.WEEK },
+                    }
+                }, "Bearer OAUTH-TOKEN");
+
+                Assert.Equal("success", answer.StatusAPI.ToLowerInvariant());
+                Assert.Equal(2, answer.flightSchedules.Count);
+                Assert.All(answer.flightSchedules[0].flightSchedules, f => Assert.Equal(("ADD", "NBO"), (f.flights[0].origin, f.flights[0].destination)));
+                Assert.All(answer.flightSchedules[1].flightSchedules, f => Assert.Equal(("NBO", "ADD"), (f.flights[0].origin, f.flights[0].destination)));
+                Assert.NotEmpty(answer.flightSchedules[0].flightSchedules);
+                Assert.Equal(7, answer.flightSchedules[0].flightSchedules[0].operatingDays.Count);
+            }
+        }
     }
 }

@@ -20,6 +20,9 @@ namespace DallaVex.Tests
     /// </summary>
     public class ManageTripTests
     {
+        // The headless Forms of the Android stand-in (the refund step's HUD and commands need it).
+        static ManageTripTests() => Xamarin.Forms.Forms.Init(null, null);
+
         static string FreeUrl()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
@@ -165,10 +168,15 @@ namespace DallaVex.Tests
                 Assert.Equal(345 - 150, quote.totalRefund.subElements.Single(x => x.label == "REFUND_SUMMARY").price.alternatives[0][0].amount);
                 Assert.NotNull(await Retrieve(booking.Pnr, "Kebede").ContinueWith(t => t.Result.pnr));
 
-                var done = await refund.ConfirmationAsync(Fusillade.Priority.UserInitiated, new Booking.Models.CancelAndRefund.CancelAndRefundConfirmRequest { confirm = true, cookieSabreDataRequest = init.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
+                // The refund step as the app runs it: the quote is shown, Continue confirms the cancellation.
+                var step = new Booking.ViewModels.CancelAndRefund.CancelAndRefundPaymentViewModel { CookieDataRequest = init.CookieSabreDataRequest, CancelAndRefundCancelResponse = quote, PNR = booking.Pnr, LastName = "Kebede", RefundIsApplicable = false };
+                await step.CancelAndRefundPaymentDisplay();
+                Assert.Equal("195.00 USD", step.RefundSummary);
 
-                Assert.Equal("Success", done.StatusAPI);
-                Assert.Equal("CANCELLED", done.cancellationStatus);
+                step.ContinueCommand.Execute(null);
+                for (int i = 0; i < 50 && !step.IsCancelSuccess; i++) await Task.Delay(100);
+
+                Assert.True(step.IsCancelSuccess);
                 Assert.Null((await Retrieve(booking.Pnr, "Kebede")).pnr);
             }
         }

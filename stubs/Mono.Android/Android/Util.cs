@@ -77,6 +77,7 @@ namespace Android.Util
         string IdAttribute { get; }
     }
 
+    [Android.Runtime.Register("android/util/SparseArray", DoNotGenerateAcw = true)]
     public class SparseArray : Java.Lang.Object
     {
         readonly SortedDictionary<int, Java.Lang.Object> map = new SortedDictionary<int, Java.Lang.Object>();

@@ -1,7 +1,7 @@
 // Stand-in for Java.Interop (the JNI layer under Xamarin.Android bindings): no Java VM here.
 // Method calls reach no Java code and give defaults; constructors make a handle naming the managed peer;
 // fields keep what is stored in them, and a static field of the class's own type (an enum constant, a
-// singleton) gives one stable peer per field.
+// singleton) gives one stable peer per field, as does a static method returning one (getInstance).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -152,7 +152,47 @@ namespace Java.Interop {
 		public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => default;
 		public unsafe float InvokeSingleMethod (string encodedMember, JniArgumentValue* parameters) => default;
 		public unsafe double InvokeDoubleMethod (string encodedMember, JniArgumentValue* parameters) => default;
-		public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => default;
+		public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters)
+		{
+			// A static method returning the class's own type (getInstance of a singleton) gives one
+			// peer, made on first call and kept, as the field rule below does; so does one returning a
+			// registered class with a public parameterless constructor (an empty table: no Java fills it).
+			lock (kept) {
+				if (kept.TryGetValue (encodedMember, out var h))
+					return new JniObjectReference (h);
+				int close = encodedMember.IndexOf (')');
+				string ret = close < 0 ? "" : encodedMember.Substring (close + 1);
+				h = IntPtr.Zero;
+				if (ret == "L" + members.JniPeerTypeName + ";" && members.ManagedPeerType != null) {
+					var peer = Java.Lang.Object.CreatePeer (members.ManagedPeerType, HandleTable.NewHandle ());
+					if (peer != null)
+						h = (keptPeers [encodedMember] = peer).Handle;
+				} else if (ret.StartsWith ("L") && ret.EndsWith (";")) {
+					var type = RegisteredType (ret.Substring (1, ret.Length - 2));
+					if (type != null && !type.IsAbstract && type.GetConstructor (Type.EmptyTypes) != null)
+						h = (keptPeers [encodedMember] = (IJavaObject) Activator.CreateInstance (type)).Handle;
+				}
+				kept [encodedMember] = h;
+				return new JniObjectReference (h);
+			}
+		}
+
+		readonly Dictionary<string, IntPtr> kept = new Dictionary<string, IntPtr> ();
+		readonly Dictionary<string, IJavaObject> keptPeers = new Dictionary<string, IJavaObject> ();
+
+		// The managed class whose [Register] names the Java class, among the loaded assemblies.
+		static Type RegisteredType (string jniName)
+		{
+			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+				Type[] types;
+				try { types = assembly.GetTypes (); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+				foreach (var t in types) {
+					if (t != null && typeof (IJavaObject).IsAssignableFrom (t) && t.GetCustomAttribute<RegisterAttribute> (false)?.Name == jniName)
+						return t;
+				}
+			}
+			return null;
+		}
 	}
 
 	// Fields keep what is stored in them.
