@@ -918,7 +918,7 @@ namespace DallaVex.Booking
                                     // The session cookies in the shared store are replaced by
                                     // those from the seat response before the seat page opens.
                                     SabreCookieGlobalVariables.SabreCookies = InitializeSeatsMTOResponse?.cookieSabreDataRequest?.SabreCookies;
-                                    await PageService.GetPageServiceInstance.OnPushAsync(new PassengerListForChangeSeatMap(InitializeSeatsMTOResponse, IsTicketed, false, true, continueButtonClicked: () =>
+                                    await PageService.GetPageServiceInstance.OnPushAsync(new PassengerListForChangeSeatMap(InitializeSeatsMTOResponse, IsTicketed, false, true, action: () =>
                                     {
                                         // Continuing from the seat page hands control back to this
                                         // page's view model.

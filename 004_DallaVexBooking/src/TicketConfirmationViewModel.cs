@@ -905,7 +905,6 @@ namespace DallaVex.Booking
                                 IAncillaryService ancillaryService = new AncillaryService(new ApiAncillaryService());
                                 var ancillaryResponse = await ancillaryService.GetAncillaryListAsync(Priority.UserInitiated, new AncillaryRequest() { CookieSabreDataRequest = new CookieSabreDataRequest() { SabreCookies = SabreCookieGlobalVariables.SabreCookies }, Flow = Flow.Booking, Storefront = Storefront.Sabre }, "Bearer OAUTH-TOKEN");
                                 var page = new AncillaryListPage(ancillaryResponse, true, IsTicketed, initializeSeats, PNR);
-                                page.BarBackgroundColor = (Color)Application.Current.Resources["etColor"];
 
                                 await PageService.GetPageServiceInstance.OnPushAsync(page);
                             }

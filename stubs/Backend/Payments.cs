@@ -26,8 +26,10 @@ namespace Backend
         {
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption", "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOptionBNPL",
                 "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetPaymentOptionAWARD", "/flightexchange-exchangeapi/V1.0/api/PaymentOption/GetPaymentOption",
-                "/managetrip-managetripapi/V1.0/api/MTOPaymentOption/GetPaymentOption", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions" })
-                Post(app, p, (b, r) => Options(b));
+                "/managetrip-managetripapi/V1.0/api/MTOPaymentOption/GetPaymentOption" })
+                Post(app, p, (b, r) => Options(b, "OK"));
+            // The payment page compares the options' StatusAPI with "OK"; the upgrade payment with "SUCCESS".
+            Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions", (b, r) => Options(b));
             // The booking's own purchase calls compare StatusAPI with "OK"; the others with "SUCCESS".
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase" })
                 Post(app, p, (b, r) => Purchase(b, "OK"));
@@ -82,10 +84,10 @@ namespace Backend
             Post(app, "/FlightExtra/DocumentScannerAPI/V1.0/api/PassportScanner/passport", (b, r) => Op("ERROR", null, "The image could not be read."));
         }
 
-        static IResult Options(JToken b)
+        static IResult Options(JToken b, string ok = "SUCCESS")
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
-            return Op("SUCCESS", new
+            return Op(ok, new
             {
                 result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
                 payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentProducts = new[] { "VI", "CA" }.Select((code, i) => new
