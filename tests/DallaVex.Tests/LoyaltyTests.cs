@@ -172,5 +172,73 @@ namespace DallaVex.Tests
                 Assert.True(string.IsNullOrEmpty(Settings.Current.FlyerID));
             }
         }
+
+        [Fact]
+        public async Task Award_request_for_self_reaches_the_office_once_every_condition_is_accepted()
+        {
+            Xamarin.Forms.Forms.Init(null, null);
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new InfoTests.Screen())
+            {
+                Keys.MicroServiceUrl = url;
+                Settings.Current.FlyerID = "ET100000001";
+                var vm = new DallaVex.Booking.RequestAwardForSelfViewModel
+                {
+                    DepartureAirport = new Airport { AirportCode = "ADD" }, ArrivalAirport = new Airport { AirportCode = "NBO" },
+                    DepartureAirportCode = "ADD", ArrivalAirportCode = "NBO", FlightNumber = "ET306", RequestOffice = "Addis Ababa office",
+                    DepartureDateLong = DateTime.Today.AddDays(20).ToString("ddd, dd MMM yyyy"),
+                };
+                var sent = Backend.LoyaltyArea.AwardRequests.Count;
+
+                // The four conditions start unaccepted: nothing is sent.
+                vm.OnSubmitCommandClicked.Execute(null);
+                for (int i = 0; i < 50 && !screen.Toasts.Contains(Resources.PleaseAgreeTheTermsAndConditions); i++)
+                    await Task.Delay(100);
+                Assert.Contains(Resources.PleaseAgreeTheTermsAndConditions, screen.Toasts);
+                Assert.Equal(sent, Backend.LoyaltyArea.AwardRequests.Count);
+
+                vm.OnActiveAndInActiveTermsAndConditionsCommand.Execute(null);
+                vm.OnActiveAndInActiveTermsAndConditionsCommandOne.Execute(null);
+                vm.OnActiveAndInActiveTermsAndConditionsCommandTwo.Execute(null);
+                vm.OnActiveAndInActiveTermsAndConditionsCommandThree.Execute(null);
+                vm.OnSubmitCommandClicked.Execute(null);
+                for (int i = 0; i < 100 && screen.Alerts.Count == 0; i++)
+                    await Task.Delay(100);
+
+                Assert.Contains(screen.Alerts, a => a.Contains("ADD-NBO") && a.Contains("Addis Ababa office"));
+                Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == "ET100000001" && (string)r["FlightDetial"][0]["FlightNo"] == "ET306");
+            }
+        }
+
+        [Fact]
+        public async Task Forgotten_membership_number_is_found_and_sent_back_to_the_login_page()
+        {
+            Xamarin.Forms.Forms.Init(null, null);
+            var url = Keys.selroRiaApiPathProd;
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var screen = new InfoTests.Screen())
+            {
+                // LoginPage takes the number sent back under "MemberId" into its user name field.
+                string sentBack = null;
+                var loginPage = new object();
+                Xamarin.Forms.MessagingCenter.Subscribe<DallaVex.Booking.MembershipResetViewModel, string>(loginPage, "MemberId", (sender, id) => sentBack = id);
+                var reset = new DallaVex.Booking.MembershipResetViewModel { FirstName = "Abebe", SurName = "Kebede", Day = "01", Month = "January", Year = "1980", EmailOnMembership = "abebe.kebede@example.com" };
+                reset.SubmitButtonMembership.Execute(null);
+                for (int i = 0; i < 100 && screen.Pops == 0; i++)
+                    await Task.Delay(100);
+
+                Assert.Contains(screen.Alerts, a => a.Contains("ET100000001"));
+                Assert.Equal("ET100000001", sentBack);
+                Xamarin.Forms.MessagingCenter.Unsubscribe<DallaVex.Booking.MembershipResetViewModel, string>(loginPage, "MemberId");
+
+                // Someone else's e-mail with this surname finds nobody: the service's message shows.
+                var wrong = new DallaVex.Booking.MembershipResetViewModel { FirstName = "Abebe", SurName = "Tesfaye", Day = "01", Month = "January", Year = "1980", EmailOnMembership = "abebe.kebede@example.com" };
+                wrong.SubmitButtonMembership.Execute(null);
+                for (int i = 0; i < 100 && screen.Toasts.Count == 0; i++)
+                    await Task.Delay(100);
+                Assert.Contains("No member with this e-mail.", screen.Toasts);
+            }
+        }
     }
 }
