@@ -25,6 +25,7 @@ namespace DallaVex.Booking
         public string errorCode { get; set; }
         public DateTime timeStamp { get; set; }
         public string message { get; set; }
+        public PNRBNPLData Data { get; set; }
 
         public GetPNRBNPLResponse()
         {

@@ -888,33 +888,12 @@ namespace DallaVex.Booking
             // The flag is global and is set before the page is pushed, so the bid page can read it
             // as it is built; nothing here resets it afterwards.
             DiscountOfferGlobalVariables.GetGlobalVariables.IsFromBid = true;
-            await PageService.GetPageServiceInstance.OnPushAsync(new BidOfferPage());
+            await PageService.GetPageServiceInstance.OnPushAsync(new PlusGradePage());
         }
         public async Task PreOrderMealButton_Clicked()
         {
-            try
-            {
-                BookingPNR bookingPnr = new BookingPNR();
-                List<Segment> segmentList = new List<Segment>();
-                // TripSummerySegmentList must be set before this runs, because a null list throws
-                // and is only logged. Each segment reuses its original itinerary object, so
-                // setting InboundOutbound here also changes that shared object.
-                foreach (var segment in TripSummerySegmentList)
-                {
-                    Segment segment1 = new Segment();
-                    segment1 = segment.OriginalItineraryObject;
-                    segment1.InboundOutbound = segment.InboundOutbound;
-                    segmentList.Add(segment1);
-                }
-
-                bookingPnr.Segments = segmentList;
-                PassengerListForPreOrderMeal passengerListForPreOrderMeal = new PassengerListForPreOrderMeal(bookingPnr, PNR, LastName, false, IsFromMYB);
-                await PageService.GetPageServiceInstance.OnPushAsync(passengerListForPreOrderMeal);
-            }
-            catch (Exception e)
-            {
-                Utility.ErrorLog(e, this.GetType().FullName, this.GetType().Name);
-            }
+            // The passenger list for pre-order meal is PreOrderEligiblePaxPage, opened by PreOrderMeal once the menu is fetched.
+            await PreOrderMeal();
         }
 
         /// <summary>
@@ -939,7 +918,7 @@ namespace DallaVex.Booking
                         // list page opens, and later check-in calls read them from there. A
                         // ServiceResult that is not null but holds a null Response throws on this
                         // line and is only logged.
-                        DallaVex.CheckInUpgrade.CheckInService.CheckSabreData = ((PNRlookupResponse)pnrlookupResponse.Response).cookies;
+                        SabreCookieGlobalVariables.CheckInConversationCookies = ((PNRlookupResponse)pnrlookupResponse.Response).checkInSabreDataRequest?.SabreCookies;
                         await PageService.GetPageServiceInstance.OnPushAsync(new DallaVex.CheckInUpgrade.CheckInPassengerListPage((PNRlookupResponse)pnrlookupResponse.Response, LastName));
                         return;
                     }
@@ -1077,9 +1056,8 @@ namespace DallaVex.Booking
             // TripSummerySegmentList and PassengersList must already be loaded, since a null
             // collection throws here and this method has no catch.
             Balance2PayViewModel balance2PayViewModel = new Balance2PayViewModel(session, null, TripSummerySegmentList.Select(x => x.OriginalItineraryObject).ToList(), PassengersList.ToList<IPassenger>(), BankSearchType.BALANCETOPAY, IsTicketed, false, false, false, null, null, pNRRoot?.commission, false);
-            // PnrStatus must be set before payment, because the record locator comes from it and
-            // not from the PNR property.
-            balance2PayViewModel.PnrRecordLocator = PnrStatus.RecordLocator;
+            // The record locator is the trip's PNR (PnrStatus here is the PNRStatus enum, which holds none).
+            balance2PayViewModel.PnrRecordLocator = PNR;
             await PageService.GetPageServiceInstance.OnPushAsync(new Balance2PayPage(balance2PayViewModel, BankSearchType.BALANCETOPAY, false));
         }
         public async Task ChangeBookingButton_Clicked()

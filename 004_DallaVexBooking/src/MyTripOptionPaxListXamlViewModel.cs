@@ -13,7 +13,7 @@ namespace DallaVex.Booking
         public string FirstName { get; set; }
         public string LastName { get; set; }
     }
-    public class PassList
+    public class PassList : IPassenger
     {
          public ObservableCollection<PassDetails> passDetails { get; set; }
         public string PassType { get; set; }

@@ -226,7 +226,7 @@ namespace DallaVex.Booking
                 using (var hud = new HUD())
                 {
                     await ViewModel.PreparePaymentViewModel(flightSummeryStackLayout);
-                    await ViewModel.GetPaymentOption();
+                    await ViewModel.FetchPaymentOptions();
                     await ViewModel.InitalizeNotificaitonInfo();
                 }
                 using (var hud = new HUD())

@@ -34,6 +34,10 @@ namespace DallaVex.Booking
         public bool IsFirstRow { get; set; }
         public string TotalDuration { get; set; }
         public double IconRotation { get; set; }
+        /// <summary>
+        /// The booking's own segment this row was built from (pay later hands these on); null when the row comes from a saved reservation.
+        /// </summary>
+        public Segment OriginalItineraryObject { get; set; }
 
     }
 }

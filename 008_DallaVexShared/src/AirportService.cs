@@ -582,6 +582,29 @@ namespace DallaVex.Shared
             return airportsResponse;
         }
 
+        /// <summary>
+        /// Looks the airport code up in the service's airport list: StatusAPI is Success when the
+        /// code is listed, and Airports carries the whole list so that the other end of a trip can
+        /// be found in it too.
+        /// </summary>
+        public async Task<AirportResponse> GetAirport(Priority priority, string airportCode, string authorization)
+        {
+            AirportResponse airportResponse = new AirportResponse();
+            try
+            {
+                var airports = await GetRemoteAirportAsync(priority, authorization);
+                airportResponse.Airports = airports?.AirportList ?? new List<Airport>();
+                airportResponse.StatusAPI = airportResponse.Airports.Any(a => string.Equals(a?.AirportCode, airportCode, StringComparison.OrdinalIgnoreCase))
+                    ? Enum.GetName(typeof(OperationStatus), OperationStatus.Success)
+                    : Enum.GetName(typeof(OperationStatus), OperationStatus.ERROR);
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name, airportResponse);
+            }
+            return airportResponse;
+        }
+
         public async Task<AirportsResponse> GetAllAirportsAsync(Priority priority, string authorization)
         {
             var connection = BlobCache.LocalMachine;

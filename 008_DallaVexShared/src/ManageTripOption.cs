@@ -56,7 +56,7 @@ namespace DallaVex.Shared
                     IsPastReservation = pnr.IsPastReservation,
                     IsPnrDetailUpdated = true,
                     StoredDateTime = DateTime.UtcNow,
-                    Status = pnr.isTicketed ? "Ticketed" : "Booked",
+                    Status = pnr.isTicketed ? "CONFIRMED" : "ONHOLD", // my trips reads it back as a BookingStatusCode name
                     LastDepartureDateUTC = parts.LastOrDefault()?.segments?.LastOrDefault()?.departure,
                     IsExchangeEnabled = IsEnabled(initSeatsMTOResponse, "EXCHANGE"),
                     IsRefundEnabled = IsEnabled(initSeatsMTOResponse, "REFUND"),

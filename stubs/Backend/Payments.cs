@@ -71,7 +71,7 @@ namespace Backend
             Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
             {
                 var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
-                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK" });
+                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), Data = new { sessionData = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }, status = "OK" });
             });
             foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption", "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin" })
                 Post(app, p, (b, r) => Op("ERROR", new { balance = 0.0 }, "Travel bank account not found."));

@@ -21,16 +21,28 @@ namespace Xamarin.Forms
 
         public static void SetFlags(params string[] flags)
         {
-            if (IsInitialized)
+            // An Init without an activity (code run before the app, e.g. a test of a view model)
+            // is not the app's: its own SetFlags and Init still come.
+            if (IsInitialized && Context != null)
                 throw new InvalidOperationException($"{nameof(SetFlags)} must be called before {nameof(Init)}");
             Forms.flags = flags ?? new string[0];
         }
 
         public static void Init(Context activity, Bundle bundle)
         {
+            var first = Context == null;
             Context = activity;
             if (IsInitialized)
+            {
+                // The app's Init after one without an activity: its flags, and what the assemblies
+                // loaded since declare ([assembly: ExportRenderer], ExportEffect, Dependency).
+                if (first && activity != null)
+                {
+                    Device.SetFlags(flags);
+                    RegisterAll();
+                }
                 return;
+            }
             var loop = MainLoop.Current;
             Device.SetFlags(flags);
             Device.PlatformServices = new HeadlessPlatformServices();
@@ -41,8 +53,30 @@ namespace Xamarin.Forms
             HeadlessPlatform.Init();
             // As on the phone: [assembly: ExportRenderer], ExportEffect (with ResolutionGroupName) and Dependency
             // attributes of the loaded assemblies are registered here.
-            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+            RegisterAll();
             IsInitialized = true;
+        }
+
+        static readonly System.Collections.Generic.HashSet<System.Reflection.Assembly> scanned = new System.Collections.Generic.HashSet<System.Reflection.Assembly>();
+
+        static void RegisterAll()
+        {
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+            // DependencyService reads [assembly: Dependency] once; the assemblies loaded after that
+            // first read get their implementations registered here.
+            var register = System.Linq.Enumerable.First(typeof(DependencyService).GetMethods(), m => m.Name == nameof(DependencyService.Register) && m.GetGenericArguments().Length == 1 && m.GetParameters().Length == 0);
+            var implementor = typeof(DependencyAttribute).GetProperty("Implementor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            bool firstScan = scanned.Count == 0;
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (!scanned.Add(assembly) || firstScan || assembly.IsDynamic)
+                    continue;
+                foreach (var attribute in assembly.GetCustomAttributes(typeof(DependencyAttribute), false))
+                {
+                    if (implementor?.GetValue(attribute) is Type type)
+                        register.MakeGenericMethod(type).Invoke(null, null);
+                }
+            }
         }
     }
 
