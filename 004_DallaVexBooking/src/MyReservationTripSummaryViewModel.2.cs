@@ -114,6 +114,8 @@ namespace DallaVex.Booking
         {
             try
             {
+                // The summary is built from the reservation stored in my trips (PNR and LastName).
+                await GetMyReservationAsync();
             }
             catch (Exception ex)
             {

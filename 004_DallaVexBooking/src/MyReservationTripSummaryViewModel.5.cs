@@ -390,7 +390,7 @@ namespace DallaVex.Booking
                                             {
                                                 FlightInformationGlobalVariables.GetGlobalVariablesInstance.SelectedFlightInformation.DepartureAirport = departureAirport;
                                                 FlightInformationGlobalVariables.GetGlobalVariablesInstance.SelectedFlightInformation.ArrivalAirport = arrivalAirport;
-                                                if (!string.IsNullOrEmpty(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].departure) && !string.IsNullOrEmpty(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1].arrival))
+                                                if (getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].departure != default(DateTime) && getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1].arrival != default(DateTime))
                                                 {
                                                     DateTime departureDate = DateTime.MinValue;
                                                     DateTime arrivalDate = DateTime.MinValue;
@@ -399,8 +399,8 @@ namespace DallaVex.Booking
                                                     // invariant culture, so the same string can parse
                                                     // differently here. On failure the value stays at
                                                     // DateTime.MinValue.
-                                                    DateTime.TryParse(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].departure, CultureInfo.InstalledUICulture, DateTimeStyles.None, out departureDate);
-                                                    DateTime.TryParse(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1].arrival, CultureInfo.InstalledUICulture, DateTimeStyles.None, out arrivalDate);
+                                                    DateTime.TryParse(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].departure.ToString(CultureInfo.InstalledUICulture), CultureInfo.InstalledUICulture, DateTimeStyles.None, out departureDate);
+                                                    DateTime.TryParse(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1].arrival.ToString(CultureInfo.InstalledUICulture), CultureInfo.InstalledUICulture, DateTimeStyles.None, out arrivalDate);
                                                     // Only the arrival is stored, in 12-hour format with
                                                     // AM/PM, e.g. "Mon, 05 Aug 2024 02:30 PM"; the
                                                     // parsed departure date is not used.

@@ -31,7 +31,7 @@ namespace DallaVex.Booking
                     // A booking matches only when both the last name and the PNR agree, ignoring
                     // case, and the first match wins. Each stored booking must have a non-null
                     // LastName and PNR, or the lambda throws and the catch below ends the load.
-                    var myReservation = myReservations.Where(a => a.LastName.ToLower() == PaxLastName?.ToLower() && a.PNR.ToLower() == PNR?.ToLower()).FirstOrDefault();
+                    var myReservation = myReservations.Where(a => a.LastName.ToLower() == LastName?.ToLower() && a.PNR.ToLower() == PNR?.ToLower()).FirstOrDefault();
                     if (myReservation != null)
                     {
                         var resJson = JsonConvert.SerializeObject(myReservation);

@@ -39,6 +39,17 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
+        /// Opened from a payment link from the web (Home): when isFromDynamicLink, the booking is
+        /// first set up from the latest price breakdown, then the form starts.
+        /// </summary>
+        public PassengerDetailPage(PassengerDetailsViewModel passengerDetailsViewModel, bool isExistedPassenger, bool isFromDynamicLink, SelectFlightResponse selectFlightResponse) : this()
+        {
+            if (isFromDynamicLink)
+                GetLatestPriceBreakdown(selectFlightResponse);
+            InitializePassengerDetialPage(passengerDetailsViewModel, isExistedPassenger);
+        }
+
+        /// <summary>
         /// The first departure of the trip (the first leg for multi-city), as UTC.
         /// </summary>
         DateTime departureDate

@@ -19,7 +19,7 @@ namespace DallaVex.Booking
         /// isHoldOn, the selected flight response, paymentType and flightInfo are only copied onto
         /// the view model here. Nothing in this page reads them back.
         /// </summary>
-        public PaymentPage(bool isFromMyReservation, string PNR = null,bool isHoldOn=false, SelectFlightResponse SelectFlightResponse = null, string paymentType=null, FlightInfo flightInfo = null)
+        public PaymentPage(bool isFromMyReservation = false, string PNR = null,bool isHoldOn=false, SelectFlightResponse SelectFlightResponse = null, string paymentType=null, FlightInfo flightInfo = null)
         {
             InitializeComponent();
 

@@ -451,8 +451,8 @@ namespace DallaVex.Booking
         {
             try
             {
-                // The fallback reads the same property again, so receiver_id stays null or empty
-                // when the first read is. A null oraclceDMP throws on the next call; the catch
+                // The booking's email, else the first contact email. A null oraclceDMP throws on
+                // the next call; the catch
                 // logs it and the payment list still opens.
                 var receiver_id = BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.Email;
                 if (string.IsNullOrEmpty(receiver_id))

@@ -31,6 +31,11 @@ namespace DallaVex.Shared
             StatusNotOkMessage(message);
         }
 
+        public static void UnableToGetAirportInformation()
+        {
+            Resources.NoAirportFound.ToToast(ToastNotificationType.Error);
+        }
+
         public static void BadRequestMessage()
         {
             Resources.ErrorHasOccuredPleaseTryAgain.ToToast(ToastNotificationType.Error);

@@ -201,5 +201,79 @@ namespace DallaVex.Tests
                 Assert.Contains("QQQ", viewModel.Message);
             }
         }
+
+        /// <summary>The colours the page's view model reads from App.xaml.</summary>
+        static void AppResources()
+        {
+            Application.Current = new Application();
+            Application.Current.Resources["etColor"] = Color.FromHex("#2E7D32");
+            Application.Current.Resources["lightGreen"] = Color.FromHex("#8BC34A");
+            Application.Current.Resources["emphasizedTextColor"] = Color.FromHex("#212121");
+        }
+
+        [Fact]
+        public async Task Search_without_a_departure_airport_shows_the_app_message()
+        {
+            var toasts = new ToastRecorder();
+            DependencyService.RegisterSingleton<IToastNotifier>(toasts);
+            AppResources();
+            using (TestBackend.Start())
+            {
+                var viewModel = new FlightBookingPageViewModel
+                {
+                    ArrivalAirport = new Airport { AirportCode = "NBO", AirportShortName = "Nairobi" },
+                };
+
+                await viewModel.SearchAvailableFlightAsync();
+
+                Assert.Contains(DallaVex.Shared.Resources.DepartureAirportIsRequired, toasts.Shown);
+            }
+        }
+
+        [Fact]
+        public async Task A_search_from_the_booking_page_finds_the_flights_asked_and_is_kept_as_a_recent_search()
+        {
+            var toasts = new ToastRecorder();
+            DependencyService.RegisterSingleton<IToastNotifier>(toasts);
+            AppResources();
+            using (TestBackend.Start())
+            {
+                IRecentSearchedFlight store = new RecentSearchedFlight();
+                foreach (var old in await store.GetRecentFlightAsync() ?? new List<RecentSearchedFlight>())
+                    await store.Delete(old.Id);
+                var day = DateTime.Today.AddDays(4);
+                var viewModel = new FlightBookingPageViewModel
+                {
+                    DepartureAirport = new Airport { AirportCode = "ADD", AirportShortName = "Addis Ababa" },
+                    ArrivalAirport = new Airport { AirportCode = "NBO", AirportShortName = "Nairobi" },
+                    TripType = TripType.OneWay,
+                    DepartureDate = day,
+                    DepartureDateLong = day.ToString("ddd, dd MMM yyyy"),
+                    BookingClass = DallaVex.Shared.Resources.Economy,
+                };
+
+                // What an earlier flow left selected must not pass for this search's result.
+                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new SelectedFullFlightDetails();
+                await viewModel.SearchAvailableFlightAsync();
+                // The page's search goes on without being awaited (async void) until the results page opens.
+                for (int i = 0; i < 50 && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.ArrivalAirport == null; i++)
+                    await Task.Delay(100);
+                Assert.True("NBO" == BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.ArrivalAirport?.AirportCode, string.Join("\n", Microsoft.AppCenter.Crashes.Crashes.TrackedErrors.Select(e => e.Value?["Method"] + ": " + (e.Key?.ToString() ?? "").Substring(0, Math.Min(700, (e.Key?.ToString() ?? "").Length)))));
+                var availability = new AvailableFlightViewModel();
+                await availability.SearchAvailableFlight(false, 0);
+
+                Assert.NotEmpty(availability.AvailableFlights);
+                Assert.All(availability.AvailableFlights, flight => Assert.Equal(day, flight.departure.Date));
+                List<RecentSearchedFlight> kept = null;
+                for (int i = 0; i < 50 && (kept == null || kept.Count == 0); i++)
+                {
+                    await Task.Delay(100);
+                    kept = await store.GetRecentFlightAsync();
+                }
+                var recent = Assert.Single(kept);
+                Assert.Equal("ADD", recent.DepartureAirportCode);
+                Assert.Equal("NBO", recent.ArrivalAirportCode);
+            }
+        }
     }
 }

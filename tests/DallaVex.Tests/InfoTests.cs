@@ -245,5 +245,34 @@ namespace DallaVex.Tests
                 Assert.Equal(7, answer.flightSchedules[0].flightSchedules[0].operatingDays.Count);
             }
         }
+
+        [Fact]
+        public async Task Notification_inbox_lists_the_messages_received_newest_first_and_clears_them()
+        {
+            using (var screen = new Screen())
+            {
+                await Akavache.BlobCache.LocalMachine.InvalidateAll();
+                // What the push receiver stores as messages arrive.
+                await new PushNotification().InsertAsync(new List<PushNotification>
+                {
+                    new PushNotification { Id = "1", Title = "Gate change", Message = "ET306 now leaves from gate 7", Time = DateTime.Now.AddDays(-1) },
+                    new PushNotification { Id = "2", Title = "Boarding", Message = "ET306 is boarding", Time = DateTime.Now },
+                });
+
+                var inbox = new PushNotificationViewModel();
+                await inbox.PrepareViewModel();
+                Assert.False(inbox.NoNotification);
+                Assert.Equal(new[] { "Boarding", "Gate change" }, inbox.Notifications.Select(n => n.Title));
+                Assert.StartsWith(Resources.Today, inbox.Notifications[0].ReceivedDateAndTimeDetails);
+                Assert.StartsWith(Resources.Yesterday, inbox.Notifications[1].ReceivedDateAndTimeDetails);
+
+                inbox.ClearPushNotificationCommand.Execute(null);
+                await Until(() => inbox.NoNotification);
+                Assert.Contains(Resources.ClearAllNotifications, screen.Alerts);
+                var reopened = new PushNotificationViewModel();
+                await reopened.PrepareViewModel();
+                Assert.True(reopened.NoNotification);
+            }
+        }
     }
 }

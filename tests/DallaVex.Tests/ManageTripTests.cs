@@ -76,6 +76,35 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public async Task Booking_added_in_my_trips_opens_its_trip_summary_with_the_PNR()
+        {
+            using (TestBackend.Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Girma");
+                // What the app's PageServiceHandler answers when the summary is not yet on top.
+                IsPageAlreadyPushedAtTheTopEventHandler notOnTop = (s, e) => Task.FromResult(false);
+                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent += notOnTop;
+
+                new Booking.AddReservationViewModel { PNR = booking.Pnr, LastName = "Girma" }.AddReservationContinueButton_Clicked();
+                var list = new Booking.MyReservationListViewModel();
+                await TestBackend.Until(() => (BlobCache.LocalMachine.GetObject<List<MyReservation>>(Keys.MyReservation).Catch(Observable.Return<List<MyReservation>>(null)).Wait() ?? new List<MyReservation>()).Any(x => x.PNR == booking.Pnr));
+                await list.PrepareMyReservationList();
+                list.SelectedFutureTrip = list.MyReservationFutureList.Single(x => x.PNR == booking.Pnr);
+                await list.ShowSelectedTripDetail(false, new Xamarin.Forms.ListView());
+                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent -= notOnTop;
+
+                var summary = navigation.Last<Booking.MyReservationTripSummaryPage>();
+                Assert.NotNull(summary);
+                var trip = (Booking.MyReservationTripSummaryViewModel)summary.BindingContext;
+                await TestBackend.Until(() => trip.TripSummerySegmentList?.Count > 0);
+                Assert.Equal(booking.Pnr, trip.PNR);
+                Assert.NotNull(trip.TripSummerySegmentList);
+                Assert.Equal("ADD", trip.TripSummerySegmentList.First().DepartureAriport);
+            }
+        }
+
         static Booking.IMyReservationService Trips() => new Booking.MyReservationService(new Booking.ApiMyReservationService(Keys.MicroServiceUrl));
 
         static async Task<InitializeSeatsMTOResponse> Retrieve(string pnr, string lastName) =>
