@@ -210,5 +210,40 @@ namespace DallaVex.Tests
                 Assert.Equal("USD", viewModel.AdultTotalBookingPriceCurrency);
             }
         }
+            [Fact]
+        public async Task The_extras_page_opens_the_seat_map_the_ancillaries_and_payment()
+        {
+            using (TestBackend.Start())
+            {
+                var booking = Session();
+                // The app lists seats only on the flights it operates itself.
+                booking.Segments.ForEach(s => s.Airline = "ET");
+                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerDetails.AddRange(booking.Passengers.Select((p, i) => new DallaVex.Booking.Passenger
+                    { passengerIndex = i + 1, passengerDetails = new PassengerDetails { firstName = p.FirstName, lastName = p.LastName }, passengerInfo = new PassengerInfoRequest { type = "ADT" } }));
+                var pushed = new List<Xamarin.Forms.Page>();
+                PushAsyncEventHandler push = (s, e) => { lock (pushed) pushed.Add(e.page); return Task.CompletedTask; };
+                PageService.GetPageServiceInstance.PushAsyncEvent += push;
+                try
+                {
+                    var ancillaries = await new AncillaryService(new ApiAncillaryService()).GetAncillaryListAsync(Priority.UserInitiated, new AncillaryRequest { CookieSabreDataRequest = Cookie() }, "Bearer OAUTH-TOKEN");
+                    var page = new ExtraServicesAllInOnePage(ancillaries, new UpsellResponse());
+                    var viewModel = (ExtraServicesAllInOneViewModel)page.BindingContext;
+
+                    viewModel.SeatMapClickedCommand.Execute(null);
+                    for (int i = 0; i < 50 && !pushed.OfType<PassengerListForSeatMap>().Any(); i++) await Task.Delay(100);
+                    // Picking a group in the list (its selection is bound) opens the group's page.
+                    viewModel.SelectedAncillary = viewModel.AncillaryGroups.First();
+                    for (int i = 0; i < 50 && !pushed.OfType<AncillaryDetailPage>().Any(); i++) await Task.Delay(100);
+                    await viewModel.ContinueButtonClicked();
+
+                    var seats = (PassengerListForSeatMapViewModel)pushed.OfType<PassengerListForSeatMap>().Single().BindingContext;
+                    Assert.Equal(2, seats.PassengerList.Count);
+                    Assert.All(seats.PassengerList, flight => Assert.Equal(2, flight.Count));
+                    Assert.Single(pushed.OfType<AncillaryDetailPage>());
+                    Assert.Single(pushed.OfType<PaymentPage>());
+                }
+                finally { PageService.GetPageServiceInstance.PushAsyncEvent -= push; }
+            }
+        }
     }
 }

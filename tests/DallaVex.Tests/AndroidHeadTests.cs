@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using DallaVex.Shared;
+using DallaVex.Shared.Interface.mPoint;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// The Android head on the AndroidHost start: a push notification opened from the tray opens
+    /// the inbox through UrbanAirshipReceiver, and MainActivity hands a payment to mPoint (binding
+    /// 009), which fails through its own catch when the mobile number is not a number.
+    /// </summary>
+    public class AndroidHeadTests
+    {
+        static string FreeUrl()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return $"http://127.0.0.1:{port}/";
+        }
+
+        static AndroidHost.Host StartApp(string url)
+        {
+            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
+            Keys.MicroServiceUrl = Keys.CurrentProdUrl = url;
+            return AndroidHost.Host.Start();
+        }
+
+        static void BackHome(AndroidHost.Host host)
+        {
+            host.Loop.InvokeAsync(() => (Application.Current.MainPage as Shell)?.Navigation.PopToRootAsync(false)).Wait();
+            host.Loop.WaitIdle(TimeSpan.FromMilliseconds(200), TimeSpan.FromSeconds(5));
+        }
+
+        [Fact]
+        public void An_opened_push_notification_shows_in_the_inbox()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (new HostSession())
+            {
+                var host = StartApp(url);
+                try
+                {
+                    host.Push("Your flight ET500 is boarding");
+                    host.OpenPush();
+
+                    var shell = Assert.IsAssignableFrom<Shell>(Application.Current.MainPage);
+                    ListView list = null;
+                    for (int i = 0; i < 100 && !(list?.ItemsSource?.Cast<PushNotification>().Any() ?? false); i++)
+                    {
+                        Thread.Sleep(100);
+                        list = shell.CurrentPage?.FindByName<ListView>("PushNotificationsList");
+                    }
+                    Assert.Equal("PushNotificationPage", shell.CurrentPage?.GetType().Name);
+                    Assert.Contains(list.ItemsSource.Cast<PushNotification>(), n => n.Message == "Your flight ET500 is boarding");
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        static object HandOff(AndroidHost.Host host, string mobile, string pnr)
+        {
+            var activity = host.Activities.First(a => a.GetType().Name == "MainActivity");
+            var type = activity.GetType();
+            var constants = new mPointAppConstants
+            {
+                Url = "https://mpoint.example/", CallbackUrl = "https://mpoint.example/callback", ClientID = 10007, AccountID = 100070,
+                TrnxId1 = "1", TrnxId2 = "2", TotalAmount = "350", CountryCode = 100, Mobile = mobile, Email = "hana@example.com", PNR = pnr,
+            };
+            type.GetField("mPointAppConstant", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(activity, constants);
+            host.Loop.InvokeAsync(() => type.GetMethod("InitializePayment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, null)).Wait();
+            host.Loop.WaitIdle(TimeSpan.FromMilliseconds(300), TimeSpan.FromSeconds(5));
+            return type.GetField("_MPoint", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(activity);
+        }
+
+        static bool Logged(string pnr) => Backend.Store.ErrorLog.Any(e => e.ToString().Contains("-mPoint-" + pnr));
+
+        [Fact]
+        public void MainActivity_hands_the_payment_to_mPoint()
+        {
+            var url = FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (new HostSession())
+            {
+                var host = StartApp(url);
+
+                Assert.NotNull(HandOff(host, "911234567", "MPT001"));
+
+                // long.Parse of a mobile number that is not a number ends the hand-off in the catch,
+                // which logs it with the PNR; the hand-off before it logged nothing.
+                HandOff(host, "not-a-number", "MPT002");
+                for (int i = 0; i < 50 && !Logged("MPT002"); i++)
+                    Thread.Sleep(100);
+                Assert.True(Logged("MPT002"));
+                Assert.False(Logged("MPT001"));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The started app (one per test process) navigates through its PageServiceHandler, the first
+    /// subscriber of the shared PageService's events. A test on the started app subscribes one for
+    /// its run and takes it off at the end, so the other tests' recorders (TestBackend.Navigation)
+    /// are the subscribers again.
+    /// </summary>
+    sealed class HostSession : IDisposable
+    {
+        public HostSession()
+        {
+            // Tests run before may have set Application.Current to their own Application.
+            if (AndroidHost.Host.Current != null)
+                Application.Current = Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.Application;
+            Activator.CreateInstance(typeof(PushNotification).Assembly.GetType("DallaVex.PageServiceHandler", true));
+        }
+
+        public void Dispose()
+        {
+            var service = DallaVex.Shared.PageService.GetPageServiceInstance;
+            foreach (var field in typeof(DallaVex.Shared.PageService).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (field.GetValue(service) is Delegate d && d.GetInvocationList().All(x => x.Target?.GetType().Name == "PageServiceHandler"))
+                    field.SetValue(service, null);
+            }
+        }
+    }
+}
