@@ -108,8 +108,8 @@ namespace Backend
             {
                 station, utcOffset = "+03:00",
                 bagDetails = new { bagTagNumber = tag, bagType = "Checked", inboundStatus = inStatus, inboundStatusDesc = inStatus, outboundStatus = outStatus, outboundStatusDesc = outStatus, latestStatusTimestamp = Fmt(DateTime.Now) },
-                outBound = new { flightNumber = "MN" + seg.FlightNumber, outboundStatus = outStatus, outboundStatusDesc = outStatus, destination = seg.Destination, scheduledDepartureDate = seg.Departure.ToString("yyyy-MM-dd") },
-                inBound = new { flightNumber = "MN" + seg.FlightNumber, inboundStatus = inStatus, inboundStatusDesc = inStatus, origin = seg.Origin, scheduledDepartureDate = seg.Departure.ToString("yyyy-MM-dd") },
+                outBound = new { flightNumber = "ET" + seg.FlightNumber, outboundStatus = outStatus, outboundStatusDesc = outStatus, destination = seg.Destination, scheduledDepartureDate = seg.Departure.ToString("yyyy-MM-dd") },
+                inBound = new { flightNumber = "ET" + seg.FlightNumber, inboundStatus = inStatus, inboundStatusDesc = inStatus, origin = seg.Origin, scheduledDepartureDate = seg.Departure.ToString("yyyy-MM-dd") },
             };
             var first = Stat(seg.Origin, "CHECKED", DateTime.Now >= seg.Departure ? "LOADED" : "CHECKED");
             var last = Stat(seg.Destination, arrived ? "ARRIVED" : "EXPECTED", arrived ? "DELIVERED" : "EXPECTED");

@@ -113,7 +113,7 @@ namespace Backend
                 },
             }));
             Get(app, MD + "/LoyalityProgram/GetLoyalityPrograms", r => Op("SUCCESS", new JObject { ["lstLoyalityProgram"] = new JArray(
-                new JObject { ["LoyalityProgramId"] = 1, ["LoyalityProgramName"] = "ShebaMiles", ["LoyalityProgramCode"] = "MN", ["ENLoyalityProgramName"] = "ShebaMiles", ["MemberAirlines"] = "MN" },
+                new JObject { ["LoyalityProgramId"] = 1, ["LoyalityProgramName"] = "ShebaMiles", ["LoyalityProgramCode"] = "ET", ["ENLoyalityProgramName"] = "ShebaMiles", ["MemberAirlines"] = "ET" },
                 new JObject { ["LoyalityProgramId"] = 2, ["LoyalityProgramName"] = "Miles & More", ["LoyalityProgramCode"] = "LH", ["ENLoyalityProgramName"] = "Miles & More", ["MemberAirlines"] = "LH" }) }));
             Get(app, MD + "/LoyalityProgram/StarAllianceTierLevels", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold", Description = "Star Alliance Gold" }, new { TierLevel = "Silver", Description = "Star Alliance Silver" } } }));
             Get(app, MD + "/Airlines/Partners", r => Op("SUCCESS", new

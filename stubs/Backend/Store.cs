@@ -21,7 +21,7 @@ namespace Backend
 
     public class BookedSegment
     {
-        public string Airline = "MN", Origin, Destination, Cabin = "Economy", BookingClass = "Y", Equipment = "787";
+        public string Airline = "ET", Origin, Destination, Cabin = "Economy", BookingClass = "Y", Equipment = "787";
         public int FlightNumber;
         public DateTime Departure, Arrival;
         public int Duration => (int)(Arrival - Departure).TotalMinutes;
@@ -101,6 +101,31 @@ namespace Backend
         {
             Bookings.Clear(); Sessions.Clear(); Members.Clear(); Tokens.Clear();
             PaymentsStore.AcceptPayments = false;
+            Seed();
+        }
+
+        static Store() => Seed();
+
+        /// <summary>The bookings the store starts with, so that a new user can retrieve one: PNR, last name, route, days ahead.</summary>
+        public static readonly (string Pnr, string LastName, string[] FirstNames, string Origin, string Destination, int Days)[] Seeded =
+        {
+            ("GIRMAH", "Girma", new[] { "Ms Hana" }, "ADD", "NBO", 1),
+            ("BEKELE", "Bekele", new[] { "Mr Abebe", "Ms Sara" }, "ADD", "LHR", 12),
+            ("DUBAIX", "Tesfaye", new[] { "Mr Yonas" }, "ADD", "DXB", 30),
+        };
+
+        static void Seed()
+        {
+            foreach (var (pnr, lastName, firstNames, origin, destination, days) in Seeded)
+            {
+                var seg = Schedule(origin, destination, DateTime.Today.AddDays(days))[0];
+                var fare = FareFor(origin, destination, seg.Cabin) * firstNames.Length;
+                var b = new Booking { Pnr = pnr, Status = "CONFIRMED", Ticketed = true, Fare = fare, Tax = TaxFor(fare), Email = firstNames[0].Split(' ')[1].ToLowerInvariant() + "@example.com", Phone = "911000000" };
+                b.Segments.Add(seg);
+                for (int i = 0; i < firstNames.Length; i++)
+                    b.Passengers.Add(new BookedPassenger { Id = "ADT-" + (i + 1), Title = firstNames[i].Split(' ')[0], FirstName = firstNames[i].Split(' ')[1], LastName = lastName, Email = b.Email, TicketNumber = "071" + (Hash(pnr + i) % 1000000000).ToString("D10") });
+                Bookings[pnr] = b;
+            }
         }
 
         public static SeedAirport Airport(string code) =>
@@ -242,7 +267,7 @@ namespace Backend
                 ["@id"] = p.Id, ["id"] = p.Id, ["passengerIndex"] = i + 1,
                 ["passengerDetails"] = new { prefix = p.Title, firstName = p.FirstName, lastName = p.LastName },
                 ["passengerInfo"] = new { dateOfBirth = p.DateOfBirth, gender = p.Gender, type = p.Type, emails = new[] { p.Email ?? b.Email }, phones = new object[0] },
-                ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = "MN", number = p.FrequentFlyer } } },
+                ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = "ET", number = p.FrequentFlyer } } },
             }).ToList(),
             ["documents"] = b.Ticketed ? b.Passengers.Select(p => new { documentNumber = p.TicketNumber, passengerId = p.Id, type = "TICKET", id = "doc-" + p.Id, documentDetails = new { documentType = "TICKET", documentNumber = p.TicketNumber }, passenger = new Dictionary<string, object> { ["@ref"] = p.Id } }).ToList<object>() : new List<object>(),
             // Seats held on each segment (manage trip: a seat changed shows on the next retrieval).

@@ -63,7 +63,7 @@ namespace DallaVex.Tests
                 var pass = Assert.Single(boardingPassPage.ViewModel.AllBoardingPassDataList);
                 Assert.Equal(booking.Pnr, pass.PNR);
                 Assert.Equal("GIRMA/HANA", pass.FullName.ToUpper());
-                Assert.Equal("MN306", pass.FlightNumber);
+                Assert.Equal("ET306", pass.FlightNumber);
                 Assert.Equal("ADD", pass.Origin);
                 Assert.Equal("NBO", pass.Destination);
                 Assert.Equal(booking.Passengers[0].Seats[0], pass.SeatNumber);

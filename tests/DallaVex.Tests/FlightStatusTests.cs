@@ -53,7 +53,7 @@ namespace DallaVex.Tests
                 await TestBackend.Until(() => today.ViewModel.FlightStatusSummaryList?.Count > 0);
                 var flight = Assert.Single(today.ViewModel.FlightStatusSummaryList);
                 // The summary prefixes the operating airline to the leg's airline-and-number.
-                Assert.EndsWith("MN" + no, flight.flightNumber);
+                Assert.EndsWith("ET" + no, flight.flightNumber);
                 Assert.Equal("ADD", flight.origin);
                 Assert.Equal("NBO", flight.destination);
                 var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
@@ -83,7 +83,7 @@ namespace DallaVex.Tests
                 Assert.NotNull(tabs);
                 var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
                 await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
-                var numbers = Backend.Store.Schedule("ADD", "DXB", DateTime.Today.AddDays(1)).Select(s => "MN" + s.FlightNumber).ToList();
+                var numbers = Backend.Store.Schedule("ADD", "DXB", DateTime.Today.AddDays(1)).Select(s => "ET" + s.FlightNumber).ToList();
                 Assert.Equal(numbers, tomorrow.ViewModel.FlightDetailViewModelListByRoute.Select(f => f.flightNumber).ToList());
                 Assert.Equal(2, tomorrow.ViewModel.FlightStatusSummaryList.Count);
 
@@ -118,13 +118,13 @@ namespace DallaVex.Tests
                 Assert.Equal(Resources.UntrackFlight, flight.TrackingText);
                 Assert.True(Backend.Store.PushRegistrations.Count > before);
                 var saved = Assert.Single(await new MyFlightStatus().GetMyFlightStatusAsync());
-                Assert.Equal("MN" + no, saved[0].flightNumber);
+                Assert.Equal("ET" + no, saved[0].flightNumber);
                 // The tracking tab lists it.
                 var tracking = new FlightStatusTrackingPage();
                 await tracking.ViewModel.PrepareFlightStatusTracking();
                 var list = tracking.FindByName<ListView>("FlightStatusTrackingListView");
                 await TestBackend.Until(() => list.ItemsSource != null);
-                Assert.Equal("MN" + no, Assert.Single(list.ItemsSource.Cast<FlightStatusTrackingViewModel>()).FlightNumber);
+                Assert.Equal("ET" + no, Assert.Single(list.ItemsSource.Cast<FlightStatusTrackingViewModel>()).FlightNumber);
             }
         }
 
