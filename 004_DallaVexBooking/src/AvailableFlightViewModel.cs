@@ -132,6 +132,43 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
+        /// The flight tapped in the list: its first brand not sold out is selected (BK SelectFlight),
+        /// the flight and the price go into the shared flight details and the passenger details page
+        /// opens; a refused selection shows the answer's message.
+        /// </summary>
+        public async Task SelectFlightAsync(BrandedResultsItineraryPart flight)
+        {
+            try
+            {
+                var offer = flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
+                if (offer == null || IsBusy)
+                    return;
+                using (new Busy(this))
+                {
+                    var response = await bookingService.SelectFlightAsync(Fusillade.Priority.UserInitiated, new SelectFlightRequest
+                    {
+                        OutGoingShoppingBasketHashCode = RPHFlag == 1 ? offer.shoppingBasketHashCode : SelectedOutboundBrandedFareHashCode ?? offer.shoppingBasketHashCode,
+                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? (int?)null : offer.shoppingBasketHashCode,
+                        CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
+                    }, "Bearer OAUTH-TOKEN");
+                    if (response == null || !string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), StringComparison.OrdinalIgnoreCase))
+                    {
+                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", response?.MessageAPI ?? response?.message ?? DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, DallaVex.Shared.Resources.Ok);
+                        return;
+                    }
+                    FlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart> { flight };
+                    FlightDetails.TotalPrice = response.total;
+                    FlightDetails.ProductBreakdowns = response.productBreakdowns;
+                    await PageService.GetPageServiceInstance.OnPushAsync(new PassengerDetailPage(null, false, false, response));
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
         /// Which leg of the answer this page lists.
         /// </summary>
         protected virtual int LegIndex(bool isReturn) => isReturn ? 1 : 0;

@@ -77,6 +77,11 @@ namespace DallaVex.Booking
             }
         }
 
+        async void Handle_FlightTapped(object source, ItemTappedEventArgs args)
+        {
+            await ViewModel.SelectFlightAsync(args.Item as BrandedResultsItineraryPart);
+        }
+
         async void Handel_redemptionToggled_Button(System.Object source, EventArgs args)
         {
             // Refreshes the results with or without miles redemption, matching the switch state.

@@ -47,6 +47,14 @@ namespace DallaVex.Booking
             if (isFromDynamicLink)
                 GetLatestPriceBreakdown(selectFlightResponse);
             InitializePassengerDetialPage(passengerDetailsViewModel, isExistedPassenger);
+            // Opened from the flight selected (no view model): the travellers searched for are
+            // listed and the first one is loaded for entry.
+            if (passengerDetailsViewModel == null)
+            {
+                var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
+                var _ = PopulateFirstPaxInfo(Enumerable.Repeat("Adult", details.NumberOfAdult).Concat(Enumerable.Repeat("Child", details.NumberOfChildren)).Concat(Enumerable.Repeat("Infant", details.NumberOfInfant))
+                    .Select((type, i) => new PassengerPartialInfo(type, null, false, i == 0, true)).ToList());
+            }
         }
 
         /// <summary>

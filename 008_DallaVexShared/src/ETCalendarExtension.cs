@@ -22,7 +22,7 @@ namespace DallaVex.Shared
         public static string GetLocalizedWeekOfDay(this DayName dayName)
         {
             // The cast relies on DayName's numeric values matching DayOfWeek, where Sunday is 0.
-            return Resources.Culture.DateTimeFormat.GetShortestDayName((DayOfWeek)dayName);
+            return (Resources.Culture ?? System.Globalization.CultureInfo.CurrentUICulture).DateTimeFormat.GetShortestDayName((DayOfWeek)dayName);
         }
     }
 }

@@ -66,7 +66,21 @@ namespace DallaVex.Shared
                     IsUpgradeAllowed = IsEnabled(initSeatsMTOResponse, "UPGRADE"),
                     IsReadyToCheckIn = IsEnabled(initSeatsMTOResponse, "CHECKIN"),
                     emails = pnr.contact?.emails?.ToList() ?? new List<string>(),
-                    MyReservationSegmentList = new List<MyReservationSegmentList>()
+                    MyReservationSegmentList = new List<MyReservationSegmentList>(),
+                    // Passengers, seats and ticket numbers of each flight (the trip summary's passengers and ticket numbers).
+                    PassengerItineraryDocs = (pnr.travelPartsAdditionalDetails ?? new List<TravelPartsAdditionalDetailInitializeSeats>()).Select((t, i) =>
+                    {
+                        var seg = parts.SelectMany(x => x?.segments ?? new List<SegmentInitializeSeats>()).ElementAtOrDefault(i);
+                        return new PassengerItineraryDoc
+                        {
+                            @ref = t.travelPart?.@ref, Origin = seg?.origin, Destination = seg?.destination, FlightNumber = seg?.flight == null ? null : seg.flight.airlineCode + seg.flight.flightNumber,
+                            paxDetails = t.passengers?.Select(x =>
+                            {
+                                var details = pnr.passengers?.FirstOrDefault(y => y.id == x.passenger?.@ref)?.passengerDetails;
+                                return new PaxDetail { PassengerRef = x.passenger?.@ref, FirstName = details?.firstName, LastName = details?.lastName, FullName = details?.lastName + "/" + details?.firstName, seat = x.seat, eticketNumber = x.eticketNumber };
+                            }).ToList()
+                        };
+                    }).ToList()
                 };
                 reservation.IsEmailFound = reservation.emails.Count > 0;
                 int rph = 0;

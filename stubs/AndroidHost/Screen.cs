@@ -499,7 +499,11 @@ namespace AndroidHost
                     break;
                 case ViewCell viewCell:
                     if (viewCell.View != null)
+                    {
                         Walk(viewCell.View, depth + 1, item, inPopup);
+                        // On the phone a tap gesture on the cell's view takes the touch before the row does.
+                        item.Tap = TapOf(viewCell.View) ?? item.Tap;
+                    }
                     break;
             }
             ItemText(item, start);

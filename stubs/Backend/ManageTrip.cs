@@ -16,19 +16,20 @@ namespace Backend
 
         /// <summary>InitializeSeatsMTOResponse: the booking, or pnr null with StatusAPI ERROR and Sabre's errorCode
         /// ERR.SSW.PNR.NOT_FOUND (no text of its own, so the app shows its own message) when PNR + last name match nothing.</summary>
-        static IResult Retrieve(JToken b)
+        static IResult Retrieve(JToken b, string ok = "SUCCESS")
         {
             var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
             if (s == null) return Op("ERROR", new { errorCode = "ERR.SSW.PNR.NOT_FOUND" });
-            return Op("SUCCESS", new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
-                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "CANCEL" }.Select(o => new { tripOption = o, enabled = true, ruleName = o }).ToList(),
+            return Op(ok, new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
+                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
         public static void Map(WebApplication app)
         {
             Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b));
-            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b));
+            // The trip summary's seat change and extras (MTOType MTO) go on to the seat map on ClientDownload.
+            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, Find(b, "MTOType") is null or "0" or "MTO" ? "ClientDownload" : "SUCCESS"));
             Post(app, MT + "/Initialize/InitializeAncillaries", (b, r) => Retrieve(b));
             Post(app, "/TravelItineraryReadAPI/V2.0/api/TravelItineraryRead/PNRStatus", (b, r) =>
             {

@@ -123,7 +123,7 @@ namespace Backend
                 var b = new Booking { Pnr = pnr, Status = "CONFIRMED", Ticketed = true, Fare = fare, Tax = TaxFor(fare), Email = firstNames[0].Split(' ')[1].ToLowerInvariant() + "@example.com", Phone = "911000000" };
                 b.Segments.Add(seg);
                 for (int i = 0; i < firstNames.Length; i++)
-                    b.Passengers.Add(new BookedPassenger { Id = "ADT-" + (i + 1), Title = firstNames[i].Split(' ')[0], FirstName = firstNames[i].Split(' ')[1], LastName = lastName, Email = b.Email, TicketNumber = "071" + (Hash(pnr + i) % 1000000000).ToString("D10") });
+                    b.Passengers.Add(new BookedPassenger { Id = "ADT-" + (i + 1), Title = firstNames[i].Split(' ')[0], FirstName = firstNames[i].Split(' ')[1], LastName = lastName, Email = b.Email, TicketNumber = "071" + (Hash(pnr + i) % 1000000000).ToString("D10"), DocumentNumber = "EP" + (Hash(lastName + i) % 10000000).ToString("D7"), Nationality = "ET" });
                 Bookings[pnr] = b;
             }
         }

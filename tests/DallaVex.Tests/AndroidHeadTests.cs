@@ -18,36 +18,12 @@ namespace DallaVex.Tests
     /// </summary>
     public class AndroidHeadTests
     {
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
-        static AndroidHost.Host StartApp(string url)
-        {
-            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
-            Keys.MicroServiceUrl = Keys.CurrentProdUrl = url;
-            return AndroidHost.Host.Start();
-        }
-
-        static void BackHome(AndroidHost.Host host)
-        {
-            host.Loop.InvokeAsync(() => (Application.Current.MainPage as Shell)?.Navigation.PopToRootAsync(false)).Wait();
-            host.Loop.WaitIdle(TimeSpan.FromMilliseconds(200), TimeSpan.FromSeconds(5));
-        }
-
         [Fact]
         public void An_opened_push_notification_shows_in_the_inbox()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (new HostSession())
+            using (var app = new StartedApp())
             {
-                var host = StartApp(url);
+                var host = app.Host;
                 try
                 {
                     host.Push("Your flight ET500 is boarding");
@@ -65,7 +41,7 @@ namespace DallaVex.Tests
                 }
                 finally
                 {
-                    BackHome(host);
+                    ManageTripTests.BackHome(host);
                 }
             }
         }
@@ -90,11 +66,9 @@ namespace DallaVex.Tests
         [Fact]
         public void MainActivity_hands_the_payment_to_mPoint()
         {
-            var url = FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (new HostSession())
+            using (var app = new StartedApp())
             {
-                var host = StartApp(url);
+                var host = app.Host;
 
                 Assert.NotNull(HandOff(host, "911234567", "MPT001"));
 
@@ -123,6 +97,9 @@ namespace DallaVex.Tests
             if (AndroidHost.Host.Current != null)
                 Application.Current = Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.Application;
             Activator.CreateInstance(typeof(PushNotification).Assembly.GetType("DallaVex.PageServiceHandler", true));
+            // Each test on the started app begins on Home, whatever the test before left open.
+            if (AndroidHost.Host.Current != null)
+                ManageTripTests.BackHome(AndroidHost.Host.Current);
         }
 
         public void Dispose()
@@ -133,6 +110,30 @@ namespace DallaVex.Tests
                 if (field.GetValue(service) is Delegate d && d.GetInvocationList().All(x => x.Target?.GetType().Name == "PageServiceHandler"))
                     field.SetValue(service, null);
             }
+        }
+    }
+    /// <summary>The app started the way AndroidHost does, against the backend in-process.</summary>
+    sealed class StartedApp : IDisposable
+    {
+        readonly IDisposable backend;
+        readonly HostSession session;
+        public AndroidHost.Host Host { get; }
+
+        public StartedApp()
+        {
+            var url = TestBackend.FreeUrl();
+            backend = Backend.BackendHost.Start(url.TrimEnd('/'));
+            session = new HostSession();
+            // Read by Keys' static constructor, which runs on the app's first use of Keys.
+            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
+            Keys.MicroServiceUrl = Keys.CurrentProdUrl = url;
+            Host = AndroidHost.Host.Start();
+        }
+
+        public void Dispose()
+        {
+            session.Dispose();
+            backend.Dispose();
         }
     }
 }

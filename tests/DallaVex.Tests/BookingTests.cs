@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reactive.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Shared;
@@ -193,6 +195,8 @@ namespace DallaVex.Tests
             {
                 Keys.MicroServiceUrl = url;
                 Settings.Current.TopDestinationAirportCode = "QQQ";
+                // The app caches the fares for an hour under one key, whatever the airport.
+                await Akavache.BlobCache.LocalMachine.InvalidateAll();
                 var viewModel = new CheapestFaresViewModel();
 
                 await viewModel.LoadCheapestFaresList();
@@ -273,6 +277,44 @@ namespace DallaVex.Tests
                 var recent = Assert.Single(kept);
                 Assert.Equal("ADD", recent.DepartureAirportCode);
                 Assert.Equal("NBO", recent.ArrivalAirportCode);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_Book_tab_finds_the_flights_asked_and_a_flight_tapped_opens_the_passenger_details()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(3);
+                var toasts = new ToastRecorder();
+                DependencyService.RegisterSingleton<IToastNotifier>(toasts);
+                try
+                {
+                    var screens = new[] { "tap Book", "tap lblOneWay", "tap Find flights", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate" }.Select(host.Screen.Do).ToList();
+                    Assert.All(screens, s => Assert.DoesNotContain("! ", s));
+                    Assert.Contains(DallaVex.Shared.Resources.DepartureAirportIsRequired, toasts.Shown);
+                    // The calendar is the CalleTo activity; the user picks a day in it.
+                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Single();
+                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = day, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    var screen = host.Screen.Do("tap Find flights");
+                    for (int i = 0; i < 100 && !screen.Contains(day.ToString("ddd dd MMM")); i++)
+                    {
+                        Thread.Sleep(100);
+                        screen = host.Screen.Render();
+                    }
+                    Assert.Equal("FlightAvailabilityPage", (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name);
+                    Assert.Contains(day.ToString("ddd dd MMM"), screen);
+                    // The flight tapped is selected and the passenger details open.
+                    host.Screen.Do("tap " + day.ToString("ddd dd MMM"));
+                    for (int i = 0; i < 100 && (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name != "PassengerDetailPage"; i++)
+                        Thread.Sleep(100);
+                    Assert.Equal("PassengerDetailPage", (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
             }
         }
     }

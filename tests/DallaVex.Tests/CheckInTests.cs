@@ -103,6 +103,34 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_Check_in_tab_finds_a_seeded_booking_and_issues_its_boarding_pass()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var screen = host.Screen;
+                screen.Do("tap Check in");
+                screen.Do("tap Any flight");
+                screen.Do("tap btnTogglePNR");
+                screen.Do("type entryRefNumber GIRMAH");
+                screen.Do("type entyLastName Girma");
+                // The Check in tab and the page's button share their text: tap the button.
+                var submit = screen.Nodes.LastOrDefault(n => n.Kind == "button" && n.Text == "Check in");
+                Assert.True(submit != null, screen.Render());
+                host.Loop.InvokeAsync(submit.Tap).Wait();
+                Assert.Contains("GIRMA/HANA", screen.Render());
+                foreach (var action in new[] { "pick PassengerListView GIRMA/HANA", "tap btnContinue", "tap btnNotCarrying", "tap Skip seat selection", "tap btnCheckIn" })
+                    Assert.DoesNotContain("! ", screen.Do(action));
+
+                var boardingPass = screen.Render();
+                Assert.Contains("(BoardingPassPage)", boardingPass);
+                Assert.Contains("M1Girma/Hana EGIRMAH ADDNBO", boardingPass);
+                Assert.Contains(0, Backend.Store.Bookings["GIRMAH"].Passengers[0].CheckedIn);
+                ManageTripTests.BackHome(host);
+            }
+        }
+
+        [Fact]
         public async Task Passenger_without_a_travel_document_enters_one_before_check_in()
         {
             using (TestBackend.Start())

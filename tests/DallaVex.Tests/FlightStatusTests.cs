@@ -226,5 +226,35 @@ namespace DallaVex.Tests
                 Assert.Contains(Toasts.Shown, t => t != null && t.Contains("999999"));
             }
         }
+
+        [Fact]
+        public void Flight_status_by_number_from_the_started_app_menu()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    host.Screen.Do("tap Menu");
+                    if (!host.Screen.Shows("Flight status"))
+                        host.Screen.Do("tap arrowflight");
+                    host.Screen.Do("tap Flight status");
+                    Assert.Contains(Resources.FlightNumberIsRequired, host.Screen.Do("tap Search"));
+
+                    var no = FlightOn("ADD", "NBO");
+                    host.Screen.Do("type etrFlightNumber " + no);
+                    host.Screen.Do("tap Search");
+                    for (int i = 0; i < 100 && !host.Screen.Shows(no + " | "); i++)
+                        System.Threading.Thread.Sleep(100);
+                    var screen = host.Screen.Render();
+                    Assert.Contains("(FlightStatusResultToday)", screen);
+                    Assert.Contains(no + " | ", screen);
+                }
+                finally
+                {
+                    host.Loop.InvokeAsync(() => (Application.Current.MainPage as Shell)?.Navigation.PopToRootAsync(false)).Wait();
+                }
+            }
+        }
     }
 }

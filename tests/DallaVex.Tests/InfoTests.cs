@@ -274,5 +274,27 @@ namespace DallaVex.Tests
                 Assert.True(reopened.NoNotification);
             }
         }
+
+        [Fact]
+        public void Important_links_open_from_the_started_app_menu()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    host.Screen.Do("tap Menu");
+                    host.Screen.Do("tap ImportantLinks");
+                    for (int i = 0; i < 100 && !host.Screen.Shows("Baggage policy"); i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Contains("(ImportantLinks)", host.Screen.Render());
+                    Assert.True(host.Screen.Shows("Baggage policy"));
+                }
+                finally
+                {
+                    host.Loop.InvokeAsync(() => (Xamarin.Forms.Application.Current.MainPage as Xamarin.Forms.Shell)?.Navigation.PopToRootAsync(false)).Wait();
+                }
+            }
+        }
     }
 }

@@ -64,6 +64,42 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_My_Trips_tab_adds_a_seeded_booking_and_opens_its_trip_summary()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var screen = host.Screen;
+                foreach (var action in new[] { "tap My Trips", "tap Add trip", "type \"Booking reference\" BEKELE", "type \"Last name\" Bekele", "tap Continue", "pick MyReservationListView BEKELE" })
+                    Assert.DoesNotContain("! ", screen.Do(action));
+
+                var summary = screen.Render();
+                Assert.Contains("(MyReservationTripSummaryPage)", summary);
+                Assert.Contains("| ADD | 08:00 | LHR |", summary);
+                Assert.Contains("Bekele/Abebe | " + Backend.Store.Bookings["BEKELE"].Passengers[0].TicketNumber, summary);
+                Assert.Contains("btnCancelFlight", summary);
+                Assert.Contains("Bekele/Sara", screen.Do("tap Ticket numbers"));
+                screen.Do("back");
+                Assert.Contains("(PassengerListForChangeSeatMap)", screen.Do("tap Change seat"));
+                BackHome(host);
+            }
+        }
+
+        /// <summary>Back to Home on the started app: the tab's pages popped, the Home tab shown.</summary>
+        internal static void BackHome(AndroidHost.Host host)
+        {
+            host.Loop.InvokeAsync(async () =>
+            {
+                var shell = (Xamarin.Forms.Shell)Xamarin.Forms.Application.Current.MainPage;
+                for (int i = shell.Navigation.ModalStack.Count; i > 0; i--)
+                    await shell.Navigation.PopModalAsync(false);
+                await shell.Navigation.PopToRootAsync(false);
+                shell.CurrentItem.CurrentItem = shell.CurrentItem.Items[0];
+            }).Result.Wait(TimeSpan.FromSeconds(10));
+            host.Screen.Render();
+        }
+
+        [Fact]
         public async Task Unknown_PNR_gives_the_apps_not_found_message()
         {
             var url = FreeUrl();

@@ -15,26 +15,12 @@ namespace DallaVex.Tests
     /// </summary>
     public class StartTests
     {
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
         [Fact]
         public void The_app_starts_on_Home_with_what_the_backend_serves()
         {
-            var url = FreeUrl();
-            // Read by Keys' static constructor, which runs on the app's first use of Keys.
-            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (new HostSession())
+            using (var app = new StartedApp())
             {
-                DallaVex.Shared.Keys.MicroServiceUrl = DallaVex.Shared.Keys.CurrentProdUrl = url;
-                var host = AndroidHost.Host.Start();
+                var host = app.Host;
 
                 Assert.Equal("MainActivity", host.Top.GetType().Name);
                 var shell = Assert.IsAssignableFrom<Shell>(Application.Current.MainPage);

@@ -32,5 +32,26 @@ namespace DallaVex.Shared.UI.Templates
             (BindingContext as INotifyDataErrorInfo)?.GetErrors(BindingPathName)?.Cast<object>().FirstOrDefault()?.ToString();
 
         public bool HasError => !string.IsNullOrEmpty(ErrorMessage);
+
+        INotifyDataErrorInfo errorSource;
+
+        // A label bound to ErrorMessage follows the view model's checks of BindingPathName.
+        protected override void OnBindingContextChanged()
+        {
+            if (errorSource != null)
+                errorSource.ErrorsChanged -= OnErrorsChanged;
+            errorSource = BindingContext as INotifyDataErrorInfo;
+            if (errorSource != null)
+                errorSource.ErrorsChanged += OnErrorsChanged;
+            base.OnBindingContextChanged();
+        }
+
+        void OnErrorsChanged(object sender, DataErrorsChangedEventArgs e)
+        {
+            if (e.PropertyName != BindingPathName)
+                return;
+            OnPropertyChanged(nameof(ErrorMessage));
+            OnPropertyChanged(nameof(HasError));
+        }
     }
 }
