@@ -287,13 +287,13 @@ namespace DallaVex.Tests
             {
                 var host = app.Host;
                 var day = DateTime.Today.AddDays(3);
-                var toasts = new ToastRecorder();
-                DependencyService.RegisterSingleton<IToastNotifier>(toasts);
+                // The phone's toast provider, as the start registers it (other tests put recorders in its place).
+                DependencyService.RegisterSingleton<IToastNotifier>(new DallaVex.ToastNotifier());
                 try
                 {
                     var screens = new[] { "tap Book", "tap lblOneWay", "tap Find flights", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate" }.Select(host.Screen.Do).ToList();
                     Assert.All(screens, s => Assert.DoesNotContain("! ", s));
-                    Assert.Contains(DallaVex.Shared.Resources.DepartureAirportIsRequired, toasts.Shown);
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.DepartureAirportIsRequired, screens[2]);
                     // The calendar is the CalleTo activity; the user picks a day in it.
                     var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Single();
                     host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = day, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
