@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -19,29 +17,9 @@ namespace DallaVex.Tests
     /// </summary>
     public class BookingTests
     {
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
         static BookingTests()
         {
             Forms.Init(null, null);
-        }
-
-        class ToastRecorder : IToastNotifier
-        {
-            public readonly List<string> Shown = new List<string>();
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Shown) Shown.Add(description);
-                return Task.FromResult(true);
-            }
-            public void HideAll() { }
         }
 
         static async Task Settle(BaseViewModel viewModel)
@@ -168,7 +146,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Cheapest_fares_from_the_home_airport_are_listed_by_destination()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -190,7 +168,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Unknown_home_airport_shows_the_service_message_and_no_fares()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;

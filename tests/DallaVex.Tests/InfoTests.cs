@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DallaVex.Booking;
@@ -68,35 +66,20 @@ namespace DallaVex.Tests
             }
         }
 
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                await Task.Delay(100);
-        }
-
         [Fact]
         public async Task Contact_us_shows_the_office_of_the_country_chosen()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 // The view model builds its clients on Keys.MicroServiceUrl, as the app does.
                 Keys.MicroServiceUrl = url;
                 var vm = new ContactUsViewModel();
                 vm.PrepareViewModelData();
-                await Until(() => vm.CountryCodeList != null);
+                await TestBackend.Until(() => vm.CountryCodeList != null);
                 vm.CountryCodeObj = vm.CountryCodeList.Single(c => c.Value == "KE");
                 vm.GetContactList();
-                await Until(() => vm.ContactList.Count > 0);
+                await TestBackend.Until(() => vm.ContactList.Count > 0);
 
                 var office = Assert.Single(vm.ContactList);
                 Assert.Equal("Kenya", office.HeaderTitle);
@@ -109,7 +92,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Health_and_visa_rules_depend_on_nationality_and_destination()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 ITimaticInformationService timatic = new TimaticInformationService(new TimaticInformationApiService(url));
@@ -133,7 +116,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Health_and_visa_for_an_unknown_airport_gives_the_services_message()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 ITimaticInformationService timatic = new TimaticInformationService(new TimaticInformationApiService(url));
@@ -148,7 +131,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Feedback_is_sent_and_an_empty_one_shows_the_apps_message()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             using (var screen = new Screen())
             {
@@ -171,7 +154,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Important_links_are_listed_and_open_in_the_web_viewer()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             using (var screen = new Screen())
             {
@@ -182,7 +165,7 @@ namespace DallaVex.Tests
                 var link = vm.ImportantLinksList.Single(l => l.Description == "Baggage policy");
 
                 vm.OnListViewItemSelectedCommand.Execute(link);
-                await Until(() => screen.Pushed.Count > 0);
+                await TestBackend.Until(() => screen.Pushed.Count > 0);
                 var page = Assert.IsType<WebViewerPage>(screen.Pushed.Single());
                 Assert.Equal("Baggage policy", page.Title);
             }
@@ -191,7 +174,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task About_shows_the_privacy_policy()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -205,16 +188,16 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Offers_subscription_is_confirmed()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             using (var screen = new Screen())
             {
                 Keys.MicroServiceUrl = url;
                 var vm = new SubscriptionOfferViewModel { Title = "Ms", SubscriptionOfferTitle = "Ms", FirstName = "Hana", LastName = "Bekele", Email = "hana.bekele@example.com", PreferdAirport = "ADD", IsSubscriptionOffer = true };
                 vm.SuscribeOffersCommand.Execute(null);
-                await Until(() => screen.Alerts.Count > 0);
+                await TestBackend.Until(() => screen.Alerts.Count > 0);
                 Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, screen.Alerts);
-                await Until(() => screen.Pops > 0);
+                await TestBackend.Until(() => screen.Pops > 0);
                 Assert.Equal(1, screen.Pops);
             }
         }
@@ -222,7 +205,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Flight_schedule_by_route_lists_the_flights_of_each_direction()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 // As FlightScheduleViewModel asks for a round trip: one week from each date, out and back.
@@ -267,7 +250,7 @@ namespace DallaVex.Tests
                 Assert.StartsWith(Resources.Yesterday, inbox.Notifications[1].ReceivedDateAndTimeDetails);
 
                 inbox.ClearPushNotificationCommand.Execute(null);
-                await Until(() => inbox.NoNotification);
+                await TestBackend.Until(() => inbox.NoNotification);
                 Assert.Contains(Resources.ClearAllNotifications, screen.Alerts);
                 var reopened = new PushNotificationViewModel();
                 await reopened.PrepareViewModel();

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using DallaVex.Shared;
 using DallaVex.Shared.Abstractions.SelroRia;
@@ -17,19 +15,10 @@ namespace DallaVex.Tests
     /// </summary>
     public class LoyaltyTests
     {
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
         [Fact]
         public async Task Enrolled_member_logs_in_with_the_password_chosen_at_enrolment()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 ISelroRiaService selroRiaService = new SelroRiaService(new ApiSelroRiaLoginService(url));
@@ -53,7 +42,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Wrong_password_gives_no_member_and_the_message_the_login_page_shows()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 ISelroRiaLoginService loginService = new SelroRiaLoginService(new ApiSelroRiaLoginService(url));
@@ -67,7 +56,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Miles_calculator_shows_the_miles_the_route_earns_per_cabin()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
@@ -99,7 +88,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Lounge_finder_answers_the_lounges_of_the_departure_airport()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 // As StarAllianceLoungeViewModel's search joins them.
@@ -177,7 +166,7 @@ namespace DallaVex.Tests
         public async Task Award_request_for_self_reaches_the_office_once_every_condition_is_accepted()
         {
             Xamarin.Forms.Forms.Init(null, null);
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             using (var screen = new InfoTests.Screen())
             {

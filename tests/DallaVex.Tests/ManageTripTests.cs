@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
@@ -23,15 +21,6 @@ namespace DallaVex.Tests
         // The headless Forms of the Android stand-in (the refund step's HUD and commands need it).
         static ManageTripTests() => Xamarin.Forms.Forms.Init(null, null);
 
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
         static Backend.Booking Booked(string lastName)
         {
             var day = DateTime.Today.AddDays(20).AddHours(9);
@@ -45,7 +34,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Booking_retrieved_by_PNR_and_last_name_is_saved_to_my_trips()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -102,7 +91,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Unknown_PNR_gives_the_apps_not_found_message()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -149,7 +138,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Seat_changed_for_a_booking_shows_on_the_next_retrieval()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -172,7 +161,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Frequent_flyer_number_added_to_a_passenger_is_kept()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -197,7 +186,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Exchange_starts_for_a_ticketed_booking_only()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -218,7 +207,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Cancel_and_refund_quotes_then_cancels_the_booking()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -249,7 +238,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Exchange_moves_the_booking_to_the_new_flight_chosen()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;
@@ -286,7 +275,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task PNR_status_tells_a_held_booking_from_a_ticketed_one()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             using (Backend.BackendHost.Start(url.TrimEnd('/')))
             {
                 Keys.MicroServiceUrl = url;

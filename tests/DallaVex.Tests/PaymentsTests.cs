@@ -27,17 +27,6 @@ namespace DallaVex.Tests
 
         static readonly ToastRecorder Toasts = new ToastRecorder();
 
-        class ToastRecorder : IToastNotifier
-        {
-            public readonly List<string> Shown = new List<string>();
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Shown) Shown.Add(description);
-                return Task.FromResult(true);
-            }
-            public void HideAll() { }
-        }
-
         static Backend.Booking Held(string lastName)
         {
             var day = DateTime.Today.AddDays(30).AddHours(8);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DallaVex.Booking;
@@ -36,57 +34,6 @@ namespace DallaVex.Tests
 
         static readonly ToastRecorder Toasts = new ToastRecorder();
 
-        class ToastRecorder : IToastNotifier
-        {
-            public readonly List<string> Shown = new List<string>();
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Shown) Shown.Add(description);
-                return Task.FromResult(true);
-            }
-            public void HideAll() { }
-        }
-
-        static string FreeUrl()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return $"http://127.0.0.1:{port}/";
-        }
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                await Task.Delay(100);
-        }
-
-        /// <summary>Records the pages the app pushes and the alerts it shows.</summary>
-        sealed class Navigation : IDisposable
-        {
-            public readonly List<Page> Pushed = new List<Page>();
-            public readonly List<string> Alerts = new List<string>();
-            readonly PushAsyncEventHandler push;
-            readonly DisplayAlertAsyncEventHandler alert;
-
-            public Navigation()
-            {
-                push = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
-                alert = (s, e) => { lock (Alerts) Alerts.Add(e.Message); return Task.FromResult(true); };
-                PageService.GetPageServiceInstance.PushAsyncEvent += push;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
-            }
-
-            public T Last<T>() where T : Page { lock (Pushed) return Pushed.OfType<T>().LastOrDefault(); }
-
-            public void Dispose()
-            {
-                PageService.GetPageServiceInstance.PushAsyncEvent -= push;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
-            }
-        }
-
         static Backend.Booking Booked(string cabin, string lastName = "Girma")
         {
             var day = DateTime.Today.AddDays(3).AddHours(14);
@@ -99,7 +46,7 @@ namespace DallaVex.Tests
 
         static Backend.RunningBackend Start()
         {
-            var url = FreeUrl();
+            var url = TestBackend.FreeUrl();
             var backend = Backend.BackendHost.Start(url.TrimEnd('/'));
             Keys.MicroServiceUrl = url;
             // The colours App.xaml gives the pages on the phone.
@@ -119,16 +66,16 @@ namespace DallaVex.Tests
                 var booking = Booked("Business");
                 var search = new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" };
                 search.SearchMealCommand.Execute(null);
-                await Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
+                await TestBackend.Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
                 var page = navigation.Last<PreOrderEligiblePaxPage>();
                 Assert.NotNull(page);
                 var save = PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave;
-                await Until(() => save.SaveMealReq?.Count > 0);
+                await TestBackend.Until(() => save.SaveMealReq?.Count > 0);
 
                 // What the menu popup does when a meal is picked.
                 save.SaveMealReq[0].MealID = 102;
                 page.ViewModel.ConfirmButtonCommand.Execute(null);
-                await Until(() => navigation.Alerts.Count > 0);
+                await TestBackend.Until(() => navigation.Alerts.Count > 0);
 
                 Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, navigation.Alerts);
                 Assert.Equal("Grilled fish", booking.Passengers[0].Meal);
@@ -148,18 +95,18 @@ namespace DallaVex.Tests
                 booking.Email = null;
                 booking.Passengers[0].Email = null;
                 new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
-                await Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
+                await TestBackend.Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
                 var save = PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave;
-                await Until(() => save.SaveMealReq?.Count > 0);
+                await TestBackend.Until(() => save.SaveMealReq?.Count > 0);
                 save.SaveMealReq[0].MealID = 101;
                 navigation.Last<PreOrderEligiblePaxPage>().ViewModel.ConfirmButtonCommand.Execute(null);
-                await Until(() => navigation.Last<PreOrderMealEmailPage>() != null);
+                await TestBackend.Until(() => navigation.Last<PreOrderMealEmailPage>() != null);
                 var emailPage = navigation.Last<PreOrderMealEmailPage>();
                 Assert.NotNull(emailPage);
 
                 emailPage.ViewModel.Email = "hana.girma@example.com";
                 emailPage.ViewModel.EmailConfirmAndSendCommand.Execute(null);
-                await Until(() => navigation.Alerts.Count > 0);
+                await TestBackend.Until(() => navigation.Alerts.Count > 0);
 
                 Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, navigation.Alerts);
                 Assert.Equal("hana.girma@example.com", booking.Passengers[0].Email);
@@ -175,7 +122,7 @@ namespace DallaVex.Tests
             {
                 var booking = Booked("Economy");
                 new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
-                await Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
+                await TestBackend.Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
 
                 Assert.Contains(DallaVex.Shared.Resources.FlightNotBusinessClass, Toasts.Shown);
                 Assert.Null(navigation.Last<PreOrderEligiblePaxPage>());
@@ -192,27 +139,27 @@ namespace DallaVex.Tests
                 AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq = new SelectAirportServiceRequest();
                 var search = new AirportServicesViewModel { PNR = booking.Pnr, LastName = "Girma" };
                 search.SearchMealCommand.Execute(null);
-                await Until(() => navigation.Last<AirportServicesPaxListPage>() != null);
+                await TestBackend.Until(() => navigation.Last<AirportServicesPaxListPage>() != null);
                 var paxList = navigation.Last<AirportServicesPaxListPage>();
                 Assert.NotNull(paxList);
 
                 var passenger = paxList.ViewModel.AirportServicePassengers.Single();
                 Assert.Equal("HANA GIRMA", passenger.FullName);
                 paxList.ViewModel.AirportServicePassengersCommand.Execute(passenger);
-                await Until(() => navigation.Last<AvailableServicesPage>() != null);
+                await TestBackend.Until(() => navigation.Last<AvailableServicesPage>() != null);
                 var servicesPage = navigation.Last<AvailableServicesPage>();
                 // A tap on the card: the list's selection runs the view model's command.
                 var cards = ((StackLayout)servicesPage.Content).Children.OfType<CollectionView>().Single();
                 cards.SelectedItem = servicesPage.ViewModel.AvailableServicesList.First(s => s.Title == "Massage");
-                await Until(() => navigation.Last<AvailableTimeSlotPage>() != null);
+                await TestBackend.Until(() => navigation.Last<AvailableTimeSlotPage>() != null);
                 var slots = navigation.Last<AvailableTimeSlotPage>().ViewModel;
                 var slot = slots.AvailableTimeSlots.First();
                 slots.AvailableTimeSlotCommand.Execute(slot);
                 slots.ConfirmButtonCommand.Execute(null);
-                await Until(() => AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq.SelectedServiceByPax.Single().SERVICETYPE.Single().HOURS != "");
+                await TestBackend.Until(() => AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq.SelectedServiceByPax.Single().SERVICETYPE.Single().HOURS != "");
 
                 paxList.ViewModel.ConfirmButtonCommand.Execute(null);
-                await Until(() => navigation.Alerts.Count > 0);
+                await TestBackend.Until(() => navigation.Alerts.Count > 0);
 
                 Assert.Contains(DallaVex.Shared.Resources.YourLoungeSelectionIsSuccessful + DallaVex.Shared.Resources.YouWillReceiveANotificationWhenItIsYourTurn, navigation.Alerts);
                 var kept = Backend.TripServicesArea.AirportSelections[booking.Pnr].Single();
@@ -229,7 +176,7 @@ namespace DallaVex.Tests
             {
                 var booking = Booked("Economy");
                 new AirportServicesViewModel { PNR = booking.Pnr, LastName = "Girma" }.SearchMealCommand.Execute(null);
-                await Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
+                await TestBackend.Until(() => { lock (Toasts.Shown) return Toasts.Shown.Count > 0; });
 
                 Assert.Contains(DallaVex.Shared.Resources.SorryThisBookingIsNotQualifiedForAirportFacilities, Toasts.Shown);
                 Assert.Null(navigation.Last<AirportServicesPaxListPage>());
@@ -285,7 +232,7 @@ namespace DallaVex.Tests
             {
                 var booking = Booked("Economy");
                 new PlusGradePageViewModel { BookingReferenceNo = booking.Pnr, LastName = "Girma" }.SubmitPlusGradeButtonCommand.Execute(null);
-                await Until(() => navigation.Last<PlusGradeWebViewPage>() != null);
+                await TestBackend.Until(() => navigation.Last<PlusGradeWebViewPage>() != null);
 
                 Assert.NotNull(navigation.Last<PlusGradeWebViewPage>());
                 Assert.Empty(navigation.Alerts);
@@ -300,7 +247,7 @@ namespace DallaVex.Tests
             {
                 var booking = Booked("Business");
                 new PlusGradePageViewModel { BookingReferenceNo = booking.Pnr, LastName = "Girma" }.SubmitPlusGradeButtonCommand.Execute(null);
-                await Until(() => navigation.Alerts.Count > 0);
+                await TestBackend.Until(() => navigation.Alerts.Count > 0);
 
                 Assert.Contains(DallaVex.Shared.Resources.FlightNotEligibleForPlusGrade, navigation.Alerts);
                 Assert.Null(navigation.Last<PlusGradeWebViewPage>());
