@@ -139,9 +139,7 @@ namespace DallaVex.Booking
                         // session-expired handling and sees no status message.
                         if (result.MessageAPI != null && result.MessageAPI.Equals(Shared.Helpers.MessageUtility.SessionExpaired, StringComparison.OrdinalIgnoreCase))
                         {
-                            // What BookingUtility.BookingSessionExpired(false, true) does (BookingUtility waits on the booking pages):
-                            await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.YourSessionHasExpired, Resources.ToStartOverClickTheButtonBelow, Resources.StartOver, null);
-                            await PageService.GetPageServiceInstance.OnPopToRoot();
+                            await BookingUtility.BookingSessionExpired(false, true);
                             return;
                         }
 

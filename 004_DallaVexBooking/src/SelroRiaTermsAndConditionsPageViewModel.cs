@@ -59,9 +59,7 @@ namespace DallaVex.Booking
                         // joined by commas.
                         if (selroRiaTermsAndConditionRes.MessageAPI != null && selroRiaTermsAndConditionRes.MessageAPI.Equals("Session Expired", StringComparison.OrdinalIgnoreCase))
                         {
-                            // What BookingUtility.BookingSessionExpired(false, true) does (BookingUtility waits on the booking pages):
-                            await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.YourSessionHasExpired, Resources.ToStartOverClickTheButtonBelow, Resources.StartOver, null);
-                            await PageService.GetPageServiceInstance.OnPopToRoot();
+                            await BookingUtility.BookingSessionExpired(false, true);
                         }
                         else
                         {
