@@ -74,11 +74,11 @@ namespace DallaVex
                 SelroRiaTitle = IsUserLoggedIn && Settings.Current?.LoginType != Enum.GetName(typeof(LoginType), LoginType.Microsoft) ? Resources.MyProfile : Resources.Selroria;
                 SelroriaMenuItems = new ObservableCollection<SelroriaMenuItem>
                 {
-                    new SelroriaMenuItem(Translate("SubscriptionToOffers"), MenuItemName.SubscriptionToOffersWebViewPage),
+                    new SelroriaMenuItem(Translate("SubscriptionOffer"), MenuItemName.SubscriptionToOffersWebViewPage),
                     new SelroriaMenuItem(Translate("PlusGrade"), MenuItemName.PlusGradePage),
                     new SelroriaMenuItem(Translate("TravelBank"), MenuItemName.TravelBankPage),
                     new SelroriaMenuItem(Translate("HealthAndVisa"), MenuItemName.HealthandVisa),
-                    new SelroriaMenuItem(Translate("Covid19Update"), MenuItemName.Covid19_Update, null, true),
+                    new SelroriaMenuItem(Translate("Covid19_Update"), MenuItemName.Covid19_Update, null, true),
                     new SelroriaMenuItem(Translate("ImportantLinks"), MenuItemName.ImportantLinksPage),
                     new SelroriaMenuItem(Translate("Settings"), MenuItemName.SettingsPage),
                     new SelroriaMenuItem(Translate("About"), MenuItemName.AboutPage),

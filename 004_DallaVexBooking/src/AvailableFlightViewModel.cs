@@ -132,7 +132,8 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// The flight tapped in the list: its first brand not sold out is selected (BK SelectFlight),
+        /// The flight tapped in the list: on the outbound leg of a round trip it is kept and the
+        /// return flights open; otherwise its first brand not sold out is selected (BK SelectFlight),
         /// the flight and the price go into the shared flight details and the passenger details page
         /// opens; a refused selection shows the answer's message.
         /// </summary>
@@ -143,6 +144,12 @@ namespace DallaVex.Booking
                 var offer = flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
                 if (offer == null || IsBusy)
                     return;
+                if (RPHFlag == 1 && FlightDetails.TripType == TripType.RoundTrip)
+                {
+                    FlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart> { flight };
+                    await PageService.GetPageServiceInstance.OnPushAsync(new FlightAvailabilityPage(2, offer.shoppingBasketHashCode, PNR));
+                    return;
+                }
                 using (new Busy(this))
                 {
                     var response = await bookingService.SelectFlightAsync(Fusillade.Priority.UserInitiated, new SelectFlightRequest
@@ -156,7 +163,7 @@ namespace DallaVex.Booking
                         await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", response?.MessageAPI ?? response?.message ?? DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, DallaVex.Shared.Resources.Ok);
                         return;
                     }
-                    FlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart> { flight };
+                    FlightDetails.SelectedFlightList = RPHFlag == 1 ? new List<BrandedResultsItineraryPart> { flight } : new List<BrandedResultsItineraryPart> { FlightDetails.SelectedFlightList[0], flight };
                     FlightDetails.TotalPrice = response.total;
                     FlightDetails.ProductBreakdowns = response.productBreakdowns;
                     await PageService.GetPageServiceInstance.OnPushAsync(new PassengerDetailPage(null, false, false, response));

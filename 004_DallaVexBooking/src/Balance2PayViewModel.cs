@@ -22,16 +22,11 @@ namespace DallaVex.Booking
         readonly Session session;
         PaymentOptionResponse paymentOptionResponse;
 
-        public List<Segment> Segments { get; }
-        public List<IPassenger> Passengers { get; }
-        public BankSearchType BankSearchType { get; }
-        public bool IsTicketed { get; }
         public bool IsSeatMap { get; }
         public bool IsAncillary { get; }
         public bool IsZeroPayment { get; }
         public string PromoCode { get; }
         public string Email { get; }
-        public double? Commission { get; }
         public bool IsNotificationOn { get; }
 
         private string _pnrRecordLocator;
@@ -65,28 +60,25 @@ namespace DallaVex.Booking
         public ICommand PayCommand { get; }
 
         public Balance2PayViewModel(Session session, PaymentOptionResponse paymentOptionResponse, List<Segment> segments, List<IPassenger> passengers, BankSearchType bankSearchType, bool isTicketed,
-            bool isSeatMap, bool isAncillary, bool isZeroPayment, string promoCode, string email, double? commission, bool isNotificationOn, IBNPLPurchaseService bNPLPurchaseService = null)
+            bool isSeatMap, bool isAncillary, bool isZeroPayment, string promoCode, string email, double? commission, bool isNotificationOn)
         {
+            // The trip summary's call: bankSearchType, isTicketed and commission are taken as it
+            // passes them; nothing on this page depends on them.
             this.session = session ?? new Session();
             this.paymentOptionResponse = paymentOptionResponse;
-            Segments = segments ?? new List<Segment>();
-            Passengers = passengers ?? new List<IPassenger>();
-            BankSearchType = bankSearchType;
-            IsTicketed = isTicketed;
             IsSeatMap = isSeatMap;
             IsAncillary = isAncillary;
             IsZeroPayment = isZeroPayment;
             PromoCode = promoCode;
             Email = email;
-            Commission = commission;
             IsNotificationOn = isNotificationOn;
-            this.bNPLPurchaseService = bNPLPurchaseService ?? new BNPLPurchaseService(new ApiBNPLPurchaseService());
+            this.bNPLPurchaseService = new BNPLPurchaseService(new ApiBNPLPurchaseService());
 
-            foreach (var segment in Segments.Where(s => s != null))
+            foreach (var segment in (segments ?? new List<Segment>()).Where(s => s != null))
             {
                 FlightList.Add($"{segment.flight?.airlineCode}{segment.flight?.flightNumber} {segment.origin} - {segment.destination} {segment.departure}");
             }
-            foreach (var passenger in Passengers.Where(p => p?.passDetails != null))
+            foreach (var passenger in (passengers ?? new List<IPassenger>()).Where(p => p?.passDetails != null))
             {
                 foreach (var name in passenger.passDetails)
                 {

@@ -50,8 +50,8 @@ namespace DallaVex.Booking
             ViewModel.AllSearchResponse = new SearchFinalResponse();
             try
             {
-                // Round trips run no search here.
-                if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType != TripType.RoundTrip)
+                // Multi-city trips have their own availability page (MultiCitiesPage).
+                if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType != TripType.MultiCities)
                 {
                     if (ViewModel.RPHFlag == 1)
                     {

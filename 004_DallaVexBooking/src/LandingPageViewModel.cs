@@ -35,6 +35,11 @@ namespace DallaVex.Booking
             CloseCommand = new Command(async () => await PageService.GetPageServiceInstance.OnPopToRoot());
             RequestAwardCommand = new Command(async () => await PageService.GetPageServiceInstance.OnPushAsync(new RequestAwardTappedPage()));
             LogOutCommand = new Command(async () => await LogOut());
+            ViewDigitalMembershipCardCommand = new Command(async () => await ViewDigitalMembershipCard());
+            ChangePasswordCommand = new Command(async () => await PageService.GetPageServiceInstance.OnPushAsync(new ChangePasswordPage()));
+            RetroClaimCommand = new Command(async () => await PageService.GetPageServiceInstance.OnPushAsync(new RetroClaimPage()));
+            CommunicationPreferenceCommand = new Command(async () => await PageService.GetPageServiceInstance.OnPushAsync(new CommunicationPreferencePage()));
+            RecentActivityCommand = new Command(async () => await ViewRecentActivity());
         }
 
         public UserLoginRes UserLoginResponse { get; set; }
@@ -56,6 +61,11 @@ namespace DallaVex.Booking
         public ICommand CloseCommand { get; }
         public ICommand RequestAwardCommand { get; }
         public ICommand LogOutCommand { get; }
+        public ICommand ViewDigitalMembershipCardCommand { get; }
+        public ICommand ChangePasswordCommand { get; }
+        public ICommand RetroClaimCommand { get; }
+        public ICommand CommunicationPreferenceCommand { get; }
+        public ICommand RecentActivityCommand { get; }
 
         /// <summary>
         /// Shows the login result (or the member saved in Settings when opened from the menu),
@@ -94,6 +104,52 @@ namespace DallaVex.Booking
                     });
                 }
                 RecentActivityList = list;
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Asks the service for the member's card and shows it; a refusal shows the service's message.
+        /// </summary>
+        async Task ViewDigitalMembershipCard()
+        {
+            try
+            {
+                using (new HUD())
+                {
+                    var card = await _iSelroRiaService.ViewMembershipCardAsync(Priority.UserInitiated, new DallaVex.Shared.Models.User.ViewMembershipCardRequest
+                    {
+                        memberId = FlyerID,
+                        name = UserLoginResponse?.Name ?? Settings.Current.FirstName,
+                        surName = UserLoginResponse?.Surname ?? Settings.Current.LastName,
+                        tierLevel = CurrentTierLevel
+                    }, "Bearer OAUTH-TOKEN");
+                    if (string.IsNullOrEmpty(card?.ImageUrl))
+                    {
+                        AppUserFreindlyMessage.StatusNotOkMessage(card?.Message);
+                        return;
+                    }
+                    await PageService.GetPageServiceInstance.OnPushAsync(new ViewDigitalMembershipCardPage(card, true));
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Loads the member's activities of the last twelve months and shows them on their own page.
+        /// </summary>
+        async Task ViewRecentActivity()
+        {
+            try
+            {
+                var activities = await _iSelroRiaService.GetActivitiesAsync(new ActivityReq { FlyerID = FlyerID, TimeInterval = 12 }, Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                await PageService.GetPageServiceInstance.OnPushAsync(new RecentActivityPage(activities));
             }
             catch (Exception ex)
             {

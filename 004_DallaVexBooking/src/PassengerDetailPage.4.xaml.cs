@@ -401,6 +401,8 @@ namespace DallaVex.Booking
 
             };
 
+        }
+
             // This stores the chosen frequent-flyer programme as both a display label and a model
             // object. A null choice, or a value of "DEFAULT" in any letter case, counts as no
             // programme.
@@ -519,7 +521,5 @@ namespace DallaVex.Booking
                     ViewModel.SpecialServiceRequestObj = null;
                 }
             }
-
-        }
     }
 }

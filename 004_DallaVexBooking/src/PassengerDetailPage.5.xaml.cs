@@ -225,6 +225,7 @@ namespace DallaVex.Booking
                             if (popup != null)
                             {
                                 popup.Name = popup.Name.ToTitleCase();
+                                FrequentFlyerProgram_ItemSelected(popup);
                             }
                         }, true, true);
 
@@ -260,6 +261,7 @@ namespace DallaVex.Booking
                         if (popup != null)
                         {
                             popup.Name = popup.Name.ToTitleCase();
+                            PopupPage_ItemSelected(popup);
                         }
                     }, false, false);
 
@@ -295,6 +297,7 @@ namespace DallaVex.Booking
                         if (popup != null)
                         {
                             popup.Name = popup.Name.ToTitleCase();
+                            PopupPage_ItemSelected1(popup);
                         }
                     }, false, false);
 
@@ -327,6 +330,7 @@ namespace DallaVex.Booking
                         if (popup != null)
                         {
                             popup.Name = popup.Name.ToTitleCase();
+                            MealRequestTextField_ItemSelected(popup);
                         }
                     }, true, false);
 
@@ -357,6 +361,7 @@ namespace DallaVex.Booking
                         if (popup != null)
                         {
                             popup.Name = popup.Name.ToTitleCase();
+                            SpecialServiceRequestTextField_OnItemSelected(popup);
                         }
                     }, true, false);
 

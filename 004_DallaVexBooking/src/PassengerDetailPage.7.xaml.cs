@@ -25,6 +25,7 @@ namespace DallaVex.Booking
         /// </summary>
         public PassengerDetailPage(PassengerDetailsViewModel passengerDetailsViewModel, bool isExistedPassenger, Action<PassengerDetailsViewModel> onPassengerDetailsSubmit) : this()
         {
+            InitializeDate();
             ViewModel.OnPassengerDetailsSubmit = onPassengerDetailsSubmit;
             if (passengerDetailsViewModel != null)
             {
@@ -44,17 +45,31 @@ namespace DallaVex.Booking
         /// </summary>
         public PassengerDetailPage(PassengerDetailsViewModel passengerDetailsViewModel, bool isExistedPassenger, bool isFromDynamicLink, SelectFlightResponse selectFlightResponse) : this()
         {
+            InitializeDate();
             if (isFromDynamicLink)
                 GetLatestPriceBreakdown(selectFlightResponse);
-            InitializePassengerDetialPage(passengerDetailsViewModel, isExistedPassenger);
             // Opened from the flight selected (no view model): the travellers searched for are
-            // listed and the first one is loaded for entry.
-            if (passengerDetailsViewModel == null)
+            // listed and the first one is loaded for entry (which initializes the page once; each
+            // initialization adds the field handlers again).
+            if (passengerDetailsViewModel != null)
+                InitializePassengerDetialPage(passengerDetailsViewModel, isExistedPassenger);
+            else
             {
                 var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
-                var _ = PopulateFirstPaxInfo(Enumerable.Repeat("Adult", details.NumberOfAdult).Concat(Enumerable.Repeat("Child", details.NumberOfChildren)).Concat(Enumerable.Repeat("Infant", details.NumberOfInfant))
+                var _ = StartFirstPassenger(Enumerable.Repeat("Adult", details.NumberOfAdult).Concat(Enumerable.Repeat("Child", details.NumberOfChildren)).Concat(Enumerable.Repeat("Infant", details.NumberOfInfant))
                     .Select((type, i) => new PassengerPartialInfo(type, null, false, i == 0, true)).ToList());
             }
+        }
+
+        /// <summary>
+        /// The first traveller is loaded as Continue loads the next one: the form, then its lists
+        /// (titles, phone codes, programmes, requests) and the years its type allows.
+        /// </summary>
+        async Task StartFirstPassenger(List<PassengerPartialInfo> passengers)
+        {
+            await PopulateFirstPaxInfo(passengers);
+            await ViewModel.PreparePassengerDetail();
+            await SetYearBasedPaxType();
         }
 
         /// <summary>
@@ -108,9 +123,9 @@ namespace DallaVex.Booking
                 if (Settings.Current.ShowDateTimeInEthiopianCalendar || !int.TryParse(ViewModel.Year, out year))
                     return monthList.Select(m => m.MonthName).ToList();
                 var range = BirthDateRange(infantDateTime, childDate, adultDate, departure);
-                foreach (var month in monthList.Where(m => m.Value >= 1 && m.Value <= 12))
+                foreach (var month in monthList)
                 {
-                    var first = new DateTime(year, month.Value, 1);
+                    var first = new DateTime(year, MonthNumber(month), 1);
                     var last = first.AddMonths(1).AddDays(-1);
                     if (last >= range.Min && first <= range.Max)
                         months.Add(month.MonthName);
@@ -124,6 +139,15 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
+        /// The month's number in the year: the Gregorian months of monthLists carry only their
+        /// English name (MonthEN), the Ethiopian ones their Value.
+        /// </summary>
+        static int MonthNumber(MonthList month)
+        {
+            return Settings.Current.ShowDateTimeInEthiopianCalendar ? month.Value : DateTime.ParseExact(month.MonthEN, "MMMM", System.Globalization.CultureInfo.InvariantCulture).Month;
+        }
+
+        /// <summary>
         /// The allowed days of the chosen month and year; 1 to 31 while either is missing.
         /// </summary>
         public List<string> GenerateDays(DateTime infantDateTime, DateTime childDate, DateTime adultDate, DateTime departure)
@@ -132,7 +156,7 @@ namespace DallaVex.Booking
             try
             {
                 int year;
-                var month = ViewModel.monthObj?.Value ?? 0;
+                var month = ViewModel.monthObj != null ? MonthNumber(ViewModel.monthObj) : 0;
                 if (Settings.Current.ShowDateTimeInEthiopianCalendar || !int.TryParse(ViewModel.Year, out year) || month < 1 || month > 12)
                     return Enumerable.Range(1, Settings.Current.ShowDateTimeInEthiopianCalendar ? 30 : 31).Select(d => d.ToString()).ToList();
                 var range = BirthDateRange(infantDateTime, childDate, adultDate, departure);
@@ -184,7 +208,7 @@ namespace DallaVex.Booking
         {
             ViewModel.DateOfBirthDate = date;
             ViewModel.Year = date.Year.ToString();
-            ViewModel.monthObj = ViewModel.monthLists?.FirstOrDefault(m => m.Value == date.Month);
+            ViewModel.monthObj = ViewModel.monthLists?.FirstOrDefault(m => MonthNumber(m) == date.Month);
             ViewModel.Month = ViewModel.monthObj?.MonthName;
             ViewModel.Day = date.Day.ToString();
         }
@@ -217,7 +241,12 @@ namespace DallaVex.Booking
         void EtyMealRequest_Focused(object sender, FocusEventArgs e) => MealRequest_Focused(sender, e);
         void EtySpecialRequest_Focused(object sender, FocusEventArgs e) => SpecialServiceRequest_Focused(sender, e);
 
-        void DateOfBirthPicker_DateSelected(object sender, DateChangedEventArgs e) => DateOfBirthChanged(e.NewDate);
+        // OnAppearing presets the picker (from today to its minimum date): that is no pick of the user.
+        void DateOfBirthPicker_DateSelected(object sender, DateChangedEventArgs e)
+        {
+            if (!(e.OldDate.Date == DateTime.Today && e.NewDate == dtpkDateOfBirth.MinimumDate))
+                DateOfBirthChanged(e.NewDate);
+        }
         void DtpkDateOfBirth_Unfocused(object sender, FocusEventArgs e)
         {
             if (ViewModel.DateOfBirthDate == DateTime.MinValue)
@@ -234,7 +263,7 @@ namespace DallaVex.Booking
         void FrequentFlyerNumberGrid_Tapped(object sender, EventArgs e) => FrequentFlyerNumber_Focused(sender, e);
 
         void EntryDay_Focused(object sender, FocusEventArgs e) => Day_Focused(sender, e);
-        void EntryMonth_Focused(object sender, FocusEventArgs e) => Month_Focused(sender, e);
+        void EntryMonth_Focused(object sender, FocusEventArgs e) => OnEnterDayCommand();
         void EntryYear_Focused(object sender, FocusEventArgs e) => OnEnterYearCommand();
         void IOSEntryDay_Focused(object sender, FocusEventArgs e) => OnSelectDayCommand();
         void IOSEntryMonth_Focused(object sender, FocusEventArgs e) => OnSelectMonthCommand();

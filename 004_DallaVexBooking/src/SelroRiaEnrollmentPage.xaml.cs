@@ -1,5 +1,6 @@
 using DallaVex.Shared;
 using System;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace DallaVex.Booking
@@ -22,7 +23,33 @@ namespace DallaVex.Booking
             base.Initialize();
             try
             {
+                // The first invalid field's message shows at the top of the form.
+                ViewModel.ScrollToProperty += property =>
+                {
+                    ValidationError.Text = ViewModel.GetErrors(property)?.Cast<object>().FirstOrDefault()?.ToString();
+                    ValidationError.IsVisible = !string.IsNullOrEmpty(ValidationError.Text);
+                };
+                ViewModel.ErrorsChanged += (sender, e) => ValidationError.IsVisible &= ViewModel.HasErrors;
+                // The view model's lists are plain properties: each picker takes its list once loaded
+                // (the states and cities after each search, when the view model is no longer busy).
+                ViewModel.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName != nameof(ViewModel.IsBusy) || ViewModel.IsBusy)
+                        return;
+                    if (StatePicker.ItemsSource != ViewModel.StateList)
+                        StatePicker.ItemsSource = ViewModel.StateList;
+                    if (CityPicker.ItemsSource != ViewModel.CityList)
+                        CityPicker.ItemsSource = ViewModel.CityList;
+                };
+                // Month numbers 1-12, for the birth date the view model builds from the month name.
+                ViewModel.MonthLists = ViewModel.MonthListsEN = Enum.GetValues(typeof(Months)).Cast<object>()
+                    .Select((month, i) => new MonthList { MonthEN = month.ToString(), MonthName = DallaVex.Shared.Resources.ResourceManager.GetString(month.ToString(), DallaVex.Shared.Resources.Culture) ?? month.ToString(), Value = i + 1 }).ToList();
+                MonthPicker.ItemsSource = ViewModel.MonthLists;
                 await ViewModel.PrepareEnrollmentViewModel();
+                TitlePicker.ItemsSource = ViewModel.AmaduesTitleList;
+                NationalityPicker.ItemsSource = ViewModel.NationalityList;
+                CountryCodePicker.ItemsSource = ViewModel.CountryCodeList;
+                CountryPicker.ItemsSource = ViewModel.CountryList;
             }
             catch (Exception ex)
             {
@@ -53,5 +80,12 @@ namespace DallaVex.Booking
         }
 
         void CityPicker_SelectedIndexChanged(object sender, EventArgs e) => ViewModel.EnrollmentCity = ViewModel.CityObj?.CityCode;
+
+        // A tap on the box accepts or withdraws the terms through the view model's own toggle.
+        void TermsCheckBox_CheckedChanged(object sender, CheckedChangedEventArgs e)
+        {
+            if (e.Value != ViewModel.IsTermsAndConditionsChecked)
+                ViewModel.OnActiveAndInActiveTermsAndConditionsCommand.Execute(null);
+        }
     }
 }

@@ -28,6 +28,9 @@ namespace DallaVex.Booking
         /// <value>The height of the flight summary stack layout.</value>
         public double FlightSummaryStackLayoutHeight { get; set; }
 
+        // The menu's TravelBankPage route creates the page without arguments.
+        public TravelBankPage() : this(false) { }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="TravelBankPage"/> class.
         /// </summary>

@@ -15,7 +15,7 @@ namespace DallaVex.Shared
         public static string MicroServiceUrl = "https://m.airline.example/";
         public static string CurrentProdUrl = "https://m.airline.example/";
         public static readonly string GeoLocationUrl = "https://geolocation.example";
-        public static readonly string selroRiaApiPathProd = "https://services1.airline.example/";
+        public static string selroRiaApiPathProd = "https://services1.airline.example/";
         public static readonly string selroRiaApiPathCert = "https://servicescert.airline.example";
         public static readonly string MicroblinkApi = "https://api.microblink.com";
         public static readonly string FirebaseDynamicLinkUrl = "mobilelinks.airline.example";

@@ -83,6 +83,11 @@ namespace DallaVex.Shared
                     }).ToList()
                 };
                 reservation.IsEmailFound = reservation.emails.Count > 0;
+                // The fare each passenger pays (the booking's total shared out), by passenger type: the trip summary's price details.
+                var price = pnr.priceBreakdown?.price?.alternatives?.FirstOrDefault()?.FirstOrDefault();
+                reservation.currencyCode = price?.currency;
+                if (price != null && pnr.passengers?.Count > 0)
+                    reservation.flightSegments = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new { flight = new { fareDetails = new[] { new { passengerFares = pnr.passengers.Select(x => new { PaxType = x.passengerInfo?.type ?? "ADT", totalFareAmount = price.amount / pnr.passengers.Count }) } } } } });
                 int rph = 0;
                 foreach (var part in parts)
                 {

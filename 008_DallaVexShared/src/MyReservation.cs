@@ -72,6 +72,9 @@ namespace DallaVex.Shared
         public CreditCardPaymentOption CreditOrDebitPaymentOption { get; set; }
         public List<MyReservationSegmentList> MyReservationSegmentList { get; set; }
         public List<PassengerItineraryDoc> PassengerItineraryDocs { get; set; }
+        // The booking's currency and fares by passenger type, which the trip summary's price details read back.
+        public string currencyCode { get; set; }
+        public Newtonsoft.Json.Linq.JArray flightSegments { get; set; }
 
         /// <summary>
         /// Stores the reservation in the LocalMachine cache list under Keys.MyReservation. Any

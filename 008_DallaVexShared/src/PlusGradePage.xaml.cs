@@ -7,6 +7,11 @@ namespace DallaVex.Shared
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlusGradePage : PlusGradePageXaml
     {
+        // The menu opens the page by its route, which builds it without arguments.
+        public PlusGradePage() : this(false)
+        {
+        }
+
         public PlusGradePage(bool isFromCheckIn=false)
         {
             InitializeComponent();

@@ -51,7 +51,8 @@ namespace AndroidHost
             Loop = MainLoop.Current;
             Screen = new Screen(Loop)
             {
-                Back = () => Top?.OnBackPressed(),
+                // With the flyout open, back closes the drawer (the Shell's DrawerLayout takes it) and goes no further.
+                Back = () => { if (Xamarin.Forms.Application.Current?.MainPage is Xamarin.Forms.Shell shell && shell.FlyoutIsPresented) shell.FlyoutIsPresented = false; else Top?.OnBackPressed(); },
                 Extra = ExtraLines,
                 AnswerNative = AnswerNative,
             };
@@ -232,6 +233,22 @@ namespace AndroidHost
             return receivers.Count;
         }
 
+        /// <summary>
+        /// The user opens a link to the app (a payment link from an email or the web): the
+        /// MainLauncher activity starts with ACTION_VIEW and the link as its data.
+        /// </summary>
+        public void OpenLink(string link)
+        {
+            var launcher = AppAssembly.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t) && (t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher ?? false));
+            Loop.InvokeAsync(() =>
+            {
+                var intent = new Intent(Android.App.Application.Context, launcher) { Data = Android.Net.Uri.Parse(link) };
+                intent.SetAction(Intent.ActionView);
+                StartActivity(null, intent, -1);
+            }).GetAwaiter().GetResult();
+            Loop.WaitIdle(Screen.Quiet, Screen.MaxWait);
+        }
+
         int pushes;
 
         /// <summary>A push arrives (the Airship SDK's RECEIVED broadcast with a posted notification); returns its notification id.</summary>
@@ -262,6 +279,10 @@ namespace AndroidHost
                 var buttons = alert != null ? string.Join(" | ", alert.Buttons.Select(b => b.text)) : "";
                 yield return $"<dialog> {dialog.Title}{(alert?.Message != null ? " / " + alert.Message : "")}  [{buttons}]";
             }
+            // The CalleTo date picker (a native activity with no Forms page) in front: answered with
+            // "alert <yyyy-MM-dd>" (a range: "alert <yyyy-MM-dd> <yyyy-MM-dd>") or "alert Cancel".
+            if (Top is Calleto.CalleToActivity calendar)
+                yield return "<calendar> " + (CalendarMode(calendar) == 1 ? "departure and return dates" : "date") + "  [yyyy-MM-dd" + (CalendarMode(calendar) == 1 ? " yyyy-MM-dd" : "") + " | Cancel]";
             foreach (var toast in Android.Widget.Toast.Shown)
                 yield return "<toast> " + toast.Text;
             lock (HeadlessPlatformServices.OpenedUris)
@@ -274,8 +295,37 @@ namespace AndroidHost
                 yield return "(the app has closed)";
         }
 
+        // The selection mode the app asked the calendar for (0 one date, 1 a range), from its request.
+        static int CalendarMode(Calleto.CalleToActivity calendar)
+        {
+            var request = Newtonsoft.Json.Linq.JToken.Parse(calendar.RequestDate ?? "[]");
+            var first = request is Newtonsoft.Json.Linq.JArray list ? list.FirstOrDefault() : request;
+            return first?["DateSelectionMode"]?.Type == Newtonsoft.Json.Linq.JTokenType.Integer ? (int)first["DateSelectionMode"] : 0;
+        }
+
+        static void AnswerCalendar(Calleto.CalleToActivity calendar, string answer)
+        {
+            if (string.Equals(answer, "Cancel", StringComparison.OrdinalIgnoreCase))
+            {
+                calendar.OnBackPressed();
+                return;
+            }
+            var dates = answer.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(d => DateTime.TryParseExact(d, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var day) ? day : throw new Screen.ScreenException($"\"{d}\" is no date (yyyy-MM-dd)")).ToList();
+            var mode = CalendarMode(calendar);
+            if (dates.Count != (mode == 1 ? 2 : 1))
+                throw new Screen.ScreenException(mode == 1 ? "the calendar asks for a departure and a return date" : "the calendar asks for one date");
+            var response = new Newtonsoft.Json.Linq.JObject { ["DatePickerResponseStatus"] = 0, ["DateSelectionMode"] = mode, ["DepartureDateTime"] = dates[0], ["ReturnDateTime"] = dates.Last() };
+            calendar.Answer(response.ToString());
+        }
+
         bool AnswerNative(string button)
         {
+            if (Top is Calleto.CalleToActivity calendar)
+            {
+                AnswerCalendar(calendar, button);
+                return true;
+            }
             var dialog = AlertDialog.Showing.OfType<AlertDialog>().LastOrDefault();
             if (dialog == null)
                 return false;

@@ -5,6 +5,10 @@
 //   pick <picker/list> <item text>  alert <button text>
 //   back                            quit
 //   push <alert text>               open push   (a notification arrives / the user taps it)
+//   tap <name or text> [n]          the n-th of that name or text (a tab and a button may share it)
+//   tap stepper                     a kind without a name: the first of it (a stepper's tap is its +)
+//   alert <yyyy-MM-dd> [<yyyy-MM-dd>]   (the CalleTo date picker: the day, or departure and return)
+//   open link <url>                 (the user opens a link to the app, e.g. a booking's payment link)
 // The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
 using System;
 
@@ -38,6 +42,11 @@ namespace AndroidHost
                 if (line.StartsWith("push ", StringComparison.OrdinalIgnoreCase))
                 {
                     host.Push(line.Substring(5).Trim());
+                    Console.WriteLine(host.Screen.Render());
+                }
+                else if (line.StartsWith("open link ", StringComparison.OrdinalIgnoreCase))
+                {
+                    host.OpenLink(line.Substring(10).Trim());
                     Console.WriteLine(host.Screen.Render());
                 }
                 else if (line.Equals("open push", StringComparison.OrdinalIgnoreCase))

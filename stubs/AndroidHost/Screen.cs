@@ -343,6 +343,8 @@ namespace AndroidHost
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
+            if (element is ScrollView scroll)
+                Scrolls(scroll);
             var name = NameOf(element);
             if (element is View view)
             {
@@ -367,7 +369,10 @@ namespace AndroidHost
                     Add(new Node { Kind = "radio", Name = name, Text = (radio.IsChecked ? "(x) " : "( ) ") + radio.Content, Element = radio, Tap = () => radio.IsChecked = true }, depth, owner, inPopup);
                     return;
                 case Entry entry:
-                    Add(new Node { Kind = "entry", Name = name, Text = entry.IsPassword ? new string('*', (entry.Text ?? "").Length) : entry.Text, Placeholder = entry.Placeholder, Element = entry, Type = t => Typed(entry, t) }, depth, owner, inPopup);
+                    Add(new Node { Kind = "entry", Name = name, Text = entry.IsPassword ? new string('*', (entry.Text ?? "").Length) : entry.Text, Placeholder = entry.Placeholder, Element = entry, Type = t => Typed(entry, t), Tap = entry.IsEnabled ? () => Focused(entry) : owner?.Tap }, depth, owner, inPopup);
+                    // The error an entry of the app's own (IControlValidation) shows under it on the phone.
+                    if (entry is DallaVex.Shared.IControlValidation validation && validation.ShowErrorMessage && validation.HasError)
+                        Add(new Node { Kind = "label", Text = validation.ErrorMessage, Element = entry }, depth, owner, inPopup);
                     return;
                 case Editor editor:
                     Add(new Node { Kind = "editor", Name = name, Text = editor.Text, Placeholder = editor.Placeholder, Element = editor, Type = t => Typed(editor, t) }, depth, owner, inPopup);
@@ -400,6 +405,10 @@ namespace AndroidHost
                 case CheckBox check:
                     Add(new Node { Kind = "checkbox", Name = name, Text = check.IsChecked ? "[x]" : "[ ]", Element = check, Tap = () => check.IsChecked = !check.IsChecked }, depth, owner, inPopup);
                     return;
+                case Stepper stepper:
+                    // tap: its + (one increment, up to its maximum); type: a value
+                    Add(new Node { Kind = "stepper", Name = name, Text = stepper.Value.ToString(CultureInfo.InvariantCulture), Element = stepper, Tap = () => stepper.Value = Math.Min(stepper.Maximum, stepper.Value + stepper.Increment), Type = t => stepper.Value = double.Parse(t, CultureInfo.InvariantCulture) }, depth, owner, inPopup);
+                    return;
                 case ListView list:
                     WalkList(list, name, depth, owner, inPopup);
                     return;
@@ -418,6 +427,29 @@ namespace AndroidHost
                 Add(new Node { Kind = "tappable", Name = name, Element = element, Tap = owner.Tap, Text = "" }, depth, owner.Owner, inPopup);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, depth, owner, inPopup);
+        }
+
+        // A tap on an entry focuses it (its Focused handlers run, as on the phone), then the focus leaves it.
+        static void Focused(Entry entry)
+        {
+            ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        }
+
+        static readonly ConditionalWeakTable<ScrollView, object> scrolling = new ConditionalWeakTable<ScrollView, object>();
+
+        // The phone scrolls where the app asks (ScrollToAsync) and tells it when done, which ends the app's await.
+        static void Scrolls(ScrollView scroll)
+        {
+            if (scrolling.TryGetValue(scroll, out _))
+                return;
+            scrolling.Add(scroll, null);
+            ((IScrollViewController)scroll).ScrollToRequested += (s, e) =>
+            {
+                if (e.Mode == ScrollToMode.Position)
+                    scroll.SetScrolledPosition(e.ScrollX, e.ScrollY);
+                ((IScrollViewController)scroll).SendScrollFinished();
+            };
         }
 
         static void Typed(InputView input, string text)
@@ -761,6 +793,7 @@ namespace AndroidHost
                 n => n.Kind == "item" && n.Text != null && n.Text.Split('|').Any(p => string.Equals(p.Trim(), key, StringComparison.OrdinalIgnoreCase)),
                 n => n.Text != null && n.Text.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0,
                 n => n.Placeholder != null && n.Placeholder.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0,
+                n => string.Equals(n.Kind, key, StringComparison.OrdinalIgnoreCase), // "tap stepper": the first one without a name
             };
             foreach (var match in matches)
             {
@@ -773,6 +806,17 @@ namespace AndroidHost
 
         static Node Find(IList<Node> candidates, string key, Func<Node, bool> usable, string verb)
         {
+            // "tap Check in [2]": the second thing of that name or text (a tab and a button may share one)
+            var nth = System.Text.RegularExpressions.Regex.Match(key, @"^(.*\S)\s*\[(\d+)\]$");
+            if (nth.Success)
+            {
+                var rest = candidates.ToList();
+                Node hit = null;
+                for (int i = int.Parse(nth.Groups[2].Value); i > 0 && (hit = TryFind(rest, nth.Groups[1].Value, usable, true)) != null; i--)
+                    rest.Remove(hit);
+                if (hit != null)
+                    return hit;
+            }
             var found = TryFind(candidates, key, usable, true);
             if (found != null)
                 return found;

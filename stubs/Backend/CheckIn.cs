@@ -16,6 +16,13 @@ namespace Backend
     {
         const string CK = "/flightcheckin-checkinapi/V1.0/api";
 
+        /// <summary>Extras booked at check-in, by PNR: their ids, price and whether they are paid.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, List<(string Id, double Amount, string Currency, bool Paid)>> Extras =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, List<(string Id, double Amount, string Currency, bool Paid)>>();
+
+        static List<(string Id, double Amount, string Currency, bool Paid)> Unpaid(Booking b) =>
+            Extras.TryGetValue(b.Pnr, out var l) ? l.Where(e => !e.Paid).ToList() : new List<(string Id, double Amount, string Currency, bool Paid)>();
+
         static object Person(BookedPassenger p) => new { Prefix = p.Title, First = p.FirstName, Last = p.LastName, Raw = p.LastName + "/" + p.FirstName };
         static string PfId(int pax, int seg) => $"PF{pax + 1}-{seg + 1}";
 
@@ -53,6 +60,10 @@ namespace Backend
                     },
                 }).ToList(),
             },
+            // The extras booked and not yet paid, each with its price.
+            Pricing = new { AirExtraPricings = new { AirExtraPricing = Unpaid(b).Select((e, i) => new { Id = "AEP" + (i + 1), AirExtraRefs = new[] { e.Id }, PricingLevel = "PASSENGER",
+                TotalFee = new { Total = new { Amount = new { Value = e.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), Currency = e.Currency },
+                    EquivAmount = new { Value = e.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), Currency = e.Currency } } } }).ToList() } },
             Itinerary = new
             {
                 ItineraryPart = b.Segments.Select((s, si) => new
@@ -186,7 +197,8 @@ namespace Backend
                 if (!b.Ticketed) return Op("ERROR", new { checkInSabreDataRequest = Cookie(b) }, "This booking has no ticket yet and cannot be checked in.");
                 // Groups (ten passengers or more) check in on the web page the app opens.
                 if (b.Passengers.Count >= 10) return Op("ERROR", new { GroupCheckinUrl = $"{r.Scheme}://{r.Host}/groupcheckin/{b.Pnr}" }, "Group bookings check in on the web.");
-                return Op("OK", new { reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) });
+                // The frequent-flyer page reads "Ok", the booking-reference and my-flights pages "OK".
+                return Op(string.IsNullOrEmpty(Find(body, "pnr")) && !string.IsNullOrEmpty(Find(body, "frequentFlyerNumber")) ? "Ok" : "OK", new { reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) });
             });
             // Which of the saved bookings can be checked in (ticketed, not all passengers checked in on every flight).
             Get(app, "/groupcheckin/{pnr}", r => Store.Bookings.TryGetValue(r.RouteValues["pnr"]?.ToString() ?? "", out var g)
@@ -275,6 +287,18 @@ namespace Backend
                 }).ToList();
                 return passes.Count == 0 ? Op("ERROR", null, "No boarding pass has been issued for this booking.") : Op("OK", new { boardingPasses = passes });
             });
+            // The wallet pass a link above points to: a pass.json of the boarding pass, zipped (.pkpass).
+            Get(app, "/wallet/{pnr}/{pf}", r =>
+            {
+                if (!Store.Bookings.TryGetValue(r.RouteValues["pnr"]?.ToString() ?? "", out var b)) return Results.NotFound();
+                var f = Flights(b, new JObject { ["passengerFlightIds"] = new JArray(System.IO.Path.GetFileNameWithoutExtension(r.RouteValues["pf"]?.ToString())) }).FirstOrDefault(x => x.P.CheckedIn.Contains(x.Seg));
+                if (f.P == null) return Results.NotFound();
+                var zip = new System.IO.MemoryStream();
+                using (var a = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var w = new System.IO.StreamWriter(a.CreateEntry("pass.json").Open()))
+                    w.Write(JObject.FromObject(new { formatVersion = 1, serialNumber = b.Pnr + "-" + PfId(b.Passengers.IndexOf(f.P), f.Seg), boardingPass = Pass(b, f.P, f.Seg), barcode = new { format = "PKBarcodeFormatPDF417", message = BarCode(b, f.P, f.Seg) } }).ToString());
+                return Results.File(zip.ToArray(), "application/vnd.apple.pkpass", r.RouteValues["pf"]?.ToString());
+            });
             // Boarding pass pictures for the gallery: a PNG per pass, drawn from its bar code, sent
             // raw-deflated (the app inflates them).
             Post(app, CK + "/BoardingPass/Custom", (body, r) =>
@@ -294,12 +318,36 @@ namespace Backend
                 var b = Sabre.Session(body); if (b == null) return BookingArea.NoSession();
                 var offers = (Get(body, "AncillaryOffers") as JArray)?.ToList() ?? new List<JToken>();
                 if (offers.Count == 0) return Op("ERROR", null, "No extra service was selected.");
-                var results = offers.Select((o, i) => new { Status = new { Type = "SUCCESS", Code = "PENDING_PAYMENT", Message = "Pending payment" }, AirExtraIds = new[] { $"AE-{b.Pnr}-{Str(o, "AncillaryId")}-{Str(o, "PassengerId")}-{i + 1}" } }).ToList();
+                // One result for the request: an extra id per offer booked, priced from the offer, left to be paid.
+                var extras = BookingArea.Ancillaries(b).Select(JObject.FromObject).ToList();
+                var booked = Extras.GetOrAdd(b.Pnr, _ => new List<(string Id, double Amount, string Currency, bool Paid)>());
+                var ids = new List<string>();
+                foreach (var o in offers)
+                {
+                    var n = Int((Str(o, "AncillaryId") ?? "").TrimStart('A')) - 1;
+                    if (n < 0 || n >= extras.Count) return Op("ERROR", null, "This extra service is not offered.");
+                    var id = $"AE-{b.Pnr}-{Str(o, "AncillaryId")}-{Str(o, "PassengerId")}-{booked.Count + 1}";
+                    lock (booked) booked.Add((id, double.Parse(Str(extras[n], "price"), System.Globalization.CultureInfo.InvariantCulture) * Math.Max(1, Int(Str(o, "Quantity"))), Str(extras[n], "currency"), false));
+                    ids.Add(id);
+                }
+                var results = new[] { new { Status = new { Type = "Ok", Code = "PENDING_PAYMENT", Message = "Pending payment" }, AirExtraIds = ids } };
                 return Op("OK", new { Results = results, checkInSabreDataRequest = Cookie(b) });
             });
-            Get(app, CK + "/Payment/Option", r => Op("OK", new { paymentOptions = new[] { new { type = "CREDIT_CARD", code = "VI", name = "Visa" } } }));
-            Post(app, CK + "/Payment/Purchase", (body, r) => PaymentsStore.AcceptPayments ? Op("OK", new { status = "PAID" }) : Op("ERROR", new { status = "DECLINED" }, "The payment was declined."));
-            Post(app, CK + "/Payment/Purchase2nd", (body, r) => PaymentsStore.AcceptPayments ? Op("OK", new { status = "PAID" }) : Op("ERROR", new { status = "DECLINED" }, "The payment was declined."));
+            Get(app, CK + "/Payment/Option", r => Op("Ok", new { Payment = new { PaymentProducts = new[] { ("VI", "Visa"), ("CA", "Mastercard") }.Select(c => new { PaymentInfo = new { PaymentType = "CREDIT_CARD", PaymentCode = c.Item1, PaymentName = c.Item2 }, ProductType = new[] { "ANCILLARY" } }).ToList() } }));
+            // Paying the extras booked (AirExtraIds): declined unless payments are accepted; then they are paid.
+            IResult Purchase(JToken body)
+            {
+                var b = Sabre.Session(body); if (b == null) return BookingArea.NoSession();
+                var ids = (Get(body, "AirExtraIds") as JArray)?.Select(x => x.ToString()).ToList() ?? new List<string>();
+                var due = Unpaid(b).Where(e => ids.Count == 0 || ids.Contains(e.Id)).ToList();
+                if (due.Count == 0) return Op("ERROR", null, "Nothing to pay.");
+                if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { status = "DECLINED" }, "The payment was declined.");
+                var booked = Extras[b.Pnr];
+                lock (booked) for (int i = 0; i < booked.Count; i++) if (due.Any(d => d.Id == booked[i].Id)) booked[i] = (booked[i].Id, booked[i].Amount, booked[i].Currency, true);
+                return Op("SUCCESS", new { Results = due.Select(d => new { Status = new[] { new { Type = "SUCCESS" } }, AirExtraIds = new[] { d.Id } }).ToList(), Reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) });
+            }
+            Post(app, CK + "/Payment/Purchase", (body, r) => Purchase(body));
+            Post(app, CK + "/Payment/Purchase2nd", (body, r) => Purchase(body));
             Post(app, "/flightancillaries-hotelandevisaapi/V1.0/api/HotelAndEvisa/HotelAndEvisa", (body, r) =>
             {
                 // A transit hotel and eVisa go with a connection at Addis Ababa of 8 hours or more,
@@ -324,7 +372,8 @@ namespace Backend
                 }).ToList();
                 var send = Find(body, "hotelAndVisaRequestType") == "2";
                 if (send && !(Find(body, "Email") ?? "").Contains("@")) return Op("ERROR", null, "Invalid e-mail address.");
-                return Op("CompletedWithSuccess", new { IsFlightCheckIn = checkedIn, IsHotelAndEvisaFound = details.Any(d => d.IsHotelEligibile), IsSent = send, passengerDetails = details });
+                // The eligibility check completes; booking the voucher (1) and e-mailing it (2) succeed.
+                return Op(send || Find(body, "hotelAndVisaRequestType") == "1" ? "Success" : "CompletedWithSuccess", new { IsFlightCheckIn = checkedIn, IsHotelAndEvisaFound = details.Any(d => d.IsHotelEligibile), IsSent = send, passengerDetails = details });
             });
         }
     }

@@ -113,7 +113,8 @@ namespace Backend
             };
             var first = Stat(seg.Origin, "CHECKED", DateTime.Now >= seg.Departure ? "LOADED" : "CHECKED");
             var last = Stat(seg.Destination, arrived ? "ARRIVED" : "EXPECTED", arrived ? "DELIVERED" : "EXPECTED");
-            return Op("SUCCESS", new { currentBagStatus = arrived ? last : first, route = new[] { first, last }, BagTrackingReqest = b });
+            // The route lists the newest station first (the app reads route[0] as the latest).
+            return Op("SUCCESS", new { currentBagStatus = arrived ? last : first, route = new[] { last, first }, BagTrackingReqest = b });
         }
     }
 }

@@ -72,7 +72,8 @@ namespace Backend
             Post(app, "/api/ProfileAPI/ChangePass", (b, r) =>
             {
                 var m = Check(Str(b, "FlyerID"), Str(b, "CurrentPassword"));
-                if (m == null) return Json(new { ProcessStatus = "Failed", Message = "The current password is wrong.", ErrorMessage = new[] { "The current password is wrong." } });
+                // ChangePasswordViewmodel shows its own message when the answer says this.
+                if (m == null) return Json(new { ProcessStatus = "Failed", Message = "Please provide your correct old password", ErrorMessage = new[] { "Please provide your correct old password" } });
                 if (string.IsNullOrEmpty(Str(b, "NewPassword")) || Str(b, "NewPassword") != Str(b, "ConfirmPassword"))
                     return Json(new { ProcessStatus = "Failed", Message = "The new passwords do not match.", ErrorMessage = new[] { "The new passwords do not match." } });
                 m.Password = Str(b, "NewPassword");
@@ -92,6 +93,9 @@ namespace Backend
             {
                 var id = Find(b, "FlyerID", "MemberID", "MembershipNumber");
                 if (id == null || !Store.Members.TryGetValue(id, out var m)) return Json(new { ProcessStatus = "Failed", Message = "Member not found.", ErrorMessage = new[] { "Member not found." } });
+                var email = Find(b, "Email", "EmailAddress");
+                if (email != null && !string.Equals(email, m.Email, StringComparison.OrdinalIgnoreCase))
+                    return Json(new { ProcessStatus = "Failed", Message = "This e-mail is not the membership's.", ErrorMessage = new[] { "This e-mail is not the membership's." } });
                 var np = Find(b, "NewPassword", "Password");
                 if (np != null) m.Password = np;
                 return Json(new { ProcessStatus = "Success", Message = "A new password has been sent to " + m.Email });
@@ -100,8 +104,11 @@ namespace Backend
             {
                 var id = Find(b, "FlyerID", "MemberID", "flyerId");
                 if (id == null || !Store.Members.TryGetValue(id, out var m)) return Op("ERROR", null, "Member not found.");
-                m.Consent = string.Equals(Find(b, "Consent_checked", "Consent", "IsConsent", "Consent_Email_Marketing"), "true", StringComparison.OrdinalIgnoreCase);
-                return Op("SUCCESS", new { Status = "Updated", Consent = m.Consent });
+                bool Flag(string name) => string.Equals(Find(b, name), "true", StringComparison.OrdinalIgnoreCase);
+                m.Consent = Flag("Consent_checked");
+                // ConsentAcceptanceRes: the choices as now held; the app reads Message "Success".
+                return Op("SUCCESS", new { Status = "Updated", Message = "Success", MemberID = m.Number, Consent = m.Consent, Consent_checked = m.Consent, Consent_Email_Marketing = Flag("Consent_Email_Marketing"),
+                    Consent_ETHoliday = Flag("Consent_ETHoliday"), Consent_Newsletter = Flag("Consent_Newsletter"), Consent_SMS = Flag("Consent_SMS") });
             });
             Post(app, "/api/ActivitiesAPI/Activities", (b, r) =>
             {
@@ -154,7 +161,7 @@ namespace Backend
                 var o = Str(b, "Origin"); var d = Str(b, "Destination");
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { spendMilesResponse = new object[0] }, "Unknown route.");
                 var basic = (int)Math.Round(Store.RouteMinutes(o, d) * 40 / 1000.0) * 1000 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
-                return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
+                return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { ErrorCode = "OK", Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
             });
             Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) =>
             {

@@ -13,6 +13,9 @@ namespace Backend
     public static class ManageTripArea
     {
         const string MT = "/managetrip-managetripapi/V1.0/api";
+        /// <summary>Refunds logged and refund contacts given for cancelled bookings, by PNR.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, JToken> RefundLogs = new System.Collections.Concurrent.ConcurrentDictionary<string, JToken>(StringComparer.OrdinalIgnoreCase),
+            RefundContacts = new System.Collections.Concurrent.ConcurrentDictionary<string, JToken>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>InitializeSeatsMTOResponse: the booking, or pnr null with StatusAPI ERROR and Sabre's errorCode
         /// ERR.SSW.PNR.NOT_FOUND (no text of its own, so the app shows its own message) when PNR + last name match nothing.</summary>
@@ -21,7 +24,9 @@ namespace Backend
             var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
             if (s == null) return Op("ERROR", new { errorCode = "ERR.SSW.PNR.NOT_FOUND" });
             return Op(ok, new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
-                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o }).ToList(),
+                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o })
+                    // A flat-fee upgrade is offered on a ticketed booking with an economy flight ahead.
+                    .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
@@ -108,7 +113,8 @@ namespace Backend
                 // The new flights replace the old ones; seats held on the old flights are released.
                 s.Segments = n.Segments; foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
                 s.Fare = n.Fare; s.Tax = Store.TaxFor(s.Fare); s.SessionId = id; Store.Sessions[id] = s;
-                return Op("SUCCESS", BookingArea.Priced(s));
+                var first = s.Segments[0];
+                return Op("SUCCESS", BookingArea.Priced(s), $"Booking {s.Pnr} now flies {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm}. New total {s.Total:0.00} {s.Currency}.");
             });
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
@@ -125,11 +131,26 @@ namespace Backend
                 var s = Sabre.Session(b); if (s == null || s.Cancelled) return Op("ERROR", null, "Reservation not found.");
                 if (Get(b, "confirm")?.Type == JTokenType.Boolean && !(bool)Get(b, "confirm")) return Op("ERROR", null, "Cancellation not confirmed.");
                 s.Cancelled = true;
-                return Op("Success", Refund(s, "CANCELLED"));
+                var refund = s.Ticketed ? Math.Max(0, s.Total - 150) : 0;
+                return Op("Success", Refund(s, "CANCELLED"), $"Booking {s.Pnr} is cancelled. {refund:0.00} {s.Currency} will be refunded to the card it was paid with.");
             });
             Post(app, "/flightrefund-refundapi/V1.0/api/Availability/Search", (b, r) => Sabre.Session(b) is Booking s ? Op("Success", new { fareRules = s.Segments.Select(x => new { origin = x.Origin, destination = x.Destination, text = "Refundable less USD 150." }).ToList() }) : Op("ERROR", null, "Reservation not found."));
-            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/refund", (b, r) => Op("SUCCESS", null, "Refund logged."));
-            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/RefundPaxContact", (b, r) => Op("SUCCESS", null, "Contact saved."));
+            // The refund of a cancelled booking and the contact its refund goes to are kept per PNR.
+            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/refund", (b, r) =>
+            {
+                var pnr = Find(b, "PNR", "pnr");
+                if (pnr == null || !Store.Bookings.TryGetValue(pnr, out var s) || !s.Cancelled) return Op("ERROR", null, "There is no cancelled booking to refund.");
+                RefundLogs[s.Pnr] = b;
+                return Op("SUCCESS", null, "Refund logged.");
+            });
+            Post(app, "/flightrefund-refundapi/V1.0/api/CustomRefund/RefundPaxContact", (b, r) =>
+            {
+                var pnr = Find(b, "PNR", "pnr");
+                if (pnr == null || !Store.Bookings.TryGetValue(pnr, out var s) || !s.Cancelled) return Op("ERROR", null, "There is no cancelled booking to refund.");
+                if (string.IsNullOrWhiteSpace(Str(b, "Email")) && string.IsNullOrWhiteSpace(Str(b, "PhoneNumber"))) return Op("ERROR", null, "Enter an e-mail address or a phone number.");
+                RefundContacts[s.Pnr] = b;
+                return Op("SUCCESS", null, $"Contact saved. We will contact {Str(b, "FullName")} about the refund of booking {s.Pnr}.");
+            });
             Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Exchange/WebExchage", (b, r) => WebRequest(b));
             Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Refund/Refund", (b, r) => WebRequest(b));
         }

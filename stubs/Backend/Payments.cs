@@ -16,12 +16,31 @@ namespace Backend
         /// <summary>Off by default: purchases are declined. Only a test's own code sets it.</summary>
         public static bool AcceptPayments { get; set; }
 
+        /// <summary>
+        /// Card numbers whose bank asks for 3-D Secure (none unless a test adds one): a purchase
+        /// with such a card and no answer from the bank's page is sent to that page first.
+        /// </summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> SecureCards = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+
+        /// <summary>Travel bank accounts by user id (none unless a test opens one).</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>FlyGate orders waiting for the bank's page, by order id.</summary>
         public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> Orders = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
     }
 
+    public class TravelBankAccount
+    {
+        public string Password, FirstName, LastName, Currency = "USD";
+        public double Balance;
+    }
+
     public static class PaymentsArea
     {
+        /// <summary>The travel bank account of the request's user id and password, or null.</summary>
+        static TravelBankAccount TravelBank(JToken b) =>
+            PaymentsStore.TravelBankAccounts.TryGetValue(Find(b, "userId") ?? "", out var a) && a.Password == Find(b, "password") ? a : null;
+
         public static void Map(WebApplication app)
         {
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption", "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOptionBNPL",
@@ -73,8 +92,17 @@ namespace Backend
                 var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
                 return s == null ? Op("ERROR", null, "Reservation not found.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), Data = new { sessionData = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }, status = "OK" });
             });
-            foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption", "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin" })
-                Post(app, p, (b, r) => Op("ERROR", new { balance = 0.0 }, "Travel bank account not found."));
+            foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption" })
+                Post(app, p, (b, r) =>
+                {
+                    var a = TravelBank(b); if (a == null) return Op("ERROR", null, "The travel bank user name or password is wrong.");
+                    var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                    return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Math.Min(a.Balance, s.Total), currency = a.Currency },
+                        profile = new { userDetails = new { firstName = a.FirstName, lastName = a.LastName } } });
+                });
+            Post(app, "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin", (b, r) => TravelBank(b) is TravelBankAccount t
+                ? Op("OK", new { status = "SUCCESSFUL", result = new { user = new { personalDetails = new { firstName = t.FirstName, lastName = t.LastName }, travelBankDetails = new { balance = new { amount = t.Balance, currency = t.Currency } } } } })
+                : Op("ERROR", null, "The travel bank user name or password is wrong."));
             Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/Installments", (b, r) => Op("ERROR", null, "Installments are not available."));
             Get(app, "/_masterdatasvc-masterdata/V1.0/api/FlocashPaymentOptionsCountries/list", r => Op("SUCCESS", new
             {
@@ -103,6 +131,11 @@ namespace Backend
         static IResult Purchase(JToken b, string ok = "SUCCESS")
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            // A card of a 3-D Secure bank, sent without the bank page's answer: the payer is sent to the bank's page.
+            var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.ContainsKey((string)p["number"] ?? "") && p["received3rdPartyData"]?.HasValues != true);
+            if (secure != null)
+                return Op(ok, new { redirectInfo = new { transactionId = "3DS" + Store.NewCode(8, "0123456789"), flowStatus = "PENDING",
+                    redirectUrl = $"https://acs.bank.example/3ds/challenge?amount={(double?)secure["amount"]?["amount"]}&currency={(string)secure["amount"]?["currency"]}" }, status = "OK", timeStamp = DateTime.UtcNow });
             if (!PaymentsStore.AcceptPayments)
                 return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The payment was declined.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The payment was declined." } } } }, "The payment was declined.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }

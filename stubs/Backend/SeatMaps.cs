@@ -129,7 +129,7 @@ namespace Backend
                 {
                     id = "SM" + (si + 1), passengerRefs = pax.Select(p => p.Id).ToList(),
                     segment = new { Id = "S" + (si + 1), Airline = seg.Airline, FlightNumber = seg.FlightNumber.ToString(), DepartureAirport = seg.Origin, ArrivalAirport = seg.Destination,
-                        DepartureDate = seg.Departure.ToString("yyyy-MM-dd"), DepartureTime = seg.Departure.ToString("HH:mm"), ArrivalDate = seg.Arrival.ToString("yyyy-MM-dd"), ArrivalTime = seg.Arrival.ToString("HH:mm") },
+                        DepartureDate = seg.Departure.ToString("yyyy-MM-dd"), DepartureTime = seg.Departure.ToString("HH:mm"), ArrivalDate = seg.Arrival.ToString("yyyy-MM-dd"), ArrivalTime = seg.Arrival.ToString("HH:mm"), OperatingAirline = seg.Airline, Equipment = seg.Equipment },
                     cabin = new[] { new
                     {
                         bookingClass = seg.BookingClass,
@@ -140,6 +140,11 @@ namespace Backend
                             slot = letters.Select(c => new { columnRef = c, position = Side(c), seat = new { number = n + c, status = taken.Contains(n + c) ? "OCCUPIED" : "AVAILABLE", Chargeable = Price(seg, n) > 0, PriceRef = Price(seg, n) > 0 ? "PR1" : null } }).ToList(),
                         }).ToList(),
                     } },
+                    // The price of each chargeable seat: the seat numbers per price, and the prices.
+                    passengerSeatDetails = new { PassengerSeatDetail = new[] { new { PassengerRefs = pax.Select(p => p.Id).ToList(), SeatPrice = Enumerable.Range(first, last - first + 1).Where(n => Price(seg, n) > 0).GroupBy(n => Price(seg, n))
+                        .Select(g => new { Value = g.SelectMany(n => letters.Select(c => n + c)).ToList(), PriceRef = "PR" + g.Key }).ToList() } } },
+                    pricing = new { Price = Enumerable.Range(first, last - first + 1).Select(n => Price(seg, n)).Where(x => x > 0).Distinct()
+                        .Select(x => new { Id = "PR" + x, AncillaryFee = new { TotalFee = new[] { new { Total = new { Amount = new { Value = x.ToString(System.Globalization.CultureInfo.InvariantCulture), Currency = b.Currency } } } } } }).ToList() },
                 };
             }).ToList();
             return Op("Ok", new

@@ -113,9 +113,9 @@ namespace Backend
                 },
             }));
             Get(app, MD + "/LoyalityProgram/GetLoyalityPrograms", r => Op("SUCCESS", new JObject { ["lstLoyalityProgram"] = new JArray(
-                new JObject { ["LoyalityProgramId"] = 1, ["LoyalityProgramName"] = "ShebaMiles", ["LoyalityProgramCode"] = "ET", ["ENLoyalityProgramName"] = "ShebaMiles", ["MemberAirlines"] = "ET" },
+                new JObject { ["LoyalityProgramId"] = 1, ["LoyalityProgramName"] = "DrareviaMile", ["LoyalityProgramCode"] = "ET", ["ENLoyalityProgramName"] = "DrareviaMile", ["MemberAirlines"] = "ET" },
                 new JObject { ["LoyalityProgramId"] = 2, ["LoyalityProgramName"] = "Miles & More", ["LoyalityProgramCode"] = "LH", ["ENLoyalityProgramName"] = "Miles & More", ["MemberAirlines"] = "LH" }) }));
-            Get(app, MD + "/LoyalityProgram/StarAllianceTierLevels", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold", Description = "Star Alliance Gold" }, new { TierLevel = "Silver", Description = "Star Alliance Silver" } } }));
+            Get(app, MD + "/LoyalityProgram/StarAllianceTierLevels", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { ("ET", "Gold", "Gold"), ("ET", "Silver", "Silver"), ("LH", "Gold", "Senator"), ("LH", "Silver", "Frequent Traveller") }.Select(t => new { AirlineCode = t.Item1, StarAllianceLevel = t.Item2, FFPTierName = t.Item3, EnFFPTierName = t.Item3 }) }));
             Get(app, MD + "/Airlines/Partners", r => Op("SUCCESS", new
             {
                 AirlinesResponses = new[]
@@ -164,7 +164,7 @@ namespace Backend
             }));
             Get(app, MD + "/DrareviaMileTermsAndCondition/List", r => Op("OK", new
             {
-                TermsAndConditionList = new[] { new { Title = "ShebaMiles terms", Discription = "Miles are credited on flown segments and expire after 36 months.", IsHtmlContent = false, IsDeviceiOS = false } },
+                TermsAndConditionList = new[] { new { Title = "DrareviaMile terms", Discription = "Miles are credited on flown segments and expire after 36 months.", IsHtmlContent = false, IsDeviceiOS = false } },
             }));
             Post(app, MD + "/FeedBack/add", (b, r) =>
             {
@@ -177,7 +177,7 @@ namespace Backend
             Get(app, "/_masterdatasvc-masterdata/v1.0/api/Country/TravelRestrictions", r => Op("SUCCESS", new
             {
                 Id = "1",
-                TravelRestrictionList = new[] { new { IsURIExist = false, Origin = "ADD", Destination = "LHR", IsAirportCode = true, RestrictionNote = "A visa is required for Ethiopian nationals.", RestrictionName = "Visa", URI = "", UriText = "", IsRestrictionNoteNull = false } },
+                TravelRestrictionList = new[] { new { IsURIExist = false, Origin = "ADD", Destination = "LHR", IsAirportCode = true, Flow = "Booking", Applicabilty = "Origin", RestrictionNote = "A visa is required for Ethiopian nationals.", RestrictionName = "Visa", URI = "", UriText = "", IsRestrictionNoteNull = false } },
                 RestrictedCountriesList = new[] { new { country_en = "United Kingdom", Country = "United Kingdom", country_code_en = "GB", CountryCode = "GB", LinkURI = "", IsCountry = true } },
             }));
             Post(app, "/otherflight-timaticapi/V1.0/api/HealthandVisa/Details", (b, r) => Timatic(b));
@@ -185,6 +185,10 @@ namespace Backend
             {
                 var req = new { TITLE = Q(r, "TITLE"), FIRST_NAME = Q(r, "FIRST_NAME"), LAST_NAME = Q(r, "LAST_NAME"), EMAIL_ADDRESS_ = Q(r, "EMAIL_ADDRESS_"), PREFERED_AIRPORT = Q(r, "PREFERED_AIRPORT") };
                 if (string.IsNullOrWhiteSpace(req.EMAIL_ADDRESS_) || !req.EMAIL_ADDRESS_.Contains("@")) return Op("ERROR", new { SubscriptionOfferRequest = req }, "A valid e-mail address is required.");
+                // Kept, one subscription an e-mail address: an address already subscribed stays as it was.
+                if (Store.Subscriptions.Any(x => string.Equals((string)x["EMAIL_ADDRESS_"], req.EMAIL_ADDRESS_, StringComparison.OrdinalIgnoreCase)))
+                    return Op("SUCCESS", new { SubscriptionOfferRequest = req }, "Already subscribed.");
+                Store.Subscriptions.Enqueue(JObject.FromObject(req));
                 return Op("SUCCESS", new { SubscriptionOfferRequest = req });
             });
         }
@@ -208,7 +212,7 @@ namespace Backend
             {
                 new JObject { ["Name"] = "book", ["Type"] = "Dynamic", ["Sequence"] = 1, ["Image"] = img + "book.png", ["Heading"] = "Fly to Nairobi", ["Description"] = "Daily flights from Addis Ababa", ["IsActive"] = true, ["Origin"] = "ADD", ["Destination"] = "NBO", ["IsRoundTrip"] = true, ["DepartureDate"] = DateTime.Today.AddDays(14).ToString("yyyy-MM-dd"), ["ArrivalDate"] = DateTime.Today.AddDays(21).ToString("yyyy-MM-dd"), ["CountryCode"] = "ET", ["BookingClass"] = "Economy" },
                 new JObject { ["Name"] = "checkin", ["Type"] = "Checkin", ["Sequence"] = 2, ["Image"] = img + "checkin.png", ["Heading"] = "Check in online", ["Description"] = "From 24 hours before departure", ["IsActive"] = true },
-                new JObject { ["Name"] = "loyalty", ["Type"] = "Selroria", ["Sequence"] = 3, ["Image"] = img + "loyalty.png", ["Heading"] = "Join ShebaMiles", ["Description"] = "Earn miles on every flight", ["IsActive"] = true },
+                new JObject { ["Name"] = "loyalty", ["Type"] = "Selroria", ["Sequence"] = 3, ["Image"] = img + "loyalty.png", ["Heading"] = "Join DrareviaMile", ["Description"] = "Earn miles on every flight", ["IsActive"] = true },
                 new JObject { ["Name"] = "static", ["Type"] = "Static", ["Sequence"] = 4, ["Image"] = img + "static.png", ["Heading"] = "Welcome", ["Description"] = "Welcome aboard", ["IsActive"] = true },
                 new JObject { ["Name"] = "advisory", ["Type"] = "Advisory", ["Sequence"] = 5, ["Image"] = img + "advisory.png", ["Heading"] = "Travel advisory", ["Description"] = "Arrive at the airport three hours before international flights.", ["IsActive"] = true, ["Link"] = Base(r) + "/pages/advisory" },
             };
@@ -284,7 +288,8 @@ namespace Backend
         {
             var dep = Str(b, "DepartureAirport"); var arr = Str(b, "ArrivalAirport"); var nat = Str(b, "Nationality");
             var arrival = Store.Airport(arr);
-            if (arrival == null || Store.Airport(dep) == null) return Op("ERROR", new { DocumentCountryInfos = new object[0] }, "Unknown airport.");
+            // The departure airport is optional (the app sends none until one is picked).
+            if (arrival == null || (!string.IsNullOrEmpty(dep) && Store.Airport(dep) == null)) return Op("ERROR", new { DocumentCountryInfos = new object[0] }, "Unknown airport.");
             var country = Store.Countries.FirstOrDefault(c => c.Code == arrival.Country);
             var home = string.Equals(nat, arrival.Country, StringComparison.OrdinalIgnoreCase) || string.Equals(nat, country?.Code3, StringComparison.OrdinalIgnoreCase);
             return Op("SUCCESS", new JObject

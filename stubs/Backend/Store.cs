@@ -93,6 +93,7 @@ namespace Backend
         public static readonly ConcurrentQueue<JToken> ErrorLog = new ConcurrentQueue<JToken>();
         public static readonly ConcurrentQueue<JToken> PushRegistrations = new ConcurrentQueue<JToken>();
         public static readonly ConcurrentQueue<JToken> Feedback = new ConcurrentQueue<JToken>();
+        public static readonly ConcurrentQueue<JToken> Subscriptions = new ConcurrentQueue<JToken>();
 
         static readonly Random random = new Random();
         static readonly object gate = new object();

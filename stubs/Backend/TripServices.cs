@@ -131,7 +131,7 @@ namespace Backend
             {
                 MealsPerSegment = segments.Select(t => new
                 {
-                    availableMeals = MealMenu.Select(m => new { id = m.Id, mealName = m.Name, ingrediants = m.Ingredients, imagePath = "" }).ToList(),
+                    availableMeals = MealMenu.Select(m => new { id = m.Id, mealName = m.Name, ingrediants = m.Ingredients, imagePath = (string)null }).ToList(),
                     FlightInfo = new { Origin = t.x.Origin, Destination = t.x.Destination, Departure = t.x.Departure, Arrival = t.x.Arrival, FlightNum = t.x.FlightNumber, SeatNo = s.Lead?.Seats.GetValueOrDefault(t.i - 1), TicketNo = s.Lead?.TicketNumber },
                 }).ToList(),
                 PaxList = s.Passengers.Select(p => new { firstName = p.FirstName, lastName = p.LastName, middleName = "", ticketNum = p.TicketNumber, seatNumber = p.Seats.Values.FirstOrDefault(), email = p.Email ?? s.Email, refId = p.Id, DoesPaxEmailExist = !string.IsNullOrEmpty(p.Email ?? s.Email) }).ToList(),

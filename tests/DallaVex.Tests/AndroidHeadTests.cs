@@ -95,6 +95,8 @@ namespace DallaVex.Tests
             if (AndroidHost.Host.Current != null)
                 Application.Current = Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.Application;
             Activator.CreateInstance(typeof(PushNotification).Assembly.GetType("DallaVex.PageServiceHandler", true));
+            // The phone's toast provider again, where a test before registered its own recorder.
+            DependencyService.RegisterSingleton<IToastNotifier>(new DallaVex.ToastNotifier());
             // Each test on the started app begins on Home, whatever the test before left open.
             if (AndroidHost.Host.Current != null)
                 ManageTripTests.BackHome(AndroidHost.Host.Current);
@@ -117,14 +119,16 @@ namespace DallaVex.Tests
         readonly HostSession session;
         public AndroidHost.Host Host { get; }
 
+        // One address for the process: the started app's pages keep the services they were made with.
+        static readonly string url = TestBackend.FreeUrl();
+
         public StartedApp()
         {
-            var url = TestBackend.FreeUrl();
             backend = Backend.BackendHost.Start(url.TrimEnd('/'));
             session = new HostSession();
             // Read by Keys' static constructor, which runs on the app's first use of Keys.
             Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
-            Keys.MicroServiceUrl = Keys.CurrentProdUrl = url;
+            Keys.MicroServiceUrl = Keys.CurrentProdUrl = Keys.selroRiaApiPathProd = url;
             Host = AndroidHost.Host.Start();
         }
 

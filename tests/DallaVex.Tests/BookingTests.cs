@@ -258,6 +258,40 @@ namespace DallaVex.Tests
             }
         }
 
+        /// <summary>
+        /// From Home: the Book tab, one way, the airports from the picker, the day from the CalleTo
+        /// calendar, Find flights (agreeing to the travel restriction shown for the route) and the
+        /// first flight of the day tapped (a round trip when returnDay is given: both dates from the
+        /// calendar, then the first return flight tapped too); returns the screens of the search steps.
+        /// </summary>
+        static List<string> OpenPassengerDetails(AndroidHost.Host host, DateTime day, DateTime? returnDay = null)
+        {
+            var screens = new[] { "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip" }.Select(host.Screen.Do).ToList();
+            // The Book tab keeps what an earlier search picked; while no airport is picked, Find
+            // flights first shows the app's message.
+            screens.Add(screens.Last().Contains("Where from") ? host.Screen.Do("tap Find flights") : null);
+            screens.AddRange(new[] { "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights" }.Select(host.Screen.Do));
+            if (screens.Last().Contains("(TravelRestrictionPage)"))
+                screens.AddRange(new[] { "tap lblTravelRestrictionInActive", "tap continueButton" }.Select(host.Screen.Do));
+            var screen = screens.Last();
+            for (int i = 0; i < 100 && !screen.Contains(day.ToString("ddd dd MMM")); i++)
+            {
+                Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            screens.Add(screen);
+            host.Screen.Do("tap " + day.ToString("ddd dd MMM"));
+            for (int i = 0; returnDay != null && i < 100 && !(screen = host.Screen.Render()).Contains("- " + returnDay.Value.ToString("ddd dd MMM")); i++)
+                Thread.Sleep(100);
+            if (returnDay != null)
+                screens.AddRange(new[] { screen, host.Screen.Do("tap " + returnDay.Value.ToString("ddd dd MMM")) });
+            for (int i = 0; i < 100 && CurrentPage() != "PassengerDetailPage"; i++)
+                Thread.Sleep(100);
+            return screens;
+        }
+
+        static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
+
         [Fact]
         public void From_the_start_the_Book_tab_finds_the_flights_asked_and_a_flight_tapped_opens_the_passenger_details()
         {
@@ -265,29 +299,89 @@ namespace DallaVex.Tests
             {
                 var host = app.Host;
                 var day = DateTime.Today.AddDays(3);
-                // The phone's toast provider, as the start registers it (other tests put recorders in its place).
-                DependencyService.RegisterSingleton<IToastNotifier>(new DallaVex.ToastNotifier());
                 try
                 {
-                    var screens = new[] { "tap Book", "tap lblOneWay", "tap Find flights", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate" }.Select(host.Screen.Do).ToList();
+                    var screens = OpenPassengerDetails(host, day);
+
+                    Assert.All(screens, s => Assert.DoesNotContain("! ", s ?? ""));
+                    if (screens[2] != null)
+                        Assert.Contains("<toast> " + DallaVex.Shared.Resources.DepartureAirportIsRequired, screens[2]);
+                    // The calendar is the CalleTo activity; the user picks the day in it.
+                    Assert.Contains("<calendar> date", screens[7]);
+                    Assert.Contains("(FlightAvailabilityPage)", screens.Last());
+                    Assert.Contains(day.ToString("ddd dd MMM"), screens.Last());
+                    Assert.Equal("PassengerDetailPage", CurrentPage());
+                    // The search is kept on the device and offered again under Recent.
+                    var recentScreens = new[] { "back", "back", "tap Recent" }.Select(host.Screen.Do).ToList();
+                    var recent = recentScreens.Last();
+                    Assert.True(recent.Contains("(RecentFlightList)"), string.Join("\n-----\n", recentScreens));
+                    Assert.Contains("ADD | NBO | " + day.ToString("ddd, dd MMM"), recent);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_round_trip_lists_the_return_flights_after_the_outbound_one_and_books_both()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(5);
+                var returnDay = day.AddDays(4);
+                try
+                {
+                    var screens = OpenPassengerDetails(host, day, returnDay);
+
+                    Assert.True(CurrentPage() == "PassengerDetailPage", string.Join("\n-----\n", screens));
+                    Assert.Contains("<calendar> departure and return dates", screens[7]);
+                    Assert.All(screens, s => Assert.DoesNotContain("! ", s ?? ""));
+                    // The return leg's page lists the flights of the return day.
+                    Assert.Contains("(FlightAvailabilityPage)", screens[screens.Count - 2]);
+                    Assert.Contains("- " + returnDay.ToString("ddd dd MMM"), screens[screens.Count - 2]);
+                    var flights = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList;
+                    Assert.Equal(new[] { "ADD", "NBO" }, flights.Select(f => f.itineraryPart.segments.First().origin));
+                    Assert.Equal(new[] { day, returnDay }, flights.Select(f => f.departure.Date));
+                    // Both legs are selected in the booking of the search.
+                    var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
+                    Assert.Equal(new[] { "ADD", "NBO" }, Backend.Store.Sessions[session].Segments.Select(s => s.Origin));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_passenger_entered_goes_through_the_extras_and_the_price_breakdown_to_the_payment_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    OpenPassengerDetails(host, DateTime.Today.AddDays(4));
+                    // Day, month and year, the country code: the pickers the fields open.
+                    var screens = new[] { "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue" }.Select(host.Screen.Do).ToList();
                     Assert.All(screens, s => Assert.DoesNotContain("! ", s));
-                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.DepartureAirportIsRequired, screens[2]);
-                    // The calendar is the CalleTo activity; the user picks a day in it.
-                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Single();
-                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = day, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
-                    var screen = host.Screen.Do("tap Find flights");
-                    for (int i = 0; i < 100 && !screen.Contains(day.ToString("ddd dd MMM")); i++)
-                    {
-                        Thread.Sleep(100);
-                        screen = host.Screen.Render();
-                    }
-                    Assert.Equal("FlightAvailabilityPage", (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name);
-                    Assert.Contains(day.ToString("ddd dd MMM"), screen);
-                    // The flight tapped is selected and the passenger details open.
-                    host.Screen.Do("tap " + day.ToString("ddd dd MMM"));
-                    for (int i = 0; i < 100 && (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name != "PassengerDetailPage"; i++)
-                        Thread.Sleep(100);
-                    Assert.Equal("PassengerDetailPage", (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name);
+                    Assert.Contains("entry #etyCountryCode [Country code]: +251", screens[11]);
+                    Assert.Contains("Bekele/Sara", screens.Last());
+
+                    var extras = host.Screen.Do("tap Extras");
+                    var payment = host.Screen.Do("tap Continue");
+
+                    Assert.Contains("(ExtraServicesAllInOnePage)", extras);
+                    Assert.Contains("(PaymentPage)", payment);
+                    // The passenger is kept against the session of this search.
+                    var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
+                    var passenger = Assert.Single(Backend.Store.Sessions[session].Passengers);
+                    Assert.Equal("Sara", passenger.FirstName);
+                    Assert.True(BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives.First().First().amount > 0);
                 }
                 finally
                 {

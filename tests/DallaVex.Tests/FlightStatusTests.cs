@@ -12,9 +12,10 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Flight status (by flight number, by route, detail, tracking), the seat map without a booking
-    /// and bag tracking, through the app's own view models and pages against the backend stand-in
-    /// in-process; an empty flight number shows the app's message.
+    /// Flight status (by flight number, by route, each day, detail, tracking), the flight schedule,
+    /// the seat map without a booking, bag tracking and recent bag searches, baggage tracing: each
+    /// driven from the started app's menu against the backend stand-in in-process; then the error
+    /// paths through the app's own view models.
     /// </summary>
     public class FlightStatusTests
     {
@@ -23,167 +24,15 @@ namespace DallaVex.Tests
             Forms.Init(null, null);
         }
 
-        public FlightStatusTests()
-        {
-            // Other test classes register their own recorders: take the toasts back for each test.
-            DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
-        }
-
+        // The error paths record the app's toasts (the started app keeps the phone's provider).
         static readonly ToastRecorder Toasts = new ToastRecorder();
-
-        static T Find<T>(Element element) where T : Element =>
-            element as T ?? ((IElementController)element).LogicalChildren.Select(Find<T>).FirstOrDefault(x => x != null);
 
         static int FlightOn(string origin, string destination) => Backend.Store.Schedule(origin, destination, DateTime.Today)[0].FlightNumber;
 
         [Fact]
-        public async Task Status_by_flight_number_shows_the_flight_for_yesterday_today_and_tomorrow()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                var no = FlightOn("ADD", "NBO");
-                var viewModel = new FlightStatusByFlightNumberViewModel { FlightNumber = no.ToString() };
-
-                await viewModel.FlightStatusByFlightNumberButton_Clicked();
-
-                var tabs = pushed.Last<FlightStatusResultTabbedPage>();
-                Assert.NotNull(tabs);
-                var today = (FlightStatusResultToday)tabs.CurrentPage;
-                await TestBackend.Until(() => today.ViewModel.FlightStatusSummaryList?.Count > 0);
-                var flight = Assert.Single(today.ViewModel.FlightStatusSummaryList);
-                // The summary prefixes the operating airline to the leg's airline-and-number.
-                Assert.EndsWith("ET" + no, flight.flightNumber);
-                Assert.Equal("ADD", flight.origin);
-                Assert.Equal("NBO", flight.destination);
-                var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
-                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
-                Assert.Equal(Resources.NOT_DEPARTED.ToUpper(), Assert.Single(tomorrow.ViewModel.FlightStatusSummaryList).generalStatus);
-            }
-        }
-
-        [Fact]
-        public async Task Status_by_route_lists_the_flights_of_the_route_and_a_flight_opens_its_detail()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                var viewModel = new FlightStatusByRouteViewModel
-                {
-                    DepartureAirportObj = new Airport { AirportCode = "ADD", AirportName = "Bole International" },
-                    ArrivalAirportObj = new Airport { AirportCode = "DXB", AirportName = "Dubai International" },
-                    DepartureAirport = "Bole International",
-                    ArrivalAirport = "Dubai International",
-                };
-
-                viewModel.FlightStatusByRouteButtonClickedCommand.Execute(null);
-
-                await TestBackend.Until(() => pushed.Last<FlightStatusResultTabbedPage>() != null);
-                var tabs = pushed.Last<FlightStatusResultTabbedPage>();
-                Assert.NotNull(tabs);
-                var tomorrow = (FlightStatusResultTomorrow)tabs.Children[2];
-                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
-                var numbers = Backend.Store.Schedule("ADD", "DXB", DateTime.Today.AddDays(1)).Select(s => "ET" + s.FlightNumber).ToList();
-                Assert.Equal(numbers, tomorrow.ViewModel.FlightDetailViewModelListByRoute.Select(f => f.flightNumber).ToList());
-                Assert.Equal(2, tomorrow.ViewModel.FlightStatusSummaryList.Count);
-
-                // A tap on the first flight opens its detail.
-                var navigation = new NavigationPage(tabs);
-                var list = Find<ListView>(tomorrow);
-                list.NotifyRowTapped(0, ((ITemplatedItemsView<Cell>)list).TemplatedItems[0]);
-                await TestBackend.Until(() => navigation.CurrentPage is FlightStatusResultDetailNew);
-                var detail = Assert.IsType<FlightStatusResultDetailNew>(navigation.CurrentPage);
-                var shown = Assert.Single(detail.FindByName<ListView>("FlightStatusListView").ItemsSource.Cast<FlightDetailViewModel>());
-                Assert.Equal(numbers[0], shown.flightNumber);
-                Assert.Equal("DXB", shown.destination);
-            }
-        }
-
-        [Fact]
-        public async Task Tracking_a_flight_subscribes_it_and_keeps_it_on_the_device()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                await Akavache.BlobCache.LocalMachine.InvalidateAll();
-                var before = Backend.Store.PushRegistrations.Count;
-                var no = FlightOn("ADD", "LHR");
-                var tomorrow = new FlightStatusResultTomorrow((await FlightByNumber(no)).TomorrowFlightStatusResponse);
-                await TestBackend.Until(() => tomorrow.ViewModel.FlightStatusSummaryList?.Count > 0);
-                var flight = Assert.Single(tomorrow.ViewModel.FlightStatusSummaryList);
-
-                tomorrow.ViewModel.TrackingButtonCommand.Execute(flight);
-
-                await TestBackend.Until(() => flight.TrackingText == Resources.UntrackFlight);
-                Assert.Equal(Resources.UntrackFlight, flight.TrackingText);
-                Assert.True(Backend.Store.PushRegistrations.Count > before);
-                var saved = Assert.Single(await new MyFlightStatus().GetMyFlightStatusAsync());
-                Assert.Equal("ET" + no, saved[0].flightNumber);
-                // The tracking tab lists it.
-                var tracking = new FlightStatusTrackingPage();
-                await tracking.ViewModel.PrepareFlightStatusTracking();
-                var list = tracking.FindByName<ListView>("FlightStatusTrackingListView");
-                await TestBackend.Until(() => list.ItemsSource != null);
-                Assert.Equal("ET" + no, Assert.Single(list.ItemsSource.Cast<FlightStatusTrackingViewModel>()).FlightNumber);
-            }
-        }
-
-        static Task<BulkFlightStatusResponse> FlightByNumber(int no) =>
-            new FlightStatusService(new ApiFlightStatusService()).FlightStatusByFlightNumberAsync(Fusillade.Priority.UserInitiated, new FlightStatusByFlightNoReq { FlightNo = no.ToString() }, "Bearer OAUTH-TOKEN");
-
-        [Fact]
-        public async Task Seat_map_of_a_flight_is_shown_without_a_booking()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                var no = FlightOn("ADD", "FRA");
-                var viewModel = new CheckAvailabilitySeatViewModel
-                {
-                    DepartureAirport = new Airport { AirportCode = "ADD", AirportName = "Bole International" },
-                    DepartureAirportName = "Bole International",
-                    ArrivalAirport = new Airport { AirportCode = "FRA", AirportName = "Frankfurt am Main" },
-                    ArrivalAirportName = "Frankfurt am Main",
-                    DepartureDate = DateTime.Today.AddDays(3).ToString("yyyy-MM-ddTHH:mm:ss"),
-                    DepartureDateName = DateTime.Today.AddDays(3).ToString("ddd, dd MMM yyyy"),
-                    FlightNumber = no.ToString(),
-                };
-
-                viewModel.SubmitCheckSeatWithOutBookingClickedCommand.Execute(null);
-
-                await TestBackend.Until(() => pushed.Last<SeatMapPage>() != null);
-                var page = pushed.Last<SeatMapPage>();
-                Assert.NotNull(page);
-                Assert.Equal(no, page.ViewModel.SeatMapInformationList.segmentSeatMaps[0].segment.flight.flightNumber);
-                Assert.Contains(page.ViewModel.SeatMapInformationList.segmentSeatMaps[0].seatMap.cabins[0].seatRows.SelectMany(r => r.seats), s => s.code == "10A" && s.available);
-            }
-        }
-
-        [Fact]
-        public async Task A_bag_is_tracked_by_tag_and_flight_and_kept_in_the_recent_searches()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                await Akavache.BlobCache.LocalMachine.InvalidateAll();
-                var no = FlightOn("ADD", "JNB");
-                var viewModel = new BagTrackingViewModel { BagTagNumber = "123456", FlightNumber = no.ToString(), SelectedDepartureDate = DateTime.Today };
-
-                viewModel.BagTrakingCommand.Execute(null);
-
-                await TestBackend.Until(() => pushed.Last<BagTrackingStatus>() != null);
-                var status = pushed.Last<BagTrackingStatus>();
-                Assert.NotNull(status);
-                Assert.Equal("123456", status.ViewModel.BagTagNumber);
-                var recent = new RecentBagTrackingViewModel();
-                await recent.Initialize();
-                Assert.Equal("123456", Assert.Single(recent.SavedTrackingList).currentBagStatus.bagDetails.bagTagNumber);
-            }
-        }
-
-        [Fact]
         public async Task A_bag_on_no_known_flight_shows_the_app_message()
         {
+            DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
             using (TestBackend.Start())
             using (var pushed = new Navigation())
             {
@@ -198,23 +47,9 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Empty_flight_number_shows_the_app_message_and_asks_nothing()
-        {
-            using (TestBackend.Start())
-            using (var pushed = new Navigation())
-            {
-                var viewModel = new FlightStatusByFlightNumberViewModel { FlightNumber = "" };
-
-                await viewModel.FlightStatusByFlightNumberButton_Clicked();
-
-                Assert.Contains(Resources.FlightNumberIsRequired, viewModel.GetErrors(nameof(viewModel.FlightNumber)).Cast<string>());
-                Assert.Null(pushed.Last<FlightStatusResultTabbedPage>());
-            }
-        }
-
-        [Fact]
         public async Task Unknown_flight_number_shows_the_service_message()
         {
+            DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
             using (TestBackend.Start())
             using (var pushed = new Navigation())
             {
@@ -228,31 +63,215 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void Flight_status_by_number_from_the_started_app_menu()
+        public void From_the_start_flight_status_by_flight_number_shows_the_flight_and_an_empty_number_the_apps_message()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 try
                 {
-                    host.Screen.Do("tap Menu");
-                    if (!host.Screen.Shows("Flight status"))
-                        host.Screen.Do("tap arrowflight");
-                    host.Screen.Do("tap Flight status");
+                    FromMenu(host, "arrowflight", "Flight status");
                     Assert.Contains(Resources.FlightNumberIsRequired, host.Screen.Do("tap Search"));
 
                     var no = FlightOn("ADD", "NBO");
                     host.Screen.Do("type etrFlightNumber " + no);
                     host.Screen.Do("tap Search");
-                    for (int i = 0; i < 100 && !host.Screen.Shows(no + " | "); i++)
-                        System.Threading.Thread.Sleep(100);
-                    var screen = host.Screen.Render();
+                    var screen = Until(host, x => x.Contains(no + " | "));
                     Assert.Contains("(FlightStatusResultToday)", screen);
                     Assert.Contains(no + " | ", screen);
                 }
                 finally
                 {
-                    host.Loop.InvokeAsync(() => (Application.Current.MainPage as Shell)?.Navigation.PopToRootAsync(false)).Wait();
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        /// <summary>Opens a flyout entry of the started app's menu (its section expanded when needed).</summary>
+        static void FromMenu(AndroidHost.Host host, string section, string item)
+        {
+            host.Screen.Do("tap Menu");
+            if (!host.Screen.Shows(item))
+                host.Screen.Do("tap " + section);
+            host.Screen.Do("tap " + item);
+        }
+
+        /// <summary>The user picks a day in the phone's calendar (the CalleTo activity the app opened).</summary>
+        static void PickDay(AndroidHost.Host host, DateTime day, DateTime? back = null)
+        {
+            var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
+            host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = day, ReturnDateTime = back ?? day }))).Wait();
+        }
+
+        static string CurrentPage => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
+
+        static string Until(AndroidHost.Host host, Func<string, bool> done)
+        {
+            var screen = host.Screen.Render();
+            for (int i = 0; i < 100 && !done(screen); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return screen;
+        }
+
+        [Fact]
+        public void From_the_start_check_seat_map_shows_the_seats_of_the_flight_asked_without_a_booking()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    FromMenu(host, "arrowflight", "Check seat map");
+                    Assert.Contains(Resources.DepartureAirportIsRequired, host.Screen.Do("tap Check seats"));
+
+                    var day = DateTime.Today.AddDays(3);
+                    var no = Backend.Store.Schedule("ADD", "FRA", day)[1].FlightNumber;
+                    var screens = new[] { "tap DepartureAirportButton", "tap Bole International", "tap ArrivalAirportButton", "tap Frankfurt am Main", "tap DepartureDateButton" }.Select(host.Screen.Do).ToList();
+                    PickDay(host, day);
+                    screens.Add(host.Screen.Do("type FlightNumberEntry " + no));
+                    Assert.All(screens, x => Assert.DoesNotContain("! ", x));
+                    host.Screen.Do("tap Check seats");
+                    var screen = Until(host, x => CurrentPage == "SeatMapPage" && x.Contains("#10A"));
+                    var page = Assert.IsType<SeatMapPage>((Application.Current.MainPage as Shell).CurrentPage);
+                    Assert.Equal(no, page.ViewModel.currentSeatMapInformation.segment.flight.flightNumber);
+                    Assert.Contains("#10A", screen);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_flight_schedule_by_route_and_date_shows_the_week_out_and_back()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    FromMenu(host, "arrowflight", "Flight schedule");
+                    Assert.Contains(Resources.DepartureAirportIsRequired, host.Screen.Do("tap Search"));
+
+                    var day = DateTime.Today.AddDays(2);
+                    var screens = new[] { "tap From", "tap Bole International", "tap To", "tap Heathrow", "tap " + host.Screen.Nodes.First(n => n.Kind == "button" && n.Text == DateTime.Now.AddHours(1).ToString("ddd, dd MMM yyyy")).Text }.Select(host.Screen.Do).ToList();
+                    PickDay(host, day, day.AddDays(3));
+                    screens.Add(host.Screen.Do("tap Search"));
+                    Assert.All(screens, x => Assert.DoesNotContain("! ", x));
+                    var screen = Until(host, x => CurrentPage == "FlightScheduleDetailPage");
+                    Assert.Equal("FlightScheduleDetailPage", CurrentPage);
+                    var out1 = Backend.Store.Schedule("ADD", "LHR", day)[0];
+                    Assert.Contains(out1.Departure.ToString("HH:mm"), screen);
+                    var back = Backend.Store.Schedule("LHR", "ADD", day.AddDays(3))[0];
+                    Assert.Contains(back.Departure.ToString("HH:mm"), host.Screen.Do("tap ReturnScheduleButton"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_flight_status_by_route_shows_each_day_a_flights_detail_and_tracks_it()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Akavache.BlobCache.LocalMachine.InvalidateAll().Wait();
+                    var before = Backend.Store.PushRegistrations.Count;
+                    FromMenu(host, "arrowflight", "Flight status");
+                    host.Screen.Do("tap Route");
+                    Assert.Contains(Resources.DepartureAirportIsRequired, host.Screen.Do("tap Search"));
+
+                    var screens = new[] { "tap From", "tap Bole International", "tap To", "tap Dubai International", "tap Search" }.Select(host.Screen.Do).ToList();
+                    Assert.All(screens, x => Assert.DoesNotContain("! ", x));
+                    Until(host, x => x.Contains("(FlightStatusResultToday)"));
+                    var tomorrow = Backend.Store.Schedule("ADD", "DXB", DateTime.Today.AddDays(1)).Select(f => "ET" + f.FlightNumber).ToList();
+                    var screen = host.Screen.Do("tap Tomorrow");
+                    Assert.All(tomorrow, f => Assert.Contains(f, screen));
+                    Assert.Contains("Arrived", host.Screen.Do("tap Yesterday"));
+                    host.Screen.Do("tap Tomorrow");
+
+                    // A flight tapped opens its detail.
+                    screen = host.Screen.Do("tap " + tomorrow[1]);
+                    Assert.Contains("(FlightStatusResultDetailNew)", screen);
+                    Assert.Contains(tomorrow[1], screen);
+                    host.Screen.Do("back");
+
+                    // Track flight subscribes the flight and the Tracking flight tab lists it.
+                    Assert.Contains(Resources.UntrackFlight, host.Screen.Do("tap Track flight"));
+                    Assert.True(Backend.Store.PushRegistrations.Count > before);
+                    host.Screen.Do("back");
+                    Assert.Contains("(FlightStatusTrackingPage)", host.Screen.Do("tap Tracking flight"));
+                    Assert.Contains(tomorrow[0] + " |", Until(host, x => x.Contains(tomorrow[0] + " |")));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_bag_is_tracked_by_tag_and_flight_and_kept_in_the_recent_searches()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Akavache.BlobCache.LocalMachine.InvalidateAll().Wait();
+                    FromMenu(host, "arrowbaggage", "Baggage tracking");
+                    Assert.Contains(Resources.BagTagNumberIsRequired, host.Screen.Do("tap Track"));
+
+                    var no = FlightOn("ADD", "JNB");
+                    var screens = new[] { "type etrBagTagNumber 4071234567", "type etrFlightNumber " + no, "tap FlightDateSelectionStack" }.Select(host.Screen.Do).ToList();
+                    // Yesterday's flight, landed by now.
+                    PickDay(host, DateTime.Today.AddDays(-1));
+                    screens.Add(host.Screen.Do("tap Track"));
+                    Assert.All(screens, x => Assert.DoesNotContain("! ", x));
+                    var screen = Until(host, x => x.Contains("(BagTrackingStatus)"));
+                    Assert.Contains("ADD - JNB", screen);
+                    Assert.Contains("ET" + no, screen);
+                    // The flight has landed: the bag's last status is its delivery at the destination.
+                    Assert.Contains("DELIVERED", screen);
+                    screen = host.Screen.Do("tap Details");
+                    Assert.Contains("(BagTrackingStatusDetail)", screen);
+                    Assert.Contains("Addis Ababa (ADD) | ET" + no, screen);
+                    host.Screen.Do("back");
+                    host.Screen.Do("back");
+                    Assert.Contains("4071234567 | ET" + no, host.Screen.Do("tap Recent"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_baggage_tracing_opens_the_airlines_tracing_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    FromMenu(host, "arrowbaggage", "Baggage tracing");
+                    var screen = host.Screen.Render();
+                    Assert.Contains("(BaggageTrackingWebView)", screen);
+                    Assert.Contains("web #baggageTrackingWebView: https://", screen);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
                 }
             }
         }

@@ -7,64 +7,20 @@ using DallaVex.Booking;
 using DallaVex.Shared;
 using Fusillade;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Info pages: contact us, feedback, important links, privacy policy and the offers
-    /// subscription through the app's view models, and health and visa (Timatic) through the
-    /// app's service, against the backend stand-in in-process.
+    /// Info pages, settings and notifications: each job driven from the started app (AndroidHost)
+    /// through the Shell's flyout, Home and the Book tab, against the backend stand-in in-process;
+    /// then the rules they rest on through the app's view models and services (contact offices by
+    /// country, which only the iOS more menu opens; health and visa by nationality; the inbox).
     /// </summary>
     public class InfoTests
     {
         // The view models show HUDs and toasts through DependencyService, as on the phone.
         static InfoTests() => Xamarin.Forms.Forms.Init(null, null);
-
-        /// <summary>Records toasts, pushed pages and alerts (what the phone's providers and PageServiceHandler show).</summary>
-        internal sealed class Screen : IToastNotifier, IDisposable
-        {
-            public readonly List<string> Toasts = new List<string>();
-            public readonly List<Xamarin.Forms.Page> Pushed = new List<Xamarin.Forms.Page>();
-            public readonly List<string> Alerts = new List<string>();
-            public int Pops;
-            readonly PushAsyncEventHandler push;
-            readonly PushModalAsyncEventHandler modal;
-            readonly DisplayAlertAsyncEventHandler alert;
-            readonly PopAsyncEventHandler pop;
-            readonly PopToRootEventHandler popToRoot;
-
-            public Screen()
-            {
-                Xamarin.Forms.DependencyService.RegisterSingleton<IToastNotifier>(this);
-                push = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
-                modal = (s, e) => { lock (Pushed) Pushed.Add(e.page); return Task.CompletedTask; };
-                alert = (s, e) => { lock (Alerts) Alerts.Add(e.Message); return Task.FromResult(true); };
-                PageService.GetPageServiceInstance.PushAsyncEvent += push;
-                PageService.GetPageServiceInstance.PushModalAsyncEvent += modal;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
-                pop = (s, e) => { Pops++; return Task.CompletedTask; };
-                popToRoot = (s, e) => { Pops++; return Task.CompletedTask; };
-                PageService.GetPageServiceInstance.PopAsyncEvent += pop;
-                PageService.GetPageServiceInstance.PopToRootEvent += popToRoot;
-            }
-
-            public Task<bool> Notify(ToastNotificationType type, string title, string description, TimeSpan duration, object context = null)
-            {
-                lock (Toasts) Toasts.Add(description);
-                return Task.FromResult(true);
-            }
-
-            public void HideAll() { }
-
-            public void Dispose()
-            {
-                PageService.GetPageServiceInstance.PushAsyncEvent -= push;
-                PageService.GetPageServiceInstance.PushModalAsyncEvent -= modal;
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
-                PageService.GetPageServiceInstance.PopAsyncEvent -= pop;
-                PageService.GetPageServiceInstance.PopToRootEvent -= popToRoot;
-            }
-        }
 
         [Fact]
         public async Task Contact_us_shows_the_office_of_the_country_chosen()
@@ -129,80 +85,6 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Feedback_is_sent_and_an_empty_one_shows_the_apps_message()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new Screen())
-            {
-                Keys.MicroServiceUrl = url;
-                var before = Backend.Store.Feedback.Count;
-                var vm = new FeedbackViewModel { CategoryObj = new AppMainFunction { Value = "FlightStatus", Label = "Flight status" }, Category = "FlightStatus", CategoryText = "Flight status" };
-
-                await vm.FeedbackButton_Clicked();
-                Assert.Contains(Resources.FeedBackIsRequired, screen.Toasts);
-                Assert.Equal(before, Backend.Store.Feedback.Count);
-
-                vm.Feedback = "The status page was clear.";
-                await vm.FeedbackButton_Clicked();
-                Assert.Contains(Resources.ThankYouForYourFeedback, screen.Toasts);
-                Assert.Equal(1, screen.Pops);
-                Assert.Contains(Backend.Store.Feedback, f => (string)f["Description"] == "The status page was clear." && (string)f["Type"] == "FlightStatus");
-            }
-        }
-
-        [Fact]
-        public async Task Important_links_are_listed_and_open_in_the_web_viewer()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new Screen())
-            {
-                Keys.MicroServiceUrl = url;
-                await Akavache.BlobCache.LocalMachine.InvalidateAll();
-                var vm = new ImportantLinksViewModel();
-                await vm.PrepareImportantLinks();
-                var link = vm.ImportantLinksList.Single(l => l.Description == "Baggage policy");
-
-                vm.OnListViewItemSelectedCommand.Execute(link);
-                await TestBackend.Until(() => screen.Pushed.Count > 0);
-                var page = Assert.IsType<WebViewerPage>(screen.Pushed.Single());
-                Assert.Equal("Baggage policy", page.Title);
-            }
-        }
-
-        [Fact]
-        public async Task About_shows_the_privacy_policy()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                var vm = new PrivacyPolicyViewModel();
-                await vm.PrepareViewModel();
-                Assert.True(vm.IsPrivacyPolicyFound);
-                Assert.Contains(vm.PrivacyPolicies, p => p.Title == "Privacy policy" && !string.IsNullOrEmpty(p.Discription));
-            }
-        }
-
-        [Fact]
-        public async Task Offers_subscription_is_confirmed()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new Screen())
-            {
-                Keys.MicroServiceUrl = url;
-                var vm = new SubscriptionOfferViewModel { Title = "Ms", SubscriptionOfferTitle = "Ms", FirstName = "Hana", LastName = "Bekele", Email = "hana.bekele@example.com", PreferdAirport = "ADD", IsSubscriptionOffer = true };
-                vm.SuscribeOffersCommand.Execute(null);
-                await TestBackend.Until(() => screen.Alerts.Count > 0);
-                Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, screen.Alerts);
-                await TestBackend.Until(() => screen.Pops > 0);
-                Assert.Equal(1, screen.Pops);
-            }
-        }
-
-        [Fact]
         public async Task Flight_schedule_by_route_lists_the_flights_of_each_direction()
         {
             var url = TestBackend.FreeUrl();
@@ -232,7 +114,7 @@ namespace DallaVex.Tests
         [Fact]
         public async Task Notification_inbox_lists_the_messages_received_newest_first_and_clears_them()
         {
-            using (var screen = new Screen())
+            using (var screen = new Navigation())
             {
                 await Akavache.BlobCache.LocalMachine.InvalidateAll();
                 // What the push receiver stores as messages arrive.
@@ -258,24 +140,293 @@ namespace DallaVex.Tests
             }
         }
 
+        // ---- From the start: the app started as AndroidHost does, driven through its own menu.
+
+        /// <summary>Performs the actions on the started app; each must succeed. Returns the last screen.</summary>
+        /// <summary>Opens the flyout, opens the group holding the item (its state stays from the last visit), then taps the item.</summary>
+        static string Menu(AndroidHost.Host host, string group, string groupItem, string item)
+        {
+            var screen = Do(host, "tap Menu");
+            if (group != null && !screen.Contains(groupItem))
+                Do(host, "tap " + group);
+            return Do(host, "tap " + item);
+        }
+
+        static string Until(AndroidHost.Host host, string text)
+        {
+            var screen = host.Screen.Render();
+            for (int i = 0; i < 100 && !screen.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return screen;
+        }
+
         [Fact]
-        public void Important_links_open_from_the_started_app_menu()
+        public void From_the_start_the_menu_opens_contact_us_and_the_web_pages()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 try
                 {
-                    host.Screen.Do("tap Menu");
-                    host.Screen.Do("tap ImportantLinks");
-                    for (int i = 0; i < 100 && !host.Screen.Shows("Baggage policy"); i++)
-                        System.Threading.Thread.Sleep(100);
-                    Assert.Contains("(ImportantLinks)", host.Screen.Render());
-                    Assert.True(host.Screen.Shows("Baggage policy"));
+                    // The flyout's Contact us item (under its heading of the same text) opens the worldwide contacts.
+                    foreach (var (group, groupItem, item, page) in new[]
+                    {
+                        ("arrowcontact", "Feedback", "Contact us [2]", "ContactUsWebViewPage"),
+                        (null, null, "Covid 19 update", "Covid19_UpdatePage"),
+                        ("arrowservice", "Duty free", "Book a car", "CarTrawlerWebView"),
+                        ("arrowservice", "Duty free", "Duty free", "DrareviaDutyFreeWebView"),
+                        ("arrowbaggage", "Baggage allowance", "Baggage allowance", "BaggageAllowanceWebViewPage"),
+                    })
+                    {
+                        var screen = Menu(host, group, groupItem, item);
+                        Assert.Contains($"({page})", screen);
+                        Assert.Matches(@"web #\w+: https://", screen);
+                        Do(host, "back");
+                    }
                 }
                 finally
                 {
-                    host.Loop.InvokeAsync(() => (Xamarin.Forms.Application.Current.MainPage as Xamarin.Forms.Shell)?.Navigation.PopToRootAsync(false)).Wait();
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_important_links_open_in_the_web_viewer_and_home_calls_the_global_call_centre()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, null, null, "Important links");
+                    Assert.Contains("(ImportantLinks)", Until(host, "Baggage policy"));
+                    var page = Do(host, "tap Baggage policy");
+                    Assert.Contains("(WebViewerPage)", page);
+                    Assert.Contains("/pages/baggage", page);
+                    ManageTripTests.BackHome(host);
+                    // Home's call centre button finds the global call centre among the links kept.
+                    Assert.Contains("/pages/GCC", Do(host, "tap callCenterButton"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_about_shows_the_privacy_policy_and_the_terms()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, null, null, "About");
+                    Assert.Contains("We keep your personal data only to serve your booking.", Do(host, "tap Privacy policy"));
+                    // Leaving the policy not yet agreed asks for consent in a popup.
+                    if (Do(host, "back").Contains("(PrivacyPolicyPopupPage)"))
+                        Do(host, "tap Accept", "tap Save Selection");
+                    Assert.Contains("Tickets are subject to the fare rules of the fare bought.", Do(host, "tap Terms and conditions"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_feedback_shows_the_apps_message_when_empty_and_is_sent_when_filled()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, "arrowcontact", "Feedback", "Feedback");
+                    var empty = Do(host, "tap btnSend");
+                    Assert.Contains(Resources.CategoryIsRequired, empty);
+                    Assert.Contains("<toast> " + Resources.FeedBackIsRequired, empty);
+
+                    Do(host, "tap entCategory", "pick Flight status", "type entEmail hana@example.com", "type edtFeedback The status page was clear.", "tap btnSend");
+                    Assert.Contains("<toast> " + Resources.ThankYouForYourFeedback, Until(host, Resources.ThankYouForYourFeedback));
+                    Assert.Contains(Backend.Store.Feedback, f => (string)f["Description"] == "The status page was clear." && (string)f["Email"] == "hana@example.com");
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_health_and_visa_shows_the_rules_for_the_destination_and_nationality_chosen()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, null, null, "Health and visa");
+                    var empty = Do(host, "tap continueButton");
+                    Assert.Contains(Resources.DestinationAirportIsRequired, empty);
+                    Assert.Contains(Resources.NationalityIsRequired, empty);
+                    var details = Do(host, "tap arrivalAirportLabel", "pick LHR", "tap entyNationality", "pick Ethiopian", "tap continueButton");
+                    Assert.Contains("(TimaticDetails)", details);
+                    Assert.Contains("United Kingdom", details);
+                    Assert.Contains("Visa required, obtainable on arrival for a fee.", Do(host, "tap VISA"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_offers_subscription_is_validated_then_kept()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, null, null, Resources.SubscriptionOffer);
+                    var empty = Do(host, "tap Subscribe");
+                    Assert.Contains(Resources.FirstNameIsRequired, empty);
+                    Assert.Contains(Resources.EmailAddressIsRequired, empty);
+
+                    var unchecked_ = Do(host, "type etryFirstName Hana", "type etrLastName Bekele", "type etyEmail hana.subscriber@example.com", "tap entTitle", "pick Ms", "tap etyPreferdAirport", "pick ADD", "tap Subscribe");
+                    Assert.Contains("<toast> " + Resources.PleaseCheckTheBox, unchecked_);
+                    Assert.DoesNotContain(Backend.Store.Subscriptions, x => (string)x["EMAIL_ADDRESS_"] == "hana.subscriber@example.com");
+
+                    Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, Do(host, "tap lblSubscriptionOfferInActive", "tap Subscribe"));
+                    Assert.Contains(Backend.Store.Subscriptions, x => (string)x["EMAIL_ADDRESS_"] == "hana.subscriber@example.com" && (string)x["TITLE"] == "MS" && (string)x["PREFERED_AIRPORT"] == "Addis Ababa");
+                    Assert.Contains("(Home)", Do(host, "alert OK"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_settings_change_the_default_airport_home_fares_start_from()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var settings = Settings.Current;
+                var kept = (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.IsDefaultAirportUpdated, settings.TopDestinationAirportCode);
+                try
+                {
+                    Menu(host, null, null, "Settings");
+                    Assert.Contains("Nairobi (NBO)", Do(host, "tap Default_Airport", "pick NBO"));
+                    Do(host, "tap Done");
+                    // Home's fares (or top destinations) are now from the airport chosen.
+                    Assert.Matches(@"from Nairobi +#BestFareTitle", Until(host, "from Nairobi"));
+                }
+                finally
+                {
+                    (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.IsDefaultAirportUpdated, settings.TopDestinationAirportCode) = kept;
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_settings_switch_the_language_and_rebuild_the_main_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var settings = Settings.Current;
+                // The switch also asks for the nearest airport and stores it as the default: both put back after.
+                var kept = (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode);
+                try
+                {
+                    Menu(host, null, null, "Settings");
+                    var shell = Xamarin.Forms.Application.Current.MainPage;
+                    var french = Do(host, "tap Language", "pick French", "alert Yes");
+                    Assert.Matches(@"Language\s+French", french);
+                    Assert.Equal("FR", settings.LanguageCode);
+                    // A new Shell, with Settings shown again on it.
+                    Assert.NotSame(shell, Xamarin.Forms.Application.Current.MainPage);
+                    Assert.Contains("(SettingsPage)", french);
+
+                    Assert.Matches(@"Language\s+English", Do(host, "tap Language", "pick English", "alert Yes"));
+                }
+                finally
+                {
+                    (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode) = kept;
+                    if (settings.LanguageCode != "EN")
+                        (settings.Language, settings.LanguageDisplay, settings.LanguageCode) = ("ENGLISH", Resources.English, "EN");
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_notification_tapped_in_the_inbox_shows_its_message_from_the_service()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    host.Push("Flight information updated", "ET500", new Dictionary<string, string> { ["Id"] = "77" });
+                    host.OpenPush();
+                    var detail = Do(host, "pick PushNotificationsList ET500");
+                    // The inbox asks NotificationMessage/GetMessage for the message of that Id.
+                    Assert.Contains("<alert> ET500 / Message 77: your flight information has been updated.", detail);
+                    Do(host, "alert OK");
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_search_to_a_restricted_destination_shows_its_travel_restrictions_before_the_flights()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Heathrow", "tap lblDepartureDate");
+                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Single();
+                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = DateTime.Today.AddDays(3), DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+
+                    // Country/TravelRestrictions holds a booking rule for ADD-LHR and a country note for GB.
+                    var restrictions = Do(host, "tap Find flights");
+                    Assert.Contains("(TravelRestrictionPage)", restrictions);
+                    Assert.Contains("A visa is required for Ethiopian nationals.", restrictions);
+                    Assert.Contains("<toast> " + Resources.PleaseConfirmTravelRestriction, Do(host, "tap continueButton"));
+                    Assert.Contains("(TravelRestrictionPage)", host.Screen.Render());
+
+                    Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    for (int i = 0; i < 100 && (Xamarin.Forms.Application.Current.MainPage as Xamarin.Forms.Shell)?.CurrentPage?.GetType().Name != "FlightAvailabilityPage"; i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal("FlightAvailabilityPage", (Xamarin.Forms.Application.Current.MainPage as Xamarin.Forms.Shell)?.CurrentPage?.GetType().Name);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                    // The Book tab keeps its airports; the next test on it starts with none chosen, as after the start.
+                    host.Loop.InvokeAsync(() =>
+                    {
+                        foreach (var page in ((Xamarin.Forms.IShellController)Xamarin.Forms.Application.Current.MainPage).GetItems().SelectMany(i => i.Items).SelectMany(x => x.Items).Select(c => ((Xamarin.Forms.IShellContentController)c).Page).OfType<FlightBookingPage>())
+                            (page.ViewModel.DepartureAirport, page.ViewModel.ArrivalAirport) = (null, null);
+                    }).Wait();
                 }
             }
         }

@@ -1,102 +1,258 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Threading.Tasks;
+using System.Linq;
 using DallaVex.Shared;
-using DallaVex.Shared.Abstractions.SelroRia;
-using DallaVex.Shared.Services.SelroRia;
-using Fusillade;
+using Xamarin.Forms;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Loyalty: enrol then log in through the app's SelroRia services against the backend
-    /// stand-in in-process; the wrong-password answer; the enrolment password rule.
+    /// Loyalty from the started app: log in (a wrong password first) and out, the member landing
+    /// page's card, recent activity, retro claim, change password and communication preference,
+    /// enrolment, forgotten membership number and PIN, the miles calculator and the lounge finder;
+    /// then the enrolment password rule.
     /// </summary>
     public class LoyaltyTests
     {
-        [Fact]
-        public async Task Enrolled_member_logs_in_with_the_password_chosen_at_enrolment()
+        const string Member = "ET100000001", Pin = "Pass1234";
+
+        /// <summary>Taps a flyout entry, opening the flyout and the entry's section first when they are closed.</summary>
+        static string Menu(AndroidHost.Host host, string item, string section = null)
         {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            if (!host.Screen.Render().Contains("-- flyout"))
+                Do(host, "tap Menu");
+            if (section != null && !host.Screen.Shows(item))
+                Do(host, "tap " + section);
+            return Do(host, "tap " + item);
+        }
+
+        static string LogIn(AndroidHost.Host host, string member = Member, string password = Pin)
+        {
+            Menu(host, "selroRiaLabel");
+            return Do(host, "type entyUserName " + member, "type entyPassword " + password, "tap btnLogin");
+        }
+
+        /// <summary>Signs out as the landing page's Log out does, back on Home.</summary>
+        static void SignOut(AndroidHost.Host host)
+        {
+            host.Loop.InvokeAsync(() => { new Account().ClearUserInformation(); PageService.GetPageServiceInstance.OnLogInAndLogout(false); return true; }).Wait();
+            ManageTripTests.BackHome(host);
+        }
+
+        [Fact]
+        public void From_the_start_empty_fields_and_a_wrong_password_show_the_messages_then_the_member_logs_in_and_out()
+        {
+            using (var app = new StartedApp())
             {
-                ISelroRiaService selroRiaService = new SelroRiaService(new ApiSelroRiaLoginService(url));
-                var enrolled = await selroRiaService.EnrollmentAsync(Priority.UserInitiated, new SelroriaEnrollmentRequest
+                var host = app.Host;
+                try
                 {
-                    title = "Ms", selroria_name = "Sara", selroria_surname = "Tesfaye", gender = "F", BirthDate = new DateTime(1990, 5, 1),
-                    email = "sara.tesfaye@example.com", phone_number = "911000000", Country = "ET", City = "Addis Ababa", Password = "Secret123"
-                }, "Bearer OAUTH-TOKEN");
-                Assert.False(string.IsNullOrEmpty(enrolled.FlyerID));
+                    Menu(host, "selroRiaLabel");
+                    Assert.Contains(Resources.MembershipIdIsRequired, Do(host, "tap btnLogin"));
+                    var screen = Do(host, "type entyUserName " + Member, "type entyPassword not-the-pin", "tap btnLogin");
+                    Assert.Contains("(LoginPage)", screen);
+                    Assert.Contains("<toast> Invalid membership number or password.", screen);
 
-                ISelroRiaLoginService loginService = new SelroRiaLoginService(new ApiSelroRiaLoginService(url));
-                var login = await loginService.LoginIfNotYetAsync(new UserLogInBOReq { MemberID = enrolled.FlyerID, Password = "Secret123" }, Priority.UserInitiated);
-                Assert.Equal(enrolled.FlyerID, login.FlyerID);
-                Assert.Equal("Sara", login.Name);
+                    screen = Do(host, "type entyPassword " + Pin, "tap btnLogin");
+                    Assert.Contains("(LoginLandingPage)", screen);
+                    Assert.Contains("Membership number: " + Member, screen);
+                    Assert.Contains("Award miles: 12000", screen);
+                    Assert.Contains("- 12000 miles expiring", screen);
 
-                var profile = await selroRiaService.MemberFetchAsync(new MemberFetchRequest { FlyerID = enrolled.FlyerID }, Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-                Assert.Equal("Tesfaye", profile.surname);
-            }
-        }
-
-        [Fact]
-        public async Task Wrong_password_gives_no_member_and_the_message_the_login_page_shows()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                ISelroRiaLoginService loginService = new SelroRiaLoginService(new ApiSelroRiaLoginService(url));
-                var login = await loginService.LoginIfNotYetAsync(new UserLogInBOReq { MemberID = "ET100000001", Password = "wrong-one" }, Priority.UserInitiated);
-                // LoginViewModel treats an empty FlyerID/Name as failure and toasts Message.
-                Assert.True(string.IsNullOrEmpty(login.FlyerID));
-                Assert.False(string.IsNullOrEmpty(login.Message));
-            }
-        }
-
-        [Fact]
-        public async Task Miles_calculator_shows_the_miles_the_route_earns_per_cabin()
-        {
-            var url = TestBackend.FreeUrl();
-            Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                // The view model reads the app's colours from Application.Current.
-                Xamarin.Forms.Forms.Init(null, null);
-                if (Xamarin.Forms.Application.Current == null)
-                    Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
-                if (!Xamarin.Forms.Application.Current.Resources.ContainsKey("disabledTextColor"))
-                    Xamarin.Forms.Application.Current.Resources["disabledTextColor"] = Xamarin.Forms.Color.FromHex("#9E9E9E");
-                var vm = new DallaVex.ViewModels.EarnMilesCalculatorViewModel
+                    Assert.Contains(Resources.AreYouSureYouWantToLogout, Do(host, "tap LogOut"));
+                    Assert.Contains("(Home)", Do(host, "alert Yes"));
+                    Assert.True(string.IsNullOrEmpty(Settings.Current.FlyerID));
+                    Assert.Contains("(LoginPage)", Menu(host, "selroRiaLabel"));
+                }
+                finally
                 {
-                    DepartureAirport = "ADD", ArrivalAirport = "NBO",
-                    DepartureAirportObj = new Airport { AirportCode = "ADD" }, ArrivalAirportObj = new Airport { AirportCode = "NBO" },
-                    TireLevels = new DallaVex.ViewModels.TireLevelClass { TierLevelsEN = "Gold" }
-                };
-                vm.CalculateMilesButtonCommand.Execute(null);
-                for (int i = 0; i < 100 && vm.EarnmilesList == null; i++)
-                    await Task.Delay(100);
-
-                Assert.NotNull(vm.EarnmilesList);
-                var economy = Assert.Single(vm.EarnmilesList, m => m.Group == "Economy");
-                var business = Assert.Single(vm.EarnmilesList, m => m.Group == "Business");
-                Assert.True(economy.Miles > 0);
-                Assert.True(business.Miles > economy.Miles);
+                    SignOut(host);
+                }
             }
         }
 
         [Fact]
-        public async Task Lounge_finder_answers_the_lounges_of_the_departure_airport()
+        public void From_the_start_the_landing_page_shows_the_card_and_recent_activity_and_takes_a_retro_claim()
         {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            using (var app = new StartedApp())
             {
-                // As StarAllianceLoungeViewModel's search joins them.
-                var service = new DallaVex.Services.Lounge_Finder.StarAlianceLoungeFinderService(new DallaVex.Services.Lounge_Finder.ApiStarAlianceLoungeFinderService(url));
-                var found = await service.StarAlianceLoungeFinderAsync(Priority.UserInitiated, new DallaVex.Models.Lounge_Finder.LoungeSearchReqModel { CALLINGAIRLINE = "ET", DEPARTUREAIRPORTCODE = "ADD" }, "Bearer OAUTH-TOKEN");
-                Assert.Equal("Ok", found.StatusAPI, ignoreCase: true);
-                Assert.Equal("ADD", found.AirportCode);
-                Assert.NotEmpty(found.LoungeDetails);
+                var host = app.Host;
+                var flown = Backend.Store.Bookings["BEKELE"];
+                try
+                {
+                    flown.Passengers[0].FrequentFlyer = Member;
+                    LogIn(host);
+
+                    Assert.Contains("(ViewDigitalMembershipCardPage)", Do(host, "tap AndroidViewDigitalMembershipCard"));
+                    var card = host.Loop.InvokeAsync(() => (Shell.Current.CurrentPage.FindByName<Image>("ImageLoding").Source as UriImageSource)?.Uri.ToString()).Result;
+                    Assert.EndsWith("/images/card-" + Member + ".png", card);
+                    Do(host, "back");
+
+                    var screen = Do(host, "tap AndroidBtnRecentActivity");
+                    Assert.Contains("(RecentActivityPage)", screen);
+                    Assert.Contains(flown.Segments[0].Origin + "-" + flown.Segments[0].Destination, screen);
+                    Do(host, "back");
+
+                    Assert.Contains(Resources.TicketNumberIsRequired, Do(host, "tap AndroidBtnRetroClaim", "tap Submit claim"));
+                    Assert.Contains("Your claim has been registered.", Do(host, "type TicketNo 0712345678901", "tap Submit claim"));
+                }
+                finally
+                {
+                    flown.Passengers[0].FrequentFlyer = null;
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_member_changes_the_password_and_the_communication_preference()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    LogIn(host);
+                    Do(host, "tap btnChangePassword");
+                    var screen = Do(host, "type \"Old password\" wrong-one", "type \"New password\" Newpass99", "type \"Confirm password\" Newpass99", "tap \"Change password\"");
+                    Assert.Contains("<toast> Please provide your correct old password", screen);
+
+                    screen = Do(host, "type \"Old password\" " + Pin, "tap \"Change password\"");
+                    Assert.Contains("Password changed.", screen);
+                    Assert.Contains("(LoginLandingPage)", Do(host, "alert OK"));
+                    Assert.Equal("Newpass99", Backend.Store.Members[Member].Password);
+
+                    screen = Do(host, "tap AndroidBtnCommunicationPreference", "tap IsConsent_SMS", "tap Subscribe");
+                    Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, screen);
+                    Assert.True(Settings.Current.Consent_SMS);
+                }
+                finally
+                {
+                    Backend.Store.Members[Member].Password = Pin;
+                    Settings.Current.Consent_SMS = false;
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_enrolment_checks_the_form_and_the_new_member_logs_in()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, "selroRiaLabel");
+                    Do(host, "tap btnJoin");
+                    Assert.Contains(Resources.DayIsRequired, Do(host, "tap Submit"));
+
+                    Do(host, "pick TitlePicker Ms", "type FirstName Sara", "type LastName Tesfaye", "tap Female", "type Day 01", "pick MonthPicker May", "type Year 1990",
+                        "pick NationalityPicker Ethiopian", "type ContactEmail sara.tesfaye@example.com", "type ConfirmContactEmail sara.tesfaye@example.com",
+                        "pick CountryCodePicker Ethiopia", "type EnrollmentPhoneNumber 911000000", "type StreetAddress Bole road", "type PoBox 1000",
+                        "pick CountryPicker Ethiopia", "pick CityPicker Addis Ababa", "type EnrollmentPassword abcd1234", "type ConfirmPassword abcd1234");
+                    Assert.Contains(Resources.PleaseAgreeTheTermsAndConditions, Do(host, "tap Submit"));
+
+                    var screen = Do(host, "tap TermsCheckBox", "tap Submit");
+                    var enrolled = Assert.Single(Backend.Store.Members.Values, m => m.Email == "sara.tesfaye@example.com");
+                    Assert.Contains(enrolled.Number, screen);
+                    Assert.Equal(("Tesfaye", "Addis Ababa", "abcd1234"), (enrolled.LastName, enrolled.City, enrolled.Password));
+                    Do(host, "alert OK");
+                    ManageTripTests.BackHome(host);
+
+                    screen = LogIn(host, enrolled.Number, "abcd1234");
+                    Assert.Contains("(LoginLandingPage)", screen);
+                    Assert.Contains("Membership number: " + enrolled.Number, screen);
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_forgotten_PIN_and_membership_number_are_sent_to_the_member()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, "selroRiaLabel");
+                    Do(host, "tap btnResetPassword");
+                    Assert.Contains(Resources.MembershipIdIsRequired, Do(host, "tap Submit"));
+                    Assert.Contains("This e-mail is not the membership's.", Do(host, "type SelroriaNumber " + Member, "type EmailOnPassword someone@example.com", "tap Submit"));
+                    Assert.Contains("A new password has been sent to abebe.kebede@example.com", Do(host, "type EmailOnPassword abebe.kebede@example.com", "tap Submit"));
+
+                    var screen = Do(host, "tap Membership number", "type FirstName Abebe", "type SurName Kebede", "type Day 01", "pick Month January", "type Year 1980",
+                        "type EmailOnMembership abebe.kebede@example.com", "tap Submit");
+                    Assert.Contains("Your membership ID is " + Member, screen);
+                    // The number found goes back into the login page's membership number field.
+                    Assert.Contains("entry #entyUserName [Membership number]: " + Member, Do(host, "alert OK"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_miles_calculator_shows_the_miles_a_route_earns_and_costs()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, "Miles calculator", "Services");
+                    Assert.Contains(Resources.DepartureAirportIsRequired, Do(host, "tap calculateButton"));
+
+                    Do(host, "tap From", "tap Bole International", "tap To", "tap Jomo Kenyatta International", "tap tierLevelLabel", "alert Gold");
+                    var screen = Do(host, "tap calculateButton");
+                    Assert.Contains("(EarnMilesViewPage)", screen);
+                    var miles = System.Text.RegularExpressions.Regex.Matches(screen, @"Award miles ([\d,]+) Miles").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToList();
+                    Assert.Equal(2, miles.Count);
+                    Assert.True(miles[0] > 0 && miles[1] > miles[0]);
+
+                    // Spend: the same route and tier, the miles each cabin costs.
+                    screen = Do(host, "back", "tap spendMilesButton", "tap calculateButton");
+                    Assert.Contains("(EarnMilesViewPage)", screen);
+                    var cost = System.Text.RegularExpressions.Regex.Matches(screen, @"- (Economy|Business) \| (\d+)").ToDictionary(m => m.Groups[1].Value, m => int.Parse(m.Groups[2].Value));
+                    Assert.True(cost["Economy"] > 0 && cost["Business"] > cost["Economy"]);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_lounge_finder_lists_the_airports_lounges_and_opens_one()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, "Star Allince Lounge", "Services");
+                    Assert.Contains(Resources.DepartureAirportIsRequired, Do(host, "tap SearchStarAllianceLoungeButton_StarAlliancePage"));
+
+                    var screen = Do(host, "tap From", "tap Bole International", "tap SearchStarAllianceLoungeButton_StarAlliancePage");
+                    Assert.Contains("(StarAlianceLoungeViewPage)", screen);
+                    Assert.Contains("- Cloud Nine Lounge | ET", screen);
+                    screen = Do(host, "tap Cloud Nine Lounge");
+                    Assert.Contains("(StarAlianceLoungeViewDetail)", screen);
+                    Assert.Contains("Cloud Nine Lounge", screen);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
             }
         }
 
@@ -119,114 +275,29 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Login_page_signs_the_member_in_and_opens_the_landing_page()
+        public void From_the_start_an_award_request_reaches_the_office_once_every_condition_is_accepted()
         {
-            Xamarin.Forms.Forms.Init(null, null);
-            // LoginViewModel builds its sign-in client on Keys.selroRiaApiPathProd (DALLAVEX_SERVICES, read once).
-            var url = Keys.selroRiaApiPathProd;
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new InfoTests.Screen())
+            using (var app = new StartedApp())
             {
-                Keys.MicroServiceUrl = url;
-                Settings.Current.FlyerID = null;
-                var vm = new DallaVex.Booking.LoginViewModel { UserName = "ET100000001", Password = "Pass1234" };
-                vm.LoginCommand.Execute(null);
-                for (int i = 0; i < 100 && screen.Pushed.Count == 0; i++)
-                    await Task.Delay(100);
-
-                Assert.IsType<DallaVex.Booking.LoginLandingPage>(Assert.Single(screen.Pushed));
-                Assert.Equal("ET100000001", Settings.Current.FlyerID);
-                Assert.Equal("Abebe", Settings.Current.FirstName);
-                Assert.Equal(12000, Settings.Current.AwardMiles);
-            }
-        }
-
-        [Fact]
-        public async Task Login_page_with_a_wrong_password_shows_the_services_message_and_stays()
-        {
-            Xamarin.Forms.Forms.Init(null, null);
-            var url = Keys.selroRiaApiPathProd;
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new InfoTests.Screen())
-            {
-                Keys.MicroServiceUrl = url;
-                Settings.Current.FlyerID = null;
-                var vm = new DallaVex.Booking.LoginViewModel { UserName = "ET100000001", Password = "not-the-pin" };
-                vm.LoginCommand.Execute(null);
-                for (int i = 0; i < 100 && screen.Toasts.Count == 0; i++)
-                    await Task.Delay(100);
-
-                Assert.Contains("Invalid membership number or password.", screen.Toasts);
-                Assert.Empty(screen.Pushed);
-                Assert.True(string.IsNullOrEmpty(Settings.Current.FlyerID));
-            }
-        }
-
-        [Fact]
-        public async Task Award_request_for_self_reaches_the_office_once_every_condition_is_accepted()
-        {
-            Xamarin.Forms.Forms.Init(null, null);
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new InfoTests.Screen())
-            {
-                Keys.MicroServiceUrl = url;
-                Settings.Current.FlyerID = "ET100000001";
-                var vm = new DallaVex.Booking.RequestAwardForSelfViewModel
+                var host = app.Host;
+                try
                 {
-                    DepartureAirport = new Airport { AirportCode = "ADD" }, ArrivalAirport = new Airport { AirportCode = "NBO" },
-                    DepartureAirportCode = "ADD", ArrivalAirportCode = "NBO", FlightNumber = "ET306", RequestOffice = "Addis Ababa office",
-                    DepartureDateLong = DateTime.Today.AddDays(20).ToString("ddd, dd MMM yyyy"),
-                };
-                var sent = Backend.LoyaltyArea.AwardRequests.Count;
+                    LogIn(host);
+                    Do(host, "tap btnAward", "tap Where from", "tap Bole International", "tap Where to", "tap Jomo Kenyatta International",
+                        "tap Depart date", "alert " + DateTime.Today.AddDays(20).ToString("yyyy-MM-dd"), "type \"Flight number\" ET306", "tap xAirportOffice", "tap Addis Ababa office");
+                    var sent = Backend.LoyaltyArea.AwardRequests.Count;
+                    Assert.Contains("<toast> " + Resources.PleaseAgreeTheTermsAndConditions, Do(host, "tap Submit"));
+                    Assert.Equal(sent, Backend.LoyaltyArea.AwardRequests.Count);
 
-                // The four conditions start unaccepted: nothing is sent.
-                vm.OnSubmitCommandClicked.Execute(null);
-                for (int i = 0; i < 50 && !screen.Toasts.Contains(Resources.PleaseAgreeTheTermsAndConditions); i++)
-                    await Task.Delay(100);
-                Assert.Contains(Resources.PleaseAgreeTheTermsAndConditions, screen.Toasts);
-                Assert.Equal(sent, Backend.LoyaltyArea.AwardRequests.Count);
-
-                vm.OnActiveAndInActiveTermsAndConditionsCommand.Execute(null);
-                vm.OnActiveAndInActiveTermsAndConditionsCommandOne.Execute(null);
-                vm.OnActiveAndInActiveTermsAndConditionsCommandTwo.Execute(null);
-                vm.OnActiveAndInActiveTermsAndConditionsCommandThree.Execute(null);
-                vm.OnSubmitCommandClicked.Execute(null);
-                for (int i = 0; i < 100 && screen.Alerts.Count == 0; i++)
-                    await Task.Delay(100);
-
-                Assert.Contains(screen.Alerts, a => a.Contains("ADD-NBO") && a.Contains("Addis Ababa office"));
-                Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == "ET100000001" && (string)r["FlightDetial"][0]["FlightNo"] == "ET306");
-            }
-        }
-
-        [Fact]
-        public async Task Forgotten_membership_number_is_found_and_sent_back_to_the_login_page()
-        {
-            Xamarin.Forms.Forms.Init(null, null);
-            var url = Keys.selroRiaApiPathProd;
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            using (var screen = new InfoTests.Screen())
-            {
-                // LoginPage takes the number sent back under "MemberId" into its user name field.
-                string sentBack = null;
-                var loginPage = new object();
-                Xamarin.Forms.MessagingCenter.Subscribe<DallaVex.Booking.MembershipResetViewModel, string>(loginPage, "MemberId", (sender, id) => sentBack = id);
-                var reset = new DallaVex.Booking.MembershipResetViewModel { FirstName = "Abebe", SurName = "Kebede", Day = "01", Month = "January", Year = "1980", EmailOnMembership = "abebe.kebede@example.com" };
-                reset.SubmitButtonMembership.Execute(null);
-                for (int i = 0; i < 100 && screen.Pops == 0; i++)
-                    await Task.Delay(100);
-
-                Assert.Contains(screen.Alerts, a => a.Contains("ET100000001"));
-                Assert.Equal("ET100000001", sentBack);
-                Xamarin.Forms.MessagingCenter.Unsubscribe<DallaVex.Booking.MembershipResetViewModel, string>(loginPage, "MemberId");
-
-                // Someone else's e-mail with this surname finds nobody: the service's message shows.
-                var wrong = new DallaVex.Booking.MembershipResetViewModel { FirstName = "Abebe", SurName = "Tesfaye", Day = "01", Month = "January", Year = "1980", EmailOnMembership = "abebe.kebede@example.com" };
-                wrong.SubmitButtonMembership.Execute(null);
-                for (int i = 0; i < 100 && screen.Toasts.Count == 0; i++)
-                    await Task.Delay(100);
-                Assert.Contains("No member with this e-mail.", screen.Toasts);
+                    var screen = Do(host, "tap I agree to the terms and conditions", "tap I agree to condition one", "tap I agree to condition two", "tap I agree to condition three", "tap Submit");
+                    Assert.Contains("Your award request for ADD-NBO has been sent to Addis Ababa office.", screen);
+                    Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == Member && (string)r["FlightDetial"][0]["FlightNo"] == "ET306");
+                    Do(host, "alert OK");
+                }
+                finally
+                {
+                    SignOut(host);
+                }
             }
         }
     }

@@ -69,8 +69,111 @@ namespace DallaVex.Tests
                 Assert.Contains("btnCancelFlight", summary);
                 Assert.Contains("Bekele/Sara", screen.Do("tap Ticket numbers"));
                 screen.Do("back");
+                // The booking's total, shared out between its passengers, under Price details.
+                Assert.Contains(string.Format("{0:n0} USD", Backend.Store.Bookings["BEKELE"].Total), screen.Do("tap Price details"));
+                screen.Do("back");
                 Assert.Contains("(PassengerListForChangeSeatMap)", screen.Do("tap Change seat"));
                 BackHome(host);
+            }
+        }
+
+        /// <summary>Performs the actions on the started app; each must be possible. Returns the last screen.</summary>
+        internal static string Do(AndroidHost.Host host, params string[] actions)
+        {
+            string screen = null;
+            foreach (var action in actions)
+            {
+                screen = host.Screen.Do(action);
+                Assert.False(screen.StartsWith("! "), action + "\n" + screen);
+            }
+            return screen;
+        }
+
+        /// <summary>Adds the booking in My Trips and opens its trip summary.</summary>
+        internal static string OpenTrip(AndroidHost.Host host, string pnr, string lastName) =>
+            Do(host, "tap My Trips", "tap Add trip", "type \"Booking reference\" " + pnr, "type \"Last name\" " + lastName, "tap Continue", "pick MyReservationListView " + pnr);
+
+        [Fact]
+        public void From_the_start_a_booking_reference_not_six_letters_or_not_held_shows_the_apps_message()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    var screen = Do(host, "tap My Trips", "tap Add trip", "type \"Booking reference\" BEKE", "type \"Last name\" Bekele", "tap Continue");
+                    Assert.Contains(DallaVex.Shared.Resources.ValidBookingReferenceLengthIsSix, screen);
+
+                    screen = Do(host, "type \"Booking reference\" ZZZZZZ", "tap Continue");
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.ErrorWhileGettingTripDetails, screen);
+                    Assert.Contains("(AddReservationPage)", screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Cancel_flight_quotes_the_refund_cancels_the_booking_and_keeps_the_refund_contact()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Kebede");
+                try
+                {
+                    OpenTrip(host, booking.Pnr, "Kebede");
+                    // The fare paid less the cancellation fee: 300 + 45 - 150.
+                    Assert.Contains("195.00 USD", Do(host, "tap btnCancelFlight"));
+                    Assert.Contains("195.00 USD", Do(host, "tap Next"));
+
+                    // Continue confirms the cancellation; the refund's contact form follows.
+                    var screen = Do(host, "tap Continue");
+                    Assert.Contains("(PaxContact)", screen);
+                    Assert.True(booking.Cancelled);
+                    screen = Do(host, "tap entTitle", "tap Ms", "tap etyCountryCode", "tap Ethiopia", "type \"Phone number\" 911223344", "tap Submit");
+                    Assert.Contains(DallaVex.Shared.Resources.EmailAddressIsRequired, screen);
+                    Assert.Contains("Contact saved.", Do(host, "type Email hana@example.com", "tap Submit"));
+                    Assert.Equal("911223344", (string)Backend.ManageTripArea.RefundContacts[booking.Pnr]["PhoneNumber"]);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Change_booking_moves_the_booking_to_the_flight_chosen()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Haile");
+                var newDay = DateTime.Today.AddDays(25);
+                try
+                {
+                    OpenTrip(host, booking.Pnr, "Haile");
+                    Assert.Contains("(FlightBookingPage)", Do(host, "tap btnChangeBooking", "tap lblDepartureDate"));
+                    // The calendar is the CalleTo activity; the user picks the new day in it.
+                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
+                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = newDay, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    var screen = Do(host, "tap Find flights");
+                    if (screen.Contains("(TravelRestrictionPage)"))
+                        screen = Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    Assert.Contains("(ExchangeFlightAvailabilityPage)", screen);
+
+                    screen = Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
+                    Assert.Contains("<alert> " + booking.Pnr + " / Booking " + booking.Pnr + " now flies ADD-NBO on " + newDay.ToString("ddd dd MMM yyyy"), screen);
+                    Assert.Equal(newDay, booking.Segments.Single().Departure.Date);
+                    Do(host, "alert OK");
+                }
+                finally
+                {
+                    BackHome(host);
+                }
             }
         }
 
@@ -79,6 +182,9 @@ namespace DallaVex.Tests
         {
             host.Loop.InvokeAsync(async () =>
             {
+                // An alert a test before left open is answered with its last button.
+                foreach (var dialog in Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.Dialogs.ToList())
+                    Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.AnswerDialog(dialog, dialog.Buttons.LastOrDefault());
                 var shell = (Xamarin.Forms.Shell)Xamarin.Forms.Application.Current.MainPage;
                 for (int i = shell.Navigation.ModalStack.Count; i > 0; i--)
                     await shell.Navigation.PopModalAsync(false);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Booking.Models.Payment;
@@ -12,10 +13,11 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Payments, through the app's own payment services and view models against the backend
-    /// stand-in in-process: a booking held (hold and pay later), a held booking paid later by card
-    /// and ticketed once the payment is accepted, and the declined answer (the default) showing the
-    /// app's message.
+    /// Payments against the backend stand-in in-process: on the started app, a held booking's
+    /// payment link opens its payment page, a card is declined (the default) with the app's
+    /// message, a 3-D Secure card opens the bank's page, and an accepted payment tickets the
+    /// booking and shows the confirmation; through the app's services, a booking held (hold and
+    /// pay later) and a FlyGate order forwarded unpaid.
     /// </summary>
     public class PaymentsTests
     {
@@ -37,16 +39,121 @@ namespace DallaVex.Tests
             return booking;
         }
 
-        static PurchaseRequest CardPurchase(CookieSabreDataRequest cookies, double amount) => new PurchaseRequest
+        /// <summary>
+        /// On the started app: the payment link of a held booking (as the airline's email sends it)
+        /// opens the app, the Home page takes it to the payment page of the booking, Visa is chosen
+        /// and the card form filled in; returns the screen after Pay.
+        /// </summary>
+        static string PayHeldBookingByCard(AndroidHost.Host host, Backend.Booking booking, string cardNumber)
         {
-            paymentRequired = true,
-            cookieSabreDataRequest = cookies,
-            payment = new List<PaymentRequest>
+            host.OpenLink($"https://dallavex.example/pay?pnr={booking.Pnr}&lastName={booking.Passengers[0].LastName}");
+            host.Screen.Do("tap My Trips");
+            var options = host.Screen.Do("tap Home");
+            for (int i = 0; i < 100 && !options.Contains("Master card"); i++)
             {
-                new PaymentRequest { type = "CREDIT_CARD", id = "1", amount = new AmountRequest { amount = amount, currency = "USD" },
-                    number = "4111111111111111", cvc = "123", holderName = "Dawit Bekele", expirationDate = "2030-01", cardCode = "VI" }
+                Thread.Sleep(100);
+                options = host.Screen.Render();
             }
-        };
+            Assert.Contains("(PaymentPage)", options);
+            Assert.Contains("Visa", options);
+            host.Screen.Do("tap Visa");
+            Assert.Contains("(PaymentDetailPage)", host.Screen.Do("tap Continue"));
+            foreach (var action in new[] { "type \"First name\" Dawit", "type \"Last name\" Bekele", "type \"Card number\" " + cardNumber, "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia" })
+                Assert.DoesNotContain("! ", host.Screen.Do(action));
+            return host.Screen.Do("tap Pay");
+        }
+
+        static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
+
+        [Fact]
+        public void From_the_start_a_held_booking_paid_by_card_is_declined_and_a_3D_Secure_card_opens_the_banks_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    var booking = Held("Bekele");
+                    var screen = PayHeldBookingByCard(host, booking, "4111111111111111");
+                    Assert.Contains("<toast> The payment was declined.", screen);
+                    Assert.Equal("PaymentDetailPage", CurrentPage());
+                    Assert.False(booking.Ticketed);
+
+                    // The same form with a card whose bank asks for 3-D Secure opens the bank's page.
+                    Backend.PaymentsStore.SecureCards["4000000000003220"] = true;
+                    host.Screen.Do("type \"Card number\" 4000000000003220");
+                    host.Screen.Do("tap Pay");
+                    for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
+                        Thread.Sleep(100);
+                    Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
+                    var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
+                    Assert.StartsWith("https://acs.bank.example/3ds/challenge?amount=472", ((UrlWebViewSource)web.Source).Url);
+                    Assert.False(booking.Ticketed);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.SecureCards.Clear();
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_accepted_card_payment_tickets_the_held_booking_and_shows_the_confirmation()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                Backend.PaymentsStore.AcceptPayments = true;
+                try
+                {
+                    var booking = Held("Bekele");
+                    var screen = PayHeldBookingByCard(host, booking, "4111111111111111");
+                    for (int i = 0; i < 50 && !screen.Contains("(TicketConfirmationPage)"); i++)
+                    {
+                        Thread.Sleep(100);
+                        screen = host.Screen.Render();
+                    }
+                    Assert.Contains("(TicketConfirmationPage)", screen);
+                    Assert.Contains("Booking reference: " + booking.Pnr, screen);
+                    Assert.True(booking.Ticketed);
+                    Assert.StartsWith("071", booking.Passengers[0].TicketNumber);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_menu_logs_in_to_the_travel_bank_and_shows_its_balance()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                Backend.PaymentsStore.TravelBankAccounts["dawit.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Dawit", LastName = "Bekele", Balance = 350 };
+                try
+                {
+                    host.Screen.Do("tap Menu");
+                    Assert.Contains("(TravelBankPage)", host.Screen.Do("tap Travel bank"));
+                    foreach (var action in new[] { "type \"User name\" dawit.bekele", "type Password wrong" })
+                        host.Screen.Do(action);
+                    Assert.Contains("<toast> The travel bank user name or password is wrong.", host.Screen.Do("tap Login"));
+                    host.Screen.Do("type Password Secret#1");
+                    var screen = host.Screen.Do("tap Login");
+                    Assert.Contains("350 USD", screen);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.TravelBankAccounts.Clear();
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
 
         [Fact]
         public async Task Booking_is_held_and_keeps_its_time_to_ticket()
@@ -74,42 +181,13 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Held_booking_paid_later_is_ticketed_when_the_payment_is_accepted()
-        {
-            using (TestBackend.Start())
-            {
-                Backend.PaymentsStore.AcceptPayments = true;
-                try
-                {
-                    var booking = Held("Bekele");
-                    IBNPLPurchaseService payLater = new BNPLPurchaseService(new ApiBNPLPurchaseService(Keys.MicroServiceUrl));
-
-                    var found = await payLater.GetPNRForBNPLAsync(Priority.UserInitiated, new GetPNRBNPLRequest { PNR = booking.Pnr, LastName = "BEKELE" }, "Bearer OAUTH-TOKEN");
-                    Assert.Equal(booking.Pnr, found.pnr.reloc);
-                    var paid = await payLater.PurchaseBNPLAsync(Priority.UserInitiated, CardPurchase(found.CookieSabreDataRequest, booking.Total), "Bearer OAUTH-TOKEN");
-
-                    Assert.Equal("OK", paid.StatusAPI, ignoreCase: true);
-                    Assert.True(paid.pnr.IsTicketed);
-                    Assert.Equal(booking.Pnr, paid.pnr.reloc);
-                    Assert.StartsWith("071", booking.Passengers[0].TicketNumber);
-                }
-                finally
-                {
-                    Backend.PaymentsStore.AcceptPayments = false;
-                }
-            }
-        }
-
-        [Fact]
-        public async Task Unpaid_answer_shows_the_apps_message_and_issues_no_ticket()
+        public async Task FlyGate_order_forwarded_unpaid_shows_the_apps_declined_message_and_issues_no_ticket()
         {
             using (TestBackend.Start())
             {
                 var booking = Held("Tesfaye");
                 IBNPLPurchaseService payLater = new BNPLPurchaseService(new ApiBNPLPurchaseService(Keys.MicroServiceUrl));
                 var found = await payLater.GetPNRForBNPLAsync(Priority.UserInitiated, new GetPNRBNPLRequest { PNR = booking.Pnr, LastName = "Tesfaye" }, "Bearer OAUTH-TOKEN");
-                var declined = await payLater.PurchaseBNPLAsync(Priority.UserInitiated, CardPurchase(found.CookieSabreDataRequest, booking.Total), "Bearer OAUTH-TOKEN");
-                Assert.NotEqual("OK", declined.StatusAPI, StringComparer.OrdinalIgnoreCase);
 
                 // A FlyGate order is opened; the bank's page sends the app back and the web page's
                 // view model forwards the order and shows the answer.
@@ -117,6 +195,7 @@ namespace DallaVex.Tests
                 var order = await payments.FlyGatePurchaseBNPLAsync(Priority.UserInitiated, new FloCashPurchaseRequest { PNR = booking.Pnr, cookieSabreDataRequest = found.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
                 Assert.Equal(1, order.status);
                 var viewModel = new FlyGatePaymentWebViewViewModel { PNR = order.pnr, OrderId = order.customOrderCode };
+                DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
                 lock (Toasts.Shown) Toasts.Shown.Clear();
                 await viewModel.FlyGatePurchaseRedirect();
 

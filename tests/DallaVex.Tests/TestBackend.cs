@@ -28,7 +28,7 @@ namespace DallaVex.Tests
         {
             var url = FreeUrl();
             var backend = Backend.BackendHost.Start(url.TrimEnd('/'));
-            Keys.MicroServiceUrl = url;
+            Keys.MicroServiceUrl = Keys.selroRiaApiPathProd = url;
             return backend;
         }
 

@@ -54,7 +54,110 @@ namespace DallaVex.Tests
             foreach (var (key, hex) in new[] { ("WindowBackground", "#F5F5F5"), ("etColor", "#2E7D32"), ("lightGreen", "#66BB6A"), ("emphasizedTextColor", "#212121"), ("disabledTextColor", "#9E9E9E") })
                 Application.Current.Resources[key] = Color.FromHex(hex);
             lock (Toasts.Shown) Toasts.Shown.Clear();
+            // Tests on the started app put the phone's toast provider in the recorder's place.
+            DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
             return backend;
+        }
+
+        /// <summary>Opens an entry of the menu's Services section on the started app.</summary>
+        static string Services(AndroidHost.Host host, string item)
+        {
+            if (!ManageTripTests.Do(host, "tap Menu").Contains(item))
+                ManageTripTests.Do(host, "tap arrowservice");
+            return ManageTripTests.Do(host, "tap " + item);
+        }
+
+        [Fact]
+        public void From_the_start_Pre_order_meal_from_the_menu_orders_the_meal_chosen()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Business", "Alemu");
+                try
+                {
+                    Assert.Contains("(PreOrderMealPage)", Services(host, "Pre order meal"));
+                    Assert.Contains(DallaVex.Shared.Resources.BookingReferenceIsRequired, ManageTripTests.Do(host, "tap btnSearch"));
+                    var screen = ManageTripTests.Do(host, "type etrPNR " + booking.Pnr, "type etrLastName Alemu", "tap btnSearch", "pick list ADD - LHR");
+                    Assert.Contains("Grilled fish", screen);
+                    screen = ManageTripTests.Do(host, "tap Grilled fish", "tap Select", "tap Confirm");
+
+                    Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, screen);
+                    Assert.Equal(102, Backend.TripServicesArea.Meals[booking.Pnr].Single().Value);
+                    Assert.Equal("Grilled fish", booking.Lead.Meal);
+                    ManageTripTests.Do(host, "alert OK");
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Airport_services_from_the_menu_book_a_massage_time_slot()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Business", "Alemu");
+                try
+                {
+                    Assert.Contains("(AirportServicesPage)", Services(host, "Airport services"));
+                    var screen = ManageTripTests.Do(host, "type AddPnrEntry_MealOrder " + booking.Pnr, "type etrLastName Alemu", "tap Search", "pick AirportServicesPaxList HANA ALEMU", "pick collection Massage");
+                    Assert.Contains("(AvailableTimeSlotPage)", screen);
+                    var slot = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("- ")).Substring(2).Split('|')[0].Trim();
+                    screen = ManageTripTests.Do(host, "pick AirportServicesVailableTimeSlots " + slot, "tap btnConfirm", "tap btnConfirm");
+
+                    Assert.Contains(DallaVex.Shared.Resources.YourLoungeSelectionIsSuccessful, screen);
+                    ManageTripTests.Do(host, "alert OK");
+                    var kept = Backend.TripServicesArea.AirportSelections[booking.Pnr].Single();
+                    Assert.Equal("MASSAGE", (string)kept["Service_Type"]);
+                    Assert.Equal(slot, (string)kept["Hour_Range"]);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Upgrade_from_the_trip_summary_is_priced_in_miles_and_PlusGrade_from_the_menu_opens_the_offer()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Economy", "Alemu");
+                try
+                {
+                    // A member signs in from the menu (the login's services are built on Keys.selroRiaApiPathProd), then opens the trip.
+                    Keys.selroRiaApiPathProd = Keys.MicroServiceUrl;
+                    var balance = Backend.Store.Members["ET100000001"].Miles;
+                    ManageTripTests.Do(host, "tap Menu", "tap selroRiaLabel", "type entyUserName ET100000001", "type entyPassword Pass1234", "tap btnLogin");
+                    ManageTripTests.BackHome(host);
+                    var screen = ManageTripTests.OpenTrip(host, booking.Pnr, "Alemu");
+                    var miles = Backend.TripServicesArea.UpgradeMiles(booking.Segments[0]);
+                    Assert.Contains(string.Format("{0:n0} Miles", miles), ManageTripTests.Do(host, "tap Upgrade"));
+                    screen = ManageTripTests.Do(host, "pick FlightUpgradeList ET700");
+                    Assert.Contains("(FlatFreeUpgradePaymentPage)", screen);
+                    Assert.Contains(string.Format("{0:n0} Miles", balance - miles), screen);
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.YouDontHaveEnoughMilesForTheUpgrade, ManageTripTests.Do(host, "tap chkTermsAndConditions", "tap Pay"));
+                    Assert.Contains(1, Backend.TripServicesArea.PendingUpgrades[booking.Pnr]);
+                    ManageTripTests.BackHome(host);
+
+                    ManageTripTests.Do(host, "tap Menu");
+                    screen = ManageTripTests.Do(host, "tap PlusGrade", "type entyBookingReference " + booking.Pnr, "type entyLastName Alemu", "tap Submit");
+                    Assert.Contains("(PlusGradeWebViewPage)", screen);
+                    Assert.Contains("plusgrade?pnr=" + booking.Pnr, screen);
+                }
+                finally
+                {
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    host.Loop.InvokeAsync(() => { new Account().ClearUserInformation(); PageService.GetPageServiceInstance.OnLogInAndLogout(false); return true; }).Wait();
+                    ManageTripTests.BackHome(host);
+                }
+            }
         }
 
         [Fact]

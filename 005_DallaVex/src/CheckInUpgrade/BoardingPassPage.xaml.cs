@@ -52,6 +52,7 @@ namespace DallaVex.CheckInUpgrade
                         await ViewModel.GetCachedBoardingPassesAndPrepareForDispaly();
                     }
                     ViewModel.PrepareDataForDisplay(selectedPassengerId ?? ViewModel.AllBoardingPassDataList?.FirstOrDefault()?.PassengerId);
+                    await ViewModel.PerpareGPayButton();
                     var passengers = ViewModel.AllBoardingPassDataList?.GroupBy(p => p.PassengerId).Select(g => g.First()).ToList();
                     if (passengers != null)
                     {

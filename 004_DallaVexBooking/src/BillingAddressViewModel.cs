@@ -9,12 +9,12 @@ using Xamarin.Forms;
 namespace DallaVex.Booking
 {
     /// <summary>
-    /// The billing e-mail and country asked before paying by UnionPay; once both are valid the
+    /// The billing e-mail and country asked before paying by IATAPay or UnionPay; once both are valid the
     /// view model goes back to the payment page through OnBillingAddressSubmitted.
     /// </summary>
-    public class UnionPayBillingAddressViewModel : BaseViewModel
+    public class BillingAddressViewModel<TViewModel> : BaseViewModel where TViewModel : BillingAddressViewModel<TViewModel>
     {
-        public Action<UnionPayBillingAddressViewModel> OnBillingAddressSubmitted { get; set; }
+        public Action<TViewModel> OnBillingAddressSubmitted { get; set; }
 
         public string PaymentOption { get; set; }
 
@@ -41,7 +41,7 @@ namespace DallaVex.Booking
 
         public ICommand SubmitCommand { get; }
 
-        public UnionPayBillingAddressViewModel()
+        public BillingAddressViewModel()
         {
             SubmitCommand = new Command(Submit);
         }
@@ -72,7 +72,7 @@ namespace DallaVex.Booking
                     Errors[GetFirstInvalidPropertyName][0].ToToast(ToastNotificationType.Error);
                     return;
                 }
-                OnBillingAddressSubmitted?.Invoke(this);
+                OnBillingAddressSubmitted?.Invoke((TViewModel)this);
             }
             catch (Exception ex)
             {
@@ -80,4 +80,8 @@ namespace DallaVex.Booking
             }
         }
     }
+
+    public class IATAPayBillingAddressViewModel : BillingAddressViewModel<IATAPayBillingAddressViewModel> { }
+
+    public class UnionPayBillingAddressViewModel : BillingAddressViewModel<UnionPayBillingAddressViewModel> { }
 }
