@@ -22,6 +22,8 @@ namespace DallaVex
         {
             try
             {
+                // Clearing the selection below raises this event again with no item: nothing to open.
+                if (e.SelectedItem == null) return;
                 // The picked item is stored before the selection is cleared, so the same row can
                 // be picked again.
                 ViewModel.ItemSeatMapSegement = ((ListView)sender).SelectedItem as segementList;

@@ -20,6 +20,8 @@ namespace DallaVex
         {
             InitializeComponent();
             _instance = this;
+            // The resources follow the phone's language from the start (the code reads Resources.Culture).
+            Bootstrapper.Localize();
             DependencyService.RegisterSingleton<IPageService>(new PageServiceHandler());
             MainPage = new SelroriaHomePage();
         }

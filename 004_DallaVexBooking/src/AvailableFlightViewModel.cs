@@ -144,10 +144,13 @@ namespace DallaVex.Booking
                 var offer = flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
                 if (offer == null || IsBusy)
                     return;
-                if (RPHFlag == 1 && FlightDetails.TripType == TripType.RoundTrip)
+                // Multi-city: each leg but the last is kept and the next leg's flights open.
+                var multiCity = FlightDetails.TripType == TripType.MultiCities;
+                var chosen = (RPHFlag == 1 ? new List<BrandedResultsItineraryPart>() : FlightDetails.SelectedFlightList.Take(RPHFlag - 1).ToList()).Append(flight).ToList();
+                if ((RPHFlag == 1 && FlightDetails.TripType == TripType.RoundTrip) || (multiCity && RPHFlag < FlightDetails.MultiCitySegments.Count))
                 {
-                    FlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart> { flight };
-                    await PageService.GetPageServiceInstance.OnPushAsync(new FlightAvailabilityPage(2, offer.shoppingBasketHashCode, PNR));
+                    FlightDetails.SelectedFlightList = chosen;
+                    await PageService.GetPageServiceInstance.OnPushAsync(multiCity ? (Page)new MultiCityFlightAvailabilityPage(RPHFlag + 1, offer.shoppingBasketHashCode, RPHFlag) : new FlightAvailabilityPage(2, offer.shoppingBasketHashCode, PNR));
                     return;
                 }
                 using (new Busy(this))
@@ -157,13 +160,15 @@ namespace DallaVex.Booking
                         OutGoingShoppingBasketHashCode = RPHFlag == 1 ? offer.shoppingBasketHashCode : SelectedOutboundBrandedFareHashCode ?? offer.shoppingBasketHashCode,
                         ReturnShoppingBasketHashCode = RPHFlag == 1 ? (int?)null : offer.shoppingBasketHashCode,
                         CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
+                        itineraryParts = !multiCity ? new List<SelectedItineraryPart>() : chosen.Select(f => new SelectedItineraryPart { from = new From { code = f.itineraryPart.segments.First().origin }, to = new To { code = f.itineraryPart.segments.Last().destination },
+                            when = new When { date = f.departure.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, selectedOfferRef = f.brandOffers.First(o => !o.soldout).shoppingBasketHashCode }).ToList(),
                     }, "Bearer OAUTH-TOKEN");
                     if (response == null || !string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), StringComparison.OrdinalIgnoreCase))
                     {
                         await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", response?.MessageAPI ?? response?.message ?? DallaVex.Shared.Resources.ErrorHasOccuredPleaseTryAgain, DallaVex.Shared.Resources.Ok);
                         return;
                     }
-                    FlightDetails.SelectedFlightList = RPHFlag == 1 ? new List<BrandedResultsItineraryPart> { flight } : new List<BrandedResultsItineraryPart> { FlightDetails.SelectedFlightList[0], flight };
+                    FlightDetails.SelectedFlightList = chosen;
                     FlightDetails.TotalPrice = response.total;
                     FlightDetails.ProductBreakdowns = response.productBreakdowns;
                     await PageService.GetPageServiceInstance.OnPushAsync(new PassengerDetailPage(null, false, false, response));

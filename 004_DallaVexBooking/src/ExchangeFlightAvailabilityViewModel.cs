@@ -11,7 +11,7 @@ namespace DallaVex.Booking
     /// <summary>
     /// New flights for an exchange: searches EX Availability/SearchFlights with the trip held in
     /// BookingGlobalVariables and the cookies of the exchange initialization, and selects the
-    /// tapped flight (EX Availability/SelectFlights).
+    /// tapped flight (EX Availability/SelectFlights) and opens the payment page with its price.
     /// </summary>
     public class ExchangeFlightAvailabilityViewModel : BaseViewModel
     {
@@ -98,8 +98,8 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// Selects the first brand of the tapped flight that is not sold out; the answer's message
-        /// (or the new total) is shown.
+        /// Selects the first brand of the tapped flight that is not sold out; a refused selection
+        /// shows the answer's message.
         /// </summary>
         public async Task SelectFlightAsync(ExchangeBrandedResultsItineraryPart flight)
         {
@@ -122,7 +122,10 @@ namespace DallaVex.Booking
                     var response = await exchangeService.SelectExchangeFlightsAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
                     if (response != null && string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), StringComparison.OrdinalIgnoreCase))
                     {
-                        await PageService.GetPageServiceInstance.OnDisplayAlertAsync(PNR, response.MessageAPI ?? response.message ?? DallaVex.Shared.Resources.Ok, DallaVex.Shared.Resources.Ok);
+                        // The new price goes into the shared flight details and the exchange is paid on the payment page.
+                        FlightDetails.TotalPrice = response.total;
+                        FlightDetails.ProductBreakdowns = response.productBreakdowns;
+                        await PageService.GetPageServiceInstance.OnPushAsync(new PaymentPage(false, null, false, response));
                     }
                     else
                     {

@@ -312,6 +312,8 @@ namespace DallaVex.Booking
                     await PageService.GetPageServiceInstance.OnPopAsync();
 
                     new UpdateUsersCurrentLocation().UpdateCurrentLocation();
+                    // A login asked for by a booking or an upgrade goes back to it.
+                    if (OnSuccessfulLoggedIn != null) { OnSuccessfulLoggedIn(true); return; }
 
                     await PageService.GetPageServiceInstance.OnPushAsync(new LoginLandingPage(selroriaLoginResponse)
                     {
@@ -389,6 +391,8 @@ namespace DallaVex.Booking
                     await PageService.GetPageServiceInstance.OnPopAsync();
 
                     new UpdateUsersCurrentLocation().UpdateCurrentLocation();
+                    // A login asked for by a booking or an upgrade goes back to it.
+                    if (OnSuccessfulLoggedIn != null) { OnSuccessfulLoggedIn(true); return; }
 
                     LoginLandingPage loginLandingPage = new LoginLandingPage(userLoginRes);
                     loginLandingPage.BarBackgroundColor = Color.White;

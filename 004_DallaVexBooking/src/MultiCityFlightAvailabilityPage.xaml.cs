@@ -60,6 +60,11 @@ namespace DallaVex.Booking
 
         }
 
+        async void Handle_FlightTapped(object source, ItemTappedEventArgs args)
+        {
+            await this.ViewModel.SelectFlightAsync(args.Item as BrandedResultsItineraryPart);
+        }
+
         async void Handel_redemptionToggled_Button(object source, EventArgs args)
         {
 

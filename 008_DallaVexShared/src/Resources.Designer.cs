@@ -8532,7 +8532,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Froms.
+        ///   Looks up a localized string similar to From.
         /// </summary>
         public static string froms {
             get {

@@ -416,6 +416,19 @@ namespace AndroidHost
                     WalkItems(items2, name, depth, owner, inPopup);
                     return;
                 case WebView web:
+                    // The phone loads the Source the page set once the view shows: Navigating, then Navigated.
+                    var source = (web.Source as UrlWebViewSource)?.Url;
+                    if (source != null && (!loadedSources.TryGetValue(web, out var loaded) || (string)loaded != source))
+                    {
+                        loadedSources.AddOrUpdate(web, source);
+                        loop.Post(_ =>
+                        {
+                            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, source);
+                            ((IWebViewController)web).SendNavigating(navigating);
+                            if (!navigating.Cancel)
+                                ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, source, WebNavigationResult.Success));
+                        }, null);
+                    }
                     Add(new Node { Kind = "web", Name = name, Text = (web.Source as UrlWebViewSource)?.Url ?? (web.Source as HtmlWebViewSource)?.Html, Element = web }, depth, owner, inPopup);
                     return;
                 case ActivityIndicator busy:
@@ -436,6 +449,7 @@ namespace AndroidHost
             ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
         }
 
+        static readonly ConditionalWeakTable<WebView, object> loadedSources = new ConditionalWeakTable<WebView, object>();
         static readonly ConditionalWeakTable<ScrollView, object> scrolling = new ConditionalWeakTable<ScrollView, object>();
 
         // The phone scrolls where the app asks (ScrollToAsync) and tells it when done, which ends the app's await.
@@ -763,9 +777,45 @@ namespace AndroidHost
                         }
                         throw new ScreenException($"nothing to pick \"{whole}\" from");
                     }
+                case "open":
+                    {
+                        // open <url>: the shown page's web view follows a link to the address, as the
+                        // phone does: Navigating, the page loaded, Navigated; its scripts read that page.
+                        var web = WebViewIn(nodes[0].Element as Element) ?? throw new ScreenException("no web view is showing");
+                        var url = string.Join(" ", args);
+                        var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, url);
+                        ((IWebViewController)web).SendNavigating(navigating);
+                        if (navigating.Cancel)
+                            return;
+                        string html;
+                        try { html = WebClient.GetStringAsync(url).GetAwaiter().GetResult(); }
+                        catch (Exception) { html = ""; }
+                        if (!webPages.TryGetValue(web, out _))
+                            ((IWebViewController)web).EvaluateJavaScriptRequested += script => System.Threading.Tasks.Task.FromResult(ElementValue(webPages.TryGetValue(web, out var page) ? (string)page : "", script));
+                        webPages.AddOrUpdate(web, html);
+                        ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, url, WebNavigationResult.Success));
+                        return;
+                    }
                 default:
-                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit)");
+                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open)");
             }
+        }
+
+        static readonly System.Net.Http.HttpClient WebClient = new System.Net.Http.HttpClient();
+        static readonly ConditionalWeakTable<WebView, object> webPages = new ConditionalWeakTable<WebView, object>();
+
+        static WebView WebViewIn(Element element) => element is WebView web ? web : element == null ? null
+            : ((IElementController)element).LogicalChildren.Select(WebViewIn).FirstOrDefault(w => w != null);
+
+        /// <summary>document.getElementById('x').value on the loaded page: the input's value as JSON, or null.</summary>
+        static string ElementValue(string html, string script)
+        {
+            var id = System.Text.RegularExpressions.Regex.Match(script, @"getElementById\(\\?['""]([^'""\\]+)\\?['""]\)\.value");
+            if (!id.Success)
+                return "null";
+            var input = System.Text.RegularExpressions.Regex.Match(html, @"<input[^>]*\bid\s*=\s*['""]" + System.Text.RegularExpressions.Regex.Escape(id.Groups[1].Value) + @"['""][^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var value = input.Success ? System.Text.RegularExpressions.Regex.Match(input.Value, @"\bvalue\s*=\s*['""]([^'""]*)['""]", System.Text.RegularExpressions.RegexOptions.IgnoreCase) : null;
+            return value != null && value.Success ? Newtonsoft.Json.JsonConvert.ToString(System.Net.WebUtility.HtmlDecode(value.Groups[1].Value)) : "null";
         }
 
         bool Within(Node item, Node list)

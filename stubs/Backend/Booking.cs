@@ -94,7 +94,9 @@ namespace Backend
         internal static IResult Select(JToken b)
         {
             var s = Sabre.Session(b); if (s == null) return NoSession();
-            var hashes = new[] { Str(b, "OutGoingShoppingBasketHashCode"), Str(b, "ReturnShoppingBasketHashCode") }.Where(x => !string.IsNullOrEmpty(x)).Select(x => Int(x)).ToList();
+            // A multi-city selection names the offer of every leg.
+            var legs = (Get(b, "itineraryParts") as JArray)?.Select(p => Str(p, "selectedOfferRef")).ToList();
+            var hashes = (legs?.Count > 0 ? legs.ToArray() : new[] { Str(b, "OutGoingShoppingBasketHashCode"), Str(b, "ReturnShoppingBasketHashCode") }).Where(x => !string.IsNullOrEmpty(x)).Select(x => Int(x)).ToList();
             if (hashes.Count == 0 || hashes.Any(h => !Offers.ContainsKey(h))) return Op("ERROR", null, "The flight selected is no longer available.");
             s.Segments = hashes.Select(h => Offers[h].Segment).ToList();
             s.Fare = hashes.Sum(h => Offers[h].Fare); s.Tax = hashes.Sum(h => Offers[h].Tax);

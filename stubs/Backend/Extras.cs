@@ -44,7 +44,7 @@ namespace Backend
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/GetFareRule", (b, r) => FareRules(b));
             Post(app, BK + "/Booking/GetFareCompare", (b, r) => FareCompare(b));
             Post(app, BK + "/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
-            Post(app, BK + "/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
+            Post(app, BK + "/SeatSelect/SelectSeat", (b, r) => { var s = Sabre.Session(b); var answer = SeatMaps.Select(s, b, "SUCCESS"); if (s != null) ChargeSeats(s); return answer; });
             Post(app, BK + "/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
             Post(app, "/flightexchange-exchangeapi/api/Bag/GetAllowance", (b, r) => Allowance(Sabre.Session(b)));
             Post(app, ANC + "/GetAncillaries", (b, r) => Sabre.Session(b) is Booking s ? Op("SUCCESS", AncillaryList(s)) : BookingArea.NoSession());
@@ -54,6 +54,24 @@ namespace Backend
         }
 
         static List<Bought> BoughtOf(Booking s) => Ancillaries.GetOrAdd(s, _ => new List<Bought>());
+
+        /// <summary>The chargeable seats the passengers hold are charged with the booking's extras, as "SEAT".</summary>
+        static void ChargeSeats(Booking s)
+        {
+            var bought = BoughtOf(s);
+            lock (bought)
+            {
+                var before = bought.Sum(x => x.Price * x.Quantity);
+                bought.RemoveAll(x => x.Code == "SEAT");
+                for (int i = 0; i < s.Passengers.Count; i++)
+                    foreach (var seat in s.Passengers[i].Seats.Where(x => x.Key < s.Segments.Count))
+                    {
+                        var price = SeatMaps.Price(s.Segments[seat.Key], Int(new string(seat.Value.TakeWhile(char.IsDigit).ToArray())));
+                        if (price > 0) bought.Add(new Bought { Code = "SEAT", TravelPart = "ip" + (seat.Key + 1), Passenger = i + 1, Quantity = 1, Price = price });
+                    }
+                s.Fare += bought.Sum(x => x.Price * x.Quantity) - before;
+            }
+        }
 
         public static double AncillaryTotal(Booking s) { var l = BoughtOf(s); lock (l) return l.Sum(x => x.Price * x.Quantity); }
 

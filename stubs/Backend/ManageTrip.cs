@@ -110,11 +110,11 @@ namespace Backend
                 if (id == null || !Store.Sessions.TryGetValue(id, out var n) || n == s) return Op("ERROR", null, "Search new flights first.");
                 var answer = BookingArea.Select(b);
                 if (n.Segments.Count == 0) return answer;
-                // The new flights replace the old ones; seats held on the old flights are released.
-                s.Segments = n.Segments; foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
-                s.Fare = n.Fare; s.Tax = Store.TaxFor(s.Fare); s.SessionId = id; Store.Sessions[id] = s;
-                var first = s.Segments[0];
-                return Op("SUCCESS", BookingArea.Priced(s), $"Booking {s.Pnr} now flies {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm}. New total {s.Total:0.00} {s.Currency}.");
+                // The new flights wait on the booking until the exchange is paid (the purchase moves it to them).
+                s.Exchange = new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = n.Fare, Tax = Store.TaxFor(n.Fare) };
+                s.SessionId = id; Store.Sessions[id] = s;
+                var first = n.Segments[0];
+                return Op("SUCCESS", BookingArea.Priced(s.Exchange), $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}.");
             });
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));

@@ -27,6 +27,9 @@ namespace Backend
 
         /// <summary>FlyGate orders waiting for the bank's page, by order id.</summary>
         public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> Orders = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
+
+        /// <summary>3-D Secure checks waiting for the bank's answer, by transaction id.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> SecureChecks = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
     }
 
     public class TravelBankAccount
@@ -51,9 +54,9 @@ namespace Backend
             Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions", (b, r) => Options(b));
             // The booking's own purchase calls compare StatusAPI with "OK"; the others with "SUCCESS".
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase" })
-                Post(app, p, (b, r) => Purchase(b, "OK"));
+                Post(app, p, (b, r) => Purchase(b, "OK", r));
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
-                Post(app, p, (b, r) => Purchase(b));
+                Post(app, p, (b, r) => Purchase(b, "SUCCESS", r));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
                 "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
                 Post(app, p, (b, r) => Gateway(b));
@@ -75,6 +78,21 @@ namespace Backend
                 if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { IsSuccess = false }, "The payment was declined.");
                 return Purchase(JObject.FromObject(new { pnr = s.Pnr }), "Success");
             });
+            // The bank's 3-D Secure page (stand-in for the card issuer's): the payer approves or
+            // declines, and the page returns to the gateway's page for that result, whose hidden
+            // fields the app reads and sends with its second purchase call.
+            Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/Challenge", r => Html(PaymentsStore.SecureChecks.TryGetValue(r.Query["transactionId"].ToString(), out var s)
+                ? $"<html><body><p>Confirm the payment of {s.Total} {s.Currency} to DallaVex.</p>" + string.Concat(new[] { "approved", "declined" }.Select(x => $"<a href=\"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/{x}?transactionId={r.Query["transactionId"]}\">{x}</a> ")) + "</body></html>"
+                : "<html><body><p>This payment check has ended.</p></body></html>"));
+            foreach (var result in new[] { "approved", "declined" })
+                Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/" + result, r =>
+                {
+                    var id = r.Query["transactionId"].ToString();
+                    if (!PaymentsStore.SecureChecks.ContainsKey(id)) return Html("<html><body><p>This payment check has ended.</p></body></html>");
+                    var code = result == "approved" ? "00" : "05";
+                    return Html("<html><body>" + string.Concat(new[] { ("SupplierID", "DALLAVEX"), ("ResultCode", result.ToUpperInvariant()), ("ResponseCode", code), ("PaymentRef", id), ("MerchantID", "DALLAVEX-APP"), ("Mac", Mac(id, code)) }
+                        .Select(f => $"<input type=\"hidden\" id=\"{f.Item1}\" value=\"{f.Item2}\"/>")) + "</body></html>");
+                });
             Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetBNPLOption", (b, r) => Sabre.Session(b) is Booking s
                 ? Op("OK", new { holdOptions = new[] { new { optionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", holdOptionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", type = "HOLD", period = "PT24H", hours = 24, amount = 0.0, currency = s.Currency } }, status = "OK" }) : BookingArea.NoSession());
             Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) =>
@@ -128,17 +146,38 @@ namespace Backend
             });
         }
 
-        static IResult Purchase(JToken b, string ok = "SUCCESS")
+        static IResult Html(string html) => Results.Content(html, "text/html");
+
+        /// <summary>The gateway's signature of a 3-D Secure result.</summary>
+        static string Mac(string transactionId, string responseCode) =>
+            Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(transactionId + "|" + responseCode)));
+
+        static IResult Purchase(JToken b, string ok = "SUCCESS", HttpRequest r = null)
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             // A card of a 3-D Secure bank, sent without the bank page's answer: the payer is sent to the bank's page.
             var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.ContainsKey((string)p["number"] ?? "") && p["received3rdPartyData"]?.HasValues != true);
-            if (secure != null)
-                return Op(ok, new { redirectInfo = new { transactionId = "3DS" + Store.NewCode(8, "0123456789"), flowStatus = "PENDING",
-                    redirectUrl = $"https://acs.bank.example/3ds/challenge?amount={(double?)secure["amount"]?["amount"]}&currency={(string)secure["amount"]?["currency"]}" }, status = "OK", timeStamp = DateTime.UtcNow });
+            if (secure != null && r != null)
+            {
+                var id = "3DS" + Store.NewCode(8, "0123456789");
+                PaymentsStore.SecureChecks[id] = s;
+                return Op(ok, new { redirectInfo = new { transactionId = id, flowStatus = "PENDING",
+                    redirectUrl = $"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId={id}&amount={(double?)secure["amount"]?["amount"]}&currency={(string)secure["amount"]?["currency"]}" }, status = "OK", timeStamp = DateTime.UtcNow });
+            }
+            // The bank's answer comes back once: declined, or not signed by the gateway, ends the payment.
+            var bank = (b["payment"] as JArray)?.Select(p => p["received3rdPartyData"]).FirstOrDefault(d => d?.HasValues == true);
+            if (bank != null && (!PaymentsStore.SecureChecks.TryRemove((string)bank["paymentRef"] ?? "", out var checkedBooking) || checkedBooking != s
+                || (string)bank["responseCode"] != "00" || (string)bank["mac"] != Mac((string)bank["paymentRef"], "00")))
+                return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The bank declined the payment.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The bank declined the payment." } } } }, "The bank declined the payment.");
             if (!PaymentsStore.AcceptPayments)
                 return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The payment was declined.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The payment was declined." } } } }, "The payment was declined.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+            // A paid exchange: the booking now flies the new flights; seats held on the old ones are released.
+            if (s.Exchange is Booking x)
+            {
+                s.Segments = x.Segments; s.Fare = x.Fare; s.Tax = x.Tax; s.Exchange = null;
+                foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
+            }
             s.Ticketed = true; s.Status = "TICKETED";
             foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
             return Op(ok, new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });

@@ -85,10 +85,12 @@ namespace Backend
             var no = Int(System.Text.RegularExpressions.Regex.Replace(Find(b, "FlightNumber", "flightNumber") ?? "", "[^0-9]", ""), -1);
             var day = Store.ParseDate(Find(b, "DepartureDate", "departureDate"), DateTime.Today);
             var o = Find(b, "Origin"); var d = Find(b, "Destination");
-            var seg = (o != null && d != null ? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no) : null) ?? Store.FlightByNumber(no, day);
+            var legs = Store.Through(o, d, day).Where(x => x.FlightNumber == no).ToList();
+            var seg = legs.FirstOrDefault() ?? (o != null && d != null ? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no) : null) ?? Store.FlightByNumber(no, day);
             if (seg == null) return Op("ERROR", null, "Flight not found.");
-            var segment = JObject.FromObject(Backend.Sabre.Segment(seg, 1)); segment["type"] = "Segment"; segment["id"] = "seg1";
-            return Op("Success", new { segmentSeatMaps = new[] { new { segment, seatMap = SabreSeatMap(seg, null, "sm1") } } });
+            if (legs.Count == 0) legs.Add(seg);
+            // One seat map per leg: a through flight answers two segments.
+            return Op("Success", new { segmentSeatMaps = legs.Select((x, i) => { var segment = JObject.FromObject(Backend.Sabre.Segment(x, i + 1)); segment["type"] = "Segment"; segment["id"] = "seg" + (i + 1); return new { segment, seatMap = SabreSeatMap(x, null, "sm" + (i + 1)) }; }).ToList() });
         }
 
         /// <summary>SeatSelectResponse / SelectSeatMTOResponse: one seatOperationResult per seatOperation.</summary>

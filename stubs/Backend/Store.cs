@@ -36,6 +36,8 @@ namespace Backend
         public double Total => Fare + Tax;
         public bool Ticketed, Cancelled;
         public DateTime Created = DateTime.UtcNow;
+        /// <summary>The flights and price an exchange chose, flown once the exchange is paid.</summary>
+        public Booking Exchange;
         public BookedPassenger Lead => Passengers.FirstOrDefault();
     }
 
@@ -162,6 +164,20 @@ namespace Backend
             {
                 var dep = day.Date.AddHours(hour).AddMinutes(Hash(origin + hour) % 4 * 15);
                 list.Add(new BookedSegment { Origin = origin.ToUpperInvariant(), Destination = destination.ToUpperInvariant(), FlightNumber = baseNo + offset * 2, Departure = dep, Arrival = dep.AddMinutes(minutes) });
+            }
+            return list;
+        }
+
+        /// <summary>The one through flight: ADD-FRA-IAD under one number (the route's third), each leg timed like the nonstops, the second 90 minutes after the first lands.</summary>
+        public static List<BookedSegment> Through(string origin, string destination, DateTime day)
+        {
+            var list = new List<BookedSegment>();
+            if (!string.Equals(origin, "ADD", StringComparison.OrdinalIgnoreCase) || !string.Equals(destination, "IAD", StringComparison.OrdinalIgnoreCase)) return list;
+            var dep = day.Date.AddHours(22);
+            foreach (var (o, d) in new[] { ("ADD", "FRA"), ("FRA", "IAD") })
+            {
+                list.Add(new BookedSegment { Origin = o, Destination = d, FlightNumber = 300 + Hash("ADDIAD") % 600 + 4, Departure = dep, Arrival = dep.AddMinutes(RouteMinutes(o, d)) });
+                dep = list[list.Count - 1].Arrival.AddMinutes(90);
             }
             return list;
         }

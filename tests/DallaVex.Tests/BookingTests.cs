@@ -12,8 +12,10 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Booking: the cheapest fares from the home airport through the app's CheapestFaresViewModel
-    /// against the backend stand-in in-process, and its unknown-airport branch.
+    /// Booking from the started app (Book tab one way, round trip and multi-city to the passenger
+    /// details, the extras and the price to the payment page, Home's cheapest-fare cards opening a
+    /// search), then the rules and branches under them through the app's view models against the
+    /// backend stand-in in-process.
     /// </summary>
     public class BookingTests
     {
@@ -144,28 +146,6 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Cheapest_fares_from_the_home_airport_are_listed_by_destination()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                Settings.Current.TopDestinationAirportCode = "ADD";
-                Settings.Current.ChooseFlightClass = "2";
-                Settings.Current.ChooseFlightWay = "oneway";
-                Settings.Current.DefaultReturnDateRange = "7";
-                var viewModel = new CheapestFaresViewModel();
-
-                await viewModel.LoadCheapestFaresList();
-
-                Assert.Null(viewModel.Message);
-                Assert.NotEmpty(viewModel.CheapestFaresList);
-                Assert.All(viewModel.CheapestFaresList, fare => Assert.Equal("ADD", fare.OriginDestination.DepartureAirport));
-                Assert.Contains(viewModel.CheapestFaresList, fare => fare.OriginDestination.ArrivalAirport == "NBO" && fare.Total > 0);
-            }
-        }
-
-        [Fact]
         public async Task Unknown_home_airport_shows_the_service_message_and_no_fares()
         {
             var url = TestBackend.FreeUrl();
@@ -270,7 +250,10 @@ namespace DallaVex.Tests
             // The Book tab keeps what an earlier search picked; while no airport is picked, Find
             // flights first shows the app's message.
             screens.Add(screens.Last().Contains("Where from") ? host.Screen.Do("tap Find flights") : null);
-            screens.AddRange(new[] { "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights" }.Select(host.Screen.Do));
+            screens.AddRange(new[] { "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International" }.Select(host.Screen.Do));
+            // ... and while no date is picked, the date's message.
+            screens.Add(screens.Last().Contains(DallaVex.Shared.Resources.SelectDepart + "    #lblDepartureDate") ? host.Screen.Do("tap Find flights") : null);
+            screens.AddRange(new[] { "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights" }.Select(host.Screen.Do));
             if (screens.Last().Contains("(TravelRestrictionPage)"))
                 screens.AddRange(new[] { "tap lblTravelRestrictionInActive", "tap continueButton" }.Select(host.Screen.Do));
             var screen = screens.Last();
@@ -290,6 +273,18 @@ namespace DallaVex.Tests
             return screens;
         }
 
+        /// <summary>The screen once it shows text (the app answers the backend on other threads).</summary>
+        static string Shown(AndroidHost.Host host, string text)
+        {
+            var screen = host.Screen.Render();
+            for (int i = 0; i < 100 && !screen.Contains(text); i++)
+            {
+                Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return screen;
+        }
+
         static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
 
         [Fact]
@@ -306,8 +301,10 @@ namespace DallaVex.Tests
                     Assert.All(screens, s => Assert.DoesNotContain("! ", s ?? ""));
                     if (screens[2] != null)
                         Assert.Contains("<toast> " + DallaVex.Shared.Resources.DepartureAirportIsRequired, screens[2]);
+                    if (screens[7] != null)
+                        Assert.Contains("<toast> " + DallaVex.Shared.Resources.DepartureDateIsRequired, screens[7]);
                     // The calendar is the CalleTo activity; the user picks the day in it.
-                    Assert.Contains("<calendar> date", screens[7]);
+                    Assert.Contains("<calendar> date", screens[8]);
                     Assert.Contains("(FlightAvailabilityPage)", screens.Last());
                     Assert.Contains(day.ToString("ddd dd MMM"), screens.Last());
                     Assert.Equal("PassengerDetailPage", CurrentPage());
@@ -337,7 +334,7 @@ namespace DallaVex.Tests
                     var screens = OpenPassengerDetails(host, day, returnDay);
 
                     Assert.True(CurrentPage() == "PassengerDetailPage", string.Join("\n-----\n", screens));
-                    Assert.Contains("<calendar> departure and return dates", screens[7]);
+                    Assert.Contains("<calendar> departure and return dates", screens[8]);
                     Assert.All(screens, s => Assert.DoesNotContain("! ", s ?? ""));
                     // The return leg's page lists the flights of the return day.
                     Assert.Contains("(FlightAvailabilityPage)", screens[screens.Count - 2]);
@@ -348,6 +345,84 @@ namespace DallaVex.Tests
                     // Both legs are selected in the booking of the search.
                     var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
                     Assert.Equal(new[] { "ADD", "NBO" }, Backend.Store.Sessions[session].Segments.Select(s => s.Origin));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_cheapest_fare_card_on_Home_opens_its_months_and_days_and_a_day_searches_its_flights()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // Home lists the cheapest fares from the home airport; a card opens its months,
+                    // a month its days, and a day the booking page filled for that day.
+                    var screens = new List<string> { Shown(host, "Jomo Kenyatta International"), host.Screen.Do("tap Jomo Kenyatta International") };
+                    var month = screens.Last().Split('\n').First(l => l.StartsWith("    - ")).Substring(6).Split(" | ")[0];
+                    screens.Add(host.Screen.Do("tap " + month));
+                    var fare = screens.Last().Split('\n').First(l => l.StartsWith("    - ")).Split(" | ")[1];
+                    screens.Add(host.Screen.Do("tap " + fare));
+                    var day = DateTime.ParseExact(month, "MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(int.Parse(screens[2].Split('\n').First(l => l.Contains(fare)).Substring(6, 2)) - 1);
+                    host.Screen.Do("tap Find flights");
+                    if (host.Screen.Render().Contains("(TravelRestrictionPage)"))
+                        new[] { "tap lblTravelRestrictionInActive", "tap continueButton" }.Select(host.Screen.Do).ToList();
+                    screens.Add(Shown(host, day.ToString("ddd dd MMM")));
+
+                    Assert.All(screens, s => Assert.DoesNotContain("! ", s));
+                    Assert.Contains("Best fares from Addis Ababa", screens[0]);
+                    Assert.Contains("(CheapestFaresInMonthPage)", screens[1]);
+                    Assert.Contains("(CheapestFaresDailyPage)", screens[2]);
+                    Assert.Contains("Jomo Kenyatta International    #lblToAirportName", screens[3]);
+                    Assert.Contains(day.ToString("ddd, dd MMM yyyy") + "    #lblDepartureDate", screens[3]);
+                    Assert.Contains("(FlightAvailabilityPage)", screens[4]);
+                    Assert.Contains(day.ToString("ddd dd MMM"), screens[4]);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_multi_city_trip_books_every_leg_and_opens_the_passenger_details()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(5);
+                try
+                {
+                    var screens = new[] { "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International", "tap departureDateLabel", "alert " + day.AddDays(3).ToString("yyyy-MM-dd"), "tap Continue" }.Select(host.Screen.Do).ToList();
+                    // Each leg's flights, then the next leg's once one is tapped.
+                    foreach (var leg in new[] { day, day.AddDays(3) })
+                    {
+                        var screen = screens.Last();
+                        for (int i = 0; i < 100 && !screen.Contains(leg.ToString("ddd dd MMM")); i++)
+                        {
+                            Thread.Sleep(100);
+                            screen = host.Screen.Render();
+                        }
+                        screens.AddRange(new[] { screen, host.Screen.Do("tap " + leg.ToString("ddd dd MMM")) });
+                    }
+                    for (int i = 0; i < 100 && CurrentPage() != "PassengerDetailPage"; i++)
+                        Thread.Sleep(100);
+
+                    Assert.True(CurrentPage() == "PassengerDetailPage", string.Join("\n-----\n", screens));
+                    Assert.All(screens, s => Assert.DoesNotContain("! ", s));
+                    Assert.DoesNotContain("<toast>", screens[screens.Count - 6]);
+                    Assert.Contains("Nairobi (NBO) | Addis Ababa (ADD) | " + day.AddDays(3).ToString("dd MMMM yyyy"), screens[screens.Count - 6]);
+                    Assert.Contains("(MultiCityFlightAvailabilityPage)", screens[screens.Count - 2]);
+                    // Every leg is selected in the booking of the search.
+                    var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
+                    Assert.Equal(new[] { "ADD", "NBO" }, Backend.Store.Sessions[session].Segments.Select(s => s.Origin));
+                    Assert.Equal(new[] { day, day.AddDays(3) }, Backend.Store.Sessions[session].Segments.Select(s => s.Departure.Date));
                 }
                 finally
                 {
@@ -373,15 +448,30 @@ namespace DallaVex.Tests
                     Assert.Contains("Bekele/Sara", screens.Last());
 
                     var extras = host.Screen.Do("tap Extras");
-                    var payment = host.Screen.Do("tap Continue");
+                    // A seat from the flight's seat map (row 12 is charged), then one extra bag.
+                    var seats = new[] { "tap Seat selection", "tap Bekele/Sara" }.Select(host.Screen.Do).ToList();
+                    seats.AddRange(new[] { Shown(host, "#12C"), host.Screen.Do("tap 12C"), host.Screen.Do("tap OK"), host.Screen.Do("tap ContinueButton"), Shown(host, "(ExtraServicesAllInOnePage)") });
+                    var bag = new[] { "tap Extra baggage", "tap stepper", "tap Add to cart" }.Select(host.Screen.Do).ToList();
+                    bag.AddRange(new[] { Shown(host, "Update cart"), host.Screen.Do("back") });
+                    host.Screen.Do("tap Continue");
+                    var payment = Shown(host, "(PaymentPage)");
 
                     Assert.Contains("(ExtraServicesAllInOnePage)", extras);
+                    Assert.All(seats.Concat(bag), s => Assert.DoesNotContain("! ", s));
+                    Assert.Contains("(SeatConfirmationPopupPage) --\n  12C\n  25 USD", seats[3]);
+                    Assert.Contains("Bekele/Sara | 12C", seats[4]);
+                    Assert.Contains("Total : 90 USD", bag[2]);
                     Assert.Contains("(PaymentPage)", payment);
                     // The passenger is kept against the session of this search.
                     var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
                     var passenger = Assert.Single(Backend.Store.Sessions[session].Passengers);
                     Assert.Equal("Sara", passenger.FirstName);
-                    Assert.True(BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives.First().First().amount > 0);
+                    Assert.Equal("12C", passenger.Seats[0]);
+                    // The price breakdown the payment page gets: the flight, and the seat and the bag as extras.
+                    var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
+                    var extrasPrice = details.ProductBreakdowns.Single(p => p.label == "ancillary");
+                    Assert.Equal(25 + 90, extrasPrice.total.alternatives.First().First().amount);
+                    Assert.Equal(Backend.Store.Sessions[session].Total, details.TotalPrice.alternatives.First().First().amount);
                 }
                 finally
                 {

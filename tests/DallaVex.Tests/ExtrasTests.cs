@@ -10,9 +10,11 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Booking extras: seat map and seat selection, ancillaries, upsell, baggage allowance, fare
-    /// rules and comparison, price breakdown, through the app's services and view models against
-    /// the backend stand-in in-process, on a round trip ADD-NBO for two adults being booked.
+    /// Booking extras the started app does not reach on its extras step (a seat and an extra bag
+    /// chosen there: BookingTests.From_the_start_a_passenger_entered_...): the ancillary quantity
+    /// rule, upsell, baggage allowance, fare rules and comparison, the price per passenger type,
+    /// through the app's services and view models against the backend stand-in in-process, on a
+    /// round trip ADD-NBO for two adults being booked.
     /// </summary>
     public class ExtrasTests
     {
@@ -36,55 +38,6 @@ namespace DallaVex.Tests
         }
 
         static CookieSabreDataRequest Cookie() => new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies };
-
-        [Fact]
-        public async Task A_free_seat_from_the_seat_map_is_kept_for_the_passenger()
-        {
-            using (TestBackend.Start())
-            {
-                var booking = Session();
-                var service = new BookingService(new ApiBookingService());
-
-                var map = await service.GetSeatMapAsync(Priority.UserInitiated, Cookie(), "Bearer OAUTH-TOKEN");
-                var outbound = map.segmentSeatMaps.First();
-                var seat = outbound.seatMap.cabins.SelectMany(c => c.seatRows).SelectMany(r => r.seats).First(s => s.available && s.storefrontSlotCode == "SEAT");
-                var request = new SeatSelectRequest { cookieSabreDataRequest = Cookie() };
-                request.seatOperations.Add(new SeatOperation { seatCode = seat.code, passengerIndex = 2, selectedSegment = new SelectedSegment { origin = outbound.segment.origin, destination = outbound.segment.destination, departure = outbound.segment.departure } });
-                var selected = await service.SelectSeatMapAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
-
-                Assert.Equal(2, map.segmentSeatMaps.Count);
-                Assert.True(selected.seatOperationResults.Single().successful);
-                Assert.Equal(seat.code, booking.Passengers[1].Seats[0]);
-            }
-        }
-
-        [Fact]
-        public async Task An_ancillary_added_shows_in_the_price_breakdown()
-        {
-            using (TestBackend.Start())
-            {
-                var booking = Session();
-                var ancillaries = new AncillaryService(new ApiAncillaryService());
-
-                var list = await ancillaries.GetAncillaryListAsync(Priority.UserInitiated, new AncillaryRequest { CookieSabreDataRequest = Cookie(), Flow = Flow.Booking }, "Bearer OAUTH-TOKEN");
-                var bag = list.ancillaryGroups.SelectMany(g => g.ancillaries).First(a => a.code == "XBAG");
-                var part = list.itinerary.itineraryParts.First();
-                var added = await ancillaries.AddAncillaryAsync(Priority.UserInitiated, new AddAncillaryRequest
-                {
-                    CookieSabreDataRequest = Cookie(), Flow = Flow.Booking,
-                    ancillaryOperations = new List<AncillaryOperation> { new AncillaryOperation { ancillaryCode = bag.code,
-                        selectedTravelPart = new SelectedTravelPart { id = part.id, origin = "ADD", destination = "NBO", type = "ITINERARY_PART" },
-                        selectedPassengers = new List<SelectedPassenger> { new SelectedPassenger { index = 1, quantity = 2 } } } },
-                }, "Bearer OAUTH-TOKEN");
-                var price = await new BookingService(new ApiBookingService()).GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest { CookieSabreDataRequest = Cookie() }, "Bearer OAUTH-TOKEN");
-
-                Assert.Equal(2, list.ancillaryPassengers.Count);
-                Assert.True(added.ancillaryOperationResults.Single().successful);
-                var extras = price.productBreakdowns.Single(p => p.label == "ancillary");
-                Assert.Equal(2 * bag.price, extras.breakdownElements[0].price.alternatives[0][0].amount);
-                Assert.Equal(600 + 133 + 2 * bag.price, price.total.alternatives[0][0].amount);
-            }
-        }
 
         [Fact]
         public async Task An_ancillary_over_the_quantity_allowed_is_refused_and_not_charged()
@@ -208,41 +161,6 @@ namespace DallaVex.Tests
                 Assert.Equal("733", viewModel.AdultTotalBookingPrice);
                 Assert.Contains(viewModel.AdultTaxesList, t => t.Name == "TAXES" && t.Price == "133");
                 Assert.Equal("USD", viewModel.AdultTotalBookingPriceCurrency);
-            }
-        }
-            [Fact]
-        public async Task The_extras_page_opens_the_seat_map_the_ancillaries_and_payment()
-        {
-            using (TestBackend.Start())
-            {
-                var booking = Session();
-                // The app lists seats only on the flights it operates itself.
-                booking.Segments.ForEach(s => s.Airline = "ET");
-                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerDetails.AddRange(booking.Passengers.Select((p, i) => new DallaVex.Booking.Passenger
-                    { passengerIndex = i + 1, passengerDetails = new PassengerDetails { firstName = p.FirstName, lastName = p.LastName }, passengerInfo = new PassengerInfoRequest { type = "ADT" } }));
-                var pushed = new List<Xamarin.Forms.Page>();
-                PushAsyncEventHandler push = (s, e) => { lock (pushed) pushed.Add(e.page); return Task.CompletedTask; };
-                PageService.GetPageServiceInstance.PushAsyncEvent += push;
-                try
-                {
-                    var ancillaries = await new AncillaryService(new ApiAncillaryService()).GetAncillaryListAsync(Priority.UserInitiated, new AncillaryRequest { CookieSabreDataRequest = Cookie() }, "Bearer OAUTH-TOKEN");
-                    var page = new ExtraServicesAllInOnePage(ancillaries, new UpsellResponse());
-                    var viewModel = (ExtraServicesAllInOneViewModel)page.BindingContext;
-
-                    viewModel.SeatMapClickedCommand.Execute(null);
-                    for (int i = 0; i < 50 && !pushed.OfType<PassengerListForSeatMap>().Any(); i++) await Task.Delay(100);
-                    // Picking a group in the list (its selection is bound) opens the group's page.
-                    viewModel.SelectedAncillary = viewModel.AncillaryGroups.First();
-                    for (int i = 0; i < 50 && !pushed.OfType<AncillaryDetailPage>().Any(); i++) await Task.Delay(100);
-                    await viewModel.ContinueButtonClicked();
-
-                    var seats = (PassengerListForSeatMapViewModel)pushed.OfType<PassengerListForSeatMap>().Single().BindingContext;
-                    Assert.Equal(2, seats.PassengerList.Count);
-                    Assert.All(seats.PassengerList, flight => Assert.Equal(2, flight.Count));
-                    Assert.Single(pushed.OfType<AncillaryDetailPage>());
-                    Assert.Single(pushed.OfType<PaymentPage>());
-                }
-                finally { PageService.GetPageServiceInstance.PushAsyncEvent -= push; }
             }
         }
     }

@@ -128,15 +128,20 @@ namespace DallaVex.Tests
                     Assert.Contains(Resources.DepartureAirportIsRequired, host.Screen.Do("tap Check seats"));
 
                     var day = DateTime.Today.AddDays(3);
-                    var no = Backend.Store.Schedule("ADD", "FRA", day)[1].FlightNumber;
-                    var screens = new[] { "tap DepartureAirportButton", "tap Bole International", "tap ArrivalAirportButton", "tap Frankfurt am Main", "tap DepartureDateButton" }.Select(host.Screen.Do).ToList();
+                    // The through flight: two legs, so the app lists them and the user picks one.
+                    var no = Backend.Store.Through("ADD", "IAD", day)[0].FlightNumber;
+                    var screens = new[] { "tap DepartureAirportButton", "tap Bole International", "tap ArrivalAirportButton", "tap Washington Dulles International", "tap DepartureDateButton" }.Select(host.Screen.Do).ToList();
                     PickDay(host, day);
                     screens.Add(host.Screen.Do("type FlightNumberEntry " + no));
                     Assert.All(screens, x => Assert.DoesNotContain("! ", x));
                     host.Screen.Do("tap Check seats");
+                    var list = Until(host, x => CurrentPage == "SeatWithoutBookingSegementListPage" && x.Contains("IAD"));
+                    Assert.Contains("FRA | Frankfurt am Main | - | IAD | Washington Dulles International", list);
+                    host.Screen.Do("tap Washington Dulles International");
                     var screen = Until(host, x => CurrentPage == "SeatMapPage" && x.Contains("#10A"));
                     var page = Assert.IsType<SeatMapPage>((Application.Current.MainPage as Shell).CurrentPage);
                     Assert.Equal(no, page.ViewModel.currentSeatMapInformation.segment.flight.flightNumber);
+                    Assert.Equal("FRA", page.ViewModel.currentSeatMapInformation.segment.origin);
                     Assert.Contains("#10A", screen);
                 }
                 finally
@@ -268,6 +273,8 @@ namespace DallaVex.Tests
                     var screen = host.Screen.Render();
                     Assert.Contains("(BaggageTrackingWebView)", screen);
                     Assert.Contains("web #baggageTrackingWebView: https://", screen);
+                    // The page loaded: its busy indicator clears.
+                    Assert.DoesNotContain("busy", screen);
                 }
                 finally
                 {

@@ -242,7 +242,11 @@ namespace DallaVex.Tests
                     Menu(host, "Star Allince Lounge", "Services");
                     Assert.Contains(Resources.DepartureAirportIsRequired, Do(host, "tap SearchStarAllianceLoungeButton_StarAlliancePage"));
 
-                    var screen = Do(host, "tap From", "tap Bole International", "tap SearchStarAllianceLoungeButton_StarAlliancePage");
+                    // The programme's Star Alliance tiers are offered for its airline only.
+                    var screen = Do(host, "tap From", "tap Bole International", "tap FilterOptional_StarAlliancePage", "tap etyFrequentFlyerProgram", "tap Lufthansa - Miles & More", "tap FFPStatus_StarAlliancePage");
+                    Assert.Contains("<action sheet> Minelor airlines  [Senator | Frequent Traveller | Cancel]", screen);
+                    Assert.Contains("Senator    #FFPStatus_StarAlliancePage", Do(host, "alert Senator"));
+                    screen = Do(host, "tap SearchStarAllianceLoungeButton_StarAlliancePage");
                     Assert.Contains("(StarAlianceLoungeViewPage)", screen);
                     Assert.Contains("- Cloud Nine Lounge | ET", screen);
                     screen = Do(host, "tap Cloud Nine Lounge");

@@ -146,7 +146,7 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_Change_booking_moves_the_booking_to_the_flight_chosen()
+        public void From_the_start_Change_booking_moves_the_booking_to_the_flight_chosen_and_asks_for_its_payment()
         {
             using (var app = new StartedApp())
             {
@@ -166,9 +166,45 @@ namespace DallaVex.Tests
                     Assert.Contains("(ExchangeFlightAvailabilityPage)", screen);
 
                     screen = Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
-                    Assert.Contains("<alert> " + booking.Pnr + " / Booking " + booking.Pnr + " now flies ADD-NBO on " + newDay.ToString("ddd dd MMM yyyy"), screen);
+                    Assert.Contains("(PaymentPage)", screen);
+                    // The exchange's new price is what the payment page charges.
+                    Assert.Equal(booking.Exchange.Total, Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount);
+                    Do(host, "tap Visa", "tap [ ]", "tap Continue", "type \"First name\" Hana", "type \"Last name\" Haile", "type \"Card number\" 4111111111111111", "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia");
+                    // Payments answer unpaid: the exchange's purchase is declined and the booking keeps its flight.
+                    Assert.Contains("<toast> The payment was declined.", Do(host, "tap Pay"));
+                    Assert.NotEqual(newDay, booking.Segments.Single().Departure.Date);
+                    // Paid, the booking flies the flight chosen.
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    Do(host, "tap Pay");
                     Assert.Equal(newDay, booking.Segments.Single().Departure.Date);
-                    Do(host, "alert OK");
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_priced_seat_chosen_on_the_trip_summary_goes_to_payment()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Alemu");
+                try
+                {
+                    OpenTrip(host, booking.Pnr, "Alemu");
+                    Do(host, "tap Change seat", "pick PassengerSeatMapListView Hana");
+                    // The seat map draws its seats after the page opens.
+                    TestBackend.Until(() => host.Screen.Render().Contains("#11C")).Wait();
+                    // Rows up to 12 are priced: the seat's price is asked before it is taken.
+                    Assert.Contains("<alert> " + DallaVex.Shared.Resources.PremiumSeat + " / Price :25 USD", Do(host, "tap 11C"));
+                    var list = Do(host, "alert " + DallaVex.Shared.Resources.Select);
+                    Assert.Contains("Hana | Alemu | 11C", list);
+                    Assert.Contains("USD 25", list);
+                    Assert.Contains("(PaymentPage)", Do(host, "tap Continue to payment"));
                 }
                 finally
                 {
@@ -338,43 +374,6 @@ namespace DallaVex.Tests
 
                 Assert.True(step.IsCancelSuccess);
                 Assert.Null((await Retrieve(booking.Pnr, "Kebede")).pnr);
-            }
-        }
-
-        [Fact]
-        public async Task Exchange_moves_the_booking_to_the_new_flight_chosen()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                var booking = Booked("Haile");
-                var newDay = DateTime.Today.AddDays(25);
-                var init = await new Booking.ExchangeService(new Booking.ApiExchangeService(url)).InitializeExchangeAsync(Fusillade.Priority.UserInitiated, new Booking.ExchangeInitializeRequest { PNR = booking.Pnr, lastName = "Haile" }, "Bearer OAUTH-TOKEN");
-                SabreCookieGlobalVariables.SabreCookies = init.CookieSabreDataRequest.SabreCookies;
-                Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new Booking.SelectedFullFlightDetails
-                {
-                    TripType = TripType.OneWay, NumberOfAdult = 1, IsExchangeFlight = true, ExchangeType = Booking.ExchangeType.Outbound,
-                    DepartureAirport = new Airport { AirportCode = "ADD" }, ArrivalAirport = new Airport { AirportCode = "NBO" }, DepartureDate = newDay,
-                };
-                var alerts = new List<string>();
-                DisplayAlertAsyncEventHandler alert = (s, e) => { alerts.Add(e.Message); return Task.FromResult(true); };
-                PageService.GetPageServiceInstance.DisplayAlertAsyncEvent += alert;
-                try
-                {
-                    var vm = new Booking.ExchangeFlightAvailabilityViewModel { PNR = booking.Pnr, RPHFlag = 1 };
-                    await vm.SearchAvailableFlight(false, 0);
-                    Assert.NotEmpty(vm.AvailableFlights);
-
-                    await vm.SelectFlightAsync(vm.AvailableFlights.First());
-
-                    var again = await Retrieve(booking.Pnr, "Haile");
-                    Assert.Equal(newDay, DateTime.Parse(again.pnr.itinerary.itineraryParts.Single().segments.Single().departure, System.Globalization.CultureInfo.InvariantCulture).Date);
-                }
-                finally
-                {
-                    PageService.GetPageServiceInstance.DisplayAlertAsyncEvent -= alert;
-                }
             }
         }
 

@@ -66,7 +66,7 @@ namespace DallaVex.Tests
         static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
 
         [Fact]
-        public void From_the_start_a_held_booking_paid_by_card_is_declined_and_a_3D_Secure_card_opens_the_banks_page()
+        public void From_the_start_a_held_booking_paid_by_card_is_declined_and_a_3D_Secure_card_is_approved_on_the_banks_page()
         {
             using (var app = new StartedApp())
             {
@@ -87,11 +87,27 @@ namespace DallaVex.Tests
                         Thread.Sleep(100);
                     Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
                     var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
-                    Assert.StartsWith("https://acs.bank.example/3ds/challenge?amount=472", ((UrlWebViewSource)web.Source).Url);
+                    var bankPage = ((UrlWebViewSource)web.Source).Url;
+                    Assert.StartsWith(Keys.MicroServiceUrl.TrimEnd('/') + "/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
+                    Assert.Contains("amount=472", bankPage);
                     Assert.False(booking.Ticketed);
+
+                    // The payer approves on the bank's page, which returns to the gateway's page; the
+                    // app reads its fields and makes the second purchase call, which now tickets.
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    var transactionId = bankPage.Split("transactionId=")[1].Split('&')[0];
+                    var returned = host.Screen.Do($"open {Keys.MicroServiceUrl.TrimEnd('/')}/payment-3ds/V1.0/api/ThreeDSecure/approved?transactionId={transactionId}");
+                    for (int i = 0; i < 50 && !returned.Contains("(TicketConfirmationPage)"); i++)
+                    {
+                        Thread.Sleep(100);
+                        returned = host.Screen.Render();
+                    }
+                    Assert.Contains("(TicketConfirmationPage)", returned);
+                    Assert.True(booking.Ticketed);
                 }
                 finally
                 {
+                    Backend.PaymentsStore.AcceptPayments = false;
                     Backend.PaymentsStore.SecureCards.Clear();
                     DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
                     ManageTripTests.BackHome(host);
