@@ -12,9 +12,9 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Manage trip against the backend stand-in in-process: each job from the started app (My Trips,
-    /// the booking-reference messages, cancel and refund, change booking, a priced seat), then the
-    /// rules the trip summary rests on through the app's services.
+    /// Manage trip: retrieve a booking by PNR and last name through the service the Add page calls
+    /// (SaveMyTripReservation) against the backend stand-in in-process; the not-found branch; the
+    /// six-character booking-reference rule.
     /// </summary>
     public class ManageTripTests
     {
@@ -230,6 +230,48 @@ namespace DallaVex.Tests
             host.Screen.Render();
         }
 
+        [Fact]
+        public async Task Unknown_PNR_gives_the_apps_not_found_message()
+        {
+            var url = TestBackend.FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var result = await new SaveMyTripReservation().SaveMyReservation("ZZZZZZ", "NOBODY");
+
+                Assert.Equal(DallaVex.Shared.Resources.ErrorWhileGettingTripDetails, result.Item1);
+            }
+        }
+
+        [Fact]
+        public async Task Booking_added_in_my_trips_opens_its_trip_summary_with_the_PNR()
+        {
+            using (TestBackend.Start())
+            using (var navigation = new Navigation())
+            {
+                var booking = Booked("Girma");
+                // What the app's PageServiceHandler answers when the summary is not yet on top.
+                IsPageAlreadyPushedAtTheTopEventHandler notOnTop = (s, e) => Task.FromResult(false);
+                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent += notOnTop;
+
+                new Booking.AddReservationViewModel { PNR = booking.Pnr, LastName = "Girma" }.AddReservationContinueButton_Clicked();
+                var list = new Booking.MyReservationListViewModel();
+                await TestBackend.Until(() => (BlobCache.LocalMachine.GetObject<List<MyReservation>>(Keys.MyReservation).Catch(Observable.Return<List<MyReservation>>(null)).Wait() ?? new List<MyReservation>()).Any(x => x.PNR == booking.Pnr));
+                await list.PrepareMyReservationList();
+                list.SelectedFutureTrip = list.MyReservationFutureList.Single(x => x.PNR == booking.Pnr);
+                await list.ShowSelectedTripDetail(false, new Xamarin.Forms.ListView());
+                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent -= notOnTop;
+
+                var summary = navigation.Last<Booking.MyReservationTripSummaryPage>();
+                Assert.NotNull(summary);
+                var trip = (Booking.MyReservationTripSummaryViewModel)summary.BindingContext;
+                await TestBackend.Until(() => trip.TripSummerySegmentList?.Count > 0);
+                Assert.Equal(booking.Pnr, trip.PNR);
+                Assert.NotNull(trip.TripSummerySegmentList);
+                Assert.Equal("ADD", trip.TripSummerySegmentList.First().DepartureAriport);
+            }
+        }
+
         static Booking.IMyReservationService Trips() => new Booking.MyReservationService(new Booking.ApiMyReservationService(Keys.MicroServiceUrl));
 
         static async Task<InitializeSeatsMTOResponse> Retrieve(string pnr, string lastName) =>
@@ -305,6 +347,37 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public async Task Cancel_and_refund_quotes_then_cancels_the_booking()
+        {
+            var url = TestBackend.FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                var booking = Booked("Kebede");
+                var refund = new Booking.Services.CancelAndRefund.CancelAndRefundService(new Booking.Services.CancelAndRefund.ApiCancelAndRefundService(url));
+
+                var init = await refund.InitializationAsync(Fusillade.Priority.UserInitiated, booking.Pnr, "Bearer OAUTH-TOKEN");
+                Assert.Equal("OK", init.StatusAPI);
+                Assert.True(init.RefundIsApplicable);
+                var quote = await refund.CancellationAsync(Fusillade.Priority.UserInitiated, new Booking.Models.CancelAndRefund.CancelAndRefundCancelRequest { cookieSabreDataRequest = init.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
+                Assert.Equal("OK", quote.StatusAPI);
+                Assert.Equal(345 - 150, quote.totalRefund.subElements.Single(x => x.label == "REFUND_SUMMARY").price.alternatives[0][0].amount);
+                Assert.NotNull(await Retrieve(booking.Pnr, "Kebede").ContinueWith(t => t.Result.pnr));
+
+                // The refund step as the app runs it: the quote is shown, Continue confirms the cancellation.
+                var step = new Booking.ViewModels.CancelAndRefund.CancelAndRefundPaymentViewModel { CookieDataRequest = init.CookieSabreDataRequest, CancelAndRefundCancelResponse = quote, PNR = booking.Pnr, LastName = "Kebede", RefundIsApplicable = false };
+                await step.CancelAndRefundPaymentDisplay();
+                Assert.Equal("195.00 USD", step.RefundSummary);
+
+                step.ContinueCommand.Execute(null);
+                for (int i = 0; i < 50 && !step.IsCancelSuccess; i++) await Task.Delay(100);
+
+                Assert.True(step.IsCancelSuccess);
+                Assert.Null((await Retrieve(booking.Pnr, "Kebede")).pnr);
+            }
+        }
+
+        [Fact]
         public async Task PNR_status_tells_a_held_booking_from_a_ticketed_one()
         {
             var url = TestBackend.FreeUrl();
@@ -323,6 +396,24 @@ namespace DallaVex.Tests
                 Assert.False(held.TicketedStatus);
                 Assert.True(held.ReadyToBeTicketed);
             }
+        }
+
+        class BookingReference : BaseViewModel
+        {
+            // The rules AddReservationViewModel puts on PNR.
+            [Required(ErrorMessageResourceName = "BookingReferenceIsRequired", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
+            [StringLength(6, MinimumLength = 6, ErrorMessageResourceName = "ValidBookingReferenceLengthIsSix", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
+            [LetterOnly]
+            public string PNR { get; set; }
+        }
+
+        [Fact]
+        public void Booking_reference_must_be_six_characters()
+        {
+            var form = new BookingReference();
+            Assert.False(form.ValidateProperty("ABCDE", nameof(BookingReference.PNR)));
+            Assert.Contains(DallaVex.Shared.Resources.ValidBookingReferenceLengthIsSix, form.GetErrors(nameof(BookingReference.PNR)).Cast<string>());
+            Assert.True(form.ValidateProperty("ABCDEF", nameof(BookingReference.PNR)));
         }
     }
 }
