@@ -225,7 +225,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task OnRefreshing(bool awardBooking)
         {
-            if (FlightDetails.AwardBooking == awardBooking && AllSearchResponse?.SearchResponse != null)
+            if (FlightDetails.AwardBooking == awardBooking)
                 return;
             FlightDetails.AwardBooking = awardBooking;
             await SearchAvailableFlight(RPHFlag != 1, SelectedOutboundBrandedFareHashCode ?? 0);

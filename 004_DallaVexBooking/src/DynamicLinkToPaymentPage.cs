@@ -39,6 +39,7 @@ namespace DallaVex.Booking
                                 var apiResponse = await new AirportService(new ApiService()).GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                                 if (getPNRBNPLResponse.pnr?.itinerary?.itineraryParts?.Count > 0)
                                 {
+                                    BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails = new SelectedFullFlightDetails();
                                     BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart>(){
                                     new BrandedResultsItineraryPart(){
                                         itineraryPart = getPNRBNPLResponse.pnr.itinerary.itineraryParts[0],
@@ -122,8 +123,7 @@ namespace DallaVex.Booking
                                         : DateTime.MinValue;
                                     }
                                     // Passengers, docs and contact are set only when the booking
-                                    // has passengers. Otherwise earlier values in the global state
-                                    // are left as they were.
+                                    // has passengers. Otherwise they stay unset.
                                     if (getPNRBNPLResponse.pnr.passengers?.Count > 0)
                                     {
                                         //PassengerDetails

@@ -633,6 +633,7 @@ namespace DallaVex.Booking
         }
         public async Task InitializeConfirmationPage()
         {
+            await GetNavigationParameter();
         }
         /// <summary>
         /// This builds the analytics event from the first segment of the selected flight. Multicity

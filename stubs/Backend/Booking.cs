@@ -2,7 +2,8 @@
 // passengers, fare rules and comparison, price breakdown, seat maps and seat selection, baggage
 // allowance, ancillaries, upsell, corporate-fare documents). A search opens a session carried in
 // the Sabre cookie list; select and passengers fill the session's booking, which gets its PNR
-// (on hold, unpaid) when the passengers are added; payment tickets it (see Payments.cs).
+// (on hold, unpaid) when the passengers are added; payment tickets it (see Payments.cs). A search with
+// miles (awardBooking) prices the fares in miles and the taxes in money (Loyalty.cs takes the miles).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,6 +21,12 @@ namespace Backend
         /// <summary>Offers shown by a search, by shopping-basket hash code.</summary>
         static readonly ConcurrentDictionary<int, (BookedSegment Segment, double Fare, double Tax)> Offers = new ConcurrentDictionary<int, (BookedSegment, double, double)>();
         static int nextHash = 1000;
+        /// <summary>Miles an award offer's fare costs, by shopping-basket hash code (award searches only).</summary>
+        static readonly ConcurrentDictionary<int, int> OfferMiles = new ConcurrentDictionary<int, int>();
+
+        /// <summary>A price in money, or in miles with the money to pay besides (FFCURRENCY first, as the app reads an award price).</summary>
+        static object[][] Price(int miles, double cash, string currency) => miles > 0
+            ? new[] { new object[] { new { amount = (double)miles, currency = "FFCURRENCY" }, new { amount = cash, currency } } } : Sabre.Amount(cash, currency);
 
         static string Cabin(JToken b)
         {
@@ -37,8 +44,6 @@ namespace Backend
             Post(app, "/flightbooking-bookingapi/V2.0/api/Passanger/AddPassangerInfo", (b, r) => AddPassengers(b));
             ExtrasArea.Map(app);   // price breakdown, fare rules/compare, seat map, baggage allowance, ancillaries, upsell (Extras.cs)
             Post(app, BK + "/SeatMap/Preview", (b, r) => SeatMaps.Preview(b));
-            Post(app, "/otherflight-starapi/v1.0/api/Seat/Map", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
-            Post(app, "/otherflight-starapi/v1.0/api/Seat/Select", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
             // SFTA/Add (corporate-fare documents): TripServices.cs
         }
 
@@ -53,6 +58,8 @@ namespace Backend
             if (parts.Count == 0) return ("ERROR", null, "No itinerary asked.");
             var adt = Int(Str(b, "passengers", "ADT"), 1); var chd = Int(Str(b, "passengers", "CHD")); var pax = Math.Max(1, adt + chd);
             var cabin = Cabin(b);
+            // A search with miles (awardBooking) prices the fare in miles; the taxes stay in money.
+            var award = string.Equals(Find(b, "awardBooking"), "true", StringComparison.OrdinalIgnoreCase);
             var session = Guid.NewGuid().ToString("N");
             Store.Sessions[session] = new Booking { SessionId = session };
             var brands = new JArray();
@@ -73,9 +80,12 @@ namespace Backend
                         fare *= pax; tax = Store.TaxFor(fare);
                         var hash = System.Threading.Interlocked.Increment(ref nextHash);
                         var seg = new BookedSegment { Origin = s.Origin, Destination = s.Destination, FlightNumber = s.FlightNumber, Departure = s.Departure, Arrival = s.Arrival, Cabin = c, BookingClass = c == "Business" ? "C" : "Y" };
-                        Offers[hash] = (seg, fare, tax);
+                        var miles = award ? LoyaltyArea.MilesFor(fare) : 0;
+                        Offers[hash] = (seg, award ? 0 : fare, tax);
+                        OfferMiles[hash] = miles;
                         offers.Add(JObject.FromObject(new { shoppingBasketHashCode = hash, brandId = c == "Business" ? "BF" : "EF", brandLabel = c, soldout = false, cabinClass = c,
-                            seatsRemaining = new { count = 9 }, fare = new { alternatives = Sabre.Amount(fare, "USD") }, taxes = new { alternatives = Sabre.Amount(tax, "USD") }, total = new { alternatives = Sabre.Amount(fare + tax, "USD") }, AwardedMile = (double)(s.Duration * 8) }));
+                            seatsRemaining = new { count = 9 }, fare = new { alternatives = award ? Sabre.Amount(miles, "FFCURRENCY") : Sabre.Amount(fare, "USD") }, taxes = new { alternatives = Sabre.Amount(tax, "USD") },
+                            total = new { alternatives = award ? Price(miles, tax, "USD") : Sabre.Amount(fare + tax, "USD") }, AwardedMile = award ? 0 : (double)(s.Duration * 8) }));
                     }
                     list.Add(new JObject { ["itineraryPart"] = JObject.FromObject(Sabre.ItineraryPart(s, pi + 1)), ["brandOffers"] = offers, ["duration"] = s.Duration, ["departure"] = s.Departure, ["arrival"] = s.Arrival });
                 }
@@ -100,15 +110,16 @@ namespace Backend
             if (hashes.Count == 0 || hashes.Any(h => !Offers.ContainsKey(h))) return Op("ERROR", null, "The flight selected is no longer available.");
             s.Segments = hashes.Select(h => Offers[h].Segment).ToList();
             s.Fare = hashes.Sum(h => Offers[h].Fare); s.Tax = hashes.Sum(h => Offers[h].Tax);
+            s.Miles = hashes.Sum(h => OfferMiles.TryGetValue(h, out var m) ? m : 0);
             return Op("SUCCESS", Priced(s));
         }
 
         /// <summary>SelectFlightResponse shape: totals, breakdown and itinerary of a booking.</summary>
         public static object Priced(Booking s) => new
         {
-            total = new { alternatives = Sabre.Amount(s.Total, s.Currency) },
-            productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Sabre.Amount(s.Total, s.Currency) },
-                breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
+            total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
+            productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
+                breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = s.Miles > 0 ? Sabre.Amount(s.Miles, "FFCURRENCY") : Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
             itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = new string[0] },
             status = "OK", timeStamp = DateTime.UtcNow,
             cookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr), CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),

@@ -1,6 +1,7 @@
 // Stand-in for the airline's services: the loyalty programme (log in, enrol, member profile,
 // passwords, consent, activities, cards, retro claims, award requests, miles calculators,
-// lounges). Members live in Store.Members: one seeded below (ET100000001 / Pass1234); ProfileAPI/Register adds more.
+// lounges) and bookings paid with miles (their payment options; the miles taken as the booking is
+// ticketed). Members live in Store.Members: one seeded below (ET100000001 / Pass1234); ProfileAPI/Register adds more.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,70 @@ namespace Backend
 
         /// <summary>Award requests sent (RequestAward/SendRequest), in order.</summary>
         public static readonly System.Collections.Concurrent.ConcurrentQueue<JToken> AwardRequests = new System.Collections.Concurrent.ConcurrentQueue<JToken>();
+
+        /// <summary>Miles an award fare costs: 25 miles a dollar of the fare, in steps of 500.</summary>
+        public static int MilesFor(double fare) => (int)Math.Ceiling(fare * 25 / 500) * 500;
+
+        /// <summary>The member whose miles pay an award booking: its first passenger's frequent flyer number.</summary>
+        public static Member Redeemer(Booking s) => Store.Members.TryGetValue(s.Lead?.FrequentFlyer ?? "", out var m) ? m : null;
+
+        /// <summary>The cash methods an award booking's taxes can be paid with (combinableWith of its miles): code, payment type, name.</summary>
+        static readonly (string Code, string Type, string Name)[] AwardCash = { ("VI", "CREDIT_CARD", "Visa"), ("CA", "CREDIT_CARD", "Mastercard"), ("PAYPAL", "PAYPAL", "PayPal"), ("UP", "AFOP", "UnionPay"), ("SHEBAPAY", "IATAPAY", "DrareviaPay"), ("TB", "TRAVEL_BANK", "Travel bank") };
+
+        /// <summary>
+        /// The payment options of a booking priced in miles (null for one priced in money): the fare
+        /// from the member's miles (AWARD), the taxes with the cash methods it combines with; refused
+        /// when no member is the first passenger or the member's miles do not cover the fare.
+        /// </summary>
+        public static Microsoft.AspNetCore.Http.IResult AwardOptions(JToken b)
+        {
+            var s = Sabre.Session(b);
+            if (s == null || s.Miles <= 0) return null;
+            var m = Redeemer(s);
+            if (m == null) return Op("ERROR", null, "Log in as a DrareviaMile member to pay with miles.");
+            if (m.Miles < s.Miles && !s.Ticketed) return Op("ERROR", null, $"Your {m.Miles} miles do not cover the {s.Miles} miles of this fare.");
+            var products = new List<object> { new { productType = new[] { "FLIGHT" }, Priorty = 1, paymentInfo = new { paymentType = "AWARD", paymentCode = "AWARD", amount = new { amount = (double)s.Miles, currency = "FFCURRENCY" },
+                combinableWith = AwardCash.Select(c => c.Code).ToList(), afopDetails = new object[0] } } };
+            products.AddRange(AwardCash.Select((c, i) => (object)new { productType = new[] { "FLIGHT" }, Priorty = i + 2, paymentInfo = new { paymentType = c.Type, paymentCode = c.Code, amount = new { amount = s.Total, currency = s.Currency },
+                afopDetails = new[] { new { fopCode = c.Code, fopSubCode = "", PaymentName = c.Name } } } }));
+            return Op("OK", new
+            {
+                result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
+                payment = new { amount = new { alternatives = new[] { new object[] { new { amount = (double)s.Miles, currency = "FFCURRENCY" }, new { amount = s.Total, currency = s.Currency } } } }, paymentProducts = products },
+                AwardAFOPDetails = AwardCash.Select(c => new { fopCode = c.Code, fopSubCode = "", PaymentName = c.Name }).ToList(),  // no logo: the app shows its own image
+                cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
+            });
+        }
+
+        /// <summary>
+        /// An award booking's purchase names its cash part's method only by the route (IATAPay) or by
+        /// the return addresses it gives (UnionPay): that part is typed as the gateway's, so it is paid
+        /// on the gateway's page like the same method without miles.
+        /// </summary>
+        public static JToken AwardLines(JToken b, Microsoft.AspNetCore.Http.HttpRequest r)
+        {
+            if (!(Sabre.Session(b) is Booking s) || s.Miles <= 0 || !(b["payment"] is JArray lines)) return b;
+            foreach (var line in lines.OfType<JObject>().Where(l => (string)(l["@id"] ?? l["id"]) != "1" && l["received3rdPartyData"]?.HasValues != true))
+            {
+                if (r.Path.Value.IndexOf("/IATAPay/", StringComparison.OrdinalIgnoreCase) >= 0 && string.IsNullOrEmpty((string)(line["@type"] ?? line["type"]))) line["@type"] = "IATAPAY";
+                else if (line["redirectUrlData"]?.HasValues == true) line["@type"] = "AFOP";
+            }
+            return b;
+        }
+
+        /// <summary>Takes an award booking's miles from its member once, as it is ticketed; the reason when it cannot.</summary>
+        public static string Redeem(Booking s)
+        {
+            if (s.Miles <= 0 || s.Ticketed) return null;
+            var m = Redeemer(s);
+            if (m == null) return "Log in as a DrareviaMile member to pay with miles.";
+            lock (m)
+            {
+                if (m.Miles < s.Miles) return $"Your {m.Miles} miles do not cover the {s.Miles} miles of this fare.";
+                m.Miles -= s.Miles;
+            }
+            return null;
+        }
 
         static Member Check(string id, string password) =>
             id != null && Store.Members.TryGetValue(id.Trim(), out var m) && m.Password == password ? m : null;
@@ -36,6 +101,14 @@ namespace Backend
             // One member to start with, so the login can be tried before anyone enrols: ET100000001 / Pass1234.
             Store.Members.TryAdd("ET100000001", new Member { Number = "ET100000001", Password = "Pass1234", Title = "Mr", FirstName = "Abebe", LastName = "Kebede",
                 Email = "abebe.kebede@example.com", Phone = "911234567", Country = "ET", City = "Addis Ababa", Gender = "M", DateOfBirth = "1980-01-01", Miles = 12000, Tier = "Blue" });
+            // PaymentOptionAWARDResponse: the booking's fare in miles and the taxes in money.
+            Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetPaymentOptionAWARD", (b, r) =>
+            {
+                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                if (s.Miles <= 0) return Op("ERROR", null, "This booking is not priced in miles.");
+                var tick = new { moneyAmount = new { amount = s.Total, currency = s.Currency }, awardAmount = new { amount = s.Miles, currency = "FFCURRENCY" } };
+                return Op("OK", new { awardTotal = tick.awardAmount, cashTotal = tick.moneyAmount, fareSlider = new { awardMoneyTicks = new[] { tick }, currentPositionIndex = 0, currentTick = tick }, status = "OK", timeStamp = DateTime.UtcNow });
+            });
             Post(app, "/api/AuthenticationAPI/LogIn", (b, r) =>
             {
                 var m = Check(Str(b, "MemberID"), Str(b, "Password"));

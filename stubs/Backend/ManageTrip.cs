@@ -32,7 +32,8 @@ namespace Backend
 
         public static void Map(WebApplication app)
         {
-            Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b));
+            // OK: the ticket confirmation's passenger options take only "OK" (retrieve by PNR takes "OK" or "SUCCESS").
+            Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b, "OK"));
             // The trip summary's seat change and extras (MTOType MTO) go on to the seat map on ClientDownload.
             Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, Find(b, "MTOType") is null or "0" or "MTO" ? "ClientDownload" : "SUCCESS"));
             Post(app, MT + "/Initialize/InitializeAncillaries", (b, r) => Retrieve(b));
@@ -77,6 +78,9 @@ namespace Backend
             });
             Post(app, MT + "/SeatMTO/SeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "Ok"));
             Post(app, MT + "/SeatMTO/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "Ok"));
+            // Partner-operated flights' seats (the trip summary's seat change).
+            Post(app, "/otherflight-starapi/v1.0/api/Seat/Map", (b, r) => SeatMaps.Partner(b));
+            Post(app, "/otherflight-starapi/v1.0/api/Seat/Select", (b, r) => SeatMaps.PartnerSelect(b));
             // Pre-order meals, airport services, upgrades and PlusGrade: TripServices.cs
             // Exchange
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Availability/Initialize", (b, r) =>
@@ -151,8 +155,8 @@ namespace Backend
                 RefundContacts[s.Pnr] = b;
                 return Op("SUCCESS", null, $"Contact saved. We will contact {Str(b, "FullName")} about the refund of booking {s.Pnr}.");
             });
-            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Exchange/WebExchage", (b, r) => WebRequest(b));
-            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Refund/Refund", (b, r) => WebRequest(b));
+            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Exchange/WebExchage", (b, r) => WebRequest(b, "EXCHANGE", "RequestReferenceCode"));
+            Post(app, "/otherflight-exchangeandrefundapi/v1.0/api/Refund/Refund", (b, r) => WebRequest(b, "REFUND", "ReferenceNumber"));
         }
 
         static object Refund(Booking s, string status)
@@ -177,10 +181,32 @@ namespace Backend
             };
         }
 
-        static IResult WebRequest(JToken b)
+        /// <summary>The exchange and refund request forms (TelnoNexExchangeRequest, RefundRequest): every ticket number
+        /// (comma-separated) must be held by the booking of the PNR ("-" when none was given: the booking holding the
+        /// tickets), and a refund's full name must be that ticket's passenger. A matching request is recorded on the
+        /// booking under a new case id (ExchangeResponse.RequestReferenceCode, RefundResponse.ReferenceNumber); a ticket
+        /// that already has a request of that kind, or that does not match, is refused.</summary>
+        static IResult WebRequest(JToken b, string kind, string idName)
         {
-            var s = Store.Find(Find(b, "PNR", "pnr", "BookingReference"), Find(b, "LastName", "lastName", "Surname"));
-            return s == null ? Json(new { Status = "ERROR", Message = "Reservation not found.", StatusAPI = "ERROR" }) : Json(new { Status = "OK", Message = "SUCCESS", StatusAPI = "SUCCESS", RequestNumber = Store.NewCode(8, "0123456789") });
+            var tickets = (Find(b, "TicketNumber") ?? "").Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var pnr = Find(b, "PNR");
+            var s = pnr != null && pnr != "-" ? Store.Find(pnr, null)
+                : Store.Bookings.Values.FirstOrDefault(x => !x.Cancelled && x.Passengers.Any(p => tickets.Contains(p.TicketNumber)));
+            var held = s == null ? null : tickets.Select(t => s.Passengers.FirstOrDefault(p => p.TicketNumber == t)).ToList();
+            if (tickets.Length == 0 || held == null || held.Any(p => p == null))
+                return Json(new { Status = "ERROR", StatusAPI = "ERROR", Message = "TICKET_NOT_FOUND" });
+            var name = Find(b, "FullName");
+            var words = (name ?? "").Split(new[] { ' ', ',', '/' }, StringSplitOptions.RemoveEmptyEntries);
+            if (kind == "REFUND" && held.Any(p => !new[] { p.FirstName, p.LastName }.All(n => words.Contains(n, StringComparer.OrdinalIgnoreCase))))
+                return Json(new { Status = "ERROR", StatusAPI = "ERROR", Message = "NAME_MISMATCH" });
+            lock (s.Requests)
+            {
+                if (tickets.Any(t => s.Requests.ContainsKey(kind + " " + t)))
+                    return Json(new { Status = "ERROR", StatusAPI = "ERROR", Message = "REQUEST_EXISTS" });
+                var id = kind.Substring(0, 2) + Store.NewCode(8, "0123456789");
+                foreach (var t in tickets) s.Requests[kind + " " + t] = id;
+                return Json(new JObject { ["Status"] = "OK", ["StatusAPI"] = "SUCCESS", ["Message"] = "SUCCESS", [idName] = id });
+            }
         }
     }
 }

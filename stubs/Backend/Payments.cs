@@ -25,8 +25,14 @@ namespace Backend
         /// <summary>Travel bank accounts by user id (none unless a test opens one).</summary>
         public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The travel bank account that priced each booking's travel bank payment.</summary>
+        public static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount> TravelBankOf = new System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount>();
+
         /// <summary>FlyGate orders waiting for the bank's page, by order id.</summary>
         public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> Orders = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
+
+        /// <summary>Where a gateway's page returns the payer (approved, declined), by transaction id.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, (string Approved, string Declined)> GatewayReturns = new System.Collections.Concurrent.ConcurrentDictionary<string, (string Approved, string Declined)>();
 
         /// <summary>3-D Secure checks waiting for the bank's answer, by transaction id.</summary>
         public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Booking> SecureChecks = new System.Collections.Concurrent.ConcurrentDictionary<string, Booking>();
@@ -47,14 +53,14 @@ namespace Backend
         public static void Map(WebApplication app)
         {
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption", "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOptionBNPL",
-                "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetPaymentOptionAWARD", "/flightexchange-exchangeapi/V1.0/api/PaymentOption/GetPaymentOption",
+                "/flightexchange-exchangeapi/V1.0/api/PaymentOption/GetPaymentOption",
                 "/managetrip-managetripapi/V1.0/api/MTOPaymentOption/GetPaymentOption" })
-                Post(app, p, (b, r) => Options(b, "OK"));
+                Post(app, p, (b, r) => LoyaltyArea.AwardOptions(b) ?? Options(b, "OK", p == "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption"));  // a booking priced in miles: Loyalty.cs (GetPaymentOptionAWARD is there too)
             // The payment page compares the options' StatusAPI with "OK"; the upgrade payment with "SUCCESS".
             Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions", (b, r) => Options(b));
             // The booking's own purchase calls compare StatusAPI with "OK"; the others with "SUCCESS".
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase" })
-                Post(app, p, (b, r) => Purchase(b, "OK", r));
+                Post(app, p, (b, r) => Purchase(LoyaltyArea.AwardLines(b, r), "OK", r));  // an award booking's cash part: Loyalty.cs
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
                 Post(app, p, (b, r) => Purchase(b, "SUCCESS", r));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
@@ -85,26 +91,17 @@ namespace Backend
                 ? $"<html><body><p>Confirm the payment of {s.Total} {s.Currency} to DallaVex.</p>" + string.Concat(new[] { "approved", "declined" }.Select(x => $"<a href=\"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/{x}?transactionId={r.Query["transactionId"]}\">{x}</a> ")) + "</body></html>"
                 : "<html><body><p>This payment check has ended.</p></body></html>"));
             foreach (var result in new[] { "approved", "declined" })
-                Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/" + result, r =>
-                {
-                    var id = r.Query["transactionId"].ToString();
-                    if (!PaymentsStore.SecureChecks.ContainsKey(id)) return Html("<html><body><p>This payment check has ended.</p></body></html>");
-                    var code = result == "approved" ? "00" : "05";
-                    return Html("<html><body>" + string.Concat(new[] { ("SupplierID", "DALLAVEX"), ("ResultCode", result.ToUpperInvariant()), ("ResponseCode", code), ("PaymentRef", id), ("MerchantID", "DALLAVEX-APP"), ("Mac", Mac(id, code)) }
-                        .Select(f => $"<input type=\"hidden\" id=\"{f.Item1}\" value=\"{f.Item2}\"/>")) + "</body></html>");
-                });
+                Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/" + result, r => Returned(r.Query["transactionId"].ToString(), result == "approved"));
+            // A gateway's page (PayPal, UnionPay, DrareviaPay...): the payer approves or declines
+            // and is sent to the return address the purchase gave, which shows the result's fields.
+            Get(app, "/payment-gateway/V1.0/api/Gateway/Pay", r => Html(PaymentsStore.SecureChecks.TryGetValue(r.Query["transactionId"].ToString(), out var s) && PaymentsStore.GatewayReturns.TryGetValue(r.Query["transactionId"].ToString(), out var back)
+                ? $"<html><body><p>Pay {s.Total} {s.Currency} to DallaVex with {r.Query["method"]}.</p><a href=\"{back.Approved}\">approved</a> <a href=\"{back.Declined}\">declined</a></body></html>"
+                : "<html><body><p>This payment check has ended.</p></body></html>"));
+            foreach (var result in new[] { "Approved", "Declined", "Cancel", "Pending", "Default", "Error" })
+                Get(app, "/redirect-paymentapi/api/LandingPage/" + result, r => Returned(r.Query["transactionId"].ToString(), result == "Approved"));
             Post(app, "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetBNPLOption", (b, r) => Sabre.Session(b) is Booking s
                 ? Op("OK", new { holdOptions = new[] { new { optionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", holdOptionId = Find(b, "holdOptionId") ?? "BNPL_24Hrs", type = "HOLD", period = "PT24H", hours = 24, amount = 0.0, currency = s.Currency } }, status = "OK" }) : BookingArea.NoSession());
-            Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) =>
-            {
-                var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
-                if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
-                s.Status = "HOLD";
-                var pnr = JObject.FromObject(Sabre.Pnr(s));
-                var left = s.Created.AddDays(1) - DateTime.UtcNow; // held for a day from booking
-                pnr["timeToTicket"] = JObject.FromObject(new { days = Math.Max(0, left.Days), hours = Math.Max(0, left.Hours), minutes = Math.Max(0, left.Minutes), seconds = Math.Max(0, left.Seconds) });
-                return Op("OK", new { pnr, status = "OK" });
-            });
+            Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) => Sabre.Session(b) is Booking s ? Held(s, "OK") : BookingArea.NoSession());
             Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
             {
                 var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
@@ -115,6 +112,7 @@ namespace Backend
                 {
                     var a = TravelBank(b); if (a == null) return Op("ERROR", null, "The travel bank user name or password is wrong.");
                     var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+                    PaymentsStore.TravelBankOf.AddOrUpdate(s, a);
                     return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Math.Min(a.Balance, s.Total), currency = a.Currency },
                         profile = new { userDetails = new { firstName = a.FirstName, lastName = a.LastName } } });
                 });
@@ -130,20 +128,42 @@ namespace Backend
             Post(app, "/FlightExtra/DocumentScannerAPI/V1.0/api/PassportScanner/passport", (b, r) => Op("ERROR", null, "The image could not be read."));
         }
 
-        static IResult Options(JToken b, string ok = "SUCCESS")
+        static IResult Options(JToken b, string ok = "SUCCESS", bool newBooking = false)
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             return Op(ok, new
             {
                 result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
-                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentProducts = new[] { "VI", "CA" }.Select((code, i) => new
+                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentProducts = Products(b, s, newBooking).Select((p, i) => new
                 {
                     productType = new[] { "FLIGHT" }, Priorty = i + 1,
-                    paymentInfo = new { paymentType = "CREDIT_CARD", paymentCode = code, InstallmentEnabed = false, amount = new { amount = s.Total, currency = s.Currency },
-                        afopDetails = new[] { new { fopCode = code, fopSubCode = "", PaymentName = code == "VI" ? "Visa" : "Mastercard", LogoURI = "" } } },
+                    paymentInfo = new { paymentType = p.Type, paymentCode = p.Code, InstallmentEnabed = false, amount = new { amount = s.Total, currency = s.Currency },
+                        afopDetails = new[] { new { fopCode = p.Fop, fopSubCode = p.FopSub, PaymentName = p.Name, LogoURI = "" } } },
                 }).ToList() },
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
             });
+        }
+
+        /// <summary>Payment types paid on a gateway's page the purchase sends the payer to.</summary>
+        static readonly string[] GatewayTypes = { "PAYPAL", "AFOP", "IATAPAY" };
+
+        /// <summary>
+        /// The ways this booking can be paid: cards, the travel bank, DrareviaPay (IATAPay) and
+        /// Alipay (TelveRia) always; PayPal and UnionPay for a price not in birr; Cellulant's mobile
+        /// money where the trip is sold in a country it serves; hold (book now, pay later) and pay
+        /// at an office only for a new booking (not one held and paid later, nor ticketed) whose
+        /// first flight leaves more than two days later.
+        /// </summary>
+        static System.Collections.Generic.List<(string Code, string Type, string Fop, string FopSub, string Name)> Products(JToken b, Booking s, bool newBooking)
+        {
+            var list = new System.Collections.Generic.List<(string Code, string Type, string Fop, string FopSub, string Name)> { ("VI", "CREDIT_CARD", "VI", "", "Visa"), ("CA", "CREDIT_CARD", "CA", "", "Mastercard") };
+            if (s.Currency != "ETB") list.AddRange(new[] { ("PAYPAL", "PAYPAL", "PAYPAL", "", "PayPal"), ("UP", "AFOP", "UP", "159", "UnionPay") });
+            list.AddRange(new[] { ("SHEBAPAY", "IATAPAY", "SHEBAPAY", "", "DrareviaPay"), ("TELVERIA", "AFOP", "ALIPAY", "", "Alipay") });
+            if (new[] { "KE", "NG", "GH", "UG", "TZ", "ZM" }.Contains((Find(b, "CountryCode") ?? "").ToUpperInvariant())) list.Add(("CELLULANTAFOP", "AFOP", "MPESA", "", "M-Pesa"));
+            list.Add(("TB", "TRAVEL_BANK", "BT", "", "Travel bank"));
+            if (newBooking && !s.Ticketed && s.Segments.Count > 0 && s.Segments[0].Departure > DateTime.Now.AddDays(2))
+                list.AddRange(new[] { ("HOLDRESERVATION", "HOLD", "HOLDRESERVATION", "", "Book now pay later"), ("PAYAGENT", "PAY_AT_AGENT", "PAYAGENT", "", "Pay at office") });
+            return list;
         }
 
         static IResult Html(string html) => Results.Content(html, "text/html");
@@ -164,6 +184,20 @@ namespace Backend
                 return Op(ok, new { redirectInfo = new { transactionId = id, flowStatus = "PENDING",
                     redirectUrl = $"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId={id}&amount={(double?)secure["amount"]?["amount"]}&currency={(string)secure["amount"]?["currency"]}" }, status = "OK", timeStamp = DateTime.UtcNow });
             }
+            // A gateway's method (PayPal, UnionPay, DrareviaPay...) is paid on the gateway's page,
+            // which returns the payer to the purchase's return address (or the landing page).
+            var gateway = (b["payment"] as JArray)?.FirstOrDefault(p => GatewayTypes.Contains((string)(p["@type"] ?? p["type"])) && p["received3rdPartyData"]?.HasValues != true);
+            if (gateway != null && r != null)
+            {
+                var id = "GW" + Store.NewCode(8, "0123456789");
+                string Back(string given, string result) => System.Text.RegularExpressions.Regex.Replace(given ?? $"{r.Scheme}://{r.Host}/redirect-paymentapi/api/LandingPage/{result}", "(?<!:)//+", "/") + "?transactionId=" + id;
+                PaymentsStore.SecureChecks[id] = s;
+                PaymentsStore.GatewayReturns[id] = (Back((string)(gateway["redirectUrlData"] as JObject)?["approvedURL"], "Approved"), Back((string)(gateway["redirectUrlData"] as JObject)?["declinedURL"], "Declined"));
+                return Op(ok, new { redirectInfo = new { transactionId = id, flowStatus = "PENDING",
+                    redirectUrl = $"{r.Scheme}://{r.Host}/payment-gateway/V1.0/api/Gateway/Pay?transactionId={id}&method={(string)gateway["fopCode"] ?? (string)(gateway["@type"] ?? gateway["type"])}" }, status = "OK", timeStamp = DateTime.UtcNow });
+            }
+            // Paid later at an office: the booking is kept, unpaid.
+            if ((b["payment"] as JArray)?.Any(p => (string)(p["@type"] ?? p["type"]) == "PAY_AT_AGENT") == true) return Held(s, ok);
             // The bank's answer comes back once: declined, or not signed by the gateway, ends the payment.
             var bank = (b["payment"] as JArray)?.Select(p => p["received3rdPartyData"]).FirstOrDefault(d => d?.HasValues == true);
             if (bank != null && (!PaymentsStore.SecureChecks.TryRemove((string)bank["paymentRef"] ?? "", out var checkedBooking) || checkedBooking != s
@@ -178,9 +212,40 @@ namespace Backend
                 s.Segments = x.Segments; s.Fare = x.Fare; s.Tax = x.Tax; s.Exchange = null;
                 foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
             }
+            if (LoyaltyArea.Redeem(s) is string noMiles) return Op("ERROR", new { status = "DECLINED", errorCode = "AWARD_MILES", message = noMiles }, noMiles);  // an award booking's miles (Loyalty.cs)
+            // A travel bank payment is taken from the account that priced it for this booking.
+            var fromBank = (b["payment"] as JArray)?.Where(p => (string)(p["@type"] ?? p["type"]) == "TRAVEL_BANK").Sum(p => (double?)p["amount"]?["amount"] ?? 0) ?? 0;
+            if (fromBank > 0 && PaymentsStore.TravelBankOf.TryGetValue(s, out var account))
+            {
+                if (account.Balance < fromBank) return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The travel bank balance is too low." }, "The travel bank balance is too low.");
+                account.Balance -= fromBank;
+            }
             s.Ticketed = true; s.Status = "TICKETED";
             foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
             return Op(ok, new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });
+        }
+
+        /// <summary>The booking kept unpaid and unticketed for a day from booking (hold, pay at an office).</summary>
+        static IResult Held(Booking s, string ok)
+        {
+            if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+            s.Status = "HOLD";
+            var pnr = JObject.FromObject(Sabre.Pnr(s));
+            var left = s.Created.AddDays(1) - DateTime.UtcNow; // held for a day from booking
+            pnr["timeToTicket"] = JObject.FromObject(new { days = Math.Max(0, left.Days), hours = Math.Max(0, left.Hours), minutes = Math.Max(0, left.Minutes), seconds = Math.Max(0, left.Seconds) });
+            return Op(ok, new { pnr, status = "OK" });
+        }
+
+        /// <summary>
+        /// The gateway's result page (stand-in for the landing page the payer returns to): the
+        /// hidden fields the app reads, signed like the 3-D Secure answer.
+        /// </summary>
+        static IResult Returned(string id, bool approved)
+        {
+            if (!PaymentsStore.SecureChecks.ContainsKey(id)) return Html("<html><body><p>This payment check has ended.</p></body></html>");
+            var code = approved ? "00" : "05";
+            return Html("<html><body>" + string.Concat(new[] { ("SupplierID", "DALLAVEX"), ("ResultCode", approved ? "APPROVED" : "DECLINED"), ("ResponseCode", code), ("PaymentRef", id), ("MerchantID", "DALLAVEX-APP"), ("Mac", Mac(id, code)) }
+                .Select(f => $"<input type=\"hidden\" id=\"{f.Item1}\" value=\"{f.Item2}\"/>")) + "</body></html>");
         }
 
         static IResult Gateway(JToken b)

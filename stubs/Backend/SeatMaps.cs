@@ -93,6 +93,51 @@ namespace Backend
             return Op("Success", new { segmentSeatMaps = legs.Select((x, i) => { var segment = JObject.FromObject(Backend.Sabre.Segment(x, i + 1)); segment["type"] = "Segment"; segment["id"] = "seg" + (i + 1); return new { segment, seatMap = SabreSeatMap(x, null, "sm" + (i + 1)) }; }).ToList() });
         }
 
+        /// <summary>The booked segment a partner request names (flightSegment: departure airport and date, arrival airport,
+        /// operating carrier, flight number), with its booking; null when no booking holds that partner-operated flight.</summary>
+        static (Booking, int) PartnerSegment(JToken fs)
+        {
+            var o = Str(fs, "departure", "airportCode"); var d = Str(fs, "arrival", "airportCode"); var op = Str(fs, "operatingCarrier", "airlineId");
+            var day = Store.ParseDate(Str(fs, "departure", "date"), DateTime.MinValue).Date;
+            var numbers = new[] { Str(fs, "marketingCarrier", "flightNumber"), Str(fs, "operatingCarrier", "flightNumber") }.Select(x => Int(System.Text.RegularExpressions.Regex.Replace(x ?? "", "[^0-9]", ""), -1)).ToList();
+            foreach (var b in Store.Bookings.Values.Where(x => !x.Cancelled))
+            {
+                var i = b.Segments.FindIndex(x => x.Operator != null && string.Equals(x.Operator, op, StringComparison.OrdinalIgnoreCase) && numbers.Contains(x.FlightNumber) && x.Departure.Date == day
+                    && string.Equals(x.Origin, o, StringComparison.OrdinalIgnoreCase) && string.Equals(x.Destination, d, StringComparison.OrdinalIgnoreCase));
+                if (i >= 0) return (b, i);
+            }
+            return (null, -1);
+        }
+
+        /// <summary>The partner (Star) seat map (PartnerAirlineSeatMapRequest): the seat map of the partner-operated flight named, status Ok.</summary>
+        public static IResult Partner(JToken b)
+        {
+            var (s, i) = PartnerSegment(Get(b, "flightSegment"));
+            if (s == null) return Op("ERROR", null, "The partner airline has no seat map for this flight.");
+            var segment = JObject.FromObject(Backend.Sabre.Segment(s.Segments[i], i + 1));
+            segment["flight"]["operatingAirlineName"] = s.Segments[i].Operator;
+            return Op("Ok", new { segmentSeatMaps = new[] { new { segment, seatMap = SabreSeatMap(s.Segments[i], null, "sm1", s.Currency) } } });
+        }
+
+        /// <summary>The partner seat selection (PartnerAirlineSeatSelectRequest): the flight's recordLocator must be the partner's
+        /// reference of the booking and the passenger (surname, given name) one of its passengers; the new seat is then saved.</summary>
+        public static IResult PartnerSelect(JToken b)
+        {
+            var fs = Get(b, "flightSegments");
+            var (s, i) = PartnerSegment(fs);
+            if (s == null) return Op("ERROR", null, "The partner airline has no seat map for this flight.");
+            if (!string.Equals(Str(fs, "recordLocator")?.Trim(), s.Segments[i].OperatorPnr, StringComparison.OrdinalIgnoreCase))
+                return Op("ERROR", null, "Booking reference not found with the operating airline.");
+            var surname = Str(b, "passengers", "surname"); var given = Str(b, "passengers", "givenName") ?? "";
+            var pax = s.Passengers.FirstOrDefault(p => string.Equals(p.LastName, surname, StringComparison.OrdinalIgnoreCase) && given.StartsWith(p.FirstName ?? "?", StringComparison.OrdinalIgnoreCase));
+            var code = Str(b, "seatReservations", "newSeat")?.ToUpperInvariant();
+            if (pax == null || string.IsNullOrEmpty(code)) return Op("ERROR", null, "Seat reservation failed.");
+            if (Taken(s.Segments[i], s).Contains(code) || s.Passengers.Any(p => p != pax && string.Equals(p.Seats.GetValueOrDefault(i), code, StringComparison.OrdinalIgnoreCase)))
+                return Op("ERROR", null, "Seat " + code + " is no longer available.");
+            pax.Seats[i] = code;
+            return Op("Ok", new { seatOperationResults = new[] { new { successful = true } }, status = "OK" });
+        }
+
         /// <summary>SeatSelectResponse / SelectSeatMTOResponse: one seatOperationResult per seatOperation.</summary>
         public static IResult Select(Booking s, JToken b, string status)
         {

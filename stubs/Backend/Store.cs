@@ -22,6 +22,8 @@ namespace Backend
     public class BookedSegment
     {
         public string Airline = "ET", Origin, Destination, Cabin = "Economy", BookingClass = "Y", Equipment = "787";
+        /// <summary>A partner operating the flight (null: the airline itself), and the partner's own booking reference.</summary>
+        public string Operator, OperatorPnr;
         public int FlightNumber;
         public DateTime Departure, Arrival;
         public int Duration => (int)(Arrival - Departure).TotalMinutes;
@@ -36,8 +38,12 @@ namespace Backend
         public double Total => Fare + Tax;
         public bool Ticketed, Cancelled;
         public DateTime Created = DateTime.UtcNow;
+        /// <summary>Miles the fare costs when booked with miles (award); the taxes stay in Fare + Tax.</summary>
+        public int Miles;
         /// <summary>The flights and price an exchange chose, flown once the exchange is paid.</summary>
         public Booking Exchange;
+        /// <summary>Exchange and refund requests sent by the web request forms: "EXCHANGE ticket" or "REFUND ticket" -> case id.</summary>
+        public Dictionary<string, string> Requests = new Dictionary<string, string>();
         public BookedPassenger Lead => Passengers.FirstOrDefault();
     }
 
@@ -129,6 +135,13 @@ namespace Backend
                     b.Passengers.Add(new BookedPassenger { Id = "ADT-" + (i + 1), Title = firstNames[i].Split(' ')[0], FirstName = firstNames[i].Split(' ')[1], LastName = lastName, Email = b.Email, TicketNumber = "071" + (Hash(pnr + i) % 1000000000).ToString("D10"), DocumentNumber = "EP" + (Hash(lastName + i) % 10000000).ToString("D7"), Nationality = "ET" });
                 Bookings[pnr] = b;
             }
+            // PARTNR: a flight sold by the airline and operated by a partner (Lufthansa), the partner's reference LHREF1.
+            var partner = Schedule("ADD", "FRA", DateTime.Today.AddDays(18))[0];
+            partner.Operator = "LH"; partner.OperatorPnr = "LHREF1";
+            var pb = new Booking { Pnr = "PARTNR", Status = "CONFIRMED", Ticketed = true, Fare = FareFor("ADD", "FRA", partner.Cabin), Email = "dawit@example.com", Phone = "911000000" };
+            pb.Tax = TaxFor(pb.Fare); pb.Segments.Add(partner);
+            pb.Passengers.Add(new BookedPassenger { Id = "ADT-1", Title = "Mr", FirstName = "Dawit", LastName = "Wolde", Email = pb.Email, TicketNumber = "071" + (Hash("PARTNR") % 1000000000).ToString("D10"), Nationality = "ET" });
+            Bookings[pb.Pnr] = pb;
         }
 
         public static SeedAirport Airport(string code) =>
@@ -260,7 +273,7 @@ namespace Backend
             ["@type"] = "Segment", ["@id"] = "seg" + index,
             ["segmentOfferInformation"] = new { flightsMiles = s.Duration * 8, awardFare = false },
             ["duration"] = s.Duration, ["cabinClass"] = s.Cabin, ["equipment"] = s.Equipment,
-            ["flight"] = new { flightNumber = s.FlightNumber, airlineCode = s.Airline, operatingAirlineCode = s.Airline, stopAirports = new object[0] },
+            ["flight"] = new { flightNumber = s.FlightNumber, airlineCode = s.Airline, operatingAirlineCode = s.Operator ?? s.Airline, stopAirports = new object[0] },
             ["origin"] = s.Origin, ["destination"] = s.Destination,
             ["originAirportName"] = Store.AirportName(s.Origin), ["destinationAirportName"] = Store.AirportName(s.Destination),
             ["departure"] = s.Departure, ["arrival"] = s.Arrival, ["bookingClass"] = s.BookingClass, ["layoverDuration"] = 0, ["fareBasis"] = s.BookingClass + "OW",

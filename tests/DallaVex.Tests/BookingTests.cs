@@ -8,6 +8,7 @@ using DallaVex.Booking;
 using DallaVex.Shared;
 using Xamarin.Forms;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
@@ -273,19 +274,6 @@ namespace DallaVex.Tests
             return screens;
         }
 
-        /// <summary>The screen once it shows text (the app answers the backend on other threads).</summary>
-        static string Shown(AndroidHost.Host host, string text)
-        {
-            var screen = host.Screen.Render();
-            for (int i = 0; i < 100 && !screen.Contains(text); i++)
-            {
-                Thread.Sleep(100);
-                screen = host.Screen.Render();
-            }
-            return screen;
-        }
-
-        static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
 
         [Fact]
         public void From_the_start_the_Book_tab_finds_the_flights_asked_and_a_flight_tapped_opens_the_passenger_details()

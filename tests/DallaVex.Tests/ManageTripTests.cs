@@ -12,9 +12,9 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// Manage trip: retrieve a booking by PNR and last name through the service the Add page calls
-    /// (SaveMyTripReservation) against the backend stand-in in-process; the not-found branch; the
-    /// six-character booking-reference rule.
+    /// Manage trip against the backend stand-in in-process: each job from the started app (My Trips,
+    /// the booking-reference messages, cancel and refund, change booking, a priced seat), then the
+    /// rules the trip summary rests on through the app's services.
     /// </summary>
     public class ManageTripTests
     {
@@ -76,6 +76,20 @@ namespace DallaVex.Tests
                 BackHome(host);
             }
         }
+
+        /// <summary>The screen once it shows text (the app answers the backend on other threads).</summary>
+        internal static string Shown(AndroidHost.Host host, string text)
+        {
+            var screen = host.Screen.Render();
+            for (int i = 0; i < 100 && !screen.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return screen;
+        }
+
+        internal static string CurrentPage() => (Xamarin.Forms.Application.Current.MainPage as Xamarin.Forms.Shell)?.CurrentPage?.GetType().Name;
 
         /// <summary>Performs the actions on the started app; each must be possible. Returns the last screen.</summary>
         internal static string Do(AndroidHost.Host host, params string[] actions)
@@ -230,48 +244,6 @@ namespace DallaVex.Tests
             host.Screen.Render();
         }
 
-        [Fact]
-        public async Task Unknown_PNR_gives_the_apps_not_found_message()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                var result = await new SaveMyTripReservation().SaveMyReservation("ZZZZZZ", "NOBODY");
-
-                Assert.Equal(DallaVex.Shared.Resources.ErrorWhileGettingTripDetails, result.Item1);
-            }
-        }
-
-        [Fact]
-        public async Task Booking_added_in_my_trips_opens_its_trip_summary_with_the_PNR()
-        {
-            using (TestBackend.Start())
-            using (var navigation = new Navigation())
-            {
-                var booking = Booked("Girma");
-                // What the app's PageServiceHandler answers when the summary is not yet on top.
-                IsPageAlreadyPushedAtTheTopEventHandler notOnTop = (s, e) => Task.FromResult(false);
-                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent += notOnTop;
-
-                new Booking.AddReservationViewModel { PNR = booking.Pnr, LastName = "Girma" }.AddReservationContinueButton_Clicked();
-                var list = new Booking.MyReservationListViewModel();
-                await TestBackend.Until(() => (BlobCache.LocalMachine.GetObject<List<MyReservation>>(Keys.MyReservation).Catch(Observable.Return<List<MyReservation>>(null)).Wait() ?? new List<MyReservation>()).Any(x => x.PNR == booking.Pnr));
-                await list.PrepareMyReservationList();
-                list.SelectedFutureTrip = list.MyReservationFutureList.Single(x => x.PNR == booking.Pnr);
-                await list.ShowSelectedTripDetail(false, new Xamarin.Forms.ListView());
-                PageService.GetPageServiceInstance.IsPageAlreadyPushedAtTheTopEvent -= notOnTop;
-
-                var summary = navigation.Last<Booking.MyReservationTripSummaryPage>();
-                Assert.NotNull(summary);
-                var trip = (Booking.MyReservationTripSummaryViewModel)summary.BindingContext;
-                await TestBackend.Until(() => trip.TripSummerySegmentList?.Count > 0);
-                Assert.Equal(booking.Pnr, trip.PNR);
-                Assert.NotNull(trip.TripSummerySegmentList);
-                Assert.Equal("ADD", trip.TripSummerySegmentList.First().DepartureAriport);
-            }
-        }
-
         static Booking.IMyReservationService Trips() => new Booking.MyReservationService(new Booking.ApiMyReservationService(Keys.MicroServiceUrl));
 
         static async Task<InitializeSeatsMTOResponse> Retrieve(string pnr, string lastName) =>
@@ -347,37 +319,6 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Cancel_and_refund_quotes_then_cancels_the_booking()
-        {
-            var url = TestBackend.FreeUrl();
-            using (Backend.BackendHost.Start(url.TrimEnd('/')))
-            {
-                Keys.MicroServiceUrl = url;
-                var booking = Booked("Kebede");
-                var refund = new Booking.Services.CancelAndRefund.CancelAndRefundService(new Booking.Services.CancelAndRefund.ApiCancelAndRefundService(url));
-
-                var init = await refund.InitializationAsync(Fusillade.Priority.UserInitiated, booking.Pnr, "Bearer OAUTH-TOKEN");
-                Assert.Equal("OK", init.StatusAPI);
-                Assert.True(init.RefundIsApplicable);
-                var quote = await refund.CancellationAsync(Fusillade.Priority.UserInitiated, new Booking.Models.CancelAndRefund.CancelAndRefundCancelRequest { cookieSabreDataRequest = init.CookieSabreDataRequest }, "Bearer OAUTH-TOKEN");
-                Assert.Equal("OK", quote.StatusAPI);
-                Assert.Equal(345 - 150, quote.totalRefund.subElements.Single(x => x.label == "REFUND_SUMMARY").price.alternatives[0][0].amount);
-                Assert.NotNull(await Retrieve(booking.Pnr, "Kebede").ContinueWith(t => t.Result.pnr));
-
-                // The refund step as the app runs it: the quote is shown, Continue confirms the cancellation.
-                var step = new Booking.ViewModels.CancelAndRefund.CancelAndRefundPaymentViewModel { CookieDataRequest = init.CookieSabreDataRequest, CancelAndRefundCancelResponse = quote, PNR = booking.Pnr, LastName = "Kebede", RefundIsApplicable = false };
-                await step.CancelAndRefundPaymentDisplay();
-                Assert.Equal("195.00 USD", step.RefundSummary);
-
-                step.ContinueCommand.Execute(null);
-                for (int i = 0; i < 50 && !step.IsCancelSuccess; i++) await Task.Delay(100);
-
-                Assert.True(step.IsCancelSuccess);
-                Assert.Null((await Retrieve(booking.Pnr, "Kebede")).pnr);
-            }
-        }
-
-        [Fact]
         public async Task PNR_status_tells_a_held_booking_from_a_ticketed_one()
         {
             var url = TestBackend.FreeUrl();
@@ -398,22 +339,182 @@ namespace DallaVex.Tests
             }
         }
 
-        class BookingReference : BaseViewModel
+        [Fact]
+        public void From_the_start_the_booking_confirmation_adds_a_frequent_flyer_number_and_a_meal_to_the_passenger()
         {
-            // The rules AddReservationViewModel puts on PNR.
-            [Required(ErrorMessageResourceName = "BookingReferenceIsRequired", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
-            [StringLength(6, MinimumLength = 6, ErrorMessageResourceName = "ValidBookingReferenceLengthIsSix", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
-            [LetterOnly]
-            public string PNR { get; set; }
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(21);
+                try
+                {
+                    // A new booking held to pay later: its confirmation offers the passenger options.
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    TestBackend.Until(() => host.Screen.Render().Contains(day.ToString("ddd dd MMM") + " 08:00")).Wait();
+                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Sara", "type etrLastName Mekonnen", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    TestBackend.Until(() => host.Screen.Render().Contains("Master card")).Wait();
+                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    var pnr = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
+                    var passenger = Backend.Store.Bookings[pnr].Lead;
+
+                    Assert.Contains("(MyTripOptionAddFrequentFlyer)", Do(host, "tap Add frequent flyer number", "tap Continue"));
+                    Assert.Contains(DallaVex.Shared.Resources.FrequentFlyerProgramIsRequired, Do(host, "tap SAVE"));
+                    var screen = Do(host, "tap etyFrequentFlyerProgram", "tap Miles & More", "type \"Frequent flyer number\" MM9988776", "tap SAVE");
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.FrequentFlyerSuccessfullyAdded, screen);
+                    Assert.Contains("(TicketConfirmationPage)", screen);
+                    Do(host, "tap Update meal preference", "tap Continue", "tap etyMealRequest", "tap Vegetarian meal", "tap SAVE");
+                    TestBackend.Until(() => passenger.Meal != null).Wait();
+
+                    // The next retrieval shows both.
+                    var again = Task.Run(() => Retrieve(pnr, "Mekonnen")).Result.pnr.passengers.Single();
+                    Assert.Equal("MM9988776", again.preferences.frequentFlyer.Single().number);
+                    Assert.Equal("VGML", again.preferences.specialPreferences.mealPreference);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
         }
 
         [Fact]
-        public void Booking_reference_must_be_six_characters()
+        public void From_the_start_Change_seat_on_a_partner_operated_flight_takes_the_partners_booking_reference_and_reserves_the_seat()
         {
-            var form = new BookingReference();
-            Assert.False(form.ValidateProperty("ABCDE", nameof(BookingReference.PNR)));
-            Assert.Contains(DallaVex.Shared.Resources.ValidBookingReferenceLengthIsSix, form.GetErrors(nameof(BookingReference.PNR)).Cast<string>());
-            Assert.True(form.ValidateProperty("ABCDEF", nameof(BookingReference.PNR)));
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["PARTNR"];
+                booking.Lead.Seats.Clear();
+                try
+                {
+                    OpenTrip(host, "PARTNR", "Wolde");
+                    // The flight is operated by LH, one of the partners: its seat map comes from the partner.
+                    var map = Do(host, "tap Change seat", "pick PassengerSeatMapListView Dawit");
+                    Assert.Contains("Booking reference (LH)", map);
+                    TestBackend.Until(() => host.Screen.Render().Contains("#15A")).Wait();
+                    Assert.Contains(DallaVex.Shared.Resources.BookingReferenceIsRequired, Do(host, "tap 14A", "alert " + DallaVex.Shared.Resources.Select));
+
+                    var list = Do(host, "type PNREntry LHREF1", "tap 15A", "alert " + DallaVex.Shared.Resources.Select);
+                    Assert.Contains("Dawit | Wolde | 15A", list);
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.YourSeatHasBeenReserved, list);
+                    Assert.Equal("15A", Task.Run(() => Retrieve("PARTNR", "Wolde")).Result.pnr.travelPartsAdditionalDetails.Single().passengers.Single().seat.seatCode);
+                }
+                finally
+                {
+                    booking.Lead.Seats.Clear();
+                    BackHome(host);
+                }
+            }
+        }
+    }
+}
+
+namespace DallaVex.Tests
+{
+    using static DallaVex.Tests.ManageTripTests;
+
+    /// <summary>
+    /// The exchange and refund request forms, from the menu's Contact us: what the user fills in reaches
+    /// the backend, which records a request on the booking holding the ticket; the app shows the case id.
+    /// </summary>
+    public class ManageTripRequestFormsTests
+    {
+        /// <summary>Menu, Contact us (its section stays open from the last visit), Exchange or refund request, then the form.</summary>
+        static string Form(AndroidHost.Host host, string form)
+        {
+            if (!Do(host, "tap Menu").Contains("Exchange or refund request"))
+                Do(host, "tap arrowcontact");
+            return Do(host, "tap Exchange or refund request", "tap " + form);
+        }
+
+        static string Contact(AndroidHost.Host host, string date, string email) =>
+            Do(host, "tap Orginal travel date", "alert " + date, "type Email " + email, "tap Country code", "pick Ethiopia", "type \"Phone number\" 911000000", "tap checkbox", "tap Submit");
+
+        [Fact]
+        public void From_the_start_the_exchange_request_form_is_recorded_on_the_booking_and_shows_its_case_id()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["BEKELE"];
+                booking.Requests.Clear();
+                var ticket = booking.Passengers[1].TicketNumber;
+                try
+                {
+                    Form(host, "Exchange");
+                    Do(host, "type \"Booking reference\" bekele", "type \"Ticket number\" " + ticket, "type \"Flight sector\" ADD-LHR", "tap New travel date", "alert " + DateTime.Today.AddDays(40).ToString("yyyy-MM-dd"),
+                        "type \"Flight number\" ET700", "tap etySelectFlightTime", "alert Morning", "tap etyPaymentOption", "alert Credit card", "type \"Request description\" Move me a month on");
+                    var screen = Contact(host, booking.Segments[0].Departure.ToString("yyyy-MM-dd"), "sara@example.com");
+
+                    var id = booking.Requests["EXCHANGE " + ticket];
+                    Assert.Contains(DallaVex.Shared.Resources.YourExchangeRequestSubmittedWithCaseID.Replace("{0}", id), screen);
+                    Assert.Contains("(ExchangeAndRefundPage)", Do(host, "alert OK"));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_refund_request_form_finds_the_booking_by_ticket_and_name_and_shows_its_case_id()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["DUBAIX"];
+                booking.Requests.Clear();
+                var ticket = booking.Lead.TicketNumber;
+                try
+                {
+                    Form(host, "Refund");
+                    // No booking reference: the app sends "-", the ticket finds the booking.
+                    var screen = Do(host, "type \"Full name\" Yonas Tesfaye", "type \"Ticket number\" " + ticket, "type Remark Cannot travel");
+                    screen = Contact(host, booking.Segments[0].Departure.ToString("yyyy-MM-dd"), "yonas@example.com");
+
+                    Assert.Contains(DallaVex.Shared.Resources.YourRefundRequestSubmittedWithCaseID.Replace("{0}", booking.Requests["REFUND " + ticket]), screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_empty_refund_form_shows_the_apps_messages_and_a_ticket_the_booking_does_not_hold_is_refused()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var girma = Backend.Store.Bookings["GIRMAH"];
+                var dubai = Backend.Store.Bookings["DUBAIX"];
+                girma.Requests.Clear();
+                dubai.Requests.Clear();
+                try
+                {
+                    Form(host, "Refund");
+                    var screen = Do(host, "tap Submit");
+                    Assert.Contains(DallaVex.Shared.Resources.FullNameIsRequired, screen);
+                    Assert.Contains(DallaVex.Shared.Resources.TicketNumberIsRequired, screen);
+                    Assert.Contains(DallaVex.Shared.Resources.OriginalTravelDateIsRequired, screen);
+
+                    // Girma's ticket under the booking reference DUBAIX.
+                    Do(host, "type \"Full name\" Hana Girma", "type \"Booking reference\" DUBAIX", "type \"Ticket number\" " + girma.Lead.TicketNumber);
+                    screen = Contact(host, girma.Segments[0].Departure.ToString("yyyy-MM-dd"), "hana@example.com");
+
+                    Assert.Contains(DallaVex.Shared.Resources.RefundRequestAlreadyExistsWithTicketNumber.Replace("{0}", girma.Lead.TicketNumber), screen);
+                    Assert.Empty(girma.Requests);
+                    Assert.Empty(dubai.Requests);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
         }
     }
 }

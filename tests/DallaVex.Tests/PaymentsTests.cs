@@ -9,6 +9,7 @@ using DallaVex.Shared;
 using Fusillade;
 using Xamarin.Forms;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
@@ -16,8 +17,10 @@ namespace DallaVex.Tests
     /// Payments against the backend stand-in in-process: on the started app, a held booking's
     /// payment link opens its payment page, a card is declined (the default) with the app's
     /// message, a 3-D Secure card opens the bank's page, and an accepted payment tickets the
-    /// booking and shows the confirmation; through the app's services, a booking held (hold and
-    /// pay later) and a FlyGate order forwarded unpaid.
+    /// booking and shows the confirmation; the payment page's other methods (from its payment
+    /// options list) go through their billing forms to the gateway's page, the travel bank pays
+    /// from its balance, and a new booking is held to pay later and paid by its link; through the
+    /// app's services, a booking held (hold and pay later) and a FlyGate order forwarded unpaid.
     /// </summary>
     public class PaymentsTests
     {
@@ -46,15 +49,7 @@ namespace DallaVex.Tests
         /// </summary>
         static string PayHeldBookingByCard(AndroidHost.Host host, Backend.Booking booking, string cardNumber)
         {
-            host.OpenLink($"https://dallavex.example/pay?pnr={booking.Pnr}&lastName={booking.Passengers[0].LastName}");
-            host.Screen.Do("tap My Trips");
-            var options = host.Screen.Do("tap Home");
-            for (int i = 0; i < 100 && !options.Contains("Master card"); i++)
-            {
-                Thread.Sleep(100);
-                options = host.Screen.Render();
-            }
-            Assert.Contains("(PaymentPage)", options);
+            var options = OpenPaymentLink(host, booking.Pnr, booking.Passengers[0].LastName);
             Assert.Contains("Visa", options);
             host.Screen.Do("tap Visa");
             Assert.Contains("(PaymentDetailPage)", host.Screen.Do("tap Continue"));
@@ -63,7 +58,45 @@ namespace DallaVex.Tests
             return host.Screen.Do("tap Pay");
         }
 
-        static string CurrentPage() => (Application.Current.MainPage as Shell)?.CurrentPage?.GetType().Name;
+        /// <summary>
+        /// The payment link of a held booking (as the airline's email sends it) opens the app, and
+        /// the Home page takes it to the payment page of the booking; returns that page once its
+        /// options show.
+        /// </summary>
+        static string OpenPaymentLink(AndroidHost.Host host, string pnr, string lastName)
+        {
+            host.OpenLink($"https://dallavex.example/pay?pnr={pnr}&lastName={lastName}");
+            host.Screen.Do("tap My Trips");
+            host.Screen.Do("tap Home");
+            var options = Shown(host, "Master card");
+            Assert.Contains("(PaymentPage)", options);
+            return options;
+        }
+
+
+        /// <summary>
+        /// On the gateway's page the web view shows (once it does), the payer follows the link
+        /// of the result ("approved" or "declined"); returns the screen once the app has answered.
+        /// </summary>
+        static string OnGatewayPage(AndroidHost.Host host, string result)
+        {
+            for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
+                Thread.Sleep(100);
+            Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
+            var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
+            string page;
+            using (var http = new System.Net.Http.HttpClient())
+                page = http.GetStringAsync(((UrlWebViewSource)web.Source).Url).Result;
+            var link = System.Text.RegularExpressions.Regex.Match(page, "href=\"([^\"]+)\">" + result + "<").Groups[1].Value;
+            Assert.NotEmpty(link);
+            var screen = host.Screen.Do("open " + link);
+            for (int i = 0; i < 50 && CurrentPage() == "ThirdPartyAuthorizationWebViewPage" && !screen.Contains("<toast>") && !screen.Contains("[alert"); i++)
+            {
+                Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return page + "\n" + screen;
+        }
 
         [Fact]
         public void From_the_start_a_held_booking_paid_by_card_is_declined_and_a_3D_Secure_card_is_approved_on_the_banks_page()
@@ -172,27 +205,153 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Booking_is_held_and_keeps_its_time_to_ticket()
+        public void From_the_start_a_method_from_the_payment_options_list_fills_its_billing_form_and_is_paid_on_the_gateways_page()
         {
-            using (TestBackend.Start())
+            using (var app = new StartedApp())
             {
-                // A booking priced in the search session, not yet held: no PNR.
-                var booking = Held("Bekele");
-                Backend.Store.Bookings.TryRemove(booking.Pnr, out _);
-                booking.Pnr = null; booking.SessionId = Guid.NewGuid().ToString("N");
-                Backend.Store.Sessions[booking.SessionId] = booking;
-                var cookies = new CookieSabreDataRequest { SabreCookies = new List<CookieSabreDataRequestKeyValues> { new CookieSabreDataRequestKeyValues { Key = Backend.Sabre.SessionKey, Value = booking.SessionId } } };
-                IPaymentService payments = new PaymentService(new ApiPaymentService(Keys.MicroServiceUrl));
+                var host = app.Host;
+                try
+                {
+                    // UnionPay: the billing form (email and country), then the gateway's page, where
+                    // the payer declines: the app shows the answer and nothing is ticketed.
+                    var booking = Held("Bekele");
+                    OpenPaymentLink(host, booking.Pnr, "Bekele");
+                    var list = host.Screen.Do("tap Select payment options");
+                    Assert.Contains("(PaymentMethodsCollectionView)", list);
+                    Assert.All(new[] { "Paypal", "UnionPay", "Drarevia pay", "Alipay", "Travel bank" }, m => Assert.Contains("- " + m, list));
+                    Assert.DoesNotContain("Book now pay later", list);
+                    host.Screen.Do("tap UnionPay");
+                    Assert.Contains("(UnionPayBillingAddressPage)", host.Screen.Do("tap Continue"));
+                    Assert.Contains("entry [Email]: dawit@example.com", ManageTripTests.Do(host, "tap Country", "tap Ethiopia"));
+                    host.Screen.Do("tap Continue");
+                    var declined = OnGatewayPage(host, "declined");
+                    Assert.Contains("Pay 472 USD to DallaVex with UP.", declined);
+                    Assert.Contains("<toast> The bank declined the payment.", declined);
+                    Assert.False(booking.Ticketed);
+                    ManageTripTests.BackHome(host);
 
-                var options = await payments.GetBNPLPaymentOptionsAsync(Priority.UserInitiated, new GetPNPLOptionsRequest { holdOptionId = "BNPL_24Hrs", cookieSabreDataRequest = cookies }, "Bearer OAUTH-TOKEN");
-                Assert.Equal("OK", options.StatusAPI, ignoreCase: true);
-                var held = await payments.PurchaseBNPLAsync(Priority.UserInitiated, new PurchaseRequest { paymentRequired = false, holdOptionId = options.holdOptions[0].optionId, cookieSabreDataRequest = cookies }, "Bearer OAUTH-TOKEN");
+                    // Alipay (TelveRia): its billing form asks for what is missing, and once filled
+                    // the gateway's page approves the payment: the booking is ticketed.
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    booking = Held("Tesfaye");
+                    OpenPaymentLink(host, booking.Pnr, "Tesfaye");
+                    ManageTripTests.Do(host, "tap Select payment options", "tap Alipay");
+                    Assert.Contains("(TelveRiaBillingAddressPage)", host.Screen.Do("tap Continue"));
+                    Assert.Contains("<toast> Full name is required", host.Screen.Do("tap Continue"));
+                    ManageTripTests.Do(host, "type \"Full name\" Dawit Tesfaye", "type Email dawit@example.com", "tap Country code", "tap Ethiopia", "type \"Phone number\" 911234567",
+                        "type \"Street address\" Bole Road 12", "type City Addis Ababa", "tap Country", "tap Ethiopia", "tap Continue");
+                    var approved = OnGatewayPage(host, "approved");
+                    Assert.Contains("(TicketConfirmationPage)", approved);
+                    Assert.Contains("Booking reference: " + booking.Pnr, approved);
+                    Assert.True(booking.Ticketed);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
 
-                Assert.Equal("OK", held.StatusAPI, ignoreCase: true);
-                Assert.False(held.pnr.IsTicketed);
-                Assert.NotNull(held.pnr.timeToTicket);
-                Assert.Equal(booking.Pnr, held.pnr.reloc);
-                Assert.Equal("HOLD", Backend.Store.Bookings[held.pnr.reloc].Status);
+        [Fact]
+        public void From_the_start_the_travel_bank_chosen_on_the_payment_page_pays_the_held_booking_from_its_balance()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                Backend.PaymentsStore.TravelBankAccounts["dawit.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Dawit", LastName = "Bekele", Balance = 1000 };
+                try
+                {
+                    var booking = Held("Bekele");
+                    OpenPaymentLink(host, booking.Pnr, "Bekele");
+                    ManageTripTests.Do(host, "tap Select payment options", "tap Travel bank");
+                    Assert.Contains("(TravelBankPage)", host.Screen.Do("tap Continue"));
+                    var account = ManageTripTests.Do(host, "type \"User name\" dawit.bekele", "type Password Secret#1", "tap Login");
+                    Assert.Contains("1,000 USD", account);
+                    Assert.Contains(" 472 USD", account);
+
+                    Assert.Contains("<toast> The payment was declined.", host.Screen.Do("tap Pay"));
+                    Assert.False(booking.Ticketed);
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    host.Screen.Do("tap Pay");
+                    var paid = Shown(host, "(TicketConfirmationPage)");
+                    Assert.Contains("Booking reference: " + booking.Pnr, paid);
+                    Assert.True(booking.Ticketed);
+                    Assert.Equal(528, Backend.PaymentsStore.TravelBankAccounts["dawit.bekele"].Balance);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    Backend.PaymentsStore.TravelBankAccounts.Clear();
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        /// <summary>
+        /// From Home: a one-way trip searched, its first flight and a passenger entered, on to the
+        /// payment page; then the terms ticked and the method chosen from the payment options list
+        /// (which must offer holding the booking), and Continue; returns the screen it ends on.
+        /// </summary>
+        static string BookAndChoose(AndroidHost.Host host, DateTime day, string method)
+        {
+            ManageTripTests.Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+            Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+            host.Screen.Do("tap " + day.ToString("ddd dd MMM") + " 08:00");
+            Shown(host, "(PassengerDetailPage)");
+            ManageTripTests.Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+            Shown(host, "Master card");
+            var list = ManageTripTests.Do(host, "tap checkbox", "tap Select payment options");
+            Assert.Contains("- Book now pay later", list);
+            Assert.Contains("- Pay at agent", list);
+            ManageTripTests.Do(host, "tap " + method, "tap Continue");
+            return Shown(host, "(TicketConfirmationPage)");
+        }
+
+        [Fact]
+        public void From_the_start_a_new_booking_held_to_pay_later_is_paid_by_its_payment_link_and_one_to_pay_at_an_office_stays_unpaid()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(10);
+                try
+                {
+                    // Book now, pay later: the booking is held, unpaid, and the confirmation says so.
+                    Assert.Contains("Booking confirmation", BookAndChoose(host, day, "Book now pay later"));
+                    var pnr = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
+                    var booking = Backend.Store.Bookings[pnr];
+                    Assert.Equal("HOLD", booking.Status);
+                    Assert.False(booking.Ticketed);
+                    ManageTripTests.BackHome(host);
+
+                    // Later, its payment link: PayPal, approved on the gateway's page, tickets it.
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    OpenPaymentLink(host, pnr, "Bekele");
+                    ManageTripTests.Do(host, "tap Select payment options", "tap Paypal", "tap Continue");
+                    var paid = OnGatewayPage(host, "approved");
+                    Assert.Contains($"Pay {booking.Total} USD to DallaVex with PAYPAL.", paid);
+                    Assert.Contains("(TicketConfirmationPage)", paid);
+                    Assert.True(booking.Ticketed);
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    ManageTripTests.BackHome(host);
+
+                    // Pay at an office: the booking is kept, held and unpaid, to be paid there.
+                    Assert.Contains("Booking confirmation", BookAndChoose(host, day, "Pay at agent"));
+                    var atOffice = Backend.Store.Bookings[BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR];
+                    Assert.NotSame(booking, atOffice);
+                    Assert.Equal("HOLD", atOffice.Status);
+                    Assert.False(atOffice.Ticketed);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    ManageTripTests.BackHome(host);
+                }
             }
         }
 

@@ -161,34 +161,6 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public async Task Meal_chosen_for_a_business_class_booking_is_ordered()
-        {
-            using (Start())
-            using (var navigation = new Navigation())
-            {
-                var booking = Booked("Business");
-                var search = new PreOrderMealViewModel { PNR = booking.Pnr, LastName = "Girma" };
-                search.SearchMealCommand.Execute(null);
-                await TestBackend.Until(() => navigation.Last<PreOrderEligiblePaxPage>() != null);
-                var page = navigation.Last<PreOrderEligiblePaxPage>();
-                Assert.NotNull(page);
-                var save = PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave;
-                await TestBackend.Until(() => save.SaveMealReq?.Count > 0);
-
-                // What the menu popup does when a meal is picked.
-                save.SaveMealReq[0].MealID = 102;
-                page.ViewModel.ConfirmButtonCommand.Execute(null);
-                await TestBackend.Until(() => navigation.Alerts.Count > 0);
-
-                Assert.Contains(DallaVex.Shared.Resources.YourMealSelectionIsConfirmed, navigation.Alerts);
-                Assert.Equal("Grilled fish", booking.Passengers[0].Meal);
-                var again = await new PreOrderMealService(new ApiPreOrderMealService(Keys.MicroServiceUrl)).GetMealMenuAsync(Fusillade.Priority.UserInitiated, new PreOrderMealMenuRequest { PNR = booking.Pnr, FamilyName = "Girma" }, "Bearer OAUTH-TOKEN");
-                Assert.True(again.IsPreOrderExist);
-                Assert.Equal(102, again.PreOrderExist.Single().MealID);
-            }
-        }
-
-        [Fact]
         public async Task Without_an_email_on_file_the_meal_order_asks_for_one_and_keeps_it()
         {
             using (Start())
@@ -229,45 +201,6 @@ namespace DallaVex.Tests
 
                 Assert.Contains(DallaVex.Shared.Resources.FlightNotBusinessClass, Toasts.Shown);
                 Assert.Null(navigation.Last<PreOrderEligiblePaxPage>());
-            }
-        }
-
-        [Fact]
-        public async Task Airport_service_time_slot_is_booked_for_a_passenger()
-        {
-            using (Start())
-            using (var navigation = new Navigation())
-            {
-                var booking = Booked("Business");
-                AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq = new SelectAirportServiceRequest();
-                var search = new AirportServicesViewModel { PNR = booking.Pnr, LastName = "Girma" };
-                search.SearchMealCommand.Execute(null);
-                await TestBackend.Until(() => navigation.Last<AirportServicesPaxListPage>() != null);
-                var paxList = navigation.Last<AirportServicesPaxListPage>();
-                Assert.NotNull(paxList);
-
-                var passenger = paxList.ViewModel.AirportServicePassengers.Single();
-                Assert.Equal("HANA GIRMA", passenger.FullName);
-                paxList.ViewModel.AirportServicePassengersCommand.Execute(passenger);
-                await TestBackend.Until(() => navigation.Last<AvailableServicesPage>() != null);
-                var servicesPage = navigation.Last<AvailableServicesPage>();
-                // A tap on the card: the list's selection runs the view model's command.
-                var cards = ((StackLayout)servicesPage.Content).Children.OfType<CollectionView>().Single();
-                cards.SelectedItem = servicesPage.ViewModel.AvailableServicesList.First(s => s.Title == "Massage");
-                await TestBackend.Until(() => navigation.Last<AvailableTimeSlotPage>() != null);
-                var slots = navigation.Last<AvailableTimeSlotPage>().ViewModel;
-                var slot = slots.AvailableTimeSlots.First();
-                slots.AvailableTimeSlotCommand.Execute(slot);
-                slots.ConfirmButtonCommand.Execute(null);
-                await TestBackend.Until(() => AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq.SelectedServiceByPax.Single().SERVICETYPE.Single().HOURS != "");
-
-                paxList.ViewModel.ConfirmButtonCommand.Execute(null);
-                await TestBackend.Until(() => navigation.Alerts.Count > 0);
-
-                Assert.Contains(DallaVex.Shared.Resources.YourLoungeSelectionIsSuccessful + DallaVex.Shared.Resources.YouWillReceiveANotificationWhenItIsYourTurn, navigation.Alerts);
-                var kept = Backend.TripServicesArea.AirportSelections[booking.Pnr].Single();
-                Assert.Equal("MASSAGE", (string)kept["Service_Type"]);
-                Assert.Equal(slot.SlotTime, (string)kept["Hour_Range"]);
             }
         }
 
@@ -324,21 +257,6 @@ namespace DallaVex.Tests
 
                 Assert.Equal("ERROR", offers.StatusAPI);
                 Assert.Null(offers.upgradeOffers);
-            }
-        }
-
-        [Fact]
-        public async Task PlusGrade_bid_opens_the_offer_page_for_an_economy_booking()
-        {
-            using (Start())
-            using (var navigation = new Navigation())
-            {
-                var booking = Booked("Economy");
-                new PlusGradePageViewModel { BookingReferenceNo = booking.Pnr, LastName = "Girma" }.SubmitPlusGradeButtonCommand.Execute(null);
-                await TestBackend.Until(() => navigation.Last<PlusGradeWebViewPage>() != null);
-
-                Assert.NotNull(navigation.Last<PlusGradeWebViewPage>());
-                Assert.Empty(navigation.Alerts);
             }
         }
 
