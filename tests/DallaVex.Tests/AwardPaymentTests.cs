@@ -67,6 +67,11 @@ namespace DallaVex.Tests
             foreach (var old in recent.GetRecentFlightAsync().Result ?? new System.Collections.Generic.List<RecentSearchedFlight>())
                 recent.Delete(old.Id).Wait();
             BackHome(host);
+            // The Book tab keeps its "Pay with miles" choice for the next search: turn it off.
+            Do(host, "tap Book");
+            if (((FlightBookingPageViewModel)((Page)((Shell)Application.Current.MainPage).CurrentPage).BindingContext).AwardBooking)
+                Do(host, "tap Pay with miles");
+            BackHome(host);
         }
 
         /// <summary>Chooses a method on the payment page, agrees to the terms and continues.</summary>
