@@ -202,9 +202,9 @@ namespace Backend
             var bank = (b["payment"] as JArray)?.Select(p => p["received3rdPartyData"]).FirstOrDefault(d => d?.HasValues == true);
             if (bank != null && (!PaymentsStore.SecureChecks.TryRemove((string)bank["paymentRef"] ?? "", out var checkedBooking) || checkedBooking != s
                 || (string)bank["responseCode"] != "00" || (string)bank["mac"] != Mac((string)bank["paymentRef"], "00")))
-                return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The bank declined the payment.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The bank declined the payment." } } } }, "The bank declined the payment.");
+                return Declined("The bank declined the payment.");
             if (!PaymentsStore.AcceptPayments)
-                return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The payment was declined.", messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { "The payment was declined." } } } }, "The payment was declined.");
+                return Declined("The payment was declined.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
             // A paid exchange: the booking now flies the new flights; seats held on the old ones are released.
             if (s.Exchange is Booking x)
@@ -217,13 +217,17 @@ namespace Backend
             var fromBank = (b["payment"] as JArray)?.Where(p => (string)(p["@type"] ?? p["type"]) == "TRAVEL_BANK").Sum(p => (double?)p["amount"]?["amount"] ?? 0) ?? 0;
             if (fromBank > 0 && PaymentsStore.TravelBankOf.TryGetValue(s, out var account))
             {
-                if (account.Balance < fromBank) return Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message = "The travel bank balance is too low." }, "The travel bank balance is too low.");
+                if (account.Balance < fromBank) return Declined("The travel bank balance is too low.");
                 account.Balance -= fromBank;
             }
             s.Ticketed = true; s.Status = "TICKETED";
             foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
             return Op(ok, new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });
         }
+
+        /// <summary>A purchase declined, with the reason the app shows.</summary>
+        static IResult Declined(string message) =>
+            Op("ERROR", new { status = "DECLINED", errorCode = "PAYMENT_DECLINED", message, messages = new[] { new { level = "ERROR", code = "PAYMENT_DECLINED", details = new[] { message } } } }, message);
 
         /// <summary>The booking kept unpaid and unticketed for a day from booking (hold, pay at an office).</summary>
         static IResult Held(Booking s, string ok)

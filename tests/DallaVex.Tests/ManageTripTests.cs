@@ -212,7 +212,7 @@ namespace DallaVex.Tests
                     OpenTrip(host, booking.Pnr, "Alemu");
                     Do(host, "tap Change seat", "pick PassengerSeatMapListView Hana");
                     // The seat map draws its seats after the page opens.
-                    TestBackend.Until(() => host.Screen.Render().Contains("#11C")).Wait();
+                    Shown(host, "#11C");
                     // Rows up to 12 are priced: the seat's price is asked before it is taken.
                     Assert.Contains("<alert> " + DallaVex.Shared.Resources.PremiumSeat + " / Price :25 USD", Do(host, "tap 11C"));
                     var list = Do(host, "alert " + DallaVex.Shared.Resources.Select);
@@ -351,10 +351,10 @@ namespace DallaVex.Tests
                     // A new booking held to pay later: its confirmation offers the passenger options.
                     Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
                         "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
-                    TestBackend.Until(() => host.Screen.Render().Contains(day.ToString("ddd dd MMM") + " 08:00")).Wait();
+                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
                     Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Sara", "type etrLastName Mekonnen", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
                         "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
-                    TestBackend.Until(() => host.Screen.Render().Contains("Master card")).Wait();
+                    Shown(host, "Master card");
                     Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
                     var pnr = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
                     var passenger = Backend.Store.Bookings[pnr].Lead;
@@ -393,7 +393,7 @@ namespace DallaVex.Tests
                     // The flight is operated by LH, one of the partners: its seat map comes from the partner.
                     var map = Do(host, "tap Change seat", "pick PassengerSeatMapListView Dawit");
                     Assert.Contains("Booking reference (LH)", map);
-                    TestBackend.Until(() => host.Screen.Render().Contains("#15A")).Wait();
+                    Shown(host, "#15A");
                     Assert.Contains(DallaVex.Shared.Resources.BookingReferenceIsRequired, Do(host, "tap 14A", "alert " + DallaVex.Shared.Resources.Select));
 
                     var list = Do(host, "type PNREntry LHREF1", "tap 15A", "alert " + DallaVex.Shared.Resources.Select);
