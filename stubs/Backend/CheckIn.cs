@@ -44,6 +44,7 @@ namespace Backend
                 {
                     Id = p.Id, RecordLocator = b.Pnr, PersonName = Person(p), Type = new { Value = p.Type }, DateOfBirth = p.DateOfBirth, Gender = p.Gender,
                     Ticket = p.TicketNumber == null ? new object[0] : new object[] { new { Id = "T" + (pi + 1), TicketNumber = new { Number = p.TicketNumber }, Issued = true } },
+                    LoyaltyAccount = p.FrequentFlyer == null ? new object[0] : new object[] { new { MemberAirline = "ET", MemberId = p.FrequentFlyer } },
                     PassengerDocument = p.DocumentNumber == null ? new object[0] : new object[] { new { Document = new { Type = "P", Number = p.DocumentNumber, IssuingCountry = p.Nationality, Nationality = p.Nationality, PersonName = Person(p), Gender = p.Gender, DateOfBirth = p.DateOfBirth } } },
                     // Check-in asks for the travel document of a passenger who has none on file.
                     Eligibilities = new { Eligibility = p.DocumentNumber != null ? new object[0] : new object[] { new { Type = "CHECK_IN", NotEligible = true,
@@ -146,11 +147,13 @@ namespace Backend
 
         static object Cookie(Booking b) => Sabre.Cookies(b.SessionId ?? b.Pnr, b.Pnr);
 
+        /// <summary>The booking by PNR, else by ticket number (virtualCouponRecordNumber) or frequent flyer number, each with the passenger's last name (a booking still to fly first).</summary>
         static Booking Lookup(JToken body)
         {
-            var ff = Find(body, "frequentFlyerNumber");
-            if (!string.IsNullOrEmpty(ff) && string.IsNullOrEmpty(Find(body, "pnr"))) return Store.FindByMember(ff);
-            return Store.Find(Find(body, "pnr"), Find(body, "lastname", "lastName"));
+            var ff = Find(body, "frequentFlyerNumber"); var ticket = Find(body, "virtualCouponRecordNumber"); var last = Find(body, "lastname", "lastName")?.Trim();
+            if (!string.IsNullOrEmpty(Find(body, "pnr")) || (string.IsNullOrEmpty(ff) && string.IsNullOrEmpty(ticket))) return Store.Find(Find(body, "pnr"), last);
+            return Store.Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => (ticket != null ? p.TicketNumber == ticket.Trim() : string.Equals(p.FrequentFlyer, ff.Trim(), StringComparison.OrdinalIgnoreCase))
+                && string.Equals(p.LastName, last, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.All(s => s.Departure < DateTime.Now)).FirstOrDefault();
         }
 
         static IEnumerable<(BookedPassenger P, int Seg)> Flights(Booking b, JToken body)
@@ -231,6 +234,9 @@ namespace Backend
                         p.DocumentNumber = number;
                         p.Nationality = Find(Get(d, "documents"), "nationality", "issuingCountry") ?? p.Nationality;
                     }
+                    // A frequent flyer number given at check-in is kept on the passenger.
+                    var member = Find(Get(d, "loyaltyAccounts"), "memberId");
+                    if (!string.IsNullOrWhiteSpace(member)) p.FrequentFlyer = member.Trim();
                     if (p.DocumentNumber == null) return Op("ERROR", new { Reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) }, $"Travel document missing for {p.FirstName} {p.LastName}.");
                     passengers.Add(p);
                 }

@@ -19,8 +19,8 @@ namespace Backend
             {
                 var no = Int(Regex.Replace(Find(b, "FlightNo", "FlightNumber") ?? "", "[^0-9]", ""), -1);
                 var day = TravelDay(b);
-                var days = new[] { day.AddDays(-1), day, day.AddDays(1) }.Select(d => Store.FlightByNumber(no, d)).ToList();
-                if (days.All(x => x == null)) return Op("ERROR", new { Date = day }, "No flight MN" + no + " found.");
+                var days = new[] { day.AddDays(-1), day, day.AddDays(1) }.Select(d => Store.FlightLegs(no, d)).ToList();
+                if (days.All(x => x.Count == 0)) return Op("ERROR", new { Date = day }, "No flight MN" + no + " found.");
                 return Op("SUCCESS", new { Date = day, YesterdayFlightStatusResponse = Status(days[0], day.AddDays(-1)), TodayFlightStatusResponse = Status(days[1], day), TomorrowFlightStatusResponse = Status(days[2], day.AddDays(1)) });
             });
             Post(app, "/flightstatus-flightstatusapi/V1.0/api/FlightStatus/ByRoute", (b, r) =>
@@ -28,7 +28,9 @@ namespace Backend
                 var o = Find(b, "OrigCode", "Origin"); var d = Find(b, "DestCode", "Destination");
                 var day = TravelDay(b);
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { Date = day }, "Unknown route.");
-                object Day(DateTime x) => new { RouteFlightStatusResponses = Store.Schedule(o, d, x).Select(s => new { SegmentFlightStatusResponses = new[] { Status(s, x) } }).ToList() };
+                // The route's nonstops, one leg each, and its through flight, both legs in one segment.
+                object Day(DateTime x) => new { RouteFlightStatusResponses = Store.Schedule(o, d, x).Select(s => new List<BookedSegment> { s }).Append(Store.Through(o, d, x)).Where(l => l.Count > 0)
+                    .Select(l => new { SegmentFlightStatusResponses = new[] { Status(l, x) } }).ToList() };
                 return Op("SUCCESS", new { Date = day, YesterdayFlightStatusResponse = Day(day.AddDays(-1)), TodayFlightStatusResponse = Day(day), TomorrowFlightStatusResponse = Day(day.AddDays(1)) });
             });
             Post(app, "/flightstatus-flightscheduleapi/V1.0/api/FlightSchedule/ByRoute", (b, r) =>
@@ -72,26 +74,26 @@ namespace Backend
 
         static string Fmt(DateTime d) => d.ToString("yyyy-MM-ddTHH:mm:ss");
 
-        /// <summary>State of a flight from the clock: scheduled, departed, arrived.</summary>
-        public static object Status(BookedSegment s, DateTime day)
+        /// <summary>State of a flight from the clock, leg by leg: scheduled, departed, arrived.</summary>
+        public static object Status(List<BookedSegment> legs, DateTime day)
         {
-            if (s == null) return null;
+            if (legs.Count == 0) return null;
             var now = DateTime.Now;
-            var state = now < s.Departure ? "Scheduled" : now < s.Arrival ? "Departed" : "Arrived";
-            // GeneralStatusEnum names the app compares with.
-            var general = now < s.Departure ? "NOT_DEPARTED" : now < s.Arrival ? "IN_ROUTE" : "ARRIVED";
             return new
             {
-                flightNumber = s.FlightNumber, date = day.ToString("yyyy-MM-dd"), airlineCode = s.Airline,
-                flights = new[]
+                flightNumber = legs[0].FlightNumber, date = day.ToString("yyyy-MM-dd"), airlineCode = legs[0].Airline,
+                flights = legs.Select(s =>
                 {
-                    new
+                    var state = now < s.Departure ? "Scheduled" : now < s.Arrival ? "Departed" : "Arrived";
+                    // GeneralStatusEnum names the app compares with.
+                    var general = now < s.Departure ? "NOT_DEPARTED" : now < s.Arrival ? "IN_ROUTE" : "ARRIVED";
+                    return new
                     {
                         Status = state, generalStatusEnum = general,
                         departureInfo = new { flightStatus = state, airportCode = s.Origin, airportName = Store.AirportName(s.Origin), terminal = "2", gate = "A" + (s.FlightNumber % 20 + 1), scheduledDateTime = Fmt(s.Departure), estimatedDateTime = Fmt(s.Departure), actualDateTime = now >= s.Departure ? Fmt(s.Departure) : null },
                         arrivalInfo = new { flightStatus = state, airportCode = s.Destination, airportName = Store.AirportName(s.Destination), terminal = "1", gate = "B" + (s.FlightNumber % 15 + 1), scheduledDateTime = Fmt(s.Arrival), estimatedDateTime = Fmt(s.Arrival), actualDateTime = now >= s.Arrival ? Fmt(s.Arrival) : null, baggageClaimAreaCode = now >= s.Arrival ? "3" : null },
-                    },
-                },
+                    };
+                }).ToList(),
             };
         }
 

@@ -226,15 +226,20 @@ namespace Backend
                 var o = Str(b, "Origin"); var d = Str(b, "Destination");
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { earnMilesResponse = new object[0] }, "Unknown route.");
                 var basic = Store.RouteMinutes(o, d) * 8 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
+                // The tier's bonus is on the award miles; the status points are the route's.
+                var bonus = 1 + TierBonus(Str(b, "TierLevel"));
                 return Op("SUCCESS", new { earnMilesResponse = new[] { ("Economy", new[] { "Y", "B", "M" }, 1.0), ("Business", new[] { "C", "J" }, 1.5) }
-                    .Select(g => new { Group = g.Item1, BookingClass = g.Item2, Miles = (int)(basic * g.Item3), Points = (int)(basic * g.Item3), FlightSegment = o + "-" + d, RuleCode = "EARN" }).ToList() });
+                    .Select(g => new { Group = g.Item1, BookingClass = g.Item2, Miles = (int)(basic * g.Item3 * bonus), Points = (int)(basic * g.Item3), FlightSegment = o + "-" + d, RuleCode = "EARN" }).ToList() });
             });
             Post(app, LP + "/api/SpendMiles/SpendMilesCalculator", (b, r) =>
             {
                 var o = Str(b, "Origin"); var d = Str(b, "Destination");
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { spendMilesResponse = new object[0] }, "Unknown route.");
                 var basic = (int)Math.Round(Store.RouteMinutes(o, d) * 40 / 1000.0) * 1000 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
-                return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { ErrorCode = "OK", Group = g.Item1, Miles = basic * g.Item2, Points = (basic * g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
+                // A tier takes a fifth of its earning bonus off an award, in steps of 500 miles.
+                var off = 1 - TierBonus(Str(b, "TierLevel")) / 5;
+                int Cost(int cabin) => (int)Math.Round(basic * cabin * off / 500) * 500;
+                return Op("SUCCESS", new { spendMilesResponse = new[] { ("Economy", 1), ("Business", 2) }.Select(g => new { ErrorCode = "OK", Group = g.Item1, Miles = Cost(g.Item2), Points = Cost(g.Item2).ToString(), FlightSegment = o + "-" + d, RuleCode = "SPEND" }).ToList() });
             });
             Post(app, LP + "/api/LCREligibility/IsEligible", (b, r) =>
             {
@@ -244,31 +249,64 @@ namespace Backend
                 object Option(string kind, bool eligible, double max) => new { IsEligible = eligible, MaximumAmount = max, URL = site + kind + "-miles?member=" + m?.Number, Name = kind, Description = kind + " miles" };
                 return Op("SUCCESS", new { IsEligible = m != null, BuyMile = Option("buy", m != null, 50000), GiftMile = Option("gift", m?.Miles > 0, m?.Miles ?? 0), TransferMile = Option("transfer", m?.Miles > 0, m?.Miles ?? 0) });
             });
-            // The store has no states: a country answers its airports' cities (as the app reads for countries without states).
-            Get(app, "/api/MetaDataAPI/State", r => Json(new { ProcessStatus = "Success", stateBO = new object[0], cityBO = CityList(Q(r, "countryCode")) }));
-            Get(app, "/api/MetaDataAPI/City", r => Json(new { ProcessStatus = "Success", cityBO = CityList(Q(r, "countryCode")) }));
+            // A country with states (the master data's) answers them, its cities come by state; a country without answers its airports' cities.
+            Get(app, "/api/MetaDataAPI/State", r =>
+            {
+                var states = StartArea.States().Where(x => string.Equals(x.Country, Q(r, "countryCode"), StringComparison.OrdinalIgnoreCase)).Select(x => new { StateCode = x.Code, StateName = x.Name }).ToList();
+                return Json(new { ProcessStatus = "Success", stateBO = states, cityBO = states.Count > 0 ? new List<object>() : CityList(Q(r, "countryCode")) });
+            });
+            Get(app, "/api/MetaDataAPI/City", r => Json(new { ProcessStatus = "Success", cityBO = CityList(Q(r, "countryCode"), Q(r, "stateCode")) }));
             Get(app, "/api/MetaDataAPI/EnrollmentCombos", r => Json(new JObject { ["TitleList"] = new JArray(Store.Titles.Select(t => new JObject { ["ComboId"] = t.Id, ["ComboName"] = t.Name, ["ComboLabel"] = t.Name, ["Combovalue"] = t.Code })) }));
             Get(app, "/otherflight-starapi/V1.0/api/FrequentFlyerprogram/getmemberships", r => Op("SUCCESS", new { starAllianceTierLevels = new[] { new { TierLevel = "Gold" }, new { TierLevel = "Silver" } } }));
-            Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(Find(b, "DEPARTUREAIRPORTCODE", "airportCode", "AirportCode", "airport")));
-            Get(app, "/starallianceloungefinderapi-etloungeapi/lounge/Search", r => Lounges(Q(r, "DEPARTUREAIRPORTCODE") ?? Q(r, "airportCode") ?? Q(r, "airport")));
+            Post(app, "/otherflight-starapi/V1.0/api/LoungeFinder/LoungeSearch", (b, r) => Lounges(name => Find(b, name)));
+            Get(app, "/starallianceloungefinderapi-etloungeapi/lounge/Search", r => Lounges(name => Q(r, name)));
         }
 
+        /// <summary>A claim registers a ticket of the store's bookings that the member flew (its flights departed, the passenger the member by number or last name).</summary>
         static object Claim(JToken b)
         {
             var id = Find(b, "FlyerID", "MemberID", "flyerId", "MembershipNumber");
-            var ok = id != null && Store.Members.ContainsKey(id);
-            return new { Status = ok ? "Registered" : "Rejected", Message = ok ? "Your claim has been registered." : "Member not found.", ClaimNumber = ok ? Store.NewCode(8, "0123456789") : null };
+            if (id == null || !Store.Members.TryGetValue(id, out var m)) return new { Status = "Rejected", Message = "Member not found." };
+            var ticket = Find(b, "TicketNumber")?.Trim();
+            var flown = Store.Bookings.Values.Any(x => x.Ticketed && !x.Cancelled && x.Segments.Count > 0 && x.Segments.All(s => s.Departure < DateTime.Now)
+                && x.Passengers.Any(p => p.TicketNumber == ticket && (string.Equals(p.FrequentFlyer, m.Number, StringComparison.OrdinalIgnoreCase) || string.Equals(p.LastName, m.LastName, StringComparison.OrdinalIgnoreCase))));
+            return flown ? new { Status = "Registered", Message = "Your claim has been registered.", ClaimNumber = Store.NewCode(8, "0123456789") }
+                : (object)new { Status = "Rejected", Message = $"No flown ticket {ticket} found for {m.FirstName} {m.LastName}." };
         }
 
-        static List<object> CityList(string country) => new List<object>(Store.Airports.Where(a => string.Equals(a.Country, country, StringComparison.OrdinalIgnoreCase)).Select(a => new { CityCode = a.City, CityName = a.City }).Distinct());
+        static List<object> CityList(string country, string state = null) => new List<object>(Store.Airports.Where(a => string.Equals(a.Country, country, StringComparison.OrdinalIgnoreCase)
+            && (string.IsNullOrEmpty(state) || StartArea.States().Any(x => x.Code == state && x.Country == a.Country && x.City == a.City))).Select(a => new { CityCode = a.City, CityName = a.City }).Distinct());
 
-        static Microsoft.AspNetCore.Http.IResult Lounges(string airport)
+        /// <summary>The lounges at each airport: airport, airline, name, type, and whether it is a lounge the airline contracts (open to its own passengers only).</summary>
+        static readonly (string Airport, string Airline, string Name, string Type, bool Contract)[] LoungeList =
         {
+            ("ADD", "ET", "Cloud Nine Lounge", "Business", false), ("ADD", "ET", "Addis Gold Lounge", "Gold", false), ("BJR", "ET", "Bahir Dar Lounge", "Business", false),
+            ("NBO", "ET", "Nairobi Contract Lounge", "Business", true), ("JNB", "ET", "Johannesburg Contract Lounge", "Business", true), ("DXB", "ET", "Dubai Contract Lounge", "Business", true),
+            ("LHR", "ET", "London Contract Lounge", "Business", true), ("FRA", "LH", "Frankfurt Business Lounge", "Business", false), ("FRA", "LH", "Frankfurt Senator Lounge", "Gold", false),
+            ("IAD", "UA", "Dulles Business Lounge", "Business", false),
+        };
+
+        /// <summary>
+        /// The lounges at the departure airport (LoungeSearchReqModel's fields by name) that admit the
+        /// traveller: a business lounge business and first class and Star Gold members, a gold
+        /// lounge first class and Star Gold members; a contract lounge only its airline's flights.
+        /// With neither cabin nor tier every lounge there is listed.
+        /// </summary>
+        static Microsoft.AspNetCore.Http.IResult Lounges(Func<string, string> field)
+        {
+            var airport = field("DEPARTUREAIRPORTCODE");
             var a = Store.Airport(airport);
             // The shape of the app's LoungeSearchResModel; the app reads status "Ok".
             if (a == null) return Op("ERROR", new { AirportCode = airport, LoungeDetails = new object[0] }, "No lounges found.");
-            return Op("Ok", new { AirportCode = a.Code, LoungeDetails = new[] { new { MemberAirlineCode = "ET", LoungeName = "Cloud Nine Lounge", LoungeType = "Business", Terminal = "2", Floor = "2",
-                Gate = "A1", OpeningTimes = "24 hours", WalkingDirection = "After security, level 2", Destination = "All", ContractFlag = "N", LoungeFacilities = new object[0] } } });
+            var cabin = field("CLASSOFSERVICE"); var gold = string.Equals(field("STARTIERLEVEL"), "G", StringComparison.OrdinalIgnoreCase); var airline = field("OPERATINGAIRLINECODE");
+            bool Admits(string type) => cabin == null && field("STARTIERLEVEL") == null || gold || cabin == "First" || cabin == "Business" && type == "Business";
+            var found = LoungeList.Where(l => l.Airport == a.Code && Admits(l.Type) && (!l.Contract || airline == null || airline == l.Airline)).Select((l, i) => new { MemberAirlineCode = l.Airline, LoungeName = l.Name,
+                LoungeType = l.Type, Terminal = (i + 1).ToString(), Floor = "2", Gate = "A" + (i + 1), OpeningTimes = "24 hours", WalkingDirection = "After security, level 2", Destination = "All", ContractFlag = l.Contract ? "Y" : "N", LoungeFacilities = new object[0] }).ToList();
+            if (found.Count == 0) return Op("ERROR", new { AirportCode = a.Code, LoungeDetails = found }, "No lounge at " + a.Name + " admits this class and tier.");
+            return Op("Ok", new { AirportCode = a.Code, LoungeDetails = found });
         }
+
+        /// <summary>The earning bonus of a tier (the calculators' TierLevel): Silver a quarter, Gold a half, Platinum three quarters.</summary>
+        static double TierBonus(string tier) => tier?.ToUpperInvariant() switch { "SLVR" => 0.25, "GOLD" => 0.5, "PL" => 0.75, _ => 0 };
     }
 }

@@ -79,16 +79,18 @@ namespace Backend
             return Op(status, new { segmentSeatMaps = maps, cookieSabreDataRequest = Backend.Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
-        /// <summary>SeatWithOutBookingResponse: the seat map of the flight asked (Origin, Destination, DepartureDate, FlightNumber).</summary>
+        /// <summary>SeatWithOutBookingResponse: the seat map of the flight asked (Origin, Destination, DepartureDate, FlightNumber) in the cabin of its brand (brandId: E... economy, else business).</summary>
         public static IResult Preview(JToken b)
         {
             var no = Int(System.Text.RegularExpressions.Regex.Replace(Find(b, "FlightNumber", "flightNumber") ?? "", "[^0-9]", ""), -1);
             var day = Store.ParseDate(Find(b, "DepartureDate", "departureDate"), DateTime.Today);
             var o = Find(b, "Origin"); var d = Find(b, "Destination");
             var legs = Store.Through(o, d, day).Where(x => x.FlightNumber == no).ToList();
-            var seg = legs.FirstOrDefault() ?? (o != null && d != null ? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no) : null) ?? Store.FlightByNumber(no, day);
-            if (seg == null) return Op("ERROR", null, "Flight not found.");
+            var seg = legs.FirstOrDefault() ?? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no);
+            if (seg == null) return Op("ERROR", null, $"Flight {no} does not fly {o}-{d} on {day:dd MMM yyyy}.");
             if (legs.Count == 0) legs.Add(seg);
+            var brand = Find(b, "brandId");
+            foreach (var leg in legs) leg.Cabin = brand == null || brand.StartsWith("E", StringComparison.OrdinalIgnoreCase) ? "Economy" : "Business";
             // One seat map per leg: a through flight answers two segments.
             return Op("Success", new { segmentSeatMaps = legs.Select((x, i) => { var segment = JObject.FromObject(Backend.Sabre.Segment(x, i + 1)); segment["type"] = "Segment"; segment["id"] = "seg" + (i + 1); return new { segment, seatMap = SabreSeatMap(x, null, "sm" + (i + 1)) }; }).ToList() });
         }

@@ -164,7 +164,7 @@ namespace Backend
             }));
             Get(app, MD + "/DrareviaMileTermsAndCondition/List", r => Op("OK", new
             {
-                TermsAndConditionList = new[] { new { Title = "DrareviaMile terms", Discription = "Miles are credited on flown segments and expire after 36 months.", IsHtmlContent = false, IsDeviceiOS = false } },
+                DrareviaMileTermsAndConditionList = new[] { new { Title = "DrareviaMile terms", Discription = "Miles are credited on flown segments and expire after 36 months.", IsHtmlContent = false, IsDeviceiOS = false } },
             }));
             Post(app, MD + "/FeedBack/add", (b, r) =>
             {
@@ -193,9 +193,10 @@ namespace Backend
             });
         }
 
-        static List<(string Code, string Name, string Country)> States() => new List<(string, string, string)>
+        /// <summary>The states of the countries that have them, each with the city of its airport.</summary>
+        public static List<(string Code, string Name, string Country, string City)> States() => new List<(string, string, string, string)>
         {
-            ("AA", "Addis Ababa", "ET"), ("AM", "Amhara", "ET"), ("NB", "Nairobi", "KE"), ("GT", "Gauteng", "ZA"), ("VA", "Virginia", "US"), ("HE", "Hesse", "DE"), ("ENG", "England", "GB"),
+            ("AA", "Addis Ababa", "ET", "Addis Ababa"), ("AM", "Amhara", "ET", "Bahir Dar"), ("NB", "Nairobi", "KE", "Nairobi"), ("GT", "Gauteng", "ZA", "Johannesburg"), ("VA", "Virginia", "US", "Washington"), ("HE", "Hesse", "DE", "Frankfurt"), ("ENG", "England", "GB", "London"),
         };
 
         static object NearestAirport(HttpRequest r)
@@ -233,7 +234,7 @@ namespace Backend
             if (Store.Airport(origin) == null) return Op("ERROR", new { Origin = origin, lowestFareSearches = new object[0] }, "Unknown airport " + origin);
             var tripType = Int(Str(b, "TripType"));                   // TripType: 0 one way, 1 round trip
             var range = Math.Max(0, Int(Str(b, "ReturnDateRange"), 7));
-            var cabin = Int(Str(b, "cabinClass")) == 1 ? "Business" : "Economy";
+            var cabin = Int(Str(b, "cabinClass")) == 2 ? "Business" : "Economy";       // cabinClass: 1 economy, 2 business (CabinClassResponse)
             var searches = new JArray();
             foreach (var dest in Store.Airports.Where(a => a.Code != origin.ToUpperInvariant()))
             {

@@ -207,6 +207,13 @@ namespace Backend
             return null;
         }
 
+        /// <summary>The legs of a flight by number on a day: the through flight's two, else the one of FlightByNumber (none when no route flies it).</summary>
+        public static List<BookedSegment> FlightLegs(int number, DateTime day)
+        {
+            var through = Airports.SelectMany(o => Airports.Select(d => Through(o.Code, d.Code, day))).FirstOrDefault(t => t.Count > 0 && t[0].FlightNumber == number);
+            return through ?? new[] { FlightByNumber(number, day) }.Where(x => x != null).ToList();
+        }
+
         /// <summary>Fare of a route in a cabin: fixed per route, more in business.</summary>
         public static double FareFor(string origin, string destination, string cabin)
         {

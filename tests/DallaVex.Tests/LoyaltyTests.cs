@@ -79,10 +79,14 @@ namespace DallaVex.Tests
             using (var app = new StartedApp())
             {
                 var host = app.Host;
-                var flown = Backend.Store.Bookings["BEKELE"];
+                // A trip the member flew ten days ago, under the membership number.
+                var day = DateTime.Today.AddDays(-10).AddHours(9);
+                var flown = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true };
+                flown.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "NBO", FlightNumber = 306, Departure = day, Arrival = day.AddHours(2) });
+                flown.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", FirstName = "Abebe", LastName = "Kebede", FrequentFlyer = Member, TicketNumber = "0719876543210" });
                 try
                 {
-                    flown.Passengers[0].FrequentFlyer = Member;
+                    Backend.Store.Bookings[flown.Pnr] = flown;
                     LogIn(host);
 
                     Assert.Contains("(ViewDigitalMembershipCardPage)", Do(host, "tap AndroidViewDigitalMembershipCard"));
@@ -96,11 +100,13 @@ namespace DallaVex.Tests
                     Do(host, "back");
 
                     Assert.Contains(Resources.TicketNumberIsRequired, Do(host, "tap AndroidBtnRetroClaim", "tap Submit claim"));
-                    Assert.Contains("Your claim has been registered.", Do(host, "type TicketNo 0712345678901", "tap Submit claim"));
+                    // A ticket still to fly is not claimed; the flown one is.
+                    Assert.Contains("No flown ticket 0712345678901 found for Abebe Kebede.", Do(host, "type TicketNo 0712345678901", "tap Submit claim"));
+                    Assert.Contains("Your claim has been registered.", Do(host, "type TicketNo 0719876543210", "tap Submit claim"));
                 }
                 finally
                 {
-                    flown.Passengers[0].FrequentFlyer = null;
+                    Backend.Store.Bookings.TryRemove(flown.Pnr, out _);
                     SignOut(host);
                 }
             }
@@ -152,7 +158,7 @@ namespace DallaVex.Tests
                     Do(host, "pick TitlePicker Ms", "type FirstName Sara", "type LastName Tesfaye", "tap Female", "type Day 01", "pick MonthPicker May", "type Year 1990",
                         "pick NationalityPicker Ethiopian", "type ContactEmail sara.tesfaye@example.com", "type ConfirmContactEmail sara.tesfaye@example.com",
                         "pick CountryCodePicker Ethiopia", "type EnrollmentPhoneNumber 911000000", "type StreetAddress Bole road", "type PoBox 1000",
-                        "pick CountryPicker Ethiopia", "pick CityPicker Addis Ababa", "type EnrollmentPassword abcd1234", "type ConfirmPassword abcd1234");
+                        "pick CountryPicker Ethiopia", "pick StatePicker Addis Ababa", "pick CityPicker Addis Ababa", "type EnrollmentPassword abcd1234", "type ConfirmPassword abcd1234");
                     Assert.Contains(Resources.PleaseAgreeTheTermsAndConditions, Do(host, "tap Submit"));
 
                     var screen = Do(host, "tap TermsCheckBox", "tap Submit");
