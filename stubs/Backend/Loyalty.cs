@@ -226,10 +226,10 @@ namespace Backend
                 var o = Str(b, "Origin"); var d = Str(b, "Destination");
                 if (Store.Airport(o) == null || Store.Airport(d) == null) return Op("ERROR", new { earnMilesResponse = new object[0] }, "Unknown route.");
                 var basic = Store.RouteMinutes(o, d) * 8 * (string.Equals(Str(b, "IsRoundTrip"), "true", StringComparison.OrdinalIgnoreCase) ? 2 : 1);
-                // The tier's bonus is on the award miles; the status points are the route's.
+                // The tier's bonus is on the award miles (Points, as the app shows them); the status miles (Miles) are the route's.
                 var bonus = 1 + TierBonus(Str(b, "TierLevel"));
                 return Op("SUCCESS", new { earnMilesResponse = new[] { ("Economy", new[] { "Y", "B", "M" }, 1.0), ("Business", new[] { "C", "J" }, 1.5) }
-                    .Select(g => new { Group = g.Item1, BookingClass = g.Item2, Miles = (int)(basic * g.Item3 * bonus), Points = (int)(basic * g.Item3), FlightSegment = o + "-" + d, RuleCode = "EARN" }).ToList() });
+                    .Select(g => new { Group = g.Item1, BookingClass = g.Item2, Miles = (int)(basic * g.Item3), Points = (int)(basic * g.Item3 * bonus), FlightSegment = o + "-" + d, RuleCode = "EARN" }).ToList() });
             });
             Post(app, LP + "/api/SpendMiles/SpendMilesCalculator", (b, r) =>
             {
