@@ -915,7 +915,7 @@ namespace DallaVex
                         var importantLinksResponse =
                             await contactUsService.GetImportantLinks(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                         if (importantLinksResponse?.StatusAPI ==
-                            Enum.GetName(typeof(OperationStatus), OperationStatus.ServiceSuccessfull))
+                            Enum.GetName(typeof(OperationStatus), OperationStatus.StatusOk))
                         {
                             if (importantLinksResponse?.LinksRes.Count > 0)
                             {

@@ -116,6 +116,8 @@ namespace DallaVex.Booking
             {
                 // The summary is built from the reservation stored in my trips (PNR and LastName).
                 await GetMyReservationAsync();
+                // The passenger counts and the fare summary from the seat initialization (REEMP).
+                ExecuteGetSummary(null);
             }
             catch (Exception ex)
             {

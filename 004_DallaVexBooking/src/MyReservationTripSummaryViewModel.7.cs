@@ -44,6 +44,8 @@ namespace DallaVex.Booking
                                 passengers.Add(passenger);
                                 passenger.paxDetails?.ForEach(pd =>
                                 {
+                                    if (!string.IsNullOrEmpty(pd?.seat?.seatCode))
+                                        seatNumbers = seatNumbers == null ? pd.seat.seatCode : seatNumbers + ", " + pd.seat.seatCode;
                                 });
                             }
                             PassengerItineraryDocs = passengers;

@@ -969,7 +969,7 @@ namespace DallaVex.Booking
                         if (seatInitialize.StatusAPI != null)
                         {
                             if (string.Equals(seatInitialize.StatusAPI, Enum.GetName(
-                           typeof(OperationStatus), OperationStatus.ClientDownload
+                           typeof(OperationStatus), OperationStatus.OK
                             ), StringComparison.OrdinalIgnoreCase))
                             {
                                 // The Sabre cookies from the seat initialization are kept globally
@@ -1094,7 +1094,7 @@ namespace DallaVex.Booking
                         if (seatInitialize.StatusAPI != null)
                         {
                             if (string.Equals(seatInitialize.StatusAPI, Enum.GetName(
-                            typeof(OperationStatus), OperationStatus.ClientDownload
+                            typeof(OperationStatus), OperationStatus.OK
                             ), StringComparison.OrdinalIgnoreCase))
                             {
                                 // The past-reservation check runs before the cookies are stored,

@@ -34,8 +34,8 @@ namespace Backend
         {
             // OK: the ticket confirmation's passenger options take only "OK" (retrieve by PNR takes "OK" or "SUCCESS").
             Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b, "OK"));
-            // The trip summary's seat change and extras (MTOType MTO) go on to the seat map on ClientDownload.
-            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, Find(b, "MTOType") is null or "0" or "MTO" ? "ClientDownload" : "SUCCESS"));
+            // OK: every caller of the seat initialization (trip summary, booking confirmation, push) takes "OK".
+            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, "OK"));
             Post(app, MT + "/Initialize/InitializeAncillaries", (b, r) => Retrieve(b));
             Post(app, "/TravelItineraryReadAPI/V2.0/api/TravelItineraryRead/PNRStatus", (b, r) =>
             {

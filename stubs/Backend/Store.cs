@@ -303,7 +303,10 @@ namespace Backend
             // Seats held on each segment (manage trip: a seat changed shows on the next retrieval).
             ["travelPartsAdditionalDetails"] = b.Segments.Select((g, i) => new { travelPart = new Dictionary<string, object> { ["@ref"] = "seg" + (i + 1) },
                 passengers = b.Passengers.Select(p => new { passenger = new Dictionary<string, object> { ["@ref"] = p.Id }, seat = p.Seats.TryGetValue(i, out var seat) ? new { seatCode = seat, description = "" } : null, eticketNumber = p.TicketNumber }).ToList() }).ToList(),
-            ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) } },
+            ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) },
+                // The fare and the taxes, the taxes by passenger type with its count (the trip summary's price details).
+                subElements = new object[] { new { label = "farePrice", price = new { alternatives = Amount(b.Fare, b.Currency) } }, new { label = "taxesPrice", price = new { alternatives = Amount(b.Tax, b.Currency) },
+                    subElements = b.Passengers.GroupBy(p => p.Type).Select(g => new { label = g.Key, price = new { alternatives = Amount(b.Tax * g.Count() / b.Passengers.Count, b.Currency) }, breakdownElementAssignment = new { passengerType = g.Key, quantity = g.Count() } }) } } },
             ["contact"] = new { emails = new[] { b.Email }, phones = new[] { new { number = b.Phone } } },
             ["remarks"] = new object[0],
         };

@@ -77,9 +77,9 @@ namespace DallaVex.CheckInUpgrade
                                     if (pnrDetail.StatusAPI != null)
                                     {
                                         // The status is compared to the enum member's name as a
-                                        // string, so "Ok" must match the name exactly, including
+                                        // string, so "OK" must match the name exactly, including
                                         // case.
-                                        if (pnrDetail.StatusAPI == Enum.GetName(typeof(OperationStatus), OperationStatus.Ok))
+                                        if (pnrDetail.StatusAPI == Enum.GetName(typeof(OperationStatus), OperationStatus.OK))
                                         {
                                             ViewModel.GetBoardingPass(pnrDetail);
                                         }

@@ -126,7 +126,7 @@ namespace DallaVex.CheckInUpgrade
                     AppUserFreindlyMessage.NullValueMessage();
                     return;
                 }
-                if (boardingPassResult.StatusAPI != Enum.GetName(typeof(OperationStatus), OperationStatus.ServiceSuccessfull))
+                if (boardingPassResult.StatusAPI != Enum.GetName(typeof(OperationStatus), OperationStatus.OK))
                 {
                     if (boardingPassResult.ErrorList != null && boardingPassResult.ErrorList.Count > 0)
                         AppUserFreindlyMessage.StatusNotOkMessage(string.Join(",", boardingPassResult.ErrorList));
