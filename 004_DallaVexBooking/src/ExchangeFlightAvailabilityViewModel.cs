@@ -66,9 +66,14 @@ namespace DallaVex.Booking
                 {
                     AvailableFlights.Clear();
                     NoFlightMessage = null;
+                    var searchCriteria = new AvailableFlightViewModel().BuildSearchRequest();
+                    // The booking's passengers (the exchange's PassengerDetails), not the Book tab's counts.
+                    var passengers = FlightDetails?.PassengerDetails;
+                    if (passengers?.Count > 0)
+                        searchCriteria.passengers = new Passengers { ADT = passengers.Count(p => p.passengerInfo?.type == "ADT"), CHD = passengers.Count(p => p.passengerInfo?.type == "CHD"), INF = passengers.Count(p => p.passengerInfo?.type == "INF") };
                     var request = new Exchange.ExchangeSearchFlightRequest
                     {
-                        SearchCriteria = new AvailableFlightViewModel().BuildSearchRequest(),
+                        SearchCriteria = searchCriteria,
                         ExchangeType = (FlightDetails?.ExchangeType ?? ExchangeType.Unknown).ToString(),
                         CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
                     };

@@ -44,5 +44,70 @@ namespace DallaVex.Tests
                 BackHome(host);
             }
         }
+
+        /// <summary>A ticketed booking of one passenger (Hana) on a flight of its own tomorrow, ADD-NBO, its document given.</summary>
+        static Backend.Booking DueTomorrow(string lastName, int flight)
+        {
+            var day = DateTime.Today.AddDays(1).AddHours(9);
+            var booking = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true, Fare = 300, Tax = 45, Email = "hana@example.com" };
+            booking.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "NBO", FlightNumber = flight, Departure = day, Arrival = day.AddHours(2) });
+            booking.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", Title = "Ms", FirstName = "Hana", LastName = lastName, TicketNumber = "0712345678901", DocumentNumber = "EP1234567", Nationality = "ET", Email = "hana@example.com" });
+            Backend.Store.Bookings[booking.Pnr] = booking;
+            return booking;
+        }
+
+        /// <summary>Home's Check in, any flight, the booking's passenger, the hazardous materials notice.</summary>
+        static string ToSeats(AndroidHost.Host host, Backend.Booking b) =>
+            Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + b.Pnr.ToLower(), "type entyLastName " + b.Passengers[0].LastName,
+                "tap Check in [2]", "pick PassengerListView " + b.Passengers[0].LastName.ToUpper() + "/HANA", "tap btnContinue", "tap btnNotCarrying");
+
+        [Fact]
+        public void From_the_start_a_saved_boarding_pass_reopens_from_my_boarding_passes()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var b = DueTomorrow("Worku", 415);
+                ToSeats(host, b);
+                Do(host, "tap Skip seat selection", "tap btnCheckIn", "tap Close", "alert Yes");
+                if (!Do(host, "tap Menu").Contains("Feel addis"))
+                    Do(host, "tap arrow");
+                Do(host, "tap Boarding pass");
+                // The pass is looked up again (CK PNR/LookupV2, BoardingPass/Get) and shown.
+                var pass = Do(host, "pick Worku/Hana");
+                Assert.Contains("(BoardingPassPage)", pass);
+                Assert.Contains("M1Worku/Hana E" + b.Pnr, pass);
+                BackHome(host);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["BEKELE"];
+                var newDay = DateTime.Today.AddDays(26);
+                try
+                {
+                    OpenTrip(host, "BEKELE", "Bekele");
+                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate");
+                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
+                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = newDay, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    var screen = Do(host, "tap Find flights");
+                    if (screen.Contains("(TravelRestrictionPage)"))
+                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    Assert.Contains("(PaymentPage)", Do(host, "pick list " + newDay.ToString("ddd dd MMM")));
+                    // The new flight is priced for the booking's two passengers.
+                    Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Exchange.Segments[0].Cabin, newDay, false).Item1, booking.Exchange.Fare);
+                }
+                finally
+                {
+                    booking.Exchange = null;
+                    BackHome(host);
+                }
+            }
+        }
     }
 }
