@@ -60,8 +60,8 @@ namespace Backend
                     },
                 }).ToList(),
             },
-            // The extras booked and not yet paid, each with its price.
-            Pricing = new { AirExtraPricings = new { AirExtraPricing = Unpaid(b).Select((e, i) => new { Id = "AEP" + (i + 1), AirExtraRefs = new[] { e.Id }, PricingLevel = "PASSENGER",
+            // The extras booked and not yet paid, each with its price (priced seats are the app's own SelectSeatRequests).
+            Pricing = new { AirExtraPricings = new { AirExtraPricing = Unpaid(b).Where(e => !e.Id.StartsWith("SEAT-")).Select((e, i) => new { Id = "AEP" + (i + 1), AirExtraRefs = new[] { e.Id }, PricingLevel = "PASSENGER",
                 TotalFee = new { Total = new { Amount = new { Value = e.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), Currency = e.Currency },
                     EquivAmount = new { Value = e.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), Currency = e.Currency } } } }).ToList() } },
             Itinerary = new
@@ -339,7 +339,7 @@ namespace Backend
             {
                 var b = Sabre.Session(body); if (b == null) return BookingArea.NoSession();
                 var ids = (Get(body, "AirExtraIds") as JArray)?.Select(x => x.ToString()).ToList() ?? new List<string>();
-                var due = Unpaid(b).Where(e => ids.Count == 0 || ids.Contains(e.Id)).ToList();
+                var due = Unpaid(b).Where(e => ids.Count == 0 || ids.Contains(e.Id) || e.Id.StartsWith("SEAT-")).ToList();
                 if (due.Count == 0) return Op("ERROR", null, "Nothing to pay.");
                 if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { status = "DECLINED" }, "The payment was declined.");
                 var booked = Extras[b.Pnr];

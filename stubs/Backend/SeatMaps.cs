@@ -218,6 +218,14 @@ namespace Backend
                 if (Taken(b.Segments[si], b).Contains(code) || b.Passengers.Any(p => p != b.Passengers[pi] && string.Equals(p.Seats.GetValueOrDefault(si), code, StringComparison.OrdinalIgnoreCase)))
                     return Op("ERROR", null, "Seat " + code + " is no longer available.");
                 b.Passengers[pi].Seats[si] = code;
+                // A priced seat is left to be paid with the extras (CK Payment/Purchase); a seat chosen again replaces it.
+                var booked = CheckInArea.Extras.GetOrAdd(b.Pnr, _ => new List<(string Id, double Amount, string Currency, bool Paid)>());
+                var price = Price(b.Segments[si], Int(new string(code.TakeWhile(char.IsDigit).ToArray())));
+                lock (booked)
+                {
+                    booked.RemoveAll(e => !e.Paid && e.Id.StartsWith($"SEAT-{b.Pnr}-{pi + 1}-{si + 1}-"));
+                    if (price > 0) booked.Add(($"SEAT-{b.Pnr}-{pi + 1}-{si + 1}-{code}", price, b.Currency, false));
+                }
             }
             return Op("Ok", new { Reservation = reservation(b), BoardingPasses = new object[0], Results = new object[0], checkInSabreDataRequest = Backend.Sabre.Cookies(b.SessionId ?? b.Pnr, b.Pnr) });
         }

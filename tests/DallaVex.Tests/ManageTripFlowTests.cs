@@ -109,5 +109,34 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_a_priced_seat_chosen_at_check_in_is_in_the_total_and_paid()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var b = DueTomorrow("Mulugeta", 416);
+                ToSeats(host, b);
+                // Rows up to 12 are priced 25 USD (CK Seat/Map, Seat/Select).
+                Do(host, "tap Seats and extras", "tap Seats", "pick Mulugeta/Hana", "tap 11C");
+                Assert.Contains("Mulugeta/Hana | 11C", Do(host, "alert Select"));
+                var payment = Do(host, "tap Continue", "tap btnCheckIn");
+                Assert.Contains("(CheckInPaymentPage)", payment);
+                Assert.Contains("USD\n  25\n", Shown(host, "Visa").Replace("\r", ""));
+                try
+                {
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    Assert.Contains("(BoardingPassPage)", Do(host, "tap Visa", "tap btnContinue", "type \"First name\" Hana", "type \"Last name\" Mulugeta", "type \"Card number\" 4111111111111111",
+                        "type entryMonth 12", "type entryYear 2030", "type CVV 123", "type entCountry ET", "type etyCountryCode 251", "tap Pay"));
+                    Assert.Equal((25.0, true), Backend.CheckInArea.Extras[b.Pnr].Select(e => (e.Amount, e.Paid)).Single());
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    BackHome(host);
+                }
+            }
+        }
     }
 }

@@ -156,7 +156,9 @@ namespace DallaVex.CheckInUpgrade
                                 seatNumber = passenger.SeatNumber,
                                 passengerFlightId = passengerFlight?.Id,
                                 HasPrice = passenger.HasPrice,
-                                Price = passenger.Price
+                                Price = passenger.Price,
+                                amount = passenger.HasPrice ? passenger.BasePrice.amount : 0,
+                                currency = passenger.HasPrice ? passenger.BasePrice.currency : null
                             });
                         }
                     }
@@ -187,6 +189,13 @@ namespace DallaVex.CheckInUpgrade
                                     AppUserFreindlyMessage.StatusNotOkMessage(null);
                                 return;
                             }
+                        }
+                        // The priced seats reserved are paid with the extras: the check-in payment page adds them up.
+                        if (checkInInfo != null)
+                        {
+                            checkInInfo.SelectSeatRequests = requests.Where(r => r.HasPrice).ToList();
+                            if (checkInInfo.SelectSeatRequests.Count > 0)
+                                checkInInfo.IsPaymentPending = true;
                         }
                     }
 
