@@ -138,5 +138,34 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_the_booking_confirmations_extra_services_list_the_extras()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(22);
+                try
+                {
+                    // A new booking held to pay later: its confirmation offers extra services (MT Initialize/InitializeSeats).
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Abel", "type etrLastName Tesfaye", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail abel@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+
+                    var extras = Do(host, "tap Extra services");
+                    Assert.Contains("(AncillaryListPage)", extras);
+                    Assert.Contains("Extra bag", extras);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
     }
 }
