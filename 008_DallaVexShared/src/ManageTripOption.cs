@@ -64,6 +64,7 @@ namespace DallaVex.Shared
                     IsAddModifySeatEnabled = IsEnabled(initSeatsMTOResponse, "SEAT"),
                     IsAddModifyAncillaryEnabled = IsEnabled(initSeatsMTOResponse, "ANCILLAR"),
                     IsUpgradeAllowed = IsEnabled(initSeatsMTOResponse, "UPGRADE"),
+                    IsSeatBlockEnabled = IsEnabled(initSeatsMTOResponse, "SEATBLOCK"),
                     IsReadyToCheckIn = IsEnabled(initSeatsMTOResponse, "CHECKIN"),
                     emails = pnr.contact?.emails?.ToList() ?? new List<string>(),
                     MyReservationSegmentList = new List<MyReservationSegmentList>(),

@@ -26,7 +26,9 @@ namespace Backend
             return Op(ok, new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
                 tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o })
                     // A flat-fee upgrade is offered on a ticketed booking with an economy flight ahead.
-                    .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" }).ToList(),
+                    .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" })
+                    // The seat block offer (PlusGrade) for a ticketed booking with a flight ahead.
+                    .Append(new { tripOption = "SEATBLOCK", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now), ruleName = "SEATBLOCK" }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 

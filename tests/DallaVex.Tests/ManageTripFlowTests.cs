@@ -30,7 +30,7 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_the_trip_summary_counts_the_adults_and_opens_passenger_details()
+        public void From_the_start_the_trip_summary_counts_the_adults_and_opens_passenger_details_and_the_seat_block_offer()
         {
             using (var app = new StartedApp())
             {
@@ -41,6 +41,8 @@ namespace DallaVex.Tests
                 var passengers = Do(host, "tap Passenger details");
                 Assert.Contains("(MyTripOptionPaxList)", passengers);
                 Assert.Contains("Bekele/Sara", passengers);
+                // The seat block offer (PlusGrade CheckEligibility) opens its page.
+                Assert.Contains("/pages/plusgrade?pnr=BEKELE", Do(host, "back", "tap Seat block"));
                 BackHome(host);
             }
         }
