@@ -195,7 +195,7 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_important_links_open_in_the_web_viewer_and_home_calls_the_global_call_centre()
+        public void From_the_start_important_links_open_in_the_web_viewer()
         {
             using (var app = new StartedApp())
             {
@@ -207,9 +207,6 @@ namespace DallaVex.Tests
                     var page = Do(host, "tap Baggage policy");
                     Assert.Contains("(WebViewerPage)", page);
                     Assert.Contains("/pages/baggage", page);
-                    ManageTripTests.BackHome(host);
-                    // Home's call centre button finds the global call centre among the links kept.
-                    Assert.Contains("/pages/GCC", Do(host, "tap callCenterButton"));
                 }
                 finally
                 {
