@@ -1,0 +1,173 @@
+using System;
+using System.Linq;
+using System.Reactive.Linq;
+using DallaVex.Shared;
+using Xamarin.Forms;
+using Xunit;
+using static DallaVex.Tests.ManageTripTests;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// Manage trip, check-in and boarding passes from the started app where one answer is read by
+    /// several callers: each caller reads the word the backend answers, and the trip summary, the
+    /// exchange and the check-in payment count what the booking holds.
+    /// </summary>
+    public class ManageTripFlowTests
+    {
+        [Fact]
+        public void From_a_fresh_start_Homes_call_centre_opens_its_page()
+        {
+            using (var app = new StartedApp())
+            {
+                // No links kept yet (another test may have opened Important links): Home asks the service.
+                Akavache.BlobCache.LocalMachine.Invalidate(Keys.ImportantLinks).Wait();
+                var page = Do(app.Host, "tap callCenterButton");
+                Assert.Contains("(GlobalCallCenterPage)", page);
+                Assert.Contains("/pages/GCC", page);
+                BackHome(app.Host);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_trip_summary_counts_the_adults_and_opens_passenger_details_and_the_seat_block_offer()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                OpenTrip(host, "BEKELE", "Bekele");
+                Assert.Contains("Adult (x2)", Do(host, "tap Price details"));
+                Do(host, "back");
+                var passengers = Do(host, "tap Passenger details");
+                Assert.Contains("(MyTripOptionPaxList)", passengers);
+                Assert.Contains("Bekele/Sara", passengers);
+                // The seat block offer (PlusGrade CheckEligibility) opens its page.
+                Assert.Contains("/pages/plusgrade?pnr=BEKELE", Do(host, "back", "tap Seat block"));
+                BackHome(host);
+            }
+        }
+
+        /// <summary>A ticketed booking of one passenger (Hana) on a flight of its own tomorrow, ADD-NBO, its document given.</summary>
+        static Backend.Booking DueTomorrow(string lastName, int flight)
+        {
+            var day = DateTime.Today.AddDays(1).AddHours(9);
+            var booking = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true, Fare = 300, Tax = 45, Email = "hana@example.com" };
+            booking.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "NBO", FlightNumber = flight, Departure = day, Arrival = day.AddHours(2) });
+            booking.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", Title = "Ms", FirstName = "Hana", LastName = lastName, TicketNumber = "0712345678901", DocumentNumber = "EP1234567", Nationality = "ET", Email = "hana@example.com" });
+            Backend.Store.Bookings[booking.Pnr] = booking;
+            return booking;
+        }
+
+        /// <summary>Home's Check in, any flight, the booking's passenger, the hazardous materials notice.</summary>
+        static string ToSeats(AndroidHost.Host host, Backend.Booking b) =>
+            Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + b.Pnr.ToLower(), "type entyLastName " + b.Passengers[0].LastName,
+                "tap Check in [2]", "pick PassengerListView " + b.Passengers[0].LastName.ToUpper() + "/HANA", "tap btnContinue", "tap btnNotCarrying");
+
+        [Fact]
+        public void From_the_start_a_saved_boarding_pass_reopens_from_my_boarding_passes()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var b = DueTomorrow("Worku", 415);
+                ToSeats(host, b);
+                Do(host, "tap Skip seat selection", "tap btnCheckIn", "tap Close", "alert Yes");
+                if (!Do(host, "tap Menu").Contains("Feel addis"))
+                    Do(host, "tap arrow");
+                Do(host, "tap Boarding pass");
+                // The pass is looked up again (CK PNR/LookupV2, BoardingPass/Get) and shown.
+                var pass = Do(host, "pick Worku/Hana");
+                Assert.Contains("(BoardingPassPage)", pass);
+                Assert.Contains("M1Worku/Hana E" + b.Pnr, pass);
+                BackHome(host);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["BEKELE"];
+                var newDay = DateTime.Today.AddDays(26);
+                try
+                {
+                    OpenTrip(host, "BEKELE", "Bekele");
+                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate");
+                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
+                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = newDay, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    var screen = Do(host, "tap Find flights");
+                    if (screen.Contains("(TravelRestrictionPage)"))
+                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    Assert.Contains("(PaymentPage)", Do(host, "pick list " + newDay.ToString("ddd dd MMM")));
+                    // The new flight is priced for the booking's two passengers.
+                    Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Exchange.Segments[0].Cabin, newDay, false).Item1, booking.Exchange.Fare);
+                }
+                finally
+                {
+                    booking.Exchange = null;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_priced_seat_chosen_at_check_in_is_in_the_total_and_paid()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var b = DueTomorrow("Mulugeta", 416);
+                ToSeats(host, b);
+                // Rows up to 12 are priced 25 USD (CK Seat/Map, Seat/Select).
+                Do(host, "tap Seats and extras", "tap Seats", "pick Mulugeta/Hana", "tap 11C");
+                Assert.Contains("Mulugeta/Hana | 11C", Do(host, "alert Select"));
+                var payment = Do(host, "tap Continue", "tap btnCheckIn");
+                Assert.Contains("(CheckInPaymentPage)", payment);
+                Assert.Contains("USD\n  25\n", Shown(host, "Visa").Replace("\r", ""));
+                try
+                {
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    Assert.Contains("(BoardingPassPage)", Do(host, "tap Visa", "tap btnContinue", "type \"First name\" Hana", "type \"Last name\" Mulugeta", "type \"Card number\" 4111111111111111",
+                        "type entryMonth 12", "type entryYear 2030", "type CVV 123", "type entCountry ET", "type etyCountryCode 251", "tap Pay"));
+                    Assert.Equal((25.0, true), Backend.CheckInArea.Extras[b.Pnr].Select(e => (e.Amount, e.Paid)).Single());
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_booking_confirmations_extra_services_list_the_extras()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(22);
+                try
+                {
+                    // A new booking held to pay later: its confirmation offers extra services (MT Initialize/InitializeSeats).
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Abel", "type etrLastName Tesfaye", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail abel@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+
+                    var extras = Do(host, "tap Extra services");
+                    Assert.Contains("(AncillaryListPage)", extras);
+                    Assert.Contains("Extra bag", extras);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+    }
+}
