@@ -24,9 +24,15 @@ namespace DallaVex.Booking
         {
             bookingService = new BookingService(new ApiBookingService());
             PrepareViewModelCommand = new Command<ScrollView>(scrollView => dateScrollView = scrollView);
+            SelectOfferCommand = new Command<BrandOffer>(async offer => await SelectFlightAsync(AvailableFlights.FirstOrDefault(f => f.brandOffers.Contains(offer)), offer));
         }
 
         public ICommand PrepareViewModelCommand { get; }
+
+        /// <summary>
+        /// A fare (brand offer) of a flight tapped in the list.
+        /// </summary>
+        public ICommand SelectOfferCommand { get; }
 
         SearchFinalResponse allSearchResponse;
         public SearchFinalResponse AllSearchResponse
@@ -132,21 +138,24 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// The flight tapped in the list: on the outbound leg of a round trip it is kept and the
-        /// return flights open; otherwise its first brand not sold out is selected (BK SelectFlight),
-        /// the flight and the price go into the shared flight details and the passenger details page
-        /// opens; a refused selection shows the answer's message.
+        /// The flight tapped in the list with the fare chosen (its first brand not sold out when the
+        /// flight itself is tapped): on the outbound leg of a round trip it is kept and the return
+        /// flights open; otherwise the fare is selected (BK SelectFlight), the flight with that fare
+        /// and the price go into the shared flight details and the passenger details page opens; a
+        /// refused selection shows the answer's message.
         /// </summary>
-        public async Task SelectFlightAsync(BrandedResultsItineraryPart flight)
+        public async Task SelectFlightAsync(BrandedResultsItineraryPart flight, BrandOffer chosenOffer = null)
         {
             try
             {
-                var offer = flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
-                if (offer == null || IsBusy)
+                var offer = chosenOffer ?? flight?.brandOffers?.FirstOrDefault(o => !o.soldout);
+                if (offer == null || offer.soldout || IsBusy)
                     return;
                 // Multi-city: each leg but the last is kept and the next leg's flights open.
                 var multiCity = FlightDetails.TripType == TripType.MultiCities;
-                var chosen = (RPHFlag == 1 ? new List<BrandedResultsItineraryPart>() : FlightDetails.SelectedFlightList.Take(RPHFlag - 1).ToList()).Append(flight).ToList();
+                // The flight is kept with the fare chosen, as the selection's own offers are kept.
+                var selected = new BrandedResultsItineraryPart { itineraryPart = flight.itineraryPart, itineraryParts = flight.itineraryParts, duration = flight.duration, departure = flight.departure, arrival = flight.arrival, brandOffers = new List<BrandOffer> { offer } };
+                var chosen = (RPHFlag == 1 ? new List<BrandedResultsItineraryPart>() : FlightDetails.SelectedFlightList.Take(RPHFlag - 1).ToList()).Append(selected).ToList();
                 if ((RPHFlag == 1 && FlightDetails.TripType == TripType.RoundTrip) || (multiCity && RPHFlag < FlightDetails.MultiCitySegments.Count))
                 {
                     FlightDetails.SelectedFlightList = chosen;

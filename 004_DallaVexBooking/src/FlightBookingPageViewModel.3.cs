@@ -758,6 +758,9 @@ namespace DallaVex.Booking
                     // This flag makes SaveRecentFlightAsync skip storing this search again, so
                     // re-running a recent search adds no entry.
                     IsFlightInfoFromRecentSearched = true;
+
+                    // The airports are rebuilt from their codes, and the list closes.
+                    RecentFlightToolbarItem_Clicked(recentFlight);
                 }
             }, null, false));
         }

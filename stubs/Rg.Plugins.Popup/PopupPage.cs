@@ -56,6 +56,12 @@ namespace Rg.Plugins.Popup.Pages
             }
         }
 
+        /// <summary>The phone's back closes the popup (Popup.SendBackPressed pops it) unless a page overrides this.</summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return false;
+        }
+
         protected virtual bool OnBackgroundClicked()
         {
             return CloseWhenBackgroundIsClicked;
