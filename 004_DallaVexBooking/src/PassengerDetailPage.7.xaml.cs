@@ -195,8 +195,10 @@ namespace DallaVex.Booking
             {
                 IRecentProfile recentProfiles = new RecentProfile();
                 var profiles = await recentProfiles.GetRecentProfileAsync();
+                // Profiles are kept by type code (ADT, CHD, INF); the passenger's type is its name.
+                var code = passengerType == "Adult" ? "ADT" : passengerType == "Child" ? "CHD" : "INF";
                 SelectFromExistingProfileGrid.IsVisible = profiles != null && profiles.Any(p => p != null
-                    && (string.IsNullOrEmpty(passengerType) || string.Equals(p.PassengerType, passengerType, StringComparison.OrdinalIgnoreCase)));
+                    && (string.IsNullOrEmpty(passengerType) || string.Equals(p.PassengerType, code, StringComparison.OrdinalIgnoreCase)));
             }
             catch (Exception ex)
             {
@@ -235,6 +237,17 @@ namespace DallaVex.Booking
         void EtyPhonenumberOPtional_Unfocused(object sender, FocusEventArgs e) => ViewModel.PhoneNumber = ViewModel.PhoneNumber?.Trim();
 
         void EntTitle_Focused(object sender, FocusEventArgs e) => Title_Focused(sender, e);
+
+        // A title shown by the title entry's chooser (Mr, Mrs, Ms) tapped.
+        void TitleLabel_Tapped(object sender, EventArgs e)
+        {
+            var title = ViewModel.TitleList?.FirstOrDefault(t => t.Name == (sender as Label)?.Text);
+            if (title == null)
+                return;
+            ViewModel.TitleObj = new Title { Id = title.Id, Name = title.Name, Value = title.Value };
+            ViewModel.Title = title.Name;
+            MoreTitleGrid.IsVisible = false;
+        }
         void EtyFrequentFlyerProgram_Focused(object sender, FocusEventArgs e) => FrequentFlyerPrgram_Focused(sender, e);
         void EtyCountryCode_Focused(object sender, FocusEventArgs e) => CountryCode_Focused(sender, e);
         void EtyCountryCodeOPtional_Focused(object sender, FocusEventArgs e) => OCountryCode_Focused(sender, e);
