@@ -1,0 +1,201 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using DallaVex.Booking;
+using DallaVex.Shared;
+using Xunit;
+using static DallaVex.Tests.ManageTripTests;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// Booking from the started app as the user chooses it: passengers from the Book tab's popup,
+    /// a fare of the flight list, a recent search run again, the passenger form's messages, titles
+    /// and kept profiles, and the upsell's upgrade.
+    /// </summary>
+    public class BookingFlowTests
+    {
+        static readonly Regex PassengerText = new Regex(@"\d+ Adults?, \d+ Child(ren)?, \d+ Infants?");
+
+        /// <summary>From Home: the Book tab, the trip, the airports and dates picked, Find flights; returns the flight list.</summary>
+        static string Search(AndroidHost.Host host, string to, DateTime day, DateTime? returnDay = null)
+        {
+            Do(host, "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap " + to,
+                "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"));
+            if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
+                Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+            return Shown(host, "| Business | ");
+        }
+
+        /// <summary>The passengers of the Book tab set in its popup (steppers from one adult, none else).</summary>
+        static string Passengers(AndroidHost.Host host, int adults, int children)
+        {
+            var book = Do(host, "tap Book");
+            return Do(host, "tap " + PassengerText.Match(book).Value, "type adultStepper " + adults, "type childStepper " + children, "tap Done");
+        }
+
+        static Backend.Booking Session() => Backend.Store.Sessions[SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value];
+
+        [Fact]
+        public void From_the_start_two_adults_and_a_child_on_a_chosen_Business_fare_are_booked_and_priced_for_three()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(6);
+                try
+                {
+                    // The phone's back closes the popup and keeps the passengers as they were.
+                    var book = Do(host, "tap Book");
+                    var opened = Do(host, "tap " + PassengerText.Match(book).Value, "tap adultStepper");
+                    var closed = Do(host, "back");
+                    var chosen = Passengers(host, 2, 1);
+                    var flights = Search(host, "Jomo Kenyatta International", day);
+                    Do(host, "tap Business");
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567");
+                    var forms = new[] { ("Male", "Sara", "1990"), ("Male", "Abel", "1985"), ("Female", "Hana", "2018") }.Select(p => Do(host, "tap " + p.Item1, "type etryFirstName " + p.Item2,
+                        "type etrLastName Bekele", "tap entryYear", "alert " + p.Item3, "tap entryMonth", "alert May", "tap entryDay", "alert 5", "tap Continue")).ToList();
+                    var summary = Do(host, "tap Trip summary");
+                    Do(host, "back", "tap Continue to payment");
+                    var payment = Shown(host, "(PaymentPage)");
+
+                    Assert.Contains("-- popup  (PassengerTypeSelectionPopupPage) --", opened);
+                    Assert.DoesNotContain("popup", closed);
+                    Assert.Contains("2 Adults, 1 Child, 0 Infant", chosen);
+                    // Each flight offers its fares with their prices; the one tapped is booked.
+                    Assert.Matches(@"- \w{3} \d\d \w{3} \d\d:\d\d \| \d\d:\d\d \| Economy \| [\d,]+ \| USD \| Business \| [\d,]+ \| USD", flights);
+                    Assert.Contains("<toast> " + Resources.PleaseFillAdultInformation, forms[0]);
+                    Assert.Contains("<toast> " + Resources.PleaseFillChildInformation, forms[1]);
+                    Assert.Contains("- Child | Bekele/Hana", forms[2]);
+                    Assert.Contains("(PaymentPage)", payment);
+                    var session = Session();
+                    Assert.Equal(new[] { "ADT", "ADT", "CHD" }, session.Passengers.Select(p => p.Type));
+                    Assert.Equal("Business", Assert.Single(session.Segments).Cabin);
+                    var business = flights.Split('\n').First(l => l.StartsWith("    - ")).Split(" | ")[6];
+                    Assert.Equal(business, session.Total.ToString("n0", System.Globalization.CultureInfo.InvariantCulture));
+                    Assert.Contains("FLIGHTS: " + session.Total.ToString(System.Globalization.CultureInfo.InvariantCulture) + " USD", summary);
+                }
+                finally
+                {
+                    BackHome(host);
+                    Passengers(host, 1, 0);
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_recent_search_fills_the_Book_tab_again_and_runs()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(8);
+                try
+                {
+                    Search(host, "Dubai International", day);
+                    BackHome(host);
+                    Do(host, "tap Book", "tap lblToAirportName", "tap Jomo Kenyatta International");
+                    var list = Do(host, "tap Recent");
+                    Do(host, "tap DXB");
+                    var filled = Shown(host, "Dubai International    #lblToAirportName");
+                    if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
+                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    var flights = Shown(host, day.ToString("ddd dd MMM") + " ");
+
+                    Assert.Contains("- ADD | DXB | " + day.ToString("ddd, dd MMM"), list);
+                    Assert.Contains("(FlightBookingPage)", filled);
+                    Assert.Contains("Bole International    #lblFromAirportName", filled);
+                    Assert.Contains("Dubai International    #lblToAirportName", filled);
+                    Assert.Contains(day.ToString("ddd, dd MMM yyyy") + "    #lblDepartureDate", filled);
+                    Assert.Contains("(FlightAvailabilityPage)", flights);
+                    Assert.Contains("button: Business", flights);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_passenger_form_shows_its_messages_takes_a_title_and_offers_a_remembered_profile()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(10);
+                try
+                {
+                    Search(host, "Jomo Kenyatta International", day);
+                    Do(host, "tap Economy");
+                    Shown(host, "(PassengerDetailPage)");
+                    var refused = Do(host, "tap Male", "type etyEmail sara@", "tap Continue");
+                    var titled = Do(host, "tap entTitle", "tap lblMRS");
+                    Do(host, "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567");
+                    var remembered = Do(host, "tap Remember profile");
+                    var next = Do(host, "tap Continue");
+                    // Next time, the kept profile is offered and fills the form.
+                    BackHome(host);
+                    Search(host, "Jomo Kenyatta International", day);
+                    Do(host, "tap Economy");
+                    var offered = Shown(host, "Select from existing profile");
+                    var profiles = Do(host, "tap Select from existing profile");
+                    var filled = Do(host, "tap Bekele");
+
+                    Assert.Contains("entry #etryFirstName [First name]: \n  " + Resources.FirstNameIsRequired, refused);
+                    Assert.Contains("entry #etyEmail [Email]: sara@\n  " + Resources.PleaseProvideAValidEmailAddress, refused);
+                    Assert.Contains("(PassengerDetailPage)", refused);
+                    Assert.Contains("entry #entTitle [Title]: Mrs", titled);
+                    Assert.Contains("Remember profile\n  ✓", remembered);
+                    Assert.Contains("(PassengerInfoPage)", next);
+                    Assert.Contains("Select from existing profile", offered);
+                    Assert.Contains("- Sara | Bekele | sara@example.com", profiles);
+                    Assert.Contains("entry #etryFirstName [First name]: Sara", filled);
+                    Assert.Contains("entry #entTitle [Title]: Mrs", filled);
+                    Assert.Contains("entry #entryYear [Year]: 1990", filled);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_upsell_upgrade_of_a_round_trip_is_taken()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(12);
+                try
+                {
+                    Search(host, "Jomo Kenyatta International", day, day.AddDays(4));
+                    Do(host, "tap Economy");
+                    Shown(host, "- " + day.AddDays(4).ToString("ddd dd MMM"));
+                    Do(host, "tap Economy");
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue");
+                    var extras = Do(host, "tap Extras");
+                    var upsell = Do(host, "tap Upgrade");
+                    var upgraded = Do(host, "tap Upgrade");
+
+                    Assert.Contains("Upgrade NBO-ADD to Business", extras);
+                    Assert.Contains("(UpsellInformationPage)", upsell);
+                    Assert.Contains("(ExtraServicesAllInOnePage)", upgraded);
+                    Assert.Contains("<toast> " + Resources.ClassUpgradedSuccessfully, upgraded);
+                    Assert.DoesNotContain("<dialog>", upgraded);
+                    Assert.Equal(new[] { "Economy", "Business" }, Session().Segments.Select(s => s.Cabin));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+    }
+}
