@@ -55,6 +55,7 @@ namespace AndroidHost
                 Back = () => { if (Xamarin.Forms.Application.Current?.MainPage is Xamarin.Forms.Shell shell && shell.FlyoutIsPresented) shell.FlyoutIsPresented = false; else Top?.OnBackPressed(); },
                 Extra = ExtraLines,
                 AnswerNative = AnswerNative,
+                AnswerScan = AnswerScan,
             };
         }
 
@@ -283,6 +284,12 @@ namespace AndroidHost
             // "alert <yyyy-MM-dd>" (a range: "alert <yyyy-MM-dd> <yyyy-MM-dd>") or "alert Cancel".
             if (Top is Calleto.CalleToActivity calendar)
                 yield return "<calendar> " + (CalendarMode(calendar) == 1 ? "departure and return dates" : "date") + "  [yyyy-MM-dd" + (CalendarMode(calendar) == 1 ? " yyyy-MM-dd" : "") + " | Cancel]";
+            // The camera of a scan in front: answered with "scan <text>" (a code) or the travel
+            // document's fields (a passport), or "back".
+            if (Top is ZXing.Mobile.ZxingActivity)
+                yield return "<camera> scan a code  [scan <text> | back]";
+            if (Top is Microblink.Forms.Droid.MicroblinkScanActivity)
+                yield return "<camera> scan a travel document  [scan <number> <surname> <given names> <nationality> <birth yyyy-MM-dd> <expiry yyyy-MM-dd> <M|F> | back]";
             foreach (var toast in Android.Widget.Toast.Shown)
                 yield return "<toast> " + toast.Text;
             lock (HeadlessPlatformServices.OpenedUris)
@@ -317,6 +324,22 @@ namespace AndroidHost
                 throw new Screen.ScreenException(mode == 1 ? "the calendar asks for a departure and a return date" : "the calendar asks for one date");
             var response = new Newtonsoft.Json.Linq.JObject { ["DatePickerResponseStatus"] = 0, ["DateSelectionMode"] = mode, ["DepartureDateTime"] = dates[0], ["ReturnDateTime"] = dates.Last() };
             calendar.Answer(response.ToString());
+        }
+
+        bool AnswerScan(IList<string> read)
+        {
+            if (Top is ZXing.Mobile.ZxingActivity camera)
+            {
+                camera.Answer(string.Join(" ", read));
+                return true;
+            }
+            if (!(Top is Microblink.Forms.Droid.MicroblinkScanActivity document))
+                return false;
+            if (read.Count != 7)
+                throw new Screen.ScreenException("the document scan reads <number> <surname> <given names> <nationality> <birth yyyy-MM-dd> <expiry yyyy-MM-dd> <M|F> (quote names with spaces)");
+            DateTime Day(string d) => DateTime.TryParseExact(d, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var day) ? day : throw new Screen.ScreenException($"\"{d}\" is no date (yyyy-MM-dd)");
+            document.Answer(read[0], read[1], read[2], read[3], Day(read[4]), Day(read[5]), read[6]);
+            return true;
         }
 
         bool AnswerNative(string button)

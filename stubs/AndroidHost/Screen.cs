@@ -52,6 +52,9 @@ namespace AndroidHost
         /// <summary>Answers a native (Android) dialog with the button of that text; false when none is open.</summary>
         public Func<string, bool> AnswerNative { get; set; }
 
+        /// <summary>Answers the phone's camera screen (a scan) with what it reads; false when none is open.</summary>
+        public Func<IList<string>, bool> AnswerScan { get; set; }
+
         /// <summary>Extra lines the host shows (toasts, native dialogs, the app having closed...).</summary>
         public Func<IEnumerable<string>> Extra { get; set; }
 
@@ -342,7 +345,12 @@ namespace AndroidHost
         void Walk(Element element, int depth, Node owner, bool inPopup)
         {
             if (element is VisualElement visual && !visual.IsVisible)
+            {
+                // The phone loads a hidden web view's source too (a page may show it once loaded).
+                if (element is WebView hiddenWeb)
+                    Load(hiddenWeb);
                 return;
+            }
             if (element is ScrollView scroll)
                 Scrolls(scroll);
             var name = NameOf(element);
@@ -416,20 +424,12 @@ namespace AndroidHost
                     WalkItems(items2, name, depth, owner, inPopup);
                     return;
                 case WebView web:
-                    // The phone loads the Source the page set once the view shows: Navigating, then Navigated.
-                    var source = (web.Source as UrlWebViewSource)?.Url;
-                    if (source != null && (!loadedSources.TryGetValue(web, out var loaded) || (string)loaded != source))
-                    {
-                        loadedSources.AddOrUpdate(web, source);
-                        loop.Post(_ =>
-                        {
-                            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, source);
-                            ((IWebViewController)web).SendNavigating(navigating);
-                            if (!navigating.Cancel)
-                                ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, source, WebNavigationResult.Success));
-                        }, null);
-                    }
+                    Load(web);
                     Add(new Node { Kind = "web", Name = name, Text = (web.Source as UrlWebViewSource)?.Url ?? (web.Source as HtmlWebViewSource)?.Html, Element = web }, depth, owner, inPopup);
+                    // The links of the page it shows (followed with open <url>).
+                    if (pageLinks.TryGetValue(web, out var links))
+                        foreach (var link in (List<(string Text, string Url)>)links)
+                            Add(new Node { Kind = "link", Text = link.Text + " " + link.Url, Element = web }, depth + 1, owner, inPopup);
                     return;
                 case ActivityIndicator busy:
                     if (busy.IsRunning)
@@ -441,6 +441,37 @@ namespace AndroidHost
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, depth, owner, inPopup);
         }
+
+        // The phone loads the Source the page set: Navigating, the page loaded, then Navigated.
+        void Load(WebView web)
+        {
+            var source = (web.Source as UrlWebViewSource)?.Url;
+            if (source == null || (loadedSources.TryGetValue(web, out var loaded) && (string)loaded == source))
+                return;
+            loadedSources.AddOrUpdate(web, source);
+            loop.Post(_ =>
+            {
+                var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, source);
+                ((IWebViewController)web).SendNavigating(navigating);
+                if (navigating.Cancel)
+                    return;
+                Links(web, source);
+                ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, source, WebNavigationResult.Success));
+            }, null);
+        }
+
+        // Reads the page at the address and keeps its links (<a href>) for the screen; returns the page.
+        static string Links(WebView web, string url)
+        {
+            string html;
+            try { html = url.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? WebClient.GetStringAsync(url).GetAwaiter().GetResult() : ""; }
+            catch (Exception) { html = ""; }
+            pageLinks.AddOrUpdate(web, System.Text.RegularExpressions.Regex.Matches(html, @"<a[^>]*\bhref\s*=\s*['""]([^'""]*)['""][^>]*>(.*?)</a>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline)
+                .Select(m => (System.Net.WebUtility.HtmlDecode(m.Groups[2].Value.Trim()), System.Net.WebUtility.HtmlDecode(m.Groups[1].Value))).ToList());
+            return html;
+        }
+
+        static readonly ConditionalWeakTable<WebView, object> pageLinks = new ConditionalWeakTable<WebView, object>();
 
         // A tap on an entry focuses it (its Focused handlers run, as on the phone), then the focus leaves it.
         static void Focused(Entry entry)
@@ -707,6 +738,11 @@ namespace AndroidHost
                         throw new ScreenException($"the {dialog.Kind} has no button \"{answer}\" ({string.Join(" | ", dialog.Buttons)})");
                     HeadlessPlatform.AnswerDialog(dialog, button);
                     return;
+                case "scan":
+                    // scan <what the camera reads>: a code's text, or a travel document's fields
+                    if (AnswerScan != null && AnswerScan(args))
+                        return;
+                    throw new ScreenException("no scanner is open");
             }
             if (dialog != null)
             {
@@ -787,9 +823,7 @@ namespace AndroidHost
                         ((IWebViewController)web).SendNavigating(navigating);
                         if (navigating.Cancel)
                             return;
-                        string html;
-                        try { html = WebClient.GetStringAsync(url).GetAwaiter().GetResult(); }
-                        catch (Exception) { html = ""; }
+                        var html = Links(web, url);
                         if (!webPages.TryGetValue(web, out _))
                             ((IWebViewController)web).EvaluateJavaScriptRequested += script => System.Threading.Tasks.Task.FromResult(ElementValue(webPages.TryGetValue(web, out var page) ? (string)page : "", script));
                         webPages.AddOrUpdate(web, html);
@@ -797,7 +831,7 @@ namespace AndroidHost
                         return;
                     }
                 default:
-                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open)");
+                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open, scan)");
             }
         }
 

@@ -17,13 +17,13 @@ namespace Backend
         public static bool AcceptPayments { get; set; }
 
         /// <summary>
-        /// Card numbers whose bank asks for 3-D Secure (none unless a test adds one): a purchase
-        /// with such a card and no answer from the bank's page is sent to that page first.
+        /// Card number ranges (leading digits) whose bank asks for 3-D Secure, one seeded (Visa
+        /// 400000...): a purchase with such a card and no answer from the bank's page is sent to that page first.
         /// </summary>
-        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> SecureCards = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> SecureCards = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>(new[] { new System.Collections.Generic.KeyValuePair<string, bool>("400000", true) });
 
-        /// <summary>Travel bank accounts by user id (none unless a test opens one).</summary>
-        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Travel bank accounts by user id, one seeded (selam.travel, password Secret#1, 500 USD).</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(new[] { new System.Collections.Generic.KeyValuePair<string, TravelBankAccount>("selam.travel", new TravelBankAccount { Password = "Secret#1", FirstName = "Selam", LastName = "Tesfaye", Balance = 500 }) }, StringComparer.OrdinalIgnoreCase);
 
         /// <summary>The travel bank account that priced each booking's travel bank payment.</summary>
         public static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount> TravelBankOf = new System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount>();
@@ -176,7 +176,7 @@ namespace Backend
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             // A card of a 3-D Secure bank, sent without the bank page's answer: the payer is sent to the bank's page.
-            var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.ContainsKey((string)p["number"] ?? "") && p["received3rdPartyData"]?.HasValues != true);
+            var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.Keys.Any(k => ((string)p["number"] ?? "").StartsWith(k)) && p["received3rdPartyData"]?.HasValues != true);
             if (secure != null && r != null)
             {
                 var id = "3DS" + Store.NewCode(8, "0123456789");

@@ -213,7 +213,7 @@ namespace DallaVex.Tests
                 {
                     member.Miles = miles;
                     Backend.PaymentsStore.AcceptPayments = false;
-                    Backend.PaymentsStore.TravelBankAccounts.Clear();
+                    Backend.PaymentsStore.TravelBankAccounts.TryRemove("abebe.tb", out _);
                     SignOut(host);
                 }
             }

@@ -113,7 +113,6 @@ namespace DallaVex.Tests
                     Assert.False(booking.Ticketed);
 
                     // The same form with a card whose bank asks for 3-D Secure opens the bank's page.
-                    Backend.PaymentsStore.SecureCards["4000000000003220"] = true;
                     host.Screen.Do("type \"Card number\" 4000000000003220");
                     host.Screen.Do("tap Pay");
                     for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
@@ -141,7 +140,6 @@ namespace DallaVex.Tests
                 finally
                 {
                     Backend.PaymentsStore.AcceptPayments = false;
-                    Backend.PaymentsStore.SecureCards.Clear();
                     DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
                     ManageTripTests.BackHome(host);
                 }
@@ -183,21 +181,19 @@ namespace DallaVex.Tests
             using (var app = new StartedApp())
             {
                 var host = app.Host;
-                Backend.PaymentsStore.TravelBankAccounts["dawit.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Dawit", LastName = "Bekele", Balance = 350 };
                 try
                 {
                     host.Screen.Do("tap Menu");
                     Assert.Contains("(TravelBankPage)", host.Screen.Do("tap Travel bank"));
-                    foreach (var action in new[] { "type \"User name\" dawit.bekele", "type Password wrong" })
+                    foreach (var action in new[] { "type \"User name\" selam.travel", "type Password wrong" })
                         host.Screen.Do(action);
                     Assert.Contains("<toast> The travel bank user name or password is wrong.", host.Screen.Do("tap Login"));
                     host.Screen.Do("type Password Secret#1");
                     var screen = host.Screen.Do("tap Login");
-                    Assert.Contains("350 USD", screen);
+                    Assert.Contains("500 USD", screen);
                 }
                 finally
                 {
-                    Backend.PaymentsStore.TravelBankAccounts.Clear();
                     DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
                     ManageTripTests.BackHome(host);
                 }
@@ -283,7 +279,7 @@ namespace DallaVex.Tests
                 finally
                 {
                     Backend.PaymentsStore.AcceptPayments = false;
-                    Backend.PaymentsStore.TravelBankAccounts.Clear();
+                    Backend.PaymentsStore.TravelBankAccounts.TryRemove("dawit.bekele", out _);
                     DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
                     ManageTripTests.BackHome(host);
                 }

@@ -1,5 +1,9 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using DallaVex.Shared;
+using Microblink.Forms.Core.Messages;
+using Microblink.Forms.Core.Recognizers;
 using Xamarin.Forms;
 
 namespace DallaVex.CheckInUpgrade
@@ -23,6 +27,33 @@ namespace DallaVex.CheckInUpgrade
                 if (sender == ViewModel)
                 {
                     MessagingCenter.Send(this, "PassengerDetails", model);
+                }
+            });
+            // The scanner reports the end of a passport scan (as the card pages' scans do); a valid
+            // result of this page's MRTD recognizer fills the document fields.
+            MessagingCenter.Subscribe<ScanningDoneMessage>(this, ScanningDoneMessage.ScanningDoneMessageId, (sender) =>
+            {
+                try
+                {
+                    var mrz = ViewModel.mrtdRecognizer?.Result?.ResultState == RecognizerResultState.Valid ? ViewModel.mrtdRecognizer.Result.MrzResult : null;
+                    if (sender.ScanningCancelled || mrz == null)
+                        return;
+                    ViewModel.FirstName = mrz.SecondaryId;
+                    ViewModel.LastName = mrz.PrimaryId;
+                    ViewModel.ReassignGender(mrz.Gender == "F" ? "FEMALE" : mrz.Gender == "M" ? "MALE" : mrz.Gender);
+                    ViewModel.BirthDate = new DateTime(mrz.DateOfBirth.Year, mrz.DateOfBirth.Month, mrz.DateOfBirth.Day).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                    ViewModel.DocumentTypeObj = ViewModel.DocumentTypeList?.FirstOrDefault();
+                    ViewModel.DocumentType = ViewModel.DocumentTypeObj?.Name;
+                    ViewModel.DocumentNumber = mrz.DocumentNumber;
+                    ViewModel.NationalityObj = ViewModel.NationalityList?.FirstOrDefault(c => string.Equals(c.ThreeDigitCountryCode, mrz.Nationality, StringComparison.OrdinalIgnoreCase));
+                    ViewModel.Nationality = ViewModel.NationalityObj?.Name ?? mrz.Nationality;
+                    ViewModel.IssuingCountryObj = ViewModel.CountryList?.FirstOrDefault(c => string.Equals(c.ThreeDigitCountryCode, mrz.Issuer, StringComparison.OrdinalIgnoreCase));
+                    ViewModel.IssuingCountry = ViewModel.IssuingCountryObj?.Name ?? mrz.Issuer;
+                    ViewModel.ExpiryDate = new DateTime(mrz.DateOfExpiry.Year, mrz.DateOfExpiry.Month, mrz.DateOfExpiry.Day).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                }
+                catch (Exception ex)
+                {
+                    Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
                 }
             });
         }
