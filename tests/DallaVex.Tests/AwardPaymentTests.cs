@@ -81,12 +81,9 @@ namespace DallaVex.Tests
         /// <summary>The gateway's page opened by the purchase: the payer approves or declines there and returns to the app.</summary>
         static string ReturnFromGateway(AndroidHost.Host host, string result, string expected)
         {
-            for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
-                Thread.Sleep(100);
-            Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
-            var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
-            var id = ((UrlWebViewSource)web.Source).Url.Split("transactionId=")[1].Split('&')[0];
-            host.Screen.Do($"open {Keys.MicroServiceUrl.TrimEnd('/')}/redirect-paymentapi/api/LandingPage/{result}?transactionId={id}");
+            var page = Shown(host, "link: " + result.ToLowerInvariant() + " ");
+            Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", page);
+            host.Screen.Do("open " + System.Text.RegularExpressions.Regex.Match(page, "link: " + result.ToLowerInvariant() + " (\\S+)").Groups[1].Value);
             return Shown(host, expected);
         }
 

@@ -75,19 +75,14 @@ namespace DallaVex.Tests
 
 
         /// <summary>
-        /// On the gateway's page the web view shows (once it does), the payer follows the link
-        /// of the result ("approved" or "declined"); returns the screen once the app has answered.
+        /// On the gateway's page its web view shows (its address and links), the payer follows the
+        /// link of the result ("approved" or "declined"); returns the screen once the app has answered.
         /// </summary>
         static string OnGatewayPage(AndroidHost.Host host, string result)
         {
-            for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
-                Thread.Sleep(100);
-            Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
-            var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
-            string page;
-            using (var http = new System.Net.Http.HttpClient())
-                page = http.GetStringAsync(((UrlWebViewSource)web.Source).Url).Result;
-            var link = System.Text.RegularExpressions.Regex.Match(page, "href=\"([^\"]+)\">" + result + "<").Groups[1].Value;
+            var page = Shown(host, "link: " + result + " ");
+            Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", page);
+            var link = System.Text.RegularExpressions.Regex.Match(page, "link: " + result + " (\\S+)").Groups[1].Value;
             Assert.NotEmpty(link);
             var screen = host.Screen.Do("open " + link);
             for (int i = 0; i < 50 && CurrentPage() == "ThirdPartyAuthorizationWebViewPage" && !screen.Contains("<toast>") && !screen.Contains("[alert"); i++)
@@ -115,20 +110,17 @@ namespace DallaVex.Tests
                     // The same form with a card whose bank asks for 3-D Secure opens the bank's page.
                     host.Screen.Do("type \"Card number\" 4000000000003220");
                     host.Screen.Do("tap Pay");
-                    for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
-                        Thread.Sleep(100);
-                    Assert.Equal("ThirdPartyAuthorizationWebViewPage", CurrentPage());
-                    var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
-                    var bankPage = ((UrlWebViewSource)web.Source).Url;
-                    Assert.StartsWith(Keys.MicroServiceUrl.TrimEnd('/') + "/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
+                    // The bank's page shows in the web view: its address and its links.
+                    var bankPage = Shown(host, "link: approved ");
+                    Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", bankPage);
+                    Assert.Contains("web #PaymentRendererWebView: " + Keys.MicroServiceUrl.TrimEnd('/') + "/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
                     Assert.Contains("amount=472", bankPage);
                     Assert.False(booking.Ticketed);
 
                     // The payer approves on the bank's page, which returns to the gateway's page; the
                     // app reads its fields and makes the second purchase call, which now tickets.
                     Backend.PaymentsStore.AcceptPayments = true;
-                    var transactionId = bankPage.Split("transactionId=")[1].Split('&')[0];
-                    var returned = host.Screen.Do($"open {Keys.MicroServiceUrl.TrimEnd('/')}/payment-3ds/V1.0/api/ThreeDSecure/approved?transactionId={transactionId}");
+                    var returned = host.Screen.Do("open " + System.Text.RegularExpressions.Regex.Match(bankPage, "link: approved (\\S+)").Groups[1].Value);
                     for (int i = 0; i < 50 && !returned.Contains("(TicketConfirmationPage)"); i++)
                     {
                         Thread.Sleep(100);
@@ -221,7 +213,8 @@ namespace DallaVex.Tests
                     Assert.Contains("entry [Email]: dawit@example.com", ManageTripTests.Do(host, "tap Country", "tap Ethiopia"));
                     host.Screen.Do("tap Continue");
                     var declined = OnGatewayPage(host, "declined");
-                    Assert.Contains("Pay 472 USD to DallaVex with UP.", declined);
+                    Assert.Contains("/payment-gateway/V1.0/api/Gateway/Pay?transactionId=GW", declined);
+                    Assert.Contains("&method=UP", declined);
                     Assert.Contains("<toast> The bank declined the payment.", declined);
                     Assert.False(booking.Ticketed);
                     ManageTripTests.BackHome(host);
@@ -330,7 +323,7 @@ namespace DallaVex.Tests
                     OpenPaymentLink(host, pnr, "Bekele");
                     ManageTripTests.Do(host, "tap Select payment options", "tap Paypal", "tap Continue");
                     var paid = OnGatewayPage(host, "approved");
-                    Assert.Contains($"Pay {booking.Total} USD to DallaVex with PAYPAL.", paid);
+                    Assert.Contains("&method=PAYPAL", paid);
                     Assert.Contains("(TicketConfirmationPage)", paid);
                     Assert.True(booking.Ticketed);
                     Backend.PaymentsStore.AcceptPayments = false;
