@@ -18,7 +18,7 @@ namespace DallaVex.Tests
     public class CheckInTests
     {
         /// <summary>The started app with the phone's analytics provider, as the start registers it (other tests put theirs in its place).</summary>
-        static StartedApp Started()
+        internal static StartedApp Started()
         {
             var app = new StartedApp();
             DependencyService.Register<IAnalytics, DallaVex.Droid.Providers.AnalyticsAndroid>();
@@ -26,7 +26,7 @@ namespace DallaVex.Tests
         }
 
         /// <summary>A ticketed booking of one passenger (Hana) on a flight of its own tomorrow, ADD-NBO.</summary>
-        static Backend.Booking Booked(string lastName, int flight, string passport = "EP1234567")
+        internal static Backend.Booking Booked(string lastName, int flight, string passport = "EP1234567")
         {
             var day = DateTime.Today.AddDays(1).AddHours(9);
             // Check-in takes a booking reference of letters only (the app's rule).
@@ -42,7 +42,7 @@ namespace DallaVex.Tests
         /// tab keeps the page it made first), any flight: booking reference and last name, the
         /// passenger, the hazardous materials notice.
         /// </summary>
-        static string ToHazardousMaterials(AndroidHost.Host host, Backend.Booking b) =>
+        internal static string ToHazardousMaterials(AndroidHost.Host host, Backend.Booking b) =>
             Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + b.Pnr.ToLower(), "type entyLastName " + b.Passengers[0].LastName,
                 // the Check in tab and the page's button share their text: the button is the second
                 "tap Check in [2]", "pick PassengerListView " + b.Passengers[0].LastName.ToUpper() + "/HANA", "tap btnContinue", "tap btnNotCarrying");

@@ -1,6 +1,7 @@
 using System;
 using DallaVex.Shared;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
@@ -12,17 +13,6 @@ namespace DallaVex.Tests
     /// </summary>
     public class ScannerTests
     {
-        static string Do(AndroidHost.Host host, params string[] actions)
-        {
-            string screen = null;
-            foreach (var action in actions)
-            {
-                screen = host.Screen.Do(action);
-                Assert.DoesNotContain("! ", screen);
-            }
-            return screen;
-        }
-
         [Fact]
         public void From_the_start_a_scanned_bag_tag_fills_the_form_and_the_bags_status_shows()
         {
@@ -40,13 +30,42 @@ namespace DallaVex.Tests
 
                     var flight = Backend.Store.Schedule("ADD", "JNB", DateTime.Today)[0].FlightNumber;
                     Do(host, "type etrFlightNumber " + flight, "tap FlightDateSelectionStack", "alert " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), "tap Track");
-                    var screen = ManageTripTests.Shown(host, "DELIVERED");
+                    var screen = Shown(host, "DELIVERED");
                     Assert.Contains("(BagTrackingStatus)", screen);
                     Assert.Contains("ET" + flight, screen);
                 }
                 finally
                 {
-                    ManageTripTests.BackHome(host);
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_scanned_passport_fills_the_passengers_document_at_check_in()
+        {
+            using (var app = CheckInTests.Started())
+            {
+                var b = CheckInTests.Booked("Kebede", 414, passport: null);
+                var host = app.Host;
+                try
+                {
+                    CheckInTests.ToHazardousMaterials(host, b);
+                    Do(host, "tap Skip seat selection", "tap btnCheckIn", "pick Kebede");
+                    Assert.Contains("<camera> scan a travel document", Do(host, "tap Scan passport"));
+                    var expiry = DateTime.Today.AddYears(5).ToString("yyyy-MM-dd");
+                    var form = Do(host, $"scan EP7654321 KEBEDE HANA ETH 1990-05-01 {expiry} F");
+                    foreach (var field in new[] { "[First name]: HANA", "[Last name]: KEBEDE", "[Date of birth (yyyy-MM-dd)]: 1990-05-01", "[Nationality]: Ethiopian",
+                        "[Document type]: Passport", "[Document number]: EP7654321", "[Issuing country]: Ethiopia", $"[Expiry date (yyyy-MM-dd)]: {expiry}" })
+                        Assert.Contains(field, form);
+
+                    Assert.Contains("Completed profile", Do(host, "tap Submit"));
+                    Assert.Contains("(BoardingPassPage)", Do(host, "tap btnCheckIn"));
+                    Assert.Equal("EP7654321", b.Passengers[0].DocumentNumber);
+                }
+                finally
+                {
+                    BackHome(host);
                 }
             }
         }
