@@ -89,6 +89,8 @@ namespace AndroidHost
         void Launch()
         {
             var types = AppAssembly.GetTypes();
+            // The Java code of the app's libraries, which the phone loads with the app: the mPoint SDK's stand-in.
+            Com.Garralin.Sdk.Java.MPointSdk.Register();
             var appType = types.FirstOrDefault(t => typeof(Android.App.Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
             if (appType != null)
             {

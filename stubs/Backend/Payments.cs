@@ -64,7 +64,7 @@ namespace Backend
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
                 Post(app, p, (b, r) => Purchase(b, "SUCCESS", r));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
-                "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
+                "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange" })  // mPoint's initSdk and UpdateTransaction: MPoint.cs
                 Post(app, p, (b, r) => Gateway(b));
             // FlyGate (TeleBirr): the purchase opens an order paid on the bank's page; the page's
             // Continue address makes the app forward the order, which tickets it once paid.
@@ -150,7 +150,7 @@ namespace Backend
         /// <summary>
         /// The ways this booking can be paid: cards, the travel bank, DrareviaPay (IATAPay) and
         /// Alipay (TelveRia) always; PayPal and UnionPay for a price not in birr; Cellulant's mobile
-        /// money where the trip is sold in a country it serves; hold (book now, pay later) and pay
+        /// money where the trip is sold in a country it serves; WeChat Pay where it is sold in China; hold (book now, pay later) and pay
         /// at an office only for a new booking (not one held and paid later, nor ticketed) whose
         /// first flight leaves more than two days later.
         /// </summary>
@@ -160,6 +160,7 @@ namespace Backend
             if (s.Currency != "ETB") list.AddRange(new[] { ("PAYPAL", "PAYPAL", "PAYPAL", "", "PayPal"), ("UP", "AFOP", "UP", "159", "UnionPay") });
             list.AddRange(new[] { ("SHEBAPAY", "IATAPAY", "SHEBAPAY", "", "DrareviaPay"), ("TELVERIA", "AFOP", "ALIPAY", "", "Alipay") });
             if (new[] { "KE", "NG", "GH", "UG", "TZ", "ZM" }.Contains((Find(b, "CountryCode") ?? "").ToUpperInvariant())) list.Add(("CELLULANTAFOP", "AFOP", "MPESA", "", "M-Pesa"));
+            if ((Find(b, "CountryCode") ?? "").ToUpperInvariant() == "CN") list.Add(("WECHAT", "WALLET", "WECHAT", "", "WeChat Pay"));  // paid through mPoint (MPoint.cs)
             list.Add(("TB", "TRAVEL_BANK", "BT", "", "Travel bank"));
             if (newBooking && !s.Ticketed && s.Segments.Count > 0 && s.Segments[0].Departure > DateTime.Now.AddDays(2))
                 list.AddRange(new[] { ("HOLDRESERVATION", "HOLD", "HOLDRESERVATION", "", "Book now pay later"), ("PAYAGENT", "PAY_AT_AGENT", "PAYAGENT", "", "Pay at office") });

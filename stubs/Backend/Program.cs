@@ -53,6 +53,7 @@ namespace Backend
             StartArea.Map(app);
             BookingArea.Map(app);
             PaymentsArea.Map(app);
+            MPointArea.Map(app);
             ManageTripArea.Map(app);
             TripServicesArea.Map(app);
             CheckInArea.Map(app);

@@ -66,6 +66,7 @@ namespace Backend
             new SeedAirport { Code = "LHR", Name = "Heathrow", City = "London", Country = "GB" },
             new SeedAirport { Code = "FRA", Name = "Frankfurt am Main", City = "Frankfurt", Country = "DE" },
             new SeedAirport { Code = "IAD", Name = "Washington Dulles International", City = "Washington", Country = "US" },
+            new SeedAirport { Code = "PEK", Name = "Beijing Capital International", City = "Beijing", Country = "CN" },
         };
 
         public static readonly List<SeedCountry> Countries = new List<SeedCountry>
@@ -77,6 +78,7 @@ namespace Backend
             new SeedCountry { Code = "GB", Code3 = "GBR", Name = "United Kingdom", Nationality = "British", PhoneCode = "44" },
             new SeedCountry { Code = "DE", Code3 = "DEU", Name = "Germany", Nationality = "German", PhoneCode = "49" },
             new SeedCountry { Code = "US", Code3 = "USA", Name = "United States", Nationality = "American", PhoneCode = "1" },
+            new SeedCountry { Code = "CN", Code3 = "CHN", Name = "China", Nationality = "Chinese", PhoneCode = "86" },
         };
 
         public static readonly (string Code, string Name)[] Languages = { ("en", "English"), ("fr", "Français"), ("ar", "العربية") };

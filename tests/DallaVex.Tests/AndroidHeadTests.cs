@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using DallaVex.Shared;
-using DallaVex.Shared.Interface.mPoint;
 using Xamarin.Forms;
 using Xunit;
 
@@ -11,8 +10,7 @@ namespace DallaVex.Tests
 {
     /// <summary>
     /// The Android head on the AndroidHost start: a push notification opened from the tray opens
-    /// the inbox through UrbanAirshipReceiver, and MainActivity hands a payment to mPoint (binding
-    /// 009), which fails through its own catch when the mobile number is not a number.
+    /// the inbox through UrbanAirshipReceiver (mPoint: ScannerTests, from the payment page).
     /// </summary>
     public class AndroidHeadTests
     {
@@ -41,42 +39,6 @@ namespace DallaVex.Tests
                 {
                     ManageTripTests.BackHome(host);
                 }
-            }
-        }
-
-        static object HandOff(AndroidHost.Host host, string mobile, string pnr)
-        {
-            var activity = host.Activities.First(a => a.GetType().Name == "MainActivity");
-            var type = activity.GetType();
-            var constants = new mPointAppConstants
-            {
-                Url = "https://mpoint.example/", CallbackUrl = "https://mpoint.example/callback", ClientID = 10007, AccountID = 100070,
-                TrnxId1 = "1", TrnxId2 = "2", TotalAmount = "350", CountryCode = 100, Mobile = mobile, Email = "hana@example.com", PNR = pnr,
-            };
-            type.GetField("mPointAppConstant", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(activity, constants);
-            host.Loop.InvokeAsync(() => type.GetMethod("InitializePayment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, null)).Wait();
-            host.Loop.WaitIdle(TimeSpan.FromMilliseconds(300), TimeSpan.FromSeconds(5));
-            return type.GetField("_MPoint", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(activity);
-        }
-
-        static bool Logged(string pnr) => Backend.Store.ErrorLog.Any(e => e.ToString().Contains("-mPoint-" + pnr));
-
-        [Fact]
-        public void MainActivity_hands_the_payment_to_mPoint()
-        {
-            using (var app = new StartedApp())
-            {
-                var host = app.Host;
-
-                Assert.NotNull(HandOff(host, "911234567", "MPT001"));
-
-                // long.Parse of a mobile number that is not a number ends the hand-off in the catch,
-                // which logs it with the PNR; the hand-off before it logged nothing.
-                HandOff(host, "not-a-number", "MPT002");
-                for (int i = 0; i < 50 && !Logged("MPT002"); i++)
-                    Thread.Sleep(100);
-                Assert.True(Logged("MPT002"));
-                Assert.False(Logged("MPT001"));
             }
         }
     }

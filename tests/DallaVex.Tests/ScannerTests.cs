@@ -69,5 +69,45 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_WeChat_is_paid_through_mPoints_pages_and_declined()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // A trip sold in China (from Beijing): its payment options include WeChat Pay.
+                    var day = DateTime.Today.AddDays(10);
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Beijing Capital International", "tap lblToAirportName", "tap Bole International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM"));
+                    Do(host, "tap " + day.ToString("ddd dd MMM"));
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Male", "type etryFirstName Li", "type etrLastName Wei", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail li@example.com", "tap etyCountryCode", "tap China", "type etyPhoneNumber 1391234567", "tap Continue");
+                    Shown(host, "(PassengerInfoPage)");
+                    Do(host, "tap Continue");
+                    Shown(host, "Select payment options");
+                    Assert.Contains("- We chat", Do(host, "tap Select payment options"));
+
+                    // mPoint's pages: the wallet started (pending) and the payer's details, then the
+                    // SDK's answer through the app's delegate: declined.
+                    Do(host, "tap We chat", "tap checkbox", "tap Continue");
+                    var declined = Shown(host, "Payment was not successful.");
+                    Assert.Contains("(mPointMessageDisplay)", declined);
+                    var pnr = Assert.Single(Backend.MPointArea.Orders.Values).Pnr;
+                    Assert.Contains(pnr + "    #lblBookingRef", declined);
+                    Assert.Contains("(MPointPaymentDetailPage)", Do(host, "back"));
+                    Assert.Contains("WeChat SDK started.", Do(host, "back"));
+                    Assert.False(Backend.Store.Bookings[pnr].Ticketed);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Java.Interop (the JNI layer under Xamarin.Android bindings): no Java VM here.
-// Method calls reach no Java code and give defaults; constructors make a handle naming the managed peer;
+// Method calls reach no Java code and give defaults (but where a stand-in gives a class Java code: JavaCode); constructors make a handle naming the managed peer;
 // fields keep what is stored in them, and a static field of the class's own type (an enum constant, a
 // singleton) gives one stable peer per field, as does a static method returning one (getInstance).
 using System;
@@ -104,18 +104,18 @@ namespace Java.Interop {
 		{
 			return new JniObjectReference (HandleTable.NewHandle ());
 		}
-		public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) {}
+		public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => JavaCode.Run (members, constructorSignature, self, parameters);
 
-		public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) {}
+		public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaCode.Run (members, encodedMember, self, parameters);
 		public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe sbyte InvokeVirtualSByteMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe char InvokeVirtualCharMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe short InvokeVirtualInt16Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-		public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+		public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaCode.Run (members, encodedMember, self, parameters) is int i ? i : default;
 		public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe float InvokeVirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-		public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+		public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaCode.Reference (JavaCode.Run (members, encodedMember, self, parameters));
 
 		public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) {}
 		public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
@@ -138,6 +138,45 @@ namespace Java.Interop {
 		public unsafe float InvokeAbstractSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe double InvokeAbstractDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+	}
+
+	/// <summary>
+	/// The Java code of a bound Java library, where a stand-in gives it (no Java VM here): the
+	/// constructors and virtual instance methods called on a registered Java class run its handler
+	/// with the call's arguments (object handles; primitives as their bits), and its answer is the
+	/// method's result (null: the default, as with no Java code).
+	/// </summary>
+	public static class JavaCode {
+		public delegate object Handler (string encodedMember, IJavaPeerable self, IntPtr[] args);
+
+		static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Handler> classes = new System.Collections.Concurrent.ConcurrentDictionary<string, Handler> ();
+
+		public static void Register (string jniClassName, Handler handler) => classes [jniClassName] = handler;
+
+		/// <summary>What a handle names: a peer, a string, a list.</summary>
+		public static object Get (IntPtr handle) => HandleTable.Get (handle);
+
+		/// <summary>A new object of a bound Java class (its managed peer), as Java code makes one.</summary>
+		public static T NewPeer<T> () where T : class, IJavaObject => (T) Java.Lang.Object.CreatePeer (typeof (T), HandleTable.NewHandle ());
+
+		internal static unsafe object Run (JniPeerMembers members, string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+		{
+			if (!classes.TryGetValue (members.JniPeerTypeName, out var handler))
+				return null;
+			// the arguments' count from the JNI signature: "name.(Ljava/lang/String;IZ)V"
+			int open = encodedMember.IndexOf ('('), count = 0;
+			for (int i = open + 1; i > 0 && i < encodedMember.Length && encodedMember [i] != ')'; i++, count++) {
+				while (encodedMember [i] == '[') i++;
+				if (encodedMember [i] == 'L') i = encodedMember.IndexOf (';', i);
+			}
+			var args = new IntPtr [count];
+			for (int i = 0; i < count; i++)
+				args [i] = parameters [i].Handle;
+			return handler (encodedMember, self, args);
+		}
+
+		internal static JniObjectReference Reference (object value) =>
+			value == null ? default : new JniObjectReference (value is IJavaObject peer ? peer.Handle : HandleTable.Add (value));
 	}
 
 	public sealed class JniStaticMethods {
