@@ -78,9 +78,10 @@ namespace DallaVex.Tests
                 var host = app.Host;
                 try
                 {
-                    // A trip sold in China (from Beijing): its payment options include WeChat Pay.
+                    // A trip sold in China (from Beijing): its payment options include WeChat Pay. (To
+                    // Nairobi, where the other tests' searches go: the Book tab keeps the airports.)
                     var day = DateTime.Today.AddDays(10);
-                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Beijing Capital International", "tap lblToAirportName", "tap Bole International",
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Beijing Capital International", "tap lblToAirportName", "tap Jomo Kenyatta International",
                         "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
                     Shown(host, day.ToString("ddd dd MMM"));
                     Do(host, "tap " + day.ToString("ddd dd MMM"));
