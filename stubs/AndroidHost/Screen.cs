@@ -835,7 +835,7 @@ namespace AndroidHost
             }
         }
 
-        static readonly System.Net.Http.HttpClient WebClient = new System.Net.Http.HttpClient();
+        static readonly System.Net.Http.HttpClient WebClient = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(15) };
         static readonly ConditionalWeakTable<WebView, object> webPages = new ConditionalWeakTable<WebView, object>();
 
         static WebView WebViewIn(Element element) => element is WebView web ? web : element == null ? null
