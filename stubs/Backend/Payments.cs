@@ -17,13 +17,13 @@ namespace Backend
         public static bool AcceptPayments { get; set; }
 
         /// <summary>
-        /// Card numbers whose bank asks for 3-D Secure (none unless a test adds one): a purchase
-        /// with such a card and no answer from the bank's page is sent to that page first.
+        /// Card number ranges (leading digits) whose bank asks for 3-D Secure, one seeded (Visa
+        /// 400000...): a purchase with such a card and no answer from the bank's page is sent to that page first.
         /// </summary>
-        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> SecureCards = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> SecureCards = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>(new[] { new System.Collections.Generic.KeyValuePair<string, bool>("400000", true) });
 
-        /// <summary>Travel bank accounts by user id (none unless a test opens one).</summary>
-        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Travel bank accounts by user id, one seeded (selam.travel, password Secret#1, 500 USD).</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount> TravelBankAccounts = new System.Collections.Concurrent.ConcurrentDictionary<string, TravelBankAccount>(new[] { new System.Collections.Generic.KeyValuePair<string, TravelBankAccount>("selam.travel", new TravelBankAccount { Password = "Secret#1", FirstName = "Selam", LastName = "Tesfaye", Balance = 500 }) }, StringComparer.OrdinalIgnoreCase);
 
         /// <summary>The travel bank account that priced each booking's travel bank payment.</summary>
         public static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount> TravelBankOf = new System.Runtime.CompilerServices.ConditionalWeakTable<Booking, TravelBankAccount>();
@@ -64,7 +64,7 @@ namespace Backend
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
                 Post(app, p, (b, r) => Purchase(b, "SUCCESS", r));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
-                "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange", "/telveria-telveriaapi/V1.0/api/GarraLin/initSdk", "/telveria-telveriaapi/V1.0/api/GarraLin/UpdateTransaction" })
+                "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange" })  // mPoint's initSdk and UpdateTransaction: MPoint.cs
                 Post(app, p, (b, r) => Gateway(b));
             // FlyGate (TeleBirr): the purchase opens an order paid on the bank's page; the page's
             // Continue address makes the app forward the order, which tickets it once paid.
@@ -150,7 +150,7 @@ namespace Backend
         /// <summary>
         /// The ways this booking can be paid: cards, the travel bank, DrareviaPay (IATAPay) and
         /// Alipay (TelveRia) always; PayPal and UnionPay for a price not in birr; Cellulant's mobile
-        /// money where the trip is sold in a country it serves; hold (book now, pay later) and pay
+        /// money where the trip is sold in a country it serves; WeChat Pay where it is sold in China; hold (book now, pay later) and pay
         /// at an office only for a new booking (not one held and paid later, nor ticketed) whose
         /// first flight leaves more than two days later.
         /// </summary>
@@ -160,6 +160,7 @@ namespace Backend
             if (s.Currency != "ETB") list.AddRange(new[] { ("PAYPAL", "PAYPAL", "PAYPAL", "", "PayPal"), ("UP", "AFOP", "UP", "159", "UnionPay") });
             list.AddRange(new[] { ("SHEBAPAY", "IATAPAY", "SHEBAPAY", "", "DrareviaPay"), ("TELVERIA", "AFOP", "ALIPAY", "", "Alipay") });
             if (new[] { "KE", "NG", "GH", "UG", "TZ", "ZM" }.Contains((Find(b, "CountryCode") ?? "").ToUpperInvariant())) list.Add(("CELLULANTAFOP", "AFOP", "MPESA", "", "M-Pesa"));
+            if ((Find(b, "CountryCode") ?? "").ToUpperInvariant() == "CN") list.Add(("WECHAT", "WALLET", "WECHAT", "", "WeChat Pay"));  // paid through mPoint (MPoint.cs)
             list.Add(("TB", "TRAVEL_BANK", "BT", "", "Travel bank"));
             if (newBooking && !s.Ticketed && s.Segments.Count > 0 && s.Segments[0].Departure > DateTime.Now.AddDays(2))
                 list.AddRange(new[] { ("HOLDRESERVATION", "HOLD", "HOLDRESERVATION", "", "Book now pay later"), ("PAYAGENT", "PAY_AT_AGENT", "PAYAGENT", "", "Pay at office") });
@@ -176,7 +177,7 @@ namespace Backend
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             // A card of a 3-D Secure bank, sent without the bank page's answer: the payer is sent to the bank's page.
-            var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.ContainsKey((string)p["number"] ?? "") && p["received3rdPartyData"]?.HasValues != true);
+            var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.Keys.Any(k => ((string)p["number"] ?? "").StartsWith(k)) && p["received3rdPartyData"]?.HasValues != true);
             if (secure != null && r != null)
             {
                 var id = "3DS" + Store.NewCode(8, "0123456789");
