@@ -37,7 +37,8 @@ namespace DallaVex.Booking
         public List<MonthList> monthLists;
         public MonthList monthObj;
 
-        public FlightInfo FlightInformation { get; set; }
+        FlightInfo flightInformation;
+        public FlightInfo FlightInformation { get { return flightInformation; } set { SetPropertyChanged(ref flightInformation, value); } }
         public bool IsFromMyReservation { get; set; }
         public bool IsHoldOn { get; set; }
         public bool IsFromTravelBank { get; set; }
@@ -125,17 +126,20 @@ namespace DallaVex.Booking
             countryService = new CountryService(new ApiCountryService(Keys.MicroServiceUrl));
             countryPhoneCodeService = new CountryPhoneCodeService(new ApiCountryPhoneCodeService(Keys.MicroServiceUrl));
             stateService = new StateService(new ApiStateService(Keys.MicroServiceUrl));
-            PreparePaymentDetailsCommand = new Command(async () => await PreparePaymentDetails());
+            PreparePaymentDetailsCommand = new Command<StackLayout>(async flightSummeryStackLayout => await PreparePaymentDetails(flightSummeryStackLayout));
             SubmitPaymentCommand = new Command(async () => await SubmitPayment());
         }
 
         /// <summary>
-        /// Loads the countries, phone codes and states the form's pickers offer.
+        /// Fills the trip summary (unless a reservation's is given) and loads the countries, phone
+        /// codes and states the form's pickers offer.
         /// </summary>
-        public async Task PreparePaymentDetails()
+        public async Task PreparePaymentDetails(StackLayout flightSummeryStackLayout)
         {
             try
             {
+                if (!IsFromMyReservation || FlightInformation?.DepartureAriport == null)
+                    FlightInformation = ViewModels.BookingShared.FlightSummeryStackLayoutViewModel.FlightSummery(flightSummeryStackLayout);
                 CountryList = (await countryService.GetCountriesAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN"))?.lstCountriesDetail ?? new List<Country>();
                 CountryCodeList = (await countryPhoneCodeService.GetCountryPhoneCodeAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN"))?.lstCountriesPhoneCode ?? new List<CountryPhoneCode>();
                 StateProvinceList = (await stateService.GetStateProvinceAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN"))?.lstStateProvinceDetail ?? new List<StateProvinceRes>();

@@ -993,25 +993,26 @@ namespace DallaVex.Booking
 
         /// <summary>
         /// This matches the CloseButton_Clicked navigation, except that IsNewBooking is always
-        /// cleared afterwards in both branches. It has no try/catch, so a navigation failure
-        /// propagates to the command.
+        /// cleared afterwards in both branches; then the held booking is reloaded and its payment
+        /// page opened. It has no try/catch, so a navigation failure propagates to the command.
         /// </summary>
         public async Task ContinueToPaymentButton_Clicked()
         {
             if (IsNewBooking)
             {
                 await AppShell.GetHomePageInstance?.ResetHomePage();
-                await MainNavigation.GetNavInstance().PopAllPopupAsync();
+                await PageService.GetPageServiceInstance.PopAllPopupAsync();
 
                 await MainNavigation.GetNavInstance().PopActionTransitionAsync();
             }
             else
             {
                 await PreOrderMealDependencyService.PreOrderMealDependencyServiceInstance.RemovePreOrderMealPage();
-                await MainNavigation.GetNavInstance().PopAllPopupAsync();
+                await PageService.GetPageServiceInstance.PopAllPopupAsync();
                 await MainNavigation.GetNavInstance().PopAsync();
             }
             IsNewBooking = false;
+            await BackToManageBookingPage();
         }
 
         public async void AddFrequentFlyerNumber_ButtonClicked()

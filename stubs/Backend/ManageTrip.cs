@@ -35,7 +35,8 @@ namespace Backend
             // OK: the ticket confirmation's passenger options take only "OK" (retrieve by PNR takes "OK" or "SUCCESS").
             Post(app, MT + "/passenger/PNR", (b, r) => Retrieve(b, "OK"));
             // The trip summary's seat change and extras (MTOType MTO) go on to the seat map on ClientDownload.
-            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, Find(b, "MTOType") is null or "0" or "MTO" ? "ClientDownload" : "SUCCESS"));
+            // A held booking reloaded for its payment (MTOType ADD) takes only "OK".
+            Post(app, MT + "/Initialize/InitializeSeats", (b, r) => Retrieve(b, Find(b, "MTOType") is null or "0" or "MTO" ? "ClientDownload" : Find(b, "MTOType") is "4" or "ADD" ? "OK" : "SUCCESS"));
             Post(app, MT + "/Initialize/InitializeAncillaries", (b, r) => Retrieve(b));
             Post(app, "/TravelItineraryReadAPI/V2.0/api/TravelItineraryRead/PNRStatus", (b, r) =>
             {
