@@ -863,7 +863,7 @@ namespace DallaVex
 
         private async Task ShowMoreClicked()
         {
-            await PageService.GetPageServiceInstance.OnPushAsync(new CheapestFaresPage());
+            await PageService.GetPageServiceInstance.OnPushAsync(new CheapestFaresPage(CheapestFareSummeryList));
         }
 
         private async Task ChangeDefaultAirport_Clicked()

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using DallaVex.Shared;
 using Xamarin.Forms;
 
@@ -5,11 +7,11 @@ namespace DallaVex.Booking
 {
     /// <summary>
     /// Lists the cheapest fares of CheapestFaresViewModel: destination, and lowest fare with its
-    /// currency.
+    /// currency; a destination opens its months from Home's fare summaries.
     /// </summary>
     public class CheapestFaresPage : BaseContentPage<CheapestFaresViewModel>
     {
-        public CheapestFaresPage()
+        public CheapestFaresPage(List<CheapestFareSummary> cheapestFareSummeryList = null)
         {
             Title = DallaVex.Shared.Resources.ResourceManager.GetString("CheapestFares", DallaVex.Shared.Resources.Culture);
             var list = new ListView { HasUnevenRows = true, ItemsSource = ViewModel.CheapestFaresList };
@@ -20,6 +22,13 @@ namespace DallaVex.Booking
                 cell.SetBinding(TextCell.DetailProperty, new MultiBinding { Bindings = { new Binding("Currency"), new Binding("Total") }, StringFormat = "{0} {1:n0}" });
                 return cell;
             });
+            list.ItemTapped += async (s, e) =>
+            {
+                var fare = e.Item as LowestFareSearchOD;
+                list.SelectedItem = null;
+                await PageService.GetPageServiceInstance.OnPushAsync(new CheapestFaresInMonthPage(cheapestFareSummeryList?.FirstOrDefault(c => c.Destination == fare?.OriginDestination?.ArrivalAirportName)?.CheapestFareMonthlyList,
+                    fare?.OriginDestination?.ArrivalAirportName, fare?.OriginDestination?.DepartureAirportName, Settings.Current.TopDestinationAirportCode));
+            };
             var message = new Label();
             message.SetBinding(Label.TextProperty, nameof(CheapestFaresViewModel.Message));
             Content = new StackLayout { Children = { message, list } };

@@ -20,9 +20,9 @@ namespace DallaVex.Booking
             var airport = new Button();
             airport.SetBinding(Button.TextProperty, nameof(FiltersPageViewModel.DepartureAirportFullName));
             airport.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.OnDepartureAirportPickerButtonClickedCommand));
-            var economy = new Button { Text = DallaVex.Shared.Resources.Economy, CommandParameter = "Economy" };
+            var economy = new Button { Text = DallaVex.Shared.Resources.Economy, CommandParameter = "1" };
             economy.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightClass));
-            var business = new Button { Text = DallaVex.Shared.Resources.Business, CommandParameter = "Business" };
+            var business = new Button { Text = DallaVex.Shared.Resources.Business, CommandParameter = "2" };
             business.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightClass));
             var oneWay = new Button { Text = DallaVex.Shared.Resources.OneWay, CommandParameter = "OneWay" };
             oneWay.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightWay));

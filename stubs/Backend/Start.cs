@@ -233,7 +233,7 @@ namespace Backend
             if (Store.Airport(origin) == null) return Op("ERROR", new { Origin = origin, lowestFareSearches = new object[0] }, "Unknown airport " + origin);
             var tripType = Int(Str(b, "TripType"));                   // TripType: 0 one way, 1 round trip
             var range = Math.Max(0, Int(Str(b, "ReturnDateRange"), 7));
-            var cabin = Int(Str(b, "cabinClass")) == 1 ? "Business" : "Economy";
+            var cabin = Int(Str(b, "cabinClass")) == 2 ? "Business" : "Economy";   // cabinClass: 1 economy, 2 business (the app's ChooseFlightClass)
             var searches = new JArray();
             foreach (var dest in Store.Airports.Where(a => a.Code != origin.ToUpperInvariant()))
             {
