@@ -329,6 +329,10 @@ namespace AndroidHost
             };
         }
 
+        // A link in a formatted label (a span with its own tap) is tapped by its words, as on the phone; unseen, the label shows them.
+        static IEnumerable<Node> LinksOf(Label label) => label.FormattedText?.Spans.Where(span => span.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            .Select(span => new Node { Kind = "hidden link", Text = span.Text, Element = label, Tap = () => { foreach (var tap in span.GestureRecognizers.OfType<TapGestureRecognizer>()) tap.SendTapped(label); } }) ?? Enumerable.Empty<Node>();
+
         void Add(Node node, int depth, Node owner, bool inPopup)
         {
             node.Depth = depth;
@@ -358,6 +362,8 @@ namespace AndroidHost
                     var text = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
                     if (!string.IsNullOrWhiteSpace(text) || !string.IsNullOrEmpty(name))
                         Add(new Node { Kind = "label", Name = name, Text = text, Element = label }, depth, owner, inPopup);
+                    foreach (var link in LinksOf(label))
+                        Add(link, depth, owner, inPopup);
                     return;
                 case Button button:
                     Add(new Node { Kind = button.IsEnabled ? "button" : "button (disabled)", Name = name, Text = button.Text, Element = button, Tap = button.IsEnabled ? (Action)button.SendClicked : null }, depth, owner, inPopup);
