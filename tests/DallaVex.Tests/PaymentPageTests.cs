@@ -15,11 +15,12 @@ namespace DallaVex.Tests
     {
         static string Do(AndroidHost.Host host, params string[] actions) => ManageTripTests.Do(host, actions);
 
-        /// <summary>ADD-NBO from the Book tab (a round trip when returnDay is given), the first flight of each day, one passenger, to the payment page.</summary>
-        static string OpenPaymentPage(AndroidHost.Host host, DateTime day, DateTime? returnDay = null)
+        /// <summary>ADD-NBO from the Book tab (a round trip when returnDay is given; multiCity: the legs' search already made), the first flight of each day, one passenger, to the payment page.</summary>
+        static string OpenPaymentPage(AndroidHost.Host host, DateTime day, DateTime? returnDay = null, bool multiCity = false)
         {
-            Do(host, "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
-                "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights");
+            if (!multiCity)
+                Do(host, "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                    "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights");
             foreach (var leg in returnDay == null ? new[] { day } : new[] { day, returnDay.Value })
             {
                 ManageTripTests.Shown(host, "- " + leg.ToString("ddd dd MMM"));
@@ -68,6 +69,30 @@ namespace DallaVex.Tests
                 try
                 {
                     var payment = OpenPaymentPage(host, DateTime.Today.AddDays(23), DateTime.Today.AddDays(27));
+
+                    Assert.Equal(2, BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Count);
+                    Assert.Contains("  " + Total() + "\n", payment + "\n");
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_multi_city_trips_payment_page_shows_the_total_of_every_leg()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(26);
+                try
+                {
+                    Do(host, "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"),
+                        "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International",
+                        "tap departureDateLabel", "alert " + day.AddDays(3).ToString("yyyy-MM-dd"), "tap Continue");
+                    var payment = OpenPaymentPage(host, day, day.AddDays(3), multiCity: true);
 
                     Assert.Equal(2, BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Count);
                     Assert.Contains("  " + Total() + "\n", payment + "\n");

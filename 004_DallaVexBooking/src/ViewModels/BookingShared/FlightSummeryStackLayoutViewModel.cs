@@ -156,7 +156,8 @@ namespace DallaVex.Booking.ViewModels.BookingShared
                                 {
                                     if (itineraries != null)
                                     {
-                                        foreach (var itineraryPartList in itineraries.itineraryParts)
+                                        // A leg chosen on its own carries its one part in itineraryPart.
+                                        foreach (var itineraryPartList in itineraries.itineraryParts ?? new System.Collections.Generic.List<ItineraryPartResponse> { itineraries.itineraryPart })
                                         {
                                             // A fresh FlightInfo per part so each row keeps its
                                             // own values.
@@ -211,7 +212,7 @@ namespace DallaVex.Booking.ViewModels.BookingShared
                                                 // Reference equality picks the first part of the
                                                 // first itinerary; a null first itinerary throws
                                                 // here and the outer catch ends the build.
-                                                if (itineraryPartList == BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.FirstOrDefault().itineraryParts.FirstOrDefault())
+                                                if (itineraryPartList == (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.FirstOrDefault().itineraryParts?.FirstOrDefault() ?? BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.FirstOrDefault().itineraryPart))
                                                 {
                                                     viewModel.DepartureAriport = flightInfoMulticity.DepartureAriport;
                                                     viewModel.ArrivalAriport = flightInfoMulticity.ArrivalAriport;
