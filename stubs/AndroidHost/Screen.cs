@@ -329,7 +329,7 @@ namespace AndroidHost
             };
         }
 
-        // A link in a formatted label (a span with its own tap) is tapped by its words, as on the phone; unseen, the label shows them.
+        // A link in a formatted label (a span with its own tap) is tapped by its words, as on the phone; listed hidden, as the label shows its text.
         static IEnumerable<Node> LinksOf(Label label) => label.FormattedText?.Spans.Where(span => span.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             .Select(span => new Node { Kind = "hidden link", Text = span.Text, Element = label, Tap = () => { foreach (var tap in span.GestureRecognizers.OfType<TapGestureRecognizer>()) tap.SendTapped(label); } }) ?? Enumerable.Empty<Node>();
 

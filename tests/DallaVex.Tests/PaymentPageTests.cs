@@ -140,7 +140,7 @@ namespace DallaVex.Tests
                 {
                     var checkIn = Do(host, "tap Check in online");
                     var join = Do(host, "back", "tap Join DrareviaMile");
-                    Do(host, "back");
+                    ManageTripTests.BackHome(host);
                     ManageTripTests.Shown(host, "Heathrow");
                     var months = Do(host, "tap Show More", "tap Heathrow");
 
