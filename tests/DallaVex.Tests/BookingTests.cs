@@ -162,6 +162,8 @@ namespace DallaVex.Tests
 
                 Assert.Empty(viewModel.CheapestFaresList);
                 Assert.Contains("QQQ", viewModel.Message);
+                // The started app's later tests (Show more) search from the home airport again.
+                Settings.Current.TopDestinationAirportCode = "ADD";
             }
         }
 
