@@ -26,6 +26,16 @@ namespace DallaVex
             MainPage = new SelroriaHomePage();
         }
 
+        protected override void OnStart()
+        {
+            // The first start shows the walkthrough with the privacy policy (it closes itself with PopModal); later starts go to Home.
+            if (Settings.Current.IsAppStartsForFirstTime == 0)
+            {
+                Settings.Current.IsAppStartsForFirstTime = 1;
+                _ = PageService.GetPageServiceInstance.OnPushModalAsync(new WalkthroughDisplayPage(true));
+            }
+        }
+
         /// <summary>
         /// The App constructed last; created on first read when none was constructed yet.
         /// </summary>

@@ -129,8 +129,21 @@ namespace DallaVex.Tests
             // Read by Keys' static constructor, which runs on the app's first use of Keys.
             Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
             Keys.MicroServiceUrl = Keys.CurrentProdUrl = Keys.selroRiaApiPathProd = url;
+            bool first = AndroidHost.Host.Current == null;
             Host = AndroidHost.Host.Start();
+            if (first)
+                FirstStart = PassFirstStart(Host);
         }
+
+        /// <summary>The screens the process's first start showed, as PassFirstStart passed it.</summary>
+        internal static string[] FirstStart { get; private set; }
+
+        /// <summary>
+        /// The first start as a user passes it: the walkthrough shows the privacy policy, accepted
+        /// and saved, then the walkthrough is skipped to Home. Returns the screens, first to last.
+        /// </summary>
+        static string[] PassFirstStart(AndroidHost.Host host) =>
+            new[] { host.Screen.Render(), host.Screen.Do("tap Accept"), host.Screen.Do("tap Save Selection"), host.Screen.Do("tap Skip All & Save") };
 
         public void Dispose()
         {
