@@ -149,17 +149,19 @@ namespace AndroidHost
             if (existing != null && (mode == Android.Content.PM.LaunchMode.SingleTask || mode == Android.Content.PM.LaunchMode.SingleInstance
                 || (mode == Android.Content.PM.LaunchMode.SingleTop && existing == Top)))
             {
-                // the running instance comes to the front with the new intent; those above it finish
+                // the running instance gets the new intent, then comes to the front; those above it finish
+                existing.Intent = intent;
+                existing.PerformNewIntent(intent);
                 foreach (var above in Activities.SkipWhile(a => a != existing).Skip(1).Reverse())
                 {
                     above.Finish();
                 }
                 Follow();
-                existing.Intent = intent;
-                existing.PerformNewIntent(intent);
                 return;
             }
-            var previous = Top;
+            // Away in another app, the activity showing was paused and stopped already.
+            var previous = away ? null : Top;
+            away = false;
             previous?.PerformPause();
             var activity = (Activity)Activator.CreateInstance(type, true);
             activity.Attach(Application, intent);
@@ -239,14 +241,38 @@ namespace AndroidHost
         /// </summary>
         public void OpenLink(string link)
         {
+            Leave();
+            Launch(Intent.ActionView, Android.Net.Uri.Parse(link));
+        }
+
+        bool away;
+
+        /// <summary>The user goes to another app: the activity showing is paused and stopped.</summary>
+        void Leave()
+        {
+            Loop.InvokeAsync(() =>
+            {
+                Top?.PerformPause();
+                Top?.PerformStop();
+                away = true;
+            }).GetAwaiter().GetResult();
+        }
+
+        /// <summary>The MainLauncher activity starts with the action and data.</summary>
+        void Launch(string action, Android.Net.Uri data)
+        {
             var launcher = AppAssembly.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t) && (t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher ?? false));
             Loop.InvokeAsync(() =>
             {
-                var intent = new Intent(Android.App.Application.Context, launcher) { Data = Android.Net.Uri.Parse(link) };
-                intent.SetAction(Intent.ActionView);
+                var intent = new Intent(Android.App.Application.Context, launcher) { Data = data };
+                intent.SetAction(action);
                 StartActivity(null, intent, -1);
             }).GetAwaiter().GetResult();
-            Loop.WaitIdle(Screen.Quiet, Screen.MaxWait);
+            // Until the launch activity (the splash) has handed on to the app.
+            var until = DateTime.UtcNow + Screen.MaxWait;
+            do
+                Loop.WaitIdle(Screen.Quiet, Screen.MaxWait);
+            while (Top?.GetType() == launcher && DateTime.UtcNow < until);
         }
 
         int pushes;
@@ -262,13 +288,21 @@ namespace AndroidHost
 
         (string alert, string title, IDictionary<string, string> extras, int id)? lastPush;
 
-        /// <summary>The user taps the last notification (the SDK's OPENED broadcast).</summary>
+        /// <summary>
+        /// The user taps the last notification from another app (the SDK's OPENED broadcast); where
+        /// the app's receiver leaves it to the SDK, the SDK opens the app's launch activity.
+        /// </summary>
         public void OpenPush()
         {
             if (lastPush == null)
                 throw new Screen.ScreenException("no notification has arrived");
             var p = lastPush.Value;
+            Leave();
+            ActivityManager.AppInForeground = false;
             Broadcast(UrbanAirship.AirshipReceiver.CreatePushIntent(UrbanAirship.AirshipReceiver.ActionNotificationOpened, p.alert, p.title, null, p.extras, p.id));
+            ActivityManager.AppInForeground = true;
+            if (!UrbanAirship.AirshipReceiver.LastOpenedHandled)
+                Launch(Intent.ActionMain, null);
         }
 
         IEnumerable<string> ExtraLines()

@@ -95,6 +95,9 @@ namespace UrbanAirship
             return intent;
         }
 
+        /// <summary>Host side: whether the receiver handled the last opened notification (false: the SDK opens the app's launch activity).</summary>
+        public static bool LastOpenedHandled { get; private set; }
+
         public override void OnReceive(Context context, Intent intent)
         {
             var message = new UrbanAirship.Push.PushMessage(intent.Extras ?? new Bundle());
@@ -107,8 +110,7 @@ namespace UrbanAirship
                     break;
                 case ActionNotificationOpened:
                     var button = intent.GetStringExtra(ExtraNotificationButtonId);
-                    if (button != null) OnNotificationOpened(context, info, new ActionButtonInfo(button, true));
-                    else OnNotificationOpened(context, info);
+                    LastOpenedHandled = button != null ? OnNotificationOpened(context, info, new ActionButtonInfo(button, true)) : OnNotificationOpened(context, info);
                     break;
                 case ActionNotificationDismissed:
                     OnNotificationDismissed(context, info);

@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android.FormsAppCompatActivity: the activity that shows a
 // Forms Application. LoadApplication makes it Application.Current and the headless platform's
 // application (whose pages a host reads); the activity lifecycle is passed on to the app
-// (OnStart, OnResume, OnSleep) and the back button to its pages.
+// (OnStart, OnResume, OnSleep; Disappearing on pause and Appearing on resume to the page showing)
+// and the back button to its pages.
 using System;
 using System.ComponentModel;
 using Android.App;
@@ -73,12 +74,15 @@ namespace Xamarin.Forms.Platform.Android
         protected override void OnResume()
         {
             base.OnResume();
-            HeadlessPlatform.Refresh();
+            HeadlessPlatform.Show();
         }
 
         protected override void OnPause()
         {
             base.OnPause();
+            // Forms on Android sends Disappearing to the page showing on pause, and Appearing on resume.
+            if (application != null)
+                HeadlessPlatform.Hide();
         }
 
         protected override void OnStop()

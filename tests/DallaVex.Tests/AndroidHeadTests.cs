@@ -10,8 +10,8 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// The Android head on the AndroidHost start: a push notification opened from the tray opens
-    /// the inbox through UrbanAirshipReceiver, and MainActivity hands a payment to mPoint (binding
+    /// The Android head on the AndroidHost start: a push notification opened from another app
+    /// brings the app back through UrbanAirshipReceiver, and Home's toolbar opens the inbox, and MainActivity hands a payment to mPoint (binding
     /// 009), which fails through its own catch when the mobile number is not a number.
     /// </summary>
     public class AndroidHeadTests
@@ -25,7 +25,10 @@ namespace DallaVex.Tests
                 try
                 {
                     host.Push("Your flight ET500 is boarding");
+                    // Tapped from another app, the notification brings the app back to Home, whose toolbar opens the inbox.
                     host.OpenPush();
+                    Assert.Equal("Home", ManageTripTests.CurrentPage());
+                    host.Screen.Do("tap Notifications");
 
                     var shell = Assert.IsAssignableFrom<Shell>(Application.Current.MainPage);
                     ListView list = null;

@@ -66,8 +66,6 @@ namespace DallaVex.Tests
         static string OpenPaymentLink(AndroidHost.Host host, string pnr, string lastName)
         {
             host.OpenLink($"https://dallavex.example/pay?pnr={pnr}&lastName={lastName}");
-            host.Screen.Do("tap My Trips");
-            host.Screen.Do("tap Home");
             var options = Shown(host, "Master card");
             Assert.Contains("(PaymentPage)", options);
             return options;

@@ -167,7 +167,7 @@ namespace Xamarin.Forms.Platform.Android.Headless
         /// <summary>Sends Disappearing to pages no longer showing and Appearing to those showing.</summary>
         public static void Refresh()
         {
-            if (Application == null)
+            if (Application == null || hidden)
                 return;
             List<Page> now;
             try
@@ -188,6 +188,24 @@ namespace Xamarin.Forms.Platform.Android.Headless
                 EnablePlatform(page);
                 page.SendAppearing();
             }
+        }
+
+        static bool hidden;
+
+        /// <summary>Sends Disappearing to the pages showing (the activity is paused); Show (on resume) sends them Appearing.</summary>
+        public static void Hide()
+        {
+            hidden = true;
+            var gone = shown.AsEnumerable().Reverse().ToList();
+            shown = new List<Page>();
+            foreach (var page in gone)
+                page.SendDisappearing();
+        }
+
+        public static void Show()
+        {
+            hidden = false;
+            Refresh();
         }
 
         static readonly System.Reflection.PropertyInfo isPlatformEnabled =
