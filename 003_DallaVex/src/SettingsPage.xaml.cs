@@ -92,10 +92,12 @@ namespace DallaVex
                         }
                     }
                     Settings.Current.IsNotificationNotEnabled = 1;
+                    _ = new PushNotificationService(new ApiPushNotificationService()).SubscribeDeviceForPushNotificationAsync(Fusillade.Priority.UserInitiated, PushNotificationDevice(), "Bearer OAUTH-TOKEN");
                 }
                 else
                 {
                     Settings.Current.IsNotificationNotEnabled = 0;
+                    _ = new PushNotificationService(new ApiPushNotificationService()).UnsubscribeDeviceForPushNotificationAsync(Fusillade.Priority.UserInitiated, PushNotificationDevice(), "Bearer OAUTH-TOKEN");
                 }
 
             }
@@ -104,6 +106,12 @@ namespace DallaVex
                 Utility.ErrorLog(ex, $"{GetType().FullName}.{GetType().Name}", e);
             }
         }
+
+        static PushNotificationRequest PushNotificationDevice() => new PushNotificationRequest
+        {
+            DeviceId = Settings.Current.ChannelId, Language = Settings.Current.Language,
+            Platform = Device.RuntimePlatform == Device.iOS ? Shared.AppPlatform.IOS : Shared.AppPlatform.Android,
+        };
 
         /// <summary>
         /// Same first-event guard as notifications, keyed on IsPageLoadedAnalytics.

@@ -430,15 +430,12 @@ namespace DallaVex.Booking
                     return;
                 if (dynamicLinkModel?.Origin != null)
                 {
-                    // The airport labels are filled before PerpareData runs, so they show the view
-                    // model's current names, not the ones in the link.
-                    lblFromAirportName.Text = ViewModel.DepartureAirportFullName;
+                    // The airport labels keep their bindings, so they show the names PerpareData sets from the link.
                     lblFromAirportName.TextColor = Color.Black;
                 }
                 if (dynamicLinkModel?.Destination != null)
                 {
                     lblToAirportName.TextColor = Color.Black;
-                    lblToAirportName.Text = ViewModel.ArrivalAirportFullName;
                 }
                 ViewModel.PerpareData(dynamicLinkModel);
                 if (dynamicLinkModel.BookingClass == CabinClassName.Economy)

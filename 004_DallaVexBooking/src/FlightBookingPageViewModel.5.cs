@@ -258,6 +258,7 @@ namespace DallaVex.Booking
         }
         public async Task PerpareData(DynamicLinkModel dynamicLinkModel)
         {
+            await PopulateDynamicLinkDataAsync(dynamicLinkModel);
         }
         public async Task<bool> CheckVoiceSearchEnabled()
         {

@@ -120,7 +120,10 @@ namespace Backend
             total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
             productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
                 breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = s.Miles > 0 ? Sabre.Amount(s.Miles, "FFCURRENCY") : Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
-            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = new string[0] },
+            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = new string[0],
+                passengers = s.Passengers.Count == 0 ? null : new { passengers = s.Passengers.Select((p, i) => new Dictionary<string, object> { ["@id"] = p.Id, ["passengerIndex"] = i + 1,
+                    ["passengerDetails"] = new { prefix = p.Title, firstName = p.FirstName, lastName = p.LastName }, ["passengerInfo"] = new { dateOfBirth = p.DateOfBirth, gender = p.Gender, type = p.Type, emails = new[] { p.Email }.Where(e => e != null) } }).ToList(),
+                    contact = new { emails = new[] { s.Email ?? s.Lead.Email }, phones = new object[0], addresses = new object[0] } } },
             status = "OK", timeStamp = DateTime.UtcNow,
             cookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr), CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
         };

@@ -1,11 +1,14 @@
+using System;
 using System.Linq;
+using DallaVex.Shared;
 using Xunit;
+using static DallaVex.Tests.ManageTripTests;
 
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// The start's first run, links and pushes opened from outside, and the start's background
-    /// work, each from the start in AndroidHost against the backend in-process.
+    /// The start's first run and background work, and links opened from outside, each from the
+    /// start in AndroidHost against the backend in-process.
     /// </summary>
     public class LinksTests
     {
@@ -17,6 +20,76 @@ namespace DallaVex.Tests
                 Assert.Contains("(WalkthroughDisplayPage)", StartedApp.FirstStart[0]);
                 Assert.Contains("(PrivacyPolicyPopupPage)", StartedApp.FirstStart[0]);
                 Assert.StartsWith("== Home (Home)", StartedApp.FirstStart.Last());
+            }
+        }
+
+        [Fact]
+        public void From_Home_a_booking_search_link_fills_the_Book_tab()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    var day = DateTime.Today.AddDays(20);
+                    host.OpenLink($"https://dallavex.example/book?origin=ADD&destination=JNB&journeyType=OneWay&date={day:yyyy-MM-dd}&ADT=2&CHD=1");
+                    var screen = Shown(host, "O. R. Tambo International");
+                    Assert.Contains("(FlightBookingPage)", screen);
+                    Assert.Matches("Bole International +#lblFromAirportName", screen);
+                    Assert.Matches("O. R. Tambo International +#lblToAirportName", screen);
+                    Assert.Contains(day.ToString("ddd, dd MMM yyyy", Resources.Culture), screen);
+                    Assert.Contains("2 Adults", screen);
+                    Assert.Contains("1 Child", screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_Home_a_web_payment_link_opens_the_passenger_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    host.OpenLink("https://dallavex.example/pay?type=web&sebrejson=" + Uri.EscapeDataString("[{\"Key\":\"PNR\",\"Value\":\"BEKELE\"}]"));
+                    Assert.Contains("(PassengerDetailPage)", Shown(host, "(PassengerDetailPage)"));
+                }
+                finally
+                {
+                    Settings.Current.DynamicPaymentFromWeb = false;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void The_device_is_registered_for_pushes_at_the_start_and_the_settings_switch_subscribes_it()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var channel = Settings.Current.ChannelId;
+                Assert.NotEmpty(channel);
+                Assert.Contains(Backend.Store.PushRegistrations, x => (string)x["DeviceId"] == channel);
+                try
+                {
+                    Do(host, "tap Menu", "tap Settings", "tap notificationSwitch");
+                    int before = Backend.Store.PushRegistrations.Count;
+                    Assert.Contains("switch #notificationSwitch: on", Do(host, "tap notificationSwitch"));
+                    for (int i = 0; i < 50 && Backend.Store.PushRegistrations.Count == before; i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal(channel, (string)Backend.Store.PushRegistrations.Last()["DeviceId"]);
+                }
+                finally
+                {
+                    Settings.Current.IsNotificationNotEnabled = 1;
+                    BackHome(host);
+                }
             }
         }
     }

@@ -60,6 +60,7 @@ namespace DallaVex.Droid
                 // instance.
                 var channelId = UAirship.Shared().PushManager.ChannelId;
                 Settings.Current.ChannelId = channelId;
+                UrbanAirshipReceiver.RegisterDevice(channelId);
             }
             catch (Exception e)
             {

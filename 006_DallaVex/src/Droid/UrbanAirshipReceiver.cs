@@ -32,14 +32,23 @@ namespace DallaVex.Droid
         {
             Log.Info(TAG, "Channel created:" + channelId);
             Settings.Current.ChannelId = channelId;
+            RegisterDevice(channelId);
             Intent intent = new Intent(ACTION_CHANNEL_UPDATED);
             LocalBroadcastManager.GetInstance(context).SendBroadcast(intent);
+        }
+
+        /// <summary>The airline's push service hears of the device by its channel id.</summary>
+        internal static void RegisterDevice(string channelId)
+        {
+            _ = new PushNotificationService(new ApiPushNotificationService()).RegisterDeviceForPushNotificationAsync(Fusillade.Priority.Background,
+                new List<PushNotificationRequest> { new PushNotificationRequest { DeviceId = channelId, Language = Settings.Current.Language, Platform = Shared.AppPlatform.Android } }, "Bearer OAUTH-TOKEN");
         }
 
         protected override void OnChannelUpdated(Context context, string channelId)
         {
             Log.Info(TAG, "Channel updated:" + channelId);
             Settings.Current.ChannelId = channelId;
+            RegisterDevice(channelId);
             Intent intent = new Intent(ACTION_CHANNEL_UPDATED);
             LocalBroadcastManager.GetInstance(context).SendBroadcast(intent);
         }
