@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using DallaVex.Booking;
 using DallaVex.Shared;
 using Xamarin.Forms;
@@ -34,6 +35,16 @@ namespace DallaVex
                 Settings.Current.IsAppStartsForFirstTime = 1;
                 _ = PageService.GetPageServiceInstance.OnPushModalAsync(new WalkthroughDisplayPage(true));
             }
+            _ = CheckAppVersionAsync();
+        }
+
+        /// <summary>The version check at the start: the About page offers the update the service recommends.</summary>
+        async Task CheckAppVersionAsync()
+        {
+            var appVersionResponse = await new AppVersionService(new ApiAppVersionService()).GetLatestAppVersionInfo(Fusillade.Priority.Background, DependencyService.Get<IAppVersionProvider>()?.AppVersion,
+                Device.RuntimePlatform == Device.iOS ? AppPlatform.IOS : AppPlatform.Android, "Bearer OAUTH-TOKEN");
+            Models.Other.AboutGlobalVariables.GetGlobalVariablesInstance.appVersionResponse = appVersionResponse;
+            Models.Other.AboutGlobalVariables.GetGlobalVariablesInstance.IsRecommendForUpdate = appVersionResponse.RecommendForUpdate;
         }
 
         /// <summary>

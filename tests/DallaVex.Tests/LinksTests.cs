@@ -24,6 +24,26 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_About_offers_the_update_the_version_check_recommends()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // The app (1.0 in its manifest) is behind the backend's latest version.
+                    var about = Do(host, "tap Menu", "tap About");
+                    Assert.Contains("A new version of the app is available.", about);
+                    Assert.Contains("button: " + Resources.UpgradeTo + " " + Backend.StartArea.LatestAppVersion, about);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_Home_a_booking_search_link_fills_the_Book_tab()
         {
             using (var app = new StartedApp())
