@@ -79,7 +79,8 @@ namespace Backend
             new SeedCountry { Code = "US", Code3 = "USA", Name = "United States", Nationality = "American", PhoneCode = "1" },
         };
 
-        public static readonly (string Code, string Name)[] Languages = { ("en", "English"), ("fr", "Français"), ("ar", "العربية") };
+        /// <summary>The languages the app ships resources for (008's Resources.resx and Resources.fr.resx), by the app's language codes.</summary>
+        public static readonly (string Code, string Name)[] Languages = { ("EN", "English"), ("FR", "Français") };
 
         /// <summary>Translations: key -> (language -> text).</summary>
         public static readonly Dictionary<string, Dictionary<string, string>> Translations = new Dictionary<string, Dictionary<string, string>>

@@ -353,19 +353,25 @@ namespace DallaVex.Tests
                 {
                     Menu(host, null, null, "Settings");
                     var shell = Xamarin.Forms.Application.Current.MainPage;
-                    var french = Do(host, "tap Language", "pick French", "alert Yes");
+                    // The backend lists the languages the app has resources for: English and French.
+                    Assert.Matches(@"list:\s+- English\s+- French\s*$", Do(host, "tap Language"));
+                    var french = Do(host, "pick French", "alert Yes");
                     Assert.Matches(@"Language\s+French", french);
                     Assert.Equal("FR", settings.LanguageCode);
-                    // A new Shell, with Settings shown again on it.
+                    // A new Shell, with Settings shown again on it, in French.
                     Assert.NotSame(shell, Xamarin.Forms.Application.Current.MainPage);
-                    Assert.Contains("(SettingsPage)", french);
+                    Assert.Contains("== Paramètres (SettingsPage)", french);
+                    Assert.Contains("[tabs] Accueil* | Réserver | Mes voyages | Enregistrement", french);
 
-                    Assert.Matches(@"Language\s+English", Do(host, "tap Language", "pick English", "alert Yes"));
+                    // Back in English; the language shows as it was picked.
+                    var english = Do(host, "tap Language", "pick Anglais", "alert Oui");
+                    Assert.Matches(@"Language\s+Anglais", english);
+                    Assert.Contains("== Settings (SettingsPage)", english);
                 }
                 finally
                 {
                     (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode) = kept;
-                    if (settings.LanguageCode != "EN")
+                    if (settings.LanguageCode != "EN" || settings.LanguageDisplay != Resources.English)
                         (settings.Language, settings.LanguageDisplay, settings.LanguageCode) = ("ENGLISH", Resources.English, "EN");
                     ManageTripTests.BackHome(host);
                 }
