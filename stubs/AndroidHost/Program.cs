@@ -4,11 +4,11 @@
 //   tap <x:Name or text>            type <x:Name or placeholder> <text>
 //   pick <picker/list> <item text>  alert <button text>
 //   back                            quit
-//   push <alert text>               open push   (a notification arrives / the user taps it)
+//   push <alert text>               open push   (a notification arrives / the user taps it from another app)
 //   tap <name or text> [n]          the n-th of that name or text (a tab and a button may share it)
 //   tap stepper                     a kind without a name: the first of it (a stepper's tap is its +)
 //   alert <yyyy-MM-dd> [<yyyy-MM-dd>]   (the CalleTo date picker: the day, or departure and return)
-//   open link <url>                 (the user opens a link to the app, e.g. a booking's payment link)
+//   open link <url>                 (the user opens a link to the app from another app, e.g. a booking's payment link)
 // The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
 using System;
 

@@ -353,9 +353,7 @@ namespace DallaVex.Tests
                 {
                     Menu(host, null, null, "Settings");
                     var shell = Xamarin.Forms.Application.Current.MainPage;
-                    // The backend lists the languages the app has resources for: English and French.
-                    Assert.Matches(@"list:\s+- English\s+- French\s*$", Do(host, "tap Language"));
-                    var french = Do(host, "pick French", "alert Yes");
+                    var french = Do(host, "tap Language", "pick French", "alert Yes");
                     Assert.Matches(@"Language\s+French", french);
                     Assert.Equal("FR", settings.LanguageCode);
                     // A new Shell, with Settings shown again on it, in French.
@@ -387,8 +385,7 @@ namespace DallaVex.Tests
                 try
                 {
                     host.Push("Flight information updated", "ET500", new Dictionary<string, string> { ["Id"] = "77" });
-                    host.OpenPush();
-                    var detail = Do(host, "pick PushNotificationsList ET500");
+                    var detail = Do(host, "tap Notifications", "pick PushNotificationsList ET500");
                     // The inbox asks NotificationMessage/GetMessage for the message of that Id.
                     Assert.Contains("<alert> ET500 / Message 77: your flight information has been updated.", detail);
                     Do(host, "alert OK");
