@@ -349,6 +349,13 @@ namespace DallaVex.Tests
                 var settings = Settings.Current;
                 // The switch also asks for the nearest airport and stores it as the default: both put back after.
                 var kept = (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode);
+                // Each switch's lookup is waited for and put back, so none lands on the next page or test.
+                void NearestAirportCame()
+                {
+                    for (int i = 0; i < 100 && settings.DefaultAirportCode != "ADD"; i++)
+                        System.Threading.Thread.Sleep(100);
+                    (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode) = kept;
+                }
                 try
                 {
                     Menu(host, null, null, "Settings");
@@ -362,7 +369,9 @@ namespace DallaVex.Tests
                     Assert.Contains("[tabs] Accueil* | Réserver | Mes voyages | Enregistrement", french);
 
                     // Back in English; the language shows as it was picked.
+                    NearestAirportCame();
                     var english = Do(host, "tap Language", "pick Anglais", "alert Oui");
+                    NearestAirportCame();
                     Assert.Matches(@"Language\s+Anglais", english);
                     Assert.Contains("== Settings (SettingsPage)", english);
                 }
