@@ -9,8 +9,9 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// The Android head on the AndroidHost start: a push notification opened from the tray opens
-    /// the inbox through UrbanAirshipReceiver (mPoint: ScannerTests, from the payment page).
+    /// The Android head on the AndroidHost start: a push notification opened from another app
+    /// brings the app back through UrbanAirshipReceiver, and Home's toolbar opens the inbox
+    /// (mPoint: ScannerTests, from the payment page).
     /// </summary>
     public class AndroidHeadTests
     {
@@ -23,7 +24,10 @@ namespace DallaVex.Tests
                 try
                 {
                     host.Push("Your flight ET500 is boarding");
+                    // Tapped from another app, the notification brings the app back to Home, whose toolbar opens the inbox.
                     host.OpenPush();
+                    Assert.Equal("Home", ManageTripTests.CurrentPage());
+                    host.Screen.Do("tap Notifications");
 
                     var shell = Assert.IsAssignableFrom<Shell>(Application.Current.MainPage);
                     ListView list = null;
@@ -91,8 +95,21 @@ namespace DallaVex.Tests
             // Read by Keys' static constructor, which runs on the app's first use of Keys.
             Environment.SetEnvironmentVariable("DALLAVEX_SERVICES", url);
             Keys.MicroServiceUrl = Keys.CurrentProdUrl = Keys.selroRiaApiPathProd = url;
+            bool first = AndroidHost.Host.Current == null;
             Host = AndroidHost.Host.Start();
+            if (first)
+                FirstStart = PassFirstStart(Host);
         }
+
+        /// <summary>The screens the process's first start showed, as PassFirstStart passed it.</summary>
+        internal static string[] FirstStart { get; private set; }
+
+        /// <summary>
+        /// The first start as a user passes it: the walkthrough shows the privacy policy, accepted
+        /// and saved, then the walkthrough is skipped to Home. Returns the screens, first to last.
+        /// </summary>
+        static string[] PassFirstStart(AndroidHost.Host host) =>
+            new[] { host.Screen.Render(), host.Screen.Do("tap Accept"), host.Screen.Do("tap Save Selection"), host.Screen.Do("tap Skip All & Save") };
 
         public void Dispose()
         {

@@ -346,6 +346,13 @@ namespace DallaVex.Tests
                 var settings = Settings.Current;
                 // The switch also asks for the nearest airport and stores it as the default: both put back after.
                 var kept = (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode);
+                // Each switch's lookup is waited for and put back, so none lands on the next page or test.
+                void NearestAirportCame()
+                {
+                    for (int i = 0; i < 100 && settings.DefaultAirportCode != "ADD"; i++)
+                        System.Threading.Thread.Sleep(100);
+                    (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode) = kept;
+                }
                 try
                 {
                     Menu(host, null, null, "Settings");
@@ -353,16 +360,22 @@ namespace DallaVex.Tests
                     var french = Do(host, "tap Language", "pick French", "alert Yes");
                     Assert.Matches(@"Language\s+French", french);
                     Assert.Equal("FR", settings.LanguageCode);
-                    // A new Shell, with Settings shown again on it.
+                    // A new Shell, with Settings shown again on it, in French.
                     Assert.NotSame(shell, Xamarin.Forms.Application.Current.MainPage);
-                    Assert.Contains("(SettingsPage)", french);
+                    Assert.Contains("== Paramètres (SettingsPage)", french);
+                    Assert.Contains("[tabs] Accueil* | Réserver | Mes voyages | Enregistrement", french);
 
-                    Assert.Matches(@"Language\s+English", Do(host, "tap Language", "pick English", "alert Yes"));
+                    // Back in English; the language shows as it was picked.
+                    NearestAirportCame();
+                    var english = Do(host, "tap Language", "pick Anglais", "alert Oui");
+                    NearestAirportCame();
+                    Assert.Matches(@"Language\s+Anglais", english);
+                    Assert.Contains("== Settings (SettingsPage)", english);
                 }
                 finally
                 {
                     (settings.DefaultAirportCode, settings.DefaultAirport, settings.DefaultAirportCountryCode, settings.DefaultAirportShortName, settings.TopDestinationAirportCode) = kept;
-                    if (settings.LanguageCode != "EN")
+                    if (settings.LanguageCode != "EN" || settings.LanguageDisplay != Resources.English)
                         (settings.Language, settings.LanguageDisplay, settings.LanguageCode) = ("ENGLISH", Resources.English, "EN");
                     ManageTripTests.BackHome(host);
                 }
@@ -378,8 +391,7 @@ namespace DallaVex.Tests
                 try
                 {
                     host.Push("Flight information updated", "ET500", new Dictionary<string, string> { ["Id"] = "77" });
-                    host.OpenPush();
-                    var detail = Do(host, "pick PushNotificationsList ET500");
+                    var detail = Do(host, "tap Notifications", "pick PushNotificationsList ET500");
                     // The inbox asks NotificationMessage/GetMessage for the message of that Id.
                     Assert.Contains("<alert> ET500 / Message 77: your flight information has been updated.", detail);
                     Do(host, "alert OK");
