@@ -173,10 +173,10 @@ namespace DallaVex.Booking
                         if (airportsResponse?.AirportList != null)
                         {
                             // Picks the first airport whose lowercased English name contains the
-                            // spoken text. The spoken text is compared as given.
+                            // lowercased spoken text.
                             var origin = airportsResponse.AirportList.Where(x =>
                                 flightSearchVoiceRecognitionModel?.Origin != null &&
-                                x.AirportNameEN?.ToLower().Contains(flightSearchVoiceRecognitionModel.Origin) == true).FirstOrDefault();
+                                x.AirportNameEN?.ToLower().Contains(flightSearchVoiceRecognitionModel.Origin.ToLower()) == true).FirstOrDefault();
 
                             // Both airports are cleared before matching, so a failed match never
                             // leaves an earlier selection in place.
@@ -201,7 +201,7 @@ namespace DallaVex.Booking
 
                             var destination = airportsResponse.AirportList.Where(x =>
                                 flightSearchVoiceRecognitionModel?.Destination != null &&
-                                x.AirportNameEN?.ToLower().Contains(flightSearchVoiceRecognitionModel.Destination) == true).FirstOrDefault();
+                                x.AirportNameEN?.ToLower().Contains(flightSearchVoiceRecognitionModel.Destination.ToLower()) == true).FirstOrDefault();
 
                             // A destination equal to the origin counts as not found, so no search
                             // starts.

@@ -42,6 +42,8 @@ namespace DallaVex.Booking
 				// so IsVoiceSearchEnabled starts out at its default until the check returns.
 				Device.BeginInvokeOnMainThread(async () =>
 				{
+					await DallaVex.Shared.Helpers.VoiceRecognition.GetvoiceSearchConfig();
+					DallaVex.Shared.Helpers.VoiceRecognition.GetInstance.OnRecognizeTextFinished = async model => await SearchFlightByVoiceAsync(model);
 					IsVoiceSearchEnabled = await CheckVoiceSearchEnabled();
 				});
 

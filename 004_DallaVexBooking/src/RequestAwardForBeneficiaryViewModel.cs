@@ -812,6 +812,10 @@ namespace DallaVex.Booking
             AwardTicket = true;
             CacheBasicBookingInfoCommand = new Command(() => CacheBasicBookingInfo());
             OnSubmitCommandClicked = new Command(async () => await OnRequestAwardSubmitCommand());
+            // The form shows one of its three sections at a time; Next moves to the following one.
+            BeneficiaryFirstPage = true;
+            OnFirstPageCommandClicked = new Command(() => { BeneficiaryFirstPage = false; BeneficiarySecondPage = true; });
+            OnSecondPageCommandClicked = new Command(() => { BeneficiarySecondPage = false; BeneficiaryThreedPage = true; });
 
 
             PassengersTypes = PassengerType.Adult;

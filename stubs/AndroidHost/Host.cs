@@ -283,6 +283,10 @@ namespace AndroidHost
             // "alert <yyyy-MM-dd>" (a range: "alert <yyyy-MM-dd> <yyyy-MM-dd>") or "alert Cancel".
             if (Top is Calleto.CalleToActivity calendar)
                 yield return "<calendar> " + (CalendarMode(calendar) == 1 ? "departure and return dates" : "date") + "  [yyyy-MM-dd" + (CalendarMode(calendar) == 1 ? " yyyy-MM-dd" : "") + " | Cancel]";
+            if (Xamarin.Essentials.FilePicker.IsPicking)
+                yield return "<file picker>  [file <path> | file]";
+            if (Microsoft.CognitiveServices.Speech.SpeechRecognizer.IsListening)
+                yield return "<microphone> listening  [say <words>]";
             foreach (var toast in Android.Widget.Toast.Shown)
                 yield return "<toast> " + toast.Text;
             lock (HeadlessPlatformServices.OpenedUris)

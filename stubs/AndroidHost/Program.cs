@@ -9,6 +9,8 @@
 //   tap stepper                     a kind without a name: the first of it (a stepper's tap is its +)
 //   alert <yyyy-MM-dd> [<yyyy-MM-dd>]   (the CalleTo date picker: the day, or departure and return)
 //   open link <url>                 (the user opens a link to the app, e.g. a booking's payment link)
+//   say <words>                     (the user speaks to a listening recognizer, e.g. the Book tab's voice search)
+//   file <path>                     (the user chooses a file in the open file picker; file alone cancels it)
 // The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
 using System;
 

@@ -796,8 +796,18 @@ namespace AndroidHost
                         ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, url, WebNavigationResult.Success));
                         return;
                     }
+                case "say":
+                    // say <words>: the user speaks into the phone's microphone; a listening recognizer hears them.
+                    if (!Microsoft.CognitiveServices.Speech.SpeechRecognizer.Say(string.Join(" ", args)))
+                        throw new ScreenException("nothing is listening");
+                    return;
+                case "file":
+                    // file <path>: the user chooses the file in the open file picker (file alone cancels it).
+                    if (!Xamarin.Essentials.FilePicker.Choose(string.Join(" ", args)))
+                        throw new ScreenException("no file picker is open");
+                    return;
                 default:
-                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open)");
+                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open, say, file)");
             }
         }
 

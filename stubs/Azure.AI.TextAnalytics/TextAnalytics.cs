@@ -1,9 +1,14 @@
 // Stand-in for the Azure.AI.TextAnalytics package (and the Azure.Core types it brings: Azure.Response,
 // Azure.AzureKeyCredential), not served by NuGet here. No language service is reachable from this
-// machine, so each call answers at once with an empty result and raw status 503 (Service Unavailable).
+// machine, so each call answers at once (status 200) from the text it is given, found plainly with no
+// language model: a place named after "from" or "to" (its capitalised words) is a Location, a date
+// phrase (today, tomorrow, a day and a month, "from <date> to <date>") a DateTime (the app reads no
+// Quantity); the key phrases are the runs of words between common words (I, want, to, fly...).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -150,19 +155,59 @@ namespace Azure.AI.TextAnalytics
             this.credential = credential ?? throw new ArgumentNullException(nameof(credential));
         }
 
-        static Response Unavailable() => new LocalResponse(503, "Service Unavailable");
+        static Response Ok() => new LocalResponse(200, "OK");
+
+        const string Day = @"\d{1,2}(?:st|nd|rd|th)?";
+        const string Month = "(?:january|february|march|april|may|june|july|august|september|october|november|december|jan|feb|mar|apr|jun|jul|aug|sep|sept|oct|nov|dec)";
+        const string Date = "(?:today|tomorrow|" + Day + " (?:of )?" + Month + "|" + Month + " (?:the )?" + Day + ")";
+
+        static readonly HashSet<string> CommonWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "i", "we", "me", "us", "my", "our", "want", "wants", "would", "like", "need", "to", "fly", "go", "travel", "book", "a", "an", "the",
+            "from", "on", "in", "at", "for", "with", "and", "of", "please", "flight", "flights", "ticket", "tickets", "trip", "return", "back",
+        };
 
         public virtual Task<Response<CategorizedEntityCollection>> RecognizeEntitiesAsync(string document, string language = null, CancellationToken cancellationToken = default)
         {
             if (document == null) throw new ArgumentNullException(nameof(document));
-            Response<CategorizedEntityCollection> response = new LocalResponse<CategorizedEntityCollection>(new CategorizedEntityCollection(new List<CategorizedEntity>()), Unavailable());
+            var found = new List<(int At, CategorizedEntity Entity)>();
+            var dates = new List<(int Start, int End)>();
+            // Dates first: a range "from <date> to <date>" is one entity, as is each date alone.
+            foreach (Match m in Regex.Matches(document, $@"\b(?:from {Date} to {Date}|{Date})\b", RegexOptions.IgnoreCase))
+            {
+                found.Add((m.Index, new CategorizedEntity(m.Value, EntityCategory.DateTime, m.Value.Contains(" to ") ? "DateRange" : "Date", 1)));
+                dates.Add((m.Index, m.Index + m.Length));
+            }
+            // Places: the capitalised words after "from" or "to" that are no date.
+            foreach (Match m in Regex.Matches(document, @"\b(?:from|to) ((?:[A-Z][\w'.-]*)(?: [A-Z][\w'.-]*)*)"))
+            {
+                var place = m.Groups[1];
+                if (dates.Any(d => place.Index < d.End && place.Index + place.Length > d.Start))
+                    continue;
+                found.Add((place.Index, new CategorizedEntity(place.Value, EntityCategory.Location, null, 1)));
+            }
+            var entities = found.OrderBy(f => f.At).Select(f => f.Entity).ToList();
+            Response<CategorizedEntityCollection> response = new LocalResponse<CategorizedEntityCollection>(new CategorizedEntityCollection(entities), Ok());
             return Task.FromResult(response);
         }
 
         public virtual Task<Response<KeyPhraseCollection>> ExtractKeyPhrasesAsync(string document, string language = null, CancellationToken cancellationToken = default)
         {
             if (document == null) throw new ArgumentNullException(nameof(document));
-            Response<KeyPhraseCollection> response = new LocalResponse<KeyPhraseCollection>(new KeyPhraseCollection(new List<string>()), Unavailable());
+            var phrases = new List<string>();
+            var run = new List<string>();
+            foreach (var word in Regex.Split(document, @"[^\w'-]+").Append(""))
+            {
+                if (word.Length > 0 && !CommonWords.Contains(word))
+                {
+                    run.Add(word);
+                    continue;
+                }
+                if (run.Count > 0 && !phrases.Contains(string.Join(" ", run)))
+                    phrases.Add(string.Join(" ", run));
+                run.Clear();
+            }
+            Response<KeyPhraseCollection> response = new LocalResponse<KeyPhraseCollection>(new KeyPhraseCollection(phrases), Ok());
             return Task.FromResult(response);
         }
     }

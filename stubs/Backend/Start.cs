@@ -77,7 +77,7 @@ namespace Backend
                 AirportList = Store.Airports.Select((a, i) => new
                 {
                     AirportId = i + 1, AirportName = a.Name, AirportShortName = a.City, AirportCode = a.Code, CountryCode = a.Country,
-                    AirportNameEN = a.Name, IsDomestic = a.Domestic, IsBirthDateRequired = false, HasTrain = false,
+                    AirportNameEN = a.Name + ", " + a.City, IsDomestic = a.Domestic, IsBirthDateRequired = false, HasTrain = false,
                     TopDestinations = Store.Airports.Where(d => d.Code != a.Code).Take(3).Select(d => d.Code).ToList(),
                     ArrivalAirportDisalowedCodes = new string[0], DepartureAirportDisalowedCodes = new string[0],
                 }).ToList(),
@@ -129,7 +129,10 @@ namespace Backend
                 ["Id"] = i + 1, ["AirportOffice_Name"] = a.City + " office", ["Email"] = a.Code.ToLowerInvariant() + "office@minelor.example",
             })) }));
             Get(app, MD + "/PaymentScheme/List", r => Op("SUCCESS", new { schemeList = new[] { new { scheme = "minelorpay", BrowserEnabled = false }, new { scheme = "https", BrowserEnabled = true } } }));
-            Get(app, MD + "/Mobile/GetConfigs", r => Json(new { statusAPI = "SUCCESS", configs = new[] { new { id = 1, keys = "VoiceSearchEnabled", value = "false" } } }));
+            // The voice search's settings (VoiceRecognition keeps them in secure storage): the speech and text-analytics stand-ins answer on this machine.
+            Get(app, MD + "/Mobile/GetConfigs", r => Json(new { statusAPI = "SUCCESS", configs = new[] { new { id = 1, keys = "VoiceSearchEnabled", value = "false" },
+                new { id = 2, keys = "CognitiveServicesApiKey", value = "local" }, new { id = 3, keys = "CognitiveServicesRegion", value = "local" },
+                new { id = 4, keys = "AzureKeyCredential", value = "local" }, new { id = 5, keys = "AzureBaseUrl", value = $"{r.Scheme}://{r.Host}/" } } }));
             Get(app, MD + "/FareCompare/List", r => Op("SUCCESS", new
             {
                 FareCompares = new[] { ("Economy Saver", "ES", "Checked bags", "1 x 23kg"), ("Economy Flex", "EF", "Checked bags", "2 x 23kg"), ("Business", "BF", "Checked bags", "2 x 32kg") }

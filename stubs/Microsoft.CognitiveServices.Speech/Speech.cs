@@ -1,6 +1,8 @@
 // Stand-in for the Microsoft.CognitiveServices.Speech package (not served by NuGet here). No speech
-// service is reachable from this machine: a recognition ends at once as canceled (connection failure),
-// raising Canceled and SessionStopped as the real recognizer does when it cannot connect.
+// service is reachable from this machine, so the phone's microphone is the user's: a recognizer that
+// listens (continuous recognition started, or a single recognition awaited) hears the words the user
+// says (SpeechRecognizer.Say, the host's `say <words>` action) and raises them as recognized text, as
+// the recognizer does (Recognizing, then Recognized with RecognizedSpeech).
 using System;
 using System.Threading.Tasks;
 using Microsoft.CognitiveServices.Speech.Audio;
@@ -140,8 +142,6 @@ namespace Microsoft.CognitiveServices.Speech
 
     public class SpeechRecognizer : IDisposable
     {
-        const string NoService = "Connection failed: no speech service is reachable from this machine.";
-
         public SpeechRecognizer(SpeechConfig speechConfig)
             : this(speechConfig, AudioConfig.FromDefaultMicrophoneInput())
         {
@@ -165,29 +165,74 @@ namespace Microsoft.CognitiveServices.Speech
 
         public string SpeechRecognitionLanguage => SpeechConfig.SpeechRecognitionLanguage;
 
-        SpeechRecognitionResult RunSession()
+        // The recognizers listening now, and a single recognition waiting for its words.
+        static readonly System.Collections.Generic.List<SpeechRecognizer> listening = new System.Collections.Generic.List<SpeechRecognizer>();
+        TaskCompletionSource<SpeechRecognitionResult> once;
+        string sessionId;
+
+        /// <summary>True while a recognizer listens to the microphone.</summary>
+        public static bool IsListening
         {
-            var sessionId = Guid.NewGuid().ToString("N");
-            var result = new SpeechRecognitionResult(ResultReason.Canceled, string.Empty, NoService);
+            get { lock (listening) return listening.Count > 0; }
+        }
+
+        /// <summary>The user says the words into the microphone: each listening recognizer recognizes them; false when none listens.</summary>
+        public static bool Say(string words)
+        {
+            SpeechRecognizer[] hearing;
+            lock (listening) hearing = listening.ToArray();
+            foreach (var recognizer in hearing)
+                recognizer.Hear(words);
+            return hearing.Length > 0;
+        }
+
+        void Hear(string words)
+        {
+            Recognizing?.Invoke(this, new SpeechRecognitionEventArgs(sessionId, new SpeechRecognitionResult(ResultReason.RecognizingSpeech, words, null)));
+            var result = new SpeechRecognitionResult(ResultReason.RecognizedSpeech, words, null);
+            Recognized?.Invoke(this, new SpeechRecognitionEventArgs(sessionId, result));
+            if (once != null)
+            {
+                var single = once;
+                once = null;
+                Stop();
+                single.TrySetResult(result);
+            }
+        }
+
+        void Listen()
+        {
+            sessionId = Guid.NewGuid().ToString("N");
+            lock (listening)
+                if (!listening.Contains(this))
+                    listening.Add(this);
             SessionStarted?.Invoke(this, new SessionEventArgs(sessionId));
-            Canceled?.Invoke(this, new SpeechRecognitionCanceledEventArgs(sessionId, result));
-            SessionStopped?.Invoke(this, new SessionEventArgs(sessionId));
-            return result;
+        }
+
+        void Stop()
+        {
+            bool stopped;
+            lock (listening) stopped = listening.Remove(this);
+            if (stopped)
+                SessionStopped?.Invoke(this, new SessionEventArgs(sessionId));
         }
 
         public Task<SpeechRecognitionResult> RecognizeOnceAsync()
         {
-            return Task.FromResult(RunSession());
+            once = new TaskCompletionSource<SpeechRecognitionResult>();
+            Listen();
+            return once.Task;
         }
 
         public Task StartContinuousRecognitionAsync()
         {
-            RunSession();
+            Listen();
             return Task.CompletedTask;
         }
 
         public Task StopContinuousRecognitionAsync()
         {
+            Stop();
             return Task.CompletedTask;
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Xamarin.Essentials package, replacing the served one whose net10.0 build throws
 // from every platform member. Only the members the app calls: SecureStorage (kept in memory),
 // Clipboard (kept in memory), Launcher (records what was opened), DeviceInfo (this machine plays a
-// physical phone), FilePicker (no file picker here: it answers null, as when the user cancels).
+// physical phone), FilePicker (the phone's picker: a pick waits for the file
+// the user chooses, FilePicker.Choose, the host's `file <path>`; `file` alone cancels it: null).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -178,7 +179,24 @@ namespace Xamarin.Essentials
 
     public static class FilePicker
     {
-        public static Task<FileResult> PickAsync(PickOptions options = null) => Task.FromResult<FileResult>(null);
+        static TaskCompletionSource<FileResult> picking;
+
+        /// <summary>True while the picker is open, waiting for the user's file.</summary>
+        public static bool IsPicking => picking != null;
+
+        public static Task<FileResult> PickAsync(PickOptions options = null)
+        {
+            picking = new TaskCompletionSource<FileResult>();
+            return picking.Task;
+        }
+
+        /// <summary>The user chooses the file at the path in the open picker (no path: cancels it); false when no picker is open.</summary>
+        public static bool Choose(string path)
+        {
+            var open = picking;
+            picking = null;
+            return open != null && open.TrySetResult(string.IsNullOrEmpty(path) ? null : new FileResult(Path.GetFullPath(path)));
+        }
 
         public static Task<IEnumerable<FileResult>> PickMultipleAsync(PickOptions options = null) => Task.FromResult<IEnumerable<FileResult>>(null);
     }

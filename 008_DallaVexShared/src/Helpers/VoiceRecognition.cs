@@ -365,8 +365,8 @@ namespace DallaVex.Shared.Helpers
         }
 
         /// <summary>
-        /// Fetches the remote settings only when there is no cache marker and all four stored
-        /// values are present. When the marker exists, nothing is fetched.
+        /// Fetches the remote settings only when there is no cache marker and the four values are
+        /// not all stored yet. When the marker exists, nothing is fetched.
         /// </summary>
         public static async Task GetvoiceSearchConfig()
         {
@@ -378,7 +378,7 @@ namespace DallaVex.Shared.Helpers
                 }
                 if (!await VoiceRecognition._instance.CheckCacheConfigAsync())
                 {
-                    if (await VoiceRecognition._instance.CheckVoiceConfigAsync())
+                    if (!await VoiceRecognition._instance.CheckVoiceConfigAsync())
                     {
                         var results = await VoiceRecognition._instance.apiVoiceConfigService.GetVoiceConfigAsync();
                         if (results?.statusAPI?.ToUpper() == "SUCCESS")
