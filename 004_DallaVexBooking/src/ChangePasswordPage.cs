@@ -26,7 +26,7 @@ namespace DallaVex.Booking
 
         static Entry Field(string placeholder, string property)
         {
-            var entry = new Entry { Placeholder = placeholder, IsPassword = true };
+            var entry = new DallaVex.Shared.UI.Templates.FloatEntry { Placeholder = placeholder, IsPassword = true, BindingPathName = property, ShowErrorMessage = true };
             entry.SetBinding(Entry.TextProperty, property);
             return entry;
         }

@@ -569,6 +569,11 @@ namespace DallaVex.Booking
                                 messageToShow += $"{item.ProcessStatus}\n";
                             }
                         }
+                        // Without a status, the answer's message is shown, as for a claim on our flights.
+                        else if (!string.IsNullOrEmpty(item.Message))
+                        {
+                            messageToShow += $"{item.Message}\n";
+                        }
                         if (item.ErrorMessage != null)
                         {
                             foreach (var message in item.ErrorMessage)
