@@ -1178,11 +1178,10 @@ namespace DallaVex.Booking
                         if (result != null)
                         {
 
-                            // The request counts as failed only when StatusAPI differs from the Ok
-                            // enum name and MessageAPI is not "OK". Either one matching is treated
-                            // as success.
+                            // The request counts as failed only when StatusAPI is neither the Ok
+                            // enum name nor "SUCCESS", as the request for oneself reads it.
                             if (!string.Equals(result?.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Ok), StringComparison.OrdinalIgnoreCase)
-                                && !string.Equals(result?.MessageAPI, "OK", StringComparison.OrdinalIgnoreCase))
+                                && !string.Equals(result?.StatusAPI, "SUCCESS", StringComparison.OrdinalIgnoreCase))
                             {
                                 AppUserFreindlyMessage.StatusNotOkMessage(result.Message);
                                 return;

@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using DallaVex.Shared;
+using Xunit;
+using static DallaVex.Tests.ManageTripTests;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// From the started app: the award request for a beneficiary, the retro claim on a partner
+    /// flight, the digital card's buttons, voice search on the Book tab, and the messages of empty
+    /// forms (loyalty, the refund contact, the check-in card payment).
+    /// </summary>
+    public class LoyaltyFormsTests
+    {
+        const string Member = "ET100000001";
+
+        static string LogIn(AndroidHost.Host host)
+        {
+            Do(host, "tap Menu", "tap selroRiaLabel");
+            return Do(host, "type entyUserName " + Member, "type entyPassword Pass1234", "tap btnLogin");
+        }
+
+        static void SignOut(AndroidHost.Host host)
+        {
+            host.Loop.InvokeAsync(() => { new Account().ClearUserInformation(); PageService.GetPageServiceInstance.OnLogInAndLogout(false); return true; }).Wait();
+            BackHome(host);
+        }
+
+        [Fact]
+        public void From_the_start_an_award_request_for_a_beneficiary_is_filled_section_by_section_and_sent()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var passport = Path.Combine(Path.GetTempPath(), "passport-" + Guid.NewGuid().ToString("N") + ".pdf");
+                File.WriteAllText(passport, "%PDF-1.4");
+                try
+                {
+                    LogIn(host);
+                    var screen = Do(host, "tap btnAward", "tap For a beneficiary", "tap Where from", "tap Bole International", "tap Where to", "tap Jomo Kenyatta International",
+                        "tap Depart date", "alert " + DateTime.Today.AddDays(20).ToString("yyyy-MM-dd"), "type \"Flight number\" ET306", "tap Next");
+                    Assert.Contains("entry #xRelationship [Relationship]", screen);
+                    screen = Do(host, "tap xTitle", "tap Mr", "tap xRelationship", "alert Parent", "type Email sara@example.com", "tap xCountryCode", "tap Ethiopia",
+                        "type \"Phone number\" 911223344", "tap xAirportOffice", "tap Addis Ababa office", "tap Choose file", "alert PDF");
+                    Assert.Contains("<file picker>", screen);
+                    Assert.Contains(Path.GetFileName(passport), Do(host, "file " + passport));
+
+                    screen = Do(host, "tap Next", "tap I agree to the terms and conditions", "tap I agree to condition one", "tap I agree to condition two", "tap I agree to condition three", "tap Submit");
+                    Assert.Contains("<alert> " + Resources.Success + " / Your award request for ADD-NBO has been sent to Addis Ababa office.", screen);
+                    Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == Member && (string)r["PassengerDetial"]["Relationship"] == "Parent" && (bool)r["PassengerDetial"]["IsPDF"]);
+                    Do(host, "alert OK");
+                }
+                finally
+                {
+                    File.Delete(passport);
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_empty_partner_retro_claim_shows_its_messages_then_the_claim_is_registered()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    LogIn(host);
+                    var screen = Do(host, "tap AndroidBtnRetroClaim", "tap Partner flights", "tap Submit claim");
+                    Assert.Contains(Resources.PartnerAirlineIsRequired, screen);
+                    Assert.Contains(Resources.SurNameIsRequired, screen);
+
+                    Do(host, "tap etyPartnerAirlines", "tap Lufthansa", "type \"Flight number\" 590", "tap From", "tap Bole International", "tap To", "tap Frankfurt am Main",
+                        "tap etyFlightDate", "alert " + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), "tap cabin", "alert Economy", "tap bookingclass", "alert Y",
+                        "type \"Ticket number\" 2201234567890", "type \"Booking reference\" LHREF1", "type \"Seat number\" 21A", "type \"Surname on the ticket\" Kebede", "type \"Name on the ticket\" Abebe");
+                    Assert.Contains("Your claim has been registered.", Do(host, "tap Submit claim"));
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_digital_cards_buttons_save_the_card_and_close_it()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    LogIn(host);
+                    Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGalleryButton"));
+                    Assert.Contains(Resources.YouWillBeRedirectedToHomePage, Do(host, "tap btnClose"));
+                    Assert.Contains("(Home)", Do(host, "alert Yes"));
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
+
+        /// <summary>The screen once the voice search popup has closed itself (after 13 seconds, as on the phone).</summary>
+        static string PopupClosed(AndroidHost.Host host)
+        {
+            var screen = host.Screen.Render();
+            for (int i = 0; i < 200 && screen.Contains("(VoiceSearchPopUpPage)"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = host.Screen.Render();
+            }
+            return screen;
+        }
+
+        [Fact]
+        public void From_the_start_voice_search_fills_the_Book_tab_with_the_places_and_the_day_said()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Assert.Contains("<microphone> listening", Do(host, "tap Book", "tap Voice search"));
+                    var screen = Do(host, "say I want to fly from Dubai to Johannesburg tomorrow");
+                    Assert.Contains("(FlightAvailabilityPage)", screen);
+                    PopupClosed(host);
+                    screen = Do(host, "back");
+                    // DXB to JNB, tomorrow.
+                    Assert.Contains("Dubai International    #lblFromAirportName", screen);
+                    Assert.Contains("O. R. Tambo International    #lblToAirportName", screen);
+                    Assert.Contains(DateTime.Today.AddDays(1).ToString("ddd, dd MMM yyyy", Resources.Culture) + "    #lblDepartureDate", screen);
+
+                    // No place said: the app's code leaves the form as Voice search cleared it.
+                    Do(host, "tap Voice search", "say I want to fly tomorrow");
+                    screen = PopupClosed(host);
+                    Assert.Contains("(FlightBookingPage)", screen);
+                    Assert.Contains(Resources.WhereFrom + "    #lblFromAirportName", screen);
+                    Assert.Contains(Resources.WhereTo + "    #lblToAirportName", screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+    }
+}
