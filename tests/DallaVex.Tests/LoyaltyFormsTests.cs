@@ -148,5 +148,87 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_empty_loyalty_forms_show_the_view_models_messages()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap Menu", "tap selroRiaLabel");
+                    var screen = Do(host, "tap btnResetPassword", "tap Membership number", "tap Submit");
+                    Assert.Contains(Resources.FirstNameIsRequired, screen);
+                    Assert.Contains(Resources.BirthDateIsRequired, screen);
+                    BackHome(host);
+
+                    LogIn(host);
+                    Assert.Contains(Resources.PasswordIsRequired, Do(host, "tap btnChangePassword", "tap \"Change password\""));
+                    screen = Do(host, "back", "tap btnAward", "tap Submit");
+                    Assert.Contains(Resources.FlightNumberIsRequired, screen);
+                    Assert.Contains(Resources.AirportOffice, screen);
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_empty_refund_contact_shows_the_title_and_country_code_messages()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(20).AddHours(9);
+                var booking = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true, Fare = 300, Tax = 45 };
+                booking.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "NBO", FlightNumber = 306, Departure = day, Arrival = day.AddHours(2) });
+                booking.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", Title = "Ms", FirstName = "Hana", LastName = "Alemu", Email = "hana@example.com" });
+                Backend.Store.Bookings[booking.Pnr] = booking;
+                try
+                {
+                    OpenTrip(host, booking.Pnr, "Alemu");
+                    var screen = Do(host, "tap btnCancelFlight", "tap Next", "tap Continue", "tap Submit");
+                    Assert.Contains("(PaxContact)", screen);
+                    Assert.Contains(Resources.TitleIsRequired, screen);
+                    Assert.Contains(Resources.CountryCodeIsRequired, screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_empty_check_in_card_payment_shows_the_view_models_messages()
+        {
+            using (var app = new StartedApp())
+            {
+                Xamarin.Forms.DependencyService.Register<IAnalytics, DallaVex.Droid.Providers.AnalyticsAndroid>();
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(1).AddHours(9);
+                var booking = new Backend.Booking { Pnr = Backend.Store.NewPnr(), Status = "CONFIRMED", Ticketed = true, Fare = 300, Tax = 45, Email = "hana@example.com" };
+                booking.Segments.Add(new Backend.BookedSegment { Origin = "ADD", Destination = "NBO", FlightNumber = 417, Departure = day, Arrival = day.AddHours(2) });
+                booking.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-1", Title = "Ms", FirstName = "Hana", LastName = "Worku", TicketNumber = "0712345678901", DocumentNumber = "EP1234567", Nationality = "ET", Email = "hana@example.com" });
+                Backend.Store.Bookings[booking.Pnr] = booking;
+                try
+                {
+                    Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + booking.Pnr.ToLower(), "type entyLastName Worku",
+                        "tap Check in [2]", "pick PassengerListView WORKU/HANA", "tap btnContinue", "tap btnNotCarrying", "tap Seats and extras", "tap Extra services",
+                        "pick Extra bag 23kg", "tap Extra bag 23kg", "tap stepper", "tap Continue", "tap Continue", "tap Continue to check-in", "tap btnCheckIn", "tap Visa", "tap btnContinue");
+                    var screen = Do(host, "tap Pay");
+                    Assert.Contains("(CheckInPaymentDetailPage)", screen);
+                    Assert.Contains(Resources.FirstNameIsRequired, screen);
+                    Assert.Contains(Resources.CountryIsRequired, screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
     }
 }
