@@ -698,6 +698,8 @@ namespace DallaVex.Booking
                 ViewModel.NumberOfAdultForPassengerSelection = ViewModel.NumberOfAdult;
                 ViewModel.NumberOfInfantForPassengerSelection = ViewModel.NumberOfInfant;
 
+                // What is recognised fills this page's search.
+                DallaVex.Shared.Helpers.VoiceRecognition.GetInstance.OnRecognizeTextFinished = async model => await ViewModel.SearchFlightByVoiceAsync(model);
                 UI.Pages.Booking.VoiceSearchPopUpPage voiceSearch = new UI.Pages.Booking.VoiceSearchPopUpPage();
                 await PopupNavigation.Instance.PushAsync(voiceSearch);
             }

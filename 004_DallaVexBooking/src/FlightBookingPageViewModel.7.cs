@@ -151,7 +151,7 @@ namespace DallaVex.Booking
         /// Fills the form from a spoken request and starts the search only when both airports
         /// matched.
         /// </summary>
-        private async Task SearchFlightByVoiceAsync(FlightSearchVoiceRecognitionModel flightSearchVoiceRecognitionModel)
+        internal async Task SearchFlightByVoiceAsync(FlightSearchVoiceRecognitionModel flightSearchVoiceRecognitionModel)
         {
             try
             {

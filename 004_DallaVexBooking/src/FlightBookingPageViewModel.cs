@@ -43,7 +43,6 @@ namespace DallaVex.Booking
 				Device.BeginInvokeOnMainThread(async () =>
 				{
 					await DallaVex.Shared.Helpers.VoiceRecognition.GetvoiceSearchConfig();
-					DallaVex.Shared.Helpers.VoiceRecognition.GetInstance.OnRecognizeTextFinished = async model => await SearchFlightByVoiceAsync(model);
 					IsVoiceSearchEnabled = await CheckVoiceSearchEnabled();
 				});
 
