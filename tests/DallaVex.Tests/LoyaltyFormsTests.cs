@@ -49,7 +49,7 @@ namespace DallaVex.Tests
 
                     screen = Do(host, "tap Next", "tap I agree to the terms and conditions", "tap I agree to condition one", "tap I agree to condition two", "tap I agree to condition three", "tap Submit");
                     Assert.Contains("<alert> " + Resources.Success + " / Your award request for ADD-NBO has been sent to Addis Ababa office.", screen);
-                    Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == Member && (string)r["PassengerDetial"]["Relationship"] == "Parent" && (bool)r["PassengerDetial"]["IsPDF"]);
+                    Assert.Contains(Backend.LoyaltyArea.AwardRequests, r => (string)r["FFPNumber"] == Member && (string)r.SelectToken("PassengerDetial.Relationship") == "Parent" && (bool?)r.SelectToken("PassengerDetial.IsPDF") == true);
                     Do(host, "alert OK");
                 }
                 finally
