@@ -42,6 +42,7 @@ namespace DallaVex.Booking
 				// so IsVoiceSearchEnabled starts out at its default until the check returns.
 				Device.BeginInvokeOnMainThread(async () =>
 				{
+					await DallaVex.Shared.Helpers.VoiceRecognition.GetvoiceSearchConfig();
 					IsVoiceSearchEnabled = await CheckVoiceSearchEnabled();
 				});
 

@@ -812,6 +812,10 @@ namespace DallaVex.Booking
             AwardTicket = true;
             CacheBasicBookingInfoCommand = new Command(() => CacheBasicBookingInfo());
             OnSubmitCommandClicked = new Command(async () => await OnRequestAwardSubmitCommand());
+            // The form shows one of its three sections at a time; Next moves to the following one.
+            BeneficiaryFirstPage = true;
+            OnFirstPageCommandClicked = new Command(() => { BeneficiaryFirstPage = false; BeneficiarySecondPage = true; });
+            OnSecondPageCommandClicked = new Command(() => { BeneficiarySecondPage = false; BeneficiaryThreedPage = true; });
 
 
             PassengersTypes = PassengerType.Adult;
@@ -1174,11 +1178,10 @@ namespace DallaVex.Booking
                         if (result != null)
                         {
 
-                            // The request counts as failed only when StatusAPI differs from the Ok
-                            // enum name and MessageAPI is not "OK". Either one matching is treated
-                            // as success.
+                            // The request counts as failed only when StatusAPI is neither the Ok
+                            // enum name nor "SUCCESS", as the request for oneself reads it.
                             if (!string.Equals(result?.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Ok), StringComparison.OrdinalIgnoreCase)
-                                && !string.Equals(result?.MessageAPI, "OK", StringComparison.OrdinalIgnoreCase))
+                                && !string.Equals(result?.StatusAPI, "SUCCESS", StringComparison.OrdinalIgnoreCase))
                             {
                                 AppUserFreindlyMessage.StatusNotOkMessage(result.Message);
                                 return;

@@ -326,6 +326,10 @@ namespace AndroidHost
                 yield return "<camera> scan a code  [scan <text> | back]";
             if (Top is Microblink.Forms.Droid.MicroblinkScanActivity)
                 yield return "<camera> scan a travel document  [scan <number> <surname> <given names> <nationality> <birth yyyy-MM-dd> <expiry yyyy-MM-dd> <M|F> | back]";
+            if (Xamarin.Essentials.FilePicker.IsPicking)
+                yield return "<file picker>  [file <path> | file]";
+            if (Microsoft.CognitiveServices.Speech.SpeechRecognizer.IsListening)
+                yield return "<microphone> listening  [say <words>]";
             foreach (var toast in Android.Widget.Toast.Shown)
                 yield return "<toast> " + toast.Text;
             lock (HeadlessPlatformServices.OpenedUris)

@@ -11,6 +11,8 @@
 //   open link <url>                 (the user opens a link to the app from another app, e.g. a booking's payment link)
 //   scan <text>                     (the camera reads a code; a travel document: scan <number> <surname>
 //                                    <given names> <nationality> <birth yyyy-MM-dd> <expiry yyyy-MM-dd> <M|F>)
+//   say <words>                     (the user speaks to a listening recognizer, e.g. the Book tab's voice search)
+//   file <path>                     (the user chooses a file in the open file picker; file alone cancels it)
 // The app reads DALLAVEX_SERVICES itself (default http://127.0.0.1:5080/).
 using System;
 

@@ -317,7 +317,7 @@ namespace Backend
                 // The fare and the taxes, the taxes by passenger type with its count (the trip summary's price details).
                 subElements = new object[] { new { label = "farePrice", price = new { alternatives = Amount(b.Fare, b.Currency) } }, new { label = "taxesPrice", price = new { alternatives = Amount(b.Tax, b.Currency) },
                     subElements = b.Passengers.GroupBy(p => p.Type).Select(g => new { label = g.Key, price = new { alternatives = Amount(b.Tax * g.Count() / b.Passengers.Count, b.Currency) }, breakdownElementAssignment = new { passengerType = g.Key, quantity = g.Count() } }) } } },
-            ["contact"] = new { emails = new[] { b.Email }, phones = new[] { new { number = b.Phone } } },
+            ["contact"] = new { emails = new[] { b.Email }, phones = b.Phone == null ? new object[0] : new object[] { new { number = b.Phone } } },
             ["remarks"] = new object[0],
         };
     }
