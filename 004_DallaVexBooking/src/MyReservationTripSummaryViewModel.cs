@@ -789,7 +789,7 @@ namespace DallaVex.Booking
             this.pNRStatusService = _pNRStatusService ?? new PNRStatusService(new ApiPNRStatusService());
             myReservationService = new MyReservationService(new ApiMyReservationService());
             filterService = new CheckInService(new ApiPnrFilterService(DallaVex.Shared.Keys.MicroServiceUrl));
-            CheckInButtonClicked = new Command(async () => await CheckInButton_Clicked());
+            CheckInButtonClicked = new Command(async () => await ContinueCheckInBtn_OnClicked());
             SeatBlockButtonClicked = new Command(async () => await SeatBlockButton_Clicked());
             checkInService = new CheckInService(new ApiCheckInService());
             etCalenar = new EthiopianCalendarFormatter();

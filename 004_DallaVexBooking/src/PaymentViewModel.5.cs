@@ -170,10 +170,10 @@ namespace DallaVex.Booking
 
 						if (IsPayAtAgent)
 						{
-							// Pay-at-agent PT payments with the applied promo code "ETG05" go to
+							// Pay-at-agent (PAYAGENT) payments with the applied promo code "ETG05" go to
 							// the SFTA page instead of the confirmation page. The method returns
 							// early, so TicketConfirmationPage is not shown.
-							if (SelectedPaymentCode.Equals(PaymentCodes.PT.ToString()) && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails?.PromoCode != null && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails?.IsPromoCodeApplied == true && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PromoCode.Equals("ETG05", StringComparison.OrdinalIgnoreCase))
+							if (SelectedPaymentCode.Equals(PaymentCodes.PAYAGENT.ToString()) && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails?.PromoCode != null && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails?.IsPromoCodeApplied == true && BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PromoCode.Equals("ETG05", StringComparison.OrdinalIgnoreCase))
 							{
 								var sftaPage = new SFTAPage(async selectedDocument =>
 								{

@@ -25,6 +25,9 @@ namespace Backend
         static readonly ConcurrentDictionary<int, int> OfferMiles = new ConcurrentDictionary<int, int>();
 
         /// <summary>A price in money, or in miles with the money to pay besides (FFCURRENCY first, as the app reads an award price).</summary>
+        /// <summary>The promo codes honoured and the part of the fare each takes off (ETG05: the corporate fare the payment page sends to its documents page).</summary>
+        static readonly Dictionary<string, double> PromoCodes = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase) { ["ETG05"] = 0.05, ["SAVE10"] = 0.10 };
+
         static object[][] Price(int miles, double cash, string currency) => miles > 0
             ? new[] { new object[] { new { amount = (double)miles, currency = "FFCURRENCY" }, new { amount = cash, currency } } } : Sabre.Amount(cash, currency);
 
@@ -56,12 +59,16 @@ namespace Backend
         {
             var parts = (Get(b, "itineraryParts") as JArray)?.ToList() ?? new List<JToken>();
             if (parts.Count == 0) return ("ERROR", null, "No itinerary asked.");
-            var adt = Int(Str(b, "passengers", "ADT"), 1); var chd = Int(Str(b, "passengers", "CHD")); var pax = Math.Max(1, adt + chd);
+            var adt = Int(Str(b, "passengers", "ADT"), 1); var chd = Int(Str(b, "passengers", "CHD")); var inf = Int(Str(b, "passengers", "INF"));
+            // A child pays three quarters of the adult fare, an infant on a lap a tenth.
+            var pax = Math.Max(1, adt + chd * 0.75 + inf * 0.1);
+            // A promo code honoured takes its part off the fare; one not known is not used.
+            var promo = (Get(b, "promoCodes") as JArray)?.Select(x => x.ToString()).FirstOrDefault(PromoCodes.ContainsKey);
             var cabin = Cabin(b);
             // A search with miles (awardBooking) prices the fare in miles; the taxes stay in money.
             var award = string.Equals(Find(b, "awardBooking"), "true", StringComparison.OrdinalIgnoreCase);
             var session = Guid.NewGuid().ToString("N");
-            Store.Sessions[session] = new Booking { SessionId = session };
+            Store.Sessions[session] = new Booking { SessionId = session, PromoCode = promo?.ToUpperInvariant() };
             var brands = new JArray();
             DateTime firstDay = DateTime.Today; string o0 = null, d0 = null;
             foreach (var (p, pi) in parts.Select((p, i) => (p, i)))
@@ -77,7 +84,7 @@ namespace Backend
                     foreach (var c in new[] { "Economy", "Business" }.Where(c => cabin == "Both" || c == cabin))
                     {
                         var (fare, tax) = StartArea.DayFare(o, d, c, day, false);
-                        fare *= pax; tax = Store.TaxFor(fare);
+                        fare = Math.Round(fare * pax * (1 - (promo == null ? 0 : PromoCodes[promo])), 2); tax = Store.TaxFor(fare);
                         var hash = System.Threading.Interlocked.Increment(ref nextHash);
                         var seg = new BookedSegment { Origin = s.Origin, Destination = s.Destination, FlightNumber = s.FlightNumber, Departure = s.Departure, Arrival = s.Arrival, Cabin = c, BookingClass = c == "Business" ? "C" : "Y" };
                         var miles = award ? LoyaltyArea.MilesFor(fare) : 0;
@@ -120,7 +127,7 @@ namespace Backend
             total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
             productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
                 breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = s.Miles > 0 ? Sabre.Amount(s.Miles, "FFCURRENCY") : Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
-            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = new string[0] },
+            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = s.PromoCode == null ? new string[0] : new[] { s.PromoCode } },
             status = "OK", timeStamp = DateTime.UtcNow,
             cookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr), CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
         };

@@ -198,7 +198,10 @@ namespace Backend
                 // Groups (ten passengers or more) check in on the web page the app opens.
                 if (b.Passengers.Count >= 10) return Op("ERROR", new { GroupCheckinUrl = $"{r.Scheme}://{r.Host}/groupcheckin/{b.Pnr}" }, "Group bookings check in on the web.");
                 // The frequent-flyer page reads "Ok", the booking-reference and my-flights pages "OK".
-                return Op(string.IsNullOrEmpty(Find(body, "pnr")) && !string.IsNullOrEmpty(Find(body, "frequentFlyerNumber")) ? "Ok" : "OK", new { reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) });
+                var status = string.IsNullOrEmpty(Find(body, "pnr")) && !string.IsNullOrEmpty(Find(body, "frequentFlyerNumber")) ? "Ok" : "OK";
+                // The trip summary's Check in (CheckInType EREDOCPNR) reads "Success".
+                if (Find(body, "CheckInType") is "8" or "EREDOCPNR") status = "Success";
+                return Op(status, new { reservation = Reservation(b), checkInSabreDataRequest = Cookie(b) });
             });
             // Which of the saved bookings can be checked in (ticketed, not all passengers checked in on every flight).
             Get(app, "/groupcheckin/{pnr}", r => Store.Bookings.TryGetValue(r.RouteValues["pnr"]?.ToString() ?? "", out var g)

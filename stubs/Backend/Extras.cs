@@ -116,7 +116,7 @@ namespace Backend
             ? new[] { ("CHANGES", "PE", "Changes before departure free of charge; after departure USD 100."), ("CANCELLATION", "PE", "Refundable before departure free of charge; after departure less USD 100."), ("BAGGAGE", "BG", "2 pieces of 32kg checked, 2 cabin bags of 7kg.") }
             : new[] { ("CHANGES", "PE", "Changes before departure for USD 100; after departure USD 150."), ("CANCELLATION", "PE", "Refundable before departure less USD 150; not refundable after departure."), ("BAGGAGE", "BG", "1 piece of 23kg checked, 1 cabin bag of 7kg.") };
 
-        static IResult FareCompare(JToken b)
+        internal static IResult FareCompare(JToken b)
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             var brand = Find(b, "BrandID", "brandId");

@@ -26,7 +26,9 @@ namespace Backend
             return Op(ok, new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
                 tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o })
                     // A flat-fee upgrade is offered on a ticketed booking with an economy flight ahead.
-                    .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" }).ToList(),
+                    .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" })
+                    // Online check-in opens 24 hours before a flight and closes an hour before it leaves.
+                    .Append(new { tripOption = "CHECKIN", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now.AddHours(1) && x.Departure <= DateTime.Now.AddHours(24)), ruleName = "CHECKIN" }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
@@ -68,9 +70,10 @@ namespace Backend
                     var p = s.Passengers.FirstOrDefault(q => q.Id == id) ?? (id == null ? s.Passengers.FirstOrDefault() : null);
                     if (p == null) return Op("ERROR", null, "Passenger not found.");
                     var ff = Find(Get(x, "preferences", "frequentFlyer"), "number") ?? Find(x, "frequentFlyerNumber");
+                    var programme = Find(Get(x, "preferences", "frequentFlyer"), "airline");
                     var meal = Find(Get(x, "preferences", "specialPreferences"), "mealPreference") ?? Find(x, "mealPreference");
                     var email = (Get(x, "passengerInfo", "emails") as JArray)?.FirstOrDefault()?.ToString();
-                    if (ff != null && ff != p.FrequentFlyer) { p.FrequentFlyer = ff; changed = true; }
+                    if (ff != null && (ff != p.FrequentFlyer || programme != p.FrequentFlyerAirline)) { p.FrequentFlyer = ff; p.FrequentFlyerAirline = programme; changed = true; }
                     if (meal != null && meal != p.Meal) { p.Meal = meal; changed = true; }
                     if (!string.IsNullOrEmpty(email) && email != p.Email) { p.Email = email; changed = true; }
                 }
@@ -118,9 +121,12 @@ namespace Backend
                 s.Exchange = new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = n.Fare, Tax = Store.TaxFor(n.Fare) };
                 s.SessionId = id; Store.Sessions[id] = s;
                 var first = n.Segments[0];
-                return Op("SUCCESS", BookingArea.Priced(s.Exchange), $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}.");
+                // Priced at what the exchange costs more than the booking (its fare part first), what its payment charges (Payments.cs).
+                var due = PaymentsArea.Due(s); var fare = Math.Min(due, Math.Max(0, s.Exchange.Fare - s.Fare));
+                return Op("SUCCESS", BookingArea.Priced(new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = fare, Tax = due - fare }),
+                    $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}, {due:0.00} {s.Currency} to pay.");
             });
-            Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => ExtrasArea.FareCompare(b));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
             // Cancel and refund (CancelAndRefundInitResponse, CancelAndRefundCancelResponse, CancelAndRefundConfirmResponse):

@@ -76,7 +76,7 @@ namespace Backend
                     var order = "FG" + Store.NewCode(8, "0123456789");
                     PaymentsStore.Orders[order] = s;
                     return Op("SUCCESS", new { status = 1, paymentFlowType = 0, paymentFlowTypeDescription = "Redirect", orderId = order, customOrderCode = order, pnr = s.Pnr,
-                        amount = (int)s.Total, redirectMSG = $"{r.Scheme}://{r.Host}/redirect-paymentapi/api/Flygate/Continue?orderId={order}" });
+                        amount = (int)Due(s), redirectMSG = $"{r.Scheme}://{r.Host}/redirect-paymentapi/api/Flygate/Continue?orderId={order}" });
                 });
             Post(app, "/flygate-flygateapi/api/Redirect/Forward", (b, r) =>
             {
@@ -88,14 +88,14 @@ namespace Backend
             // declines, and the page returns to the gateway's page for that result, whose hidden
             // fields the app reads and sends with its second purchase call.
             Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/Challenge", r => Html(PaymentsStore.SecureChecks.TryGetValue(r.Query["transactionId"].ToString(), out var s)
-                ? $"<html><body><p>Confirm the payment of {s.Total} {s.Currency} to DallaVex.</p>" + string.Concat(new[] { "approved", "declined" }.Select(x => $"<a href=\"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/{x}?transactionId={r.Query["transactionId"]}\">{x}</a> ")) + "</body></html>"
+                ? $"<html><body><p>Confirm the payment of {Due(s)} {s.Currency} to DallaVex.</p>" + string.Concat(new[] { "approved", "declined" }.Select(x => $"<a href=\"{r.Scheme}://{r.Host}/payment-3ds/V1.0/api/ThreeDSecure/{x}?transactionId={r.Query["transactionId"]}\">{x}</a> ")) + "</body></html>"
                 : "<html><body><p>This payment check has ended.</p></body></html>"));
             foreach (var result in new[] { "approved", "declined" })
                 Get(app, "/payment-3ds/V1.0/api/ThreeDSecure/" + result, r => Returned(r.Query["transactionId"].ToString(), result == "approved"));
             // A gateway's page (PayPal, UnionPay, DrareviaPay...): the payer approves or declines
             // and is sent to the return address the purchase gave, which shows the result's fields.
             Get(app, "/payment-gateway/V1.0/api/Gateway/Pay", r => Html(PaymentsStore.SecureChecks.TryGetValue(r.Query["transactionId"].ToString(), out var s) && PaymentsStore.GatewayReturns.TryGetValue(r.Query["transactionId"].ToString(), out var back)
-                ? $"<html><body><p>Pay {s.Total} {s.Currency} to DallaVex with {r.Query["method"]}.</p><a href=\"{back.Approved}\">approved</a> <a href=\"{back.Declined}\">declined</a></body></html>"
+                ? $"<html><body><p>Pay {Due(s)} {s.Currency} to DallaVex with {r.Query["method"]}.</p><a href=\"{back.Approved}\">approved</a> <a href=\"{back.Declined}\">declined</a></body></html>"
                 : "<html><body><p>This payment check has ended.</p></body></html>"));
             foreach (var result in new[] { "Approved", "Declined", "Cancel", "Pending", "Default", "Error" })
                 Get(app, "/redirect-paymentapi/api/LandingPage/" + result, r => Returned(r.Query["transactionId"].ToString(), result == "Approved"));
@@ -113,7 +113,7 @@ namespace Backend
                     var a = TravelBank(b); if (a == null) return Op("ERROR", null, "The travel bank user name or password is wrong.");
                     var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
                     PaymentsStore.TravelBankOf.AddOrUpdate(s, a);
-                    return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Math.Min(a.Balance, s.Total), currency = a.Currency },
+                    return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Math.Min(a.Balance, Due(s)), currency = a.Currency },
                         profile = new { userDetails = new { firstName = a.FirstName, lastName = a.LastName } } });
                 });
             Post(app, "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin", (b, r) => TravelBank(b) is TravelBankAccount t
@@ -131,18 +131,24 @@ namespace Backend
         static IResult Options(JToken b, string ok = "SUCCESS", bool newBooking = false)
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            var due = Due(s);
             return Op(ok, new
             {
-                result = new { paymentRequired = !s.Ticketed, refund = false, vcrChangeType = "NONE" },
-                payment = new { amount = new { alternatives = Sabre.Amount(s.Total, s.Currency) }, paymentProducts = Products(b, s, newBooking).Select((p, i) => new
+                result = new { paymentRequired = due > 0, refund = false, vcrChangeType = "NONE" },
+                payment = new { amount = new { alternatives = Sabre.Amount(due, s.Currency) }, paymentProducts = Products(b, s, newBooking).Select((p, i) => new
                 {
                     productType = new[] { "FLIGHT" }, Priorty = i + 1,
-                    paymentInfo = new { paymentType = p.Type, paymentCode = p.Code, InstallmentEnabed = false, amount = new { amount = s.Total, currency = s.Currency },
+                    paymentInfo = new { paymentType = p.Type, paymentCode = p.Code, InstallmentEnabed = false, amount = new { amount = due, currency = s.Currency },
                         afopDetails = new[] { new { fopCode = p.Fop, fopSubCode = p.FopSub, PaymentName = p.Name, LogoURI = "" } } },
                 }).ToList() },
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
             });
         }
+
+        /// <summary>What a payment of the booking pays: a booking not yet ticketed its total; a ticketed one (manage trip)
+        /// what its exchange costs more than it and the priced seats chosen on it.</summary>
+        public static double Due(Booking s) => !s.Ticketed ? s.Total
+            : Math.Max(0, (s.Exchange?.Total ?? s.Total) - s.Total) + s.SeatsToPay.Sum(x => SeatMaps.Price(s.Segments[x.Key.Segment], Int(new string(x.Value.TakeWhile(char.IsDigit).ToArray()))));
 
         /// <summary>Payment types paid on a gateway's page the purchase sends the payer to.</summary>
         static readonly string[] GatewayTypes = { "PAYPAL", "AFOP", "IATAPAY" };
@@ -175,6 +181,8 @@ namespace Backend
         static IResult Purchase(JToken b, string ok = "SUCCESS", HttpRequest r = null)
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            // A payment declined releases the priced seats it was for.
+            IResult Refused(string message) { s.SeatsToPay.Clear(); return Declined(message); }
             // A card of a 3-D Secure bank, sent without the bank page's answer: the payer is sent to the bank's page.
             var secure = (b["payment"] as JArray)?.FirstOrDefault(p => (string)(p["@type"] ?? p["type"]) == "CREDIT_CARD" && PaymentsStore.SecureCards.ContainsKey((string)p["number"] ?? "") && p["received3rdPartyData"]?.HasValues != true);
             if (secure != null && r != null)
@@ -202,10 +210,12 @@ namespace Backend
             var bank = (b["payment"] as JArray)?.Select(p => p["received3rdPartyData"]).FirstOrDefault(d => d?.HasValues == true);
             if (bank != null && (!PaymentsStore.SecureChecks.TryRemove((string)bank["paymentRef"] ?? "", out var checkedBooking) || checkedBooking != s
                 || (string)bank["responseCode"] != "00" || (string)bank["mac"] != Mac((string)bank["paymentRef"], "00")))
-                return Declined("The bank declined the payment.");
+                return Refused("The bank declined the payment.");
             if (!PaymentsStore.AcceptPayments)
-                return Declined("The payment was declined.");
+                return Refused("The payment was declined.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
+            foreach (var seat in s.SeatsToPay) seat.Key.Passenger.Seats[seat.Key.Segment] = seat.Value;
+            s.SeatsToPay.Clear();
             // A paid exchange: the booking now flies the new flights; seats held on the old ones are released.
             if (s.Exchange is Booking x)
             {
@@ -217,7 +227,7 @@ namespace Backend
             var fromBank = (b["payment"] as JArray)?.Where(p => (string)(p["@type"] ?? p["type"]) == "TRAVEL_BANK").Sum(p => (double?)p["amount"]?["amount"] ?? 0) ?? 0;
             if (fromBank > 0 && PaymentsStore.TravelBankOf.TryGetValue(s, out var account))
             {
-                if (account.Balance < fromBank) return Declined("The travel bank balance is too low.");
+                if (account.Balance < fromBank) return Refused("The travel bank balance is too low.");
                 account.Balance -= fromBank;
             }
             s.Ticketed = true; s.Status = "TICKETED";
@@ -254,7 +264,7 @@ namespace Backend
 
         static IResult Gateway(JToken b)
         {
-            if (!PaymentsStore.AcceptPayments) return Op("ERROR", new { status = "DECLINED", IsSuccess = false }, "The payment was declined.");
+            if (!PaymentsStore.AcceptPayments) { Sabre.Session(b)?.SeatsToPay.Clear(); return Op("ERROR", new { status = "DECLINED", IsSuccess = false }, "The payment was declined."); }
             return Purchase(b);
         }
     }

@@ -155,7 +155,9 @@ namespace Backend
                 var pax = pi >= 0 && pi < s.Passengers.Count ? s.Passengers[pi] : null;
                 var ok = pax != null && si >= 0 && !string.IsNullOrEmpty(code) && !Taken(s.Segments[si], s).Contains(code)
                     && !s.Passengers.Any(p => p != pax && string.Equals(p.Seats.GetValueOrDefault(si), code, StringComparison.OrdinalIgnoreCase));
-                if (ok) pax.Seats[si] = code;
+                // A priced seat on a ticketed booking (manage trip) is kept once paid (Payments.cs); a seat chosen after it replaces it.
+                if (ok && s.Ticketed && Price(s.Segments[si], Int(new string(code.TakeWhile(char.IsDigit).ToArray()))) > 0) s.SeatsToPay[(pax, si)] = code;
+                else if (ok) { pax.Seats[si] = code; s.SeatsToPay.Remove((pax, si)); }
                 results.Add(new { seatOperation = op, successful = ok });
             }
             return Op(status, new { seatOperationResults = results, messages = new object[0], status = "OK", timeStamp = DateTime.UtcNow, cookieSabreDataRequest = Backend.Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });

@@ -17,6 +17,8 @@ namespace Backend
         public string Id, Title, FirstName, LastName, Type = "ADT", DateOfBirth, Gender, Email, Phone, FrequentFlyer, Meal, DocumentNumber, Nationality, TicketNumber;
         public Dictionary<int, string> Seats = new Dictionary<int, string>();      // segment index -> seat
         public HashSet<int> CheckedIn = new HashSet<int>();                          // segment indexes
+        /// <summary>The programme of the frequent-flyer number (null: the airline's own).</summary>
+        public string FrequentFlyerAirline;
     }
 
     public class BookedSegment
@@ -44,6 +46,10 @@ namespace Backend
         public Booking Exchange;
         /// <summary>Exchange and refund requests sent by the web request forms: "EXCHANGE ticket" or "REFUND ticket" -> case id.</summary>
         public Dictionary<string, string> Requests = new Dictionary<string, string>();
+        /// <summary>Priced seats chosen on a ticketed booking, kept only once paid: (passenger, segment index) -> seat.</summary>
+        public Dictionary<(BookedPassenger Passenger, int Segment), string> SeatsToPay = new Dictionary<(BookedPassenger, int), string>();
+        /// <summary>The promo code the booking's search used (null: none).</summary>
+        public string PromoCode;
         public BookedPassenger Lead => Passengers.FirstOrDefault();
     }
 
@@ -142,6 +148,32 @@ namespace Backend
             pb.Tax = TaxFor(pb.Fare); pb.Segments.Add(partner);
             pb.Passengers.Add(new BookedPassenger { Id = "ADT-1", Title = "Mr", FirstName = "Dawit", LastName = "Wolde", Email = pb.Email, TicketNumber = "071" + (Hash("PARTNR") % 1000000000).ToString("D10"), Nationality = "ET" });
             Bookings[pb.Pnr] = pb;
+            // Bookings for the app's other paths (README): a group of ten (group check-in on the web), a connection of 8 hours or more at
+            // Addis Ababa (transit hotel voucher), business class (pre-order meal), the member ET100000001 flying in its check-in window with
+            // no e-mail (the trip summary's Check in, frequent-flyer check-in, boarding pass to a typed address) and flown 20 days ago (past trips).
+            var arrive = Schedule("NBO", "ADD", DateTime.Today.AddDays(1))[0];
+            Add("GROUPT", "Tadesse", Enumerable.Range(1, 10).Select(i => "Mr Pax" + i).ToArray(), Schedule("ADD", "JNB", DateTime.Today.AddDays(3))[0]);
+            Add("TRANSF", "Ayana", new[] { "Ms Meron" }, arrive, Schedule("ADD", "LHR", arrive.Arrival.Date).Concat(Schedule("ADD", "LHR", arrive.Arrival.Date.AddDays(1))).First(x => x.Departure >= arrive.Arrival.AddHours(8)));
+            var business = Schedule("ADD", "LHR", DateTime.Today.AddDays(5))[0]; business.Cabin = "Business"; business.BookingClass = "C";
+            Add("BUSNSS", "Haile", new[] { "Mr Samuel" }, business);
+            Add("KEBEDE", "Kebede", new[] { "Mr Abebe" }, Schedule("ADD", "NBO", DateTime.Today).Concat(Schedule("ADD", "NBO", DateTime.Today.AddDays(1))).First(x => x.Departure > DateTime.Now.AddHours(2)));
+            Add("FLOWNK", "Kebede", new[] { "Mr Abebe" }, Schedule("ADD", "DXB", DateTime.Today.AddDays(-20))[0]);
+            Bookings["KEBEDE"].Email = Bookings["KEBEDE"].Lead.Email = null;
+            Bookings["KEBEDE"].Lead.FrequentFlyer = Bookings["FLOWNK"].Lead.FrequentFlyer = "ET100000001";
+            Bookings["FLOWNK"].Lead.TicketNumber = "0712000000001";
+            // A member whose miles pay an upgrade offer.
+            Members["ET100000002"] = new Member { Number = "ET100000002", Password = "Pass1234", Title = "Ms", FirstName = "Sara", LastName = "Bekele", Email = "sara.bekele@example.com", Phone = "911765432",
+                Country = "ET", City = "Addis Ababa", Gender = "F", DateOfBirth = "1985-05-05", Miles = 150000, Tier = "Gold" };
+        }
+
+        /// <summary>A ticketed booking of these passengers ("Title First") on these flights, priced by the route's fares.</summary>
+        static void Add(string pnr, string lastName, string[] names, params BookedSegment[] segments)
+        {
+            var b = new Booking { Pnr = pnr, Status = "CONFIRMED", Ticketed = true, Fare = segments.Sum(x => FareFor(x.Origin, x.Destination, x.Cabin)) * names.Length, Email = names[0].Split(' ')[1].ToLowerInvariant() + "@example.com", Phone = "911000000" };
+            b.Tax = TaxFor(b.Fare); b.Segments.AddRange(segments);
+            for (int i = 0; i < names.Length; i++)
+                b.Passengers.Add(new BookedPassenger { Id = "ADT-" + (i + 1), Title = names[i].Split(' ')[0], FirstName = names[i].Split(' ')[1], LastName = lastName, Email = b.Email, TicketNumber = "071" + (Hash(pnr + i) % 1000000000).ToString("D10"), DocumentNumber = "EP" + (Hash(lastName + pnr + i) % 10000000).ToString("D7"), Nationality = "ET" });
+            Bookings[pnr] = b;
         }
 
         public static SeedAirport Airport(string code) =>
@@ -232,7 +264,7 @@ namespace Backend
         }
 
         public static Booking FindByMember(string number) =>
-            Bookings.Values.FirstOrDefault(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase)));
+            Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.All(s => s.Departure < DateTime.Now)).FirstOrDefault();  // a booking still to fly first
     }
 
     /// <summary>Sabre-style shapes shared by booking, manage trip and payments.</summary>
@@ -297,7 +329,7 @@ namespace Backend
                 ["@id"] = p.Id, ["id"] = p.Id, ["passengerIndex"] = i + 1,
                 ["passengerDetails"] = new { prefix = p.Title, firstName = p.FirstName, lastName = p.LastName },
                 ["passengerInfo"] = new { dateOfBirth = p.DateOfBirth, gender = p.Gender, type = p.Type, emails = new[] { p.Email ?? b.Email }, phones = new object[0] },
-                ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = "ET", number = p.FrequentFlyer } } },
+                ["preferences"] = new { specialPreferences = new { mealPreference = p.Meal } , frequentFlyer = p.FrequentFlyer == null ? new object[0] : new object[] { new { airline = p.FrequentFlyerAirline ?? "ET", number = p.FrequentFlyer } } },
             }).ToList(),
             ["documents"] = b.Ticketed ? b.Passengers.Select(p => new { documentNumber = p.TicketNumber, passengerId = p.Id, type = "TICKET", id = "doc-" + p.Id, documentDetails = new { documentType = "TICKET", documentNumber = p.TicketNumber }, passenger = new Dictionary<string, object> { ["@ref"] = p.Id } }).ToList<object>() : new List<object>(),
             // Seats held on each segment (manage trip: a seat changed shows on the next retrieval).

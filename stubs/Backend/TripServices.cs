@@ -116,6 +116,17 @@ namespace Backend
             return Op("SUCCESS", new { upgradeOfferOperationResults = results, cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
+        /// <summary>GetAwardOptionResponse: the miles the upgrade offers added (not yet paid) cost, paid with miles.</summary>
+        static IResult AwardOption(JToken b)
+        {
+            var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
+            double miles = 0;
+            if (PendingUpgrades.TryGetValue(s.Pnr ?? "", out var pending)) lock (pending) miles = pending.Where(i => i <= s.Segments.Count).Sum(i => UpgradeMiles(s.Segments[i - 1])) * s.Passengers.Count;
+            if (miles <= 0) return Op("ERROR", null, "Choose an upgrade offer.");
+            return Op("SUCCESS", new { messages = new object[0], cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr),
+                payment = new { amount = new { alternatives = Sabre.Amount(miles, "FFCURRENCY") }, paymentProducts = new[] { new { productType = new[] { "UPGRADE" }, paymentInfo = new { paymentType = "MilesPayment", paymentCode = "MilesPayment", amount = new { amount = miles, currency = "FFCURRENCY" } } } } } });
+        }
+
         /// <summary>MealResponse: the menu of each future business-class segment, the passengers and what they ordered before.
         /// The app's own codes (Message) say why a booking can't pre-order.</summary>
         static IResult MealList(JToken b)
@@ -291,7 +302,7 @@ namespace Backend
             // Upgrades
             Get(app, UP + "/FlightUpgrade/GetUpgradeOffers", UpgradeOffers);
             Post(app, UP + "/FlightUpgrade/AddUpgradeOffers", (b, r) => AddUpgradeOffers(b));
-            Post(app, UP + "/FlightUpgradePurchase/GetAwardOption", (b, r) => Op("ERROR", null, "No award option for this booking."));
+            Post(app, UP + "/FlightUpgradePurchase/GetAwardOption", (b, r) => AwardOption(b));
             Get(app, "/flightplusgrade-plusgradeapi/v1.0/api/PlusGrade/GetPlusGrade", r => PlusGrade(r, Q(r, "Pnr"), Q(r, "LastName")));
             Post(app, "/flightplusgrade-plusgradeapi/V1.0/api/PlusGrade/CheckEligibility", (b, r) => SeatBlock(r, b));
             Get(app, "/pages/plusgrade", r => Store.Find(Q(r, "pnr"), null) is Booking s

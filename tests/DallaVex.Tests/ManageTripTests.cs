@@ -181,8 +181,8 @@ namespace DallaVex.Tests
 
                     screen = Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
                     Assert.Contains("(PaymentPage)", screen);
-                    // The exchange's new price is what the payment page charges.
-                    Assert.Equal(booking.Exchange.Total, Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount);
+                    // What the exchange costs more than the booking is what the payment page charges.
+                    Assert.Equal(booking.Exchange.Total - booking.Total, Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount);
                     Do(host, "tap Visa", "tap [ ]", "tap Continue", "type \"First name\" Hana", "type \"Last name\" Haile", "type \"Card number\" 4111111111111111", "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia");
                     // Payments answer unpaid: the exchange's purchase is declined and the booking keeps its flight.
                     Assert.Contains("<toast> The payment was declined.", Do(host, "tap Pay"));
@@ -261,14 +261,14 @@ namespace DallaVex.Tests
                 var seat = new SeatSelectRequest
                 {
                     cookieSabreDataRequest = trip.cookieSabreDataRequest,
-                    seatOperations = new List<SeatOperation> { new SeatOperation { seatCode = "12C", passengerIndex = 1, selectedSegment = new SelectedSegment { origin = "ADD", destination = "NBO" } } }
+                    seatOperations = new List<SeatOperation> { new SeatOperation { seatCode = "14C", passengerIndex = 1, selectedSegment = new SelectedSegment { origin = "ADD", destination = "NBO" } } }
                 };
 
                 var answer = await Trips().ReserveSeatAsync(Fusillade.Priority.UserInitiated, seat, "Bearer OAUTH-TOKEN");
 
                 Assert.True(answer.seatOperationResults.Single().successful);
                 var again = await Retrieve(booking.Pnr, "Tesfaye");
-                Assert.Equal("12C", again.pnr.travelPartsAdditionalDetails.Single().passengers.Single().seat.seatCode);
+                Assert.Equal("14C", again.pnr.travelPartsAdditionalDetails.Single().passengers.Single().seat.seatCode);
             }
         }
 
@@ -294,6 +294,7 @@ namespace DallaVex.Tests
                 Assert.True(answer.anyUserChange);
                 var again = await Retrieve(booking.Pnr, "Alemu");
                 Assert.Equal("MN123456", again.pnr.passengers.Single().preferences.frequentFlyer.Single().number);
+                Assert.Equal("MN", again.pnr.passengers.Single().preferences.frequentFlyer.Single().airline);
             }
         }
 

@@ -78,7 +78,7 @@ namespace DallaVex.Tests
         /// On the gateway's page the web view shows (once it does), the payer follows the link
         /// of the result ("approved" or "declined"); returns the screen once the app has answered.
         /// </summary>
-        static string OnGatewayPage(AndroidHost.Host host, string result)
+        internal static string OnGatewayPage(AndroidHost.Host host, string result)
         {
             for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
                 Thread.Sleep(100);

@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+using static DallaVex.Tests.ManageTripTests;
+
+namespace DallaVex.Tests
+{
+    /// <summary>
+    /// The backend stand-in's answers worked out from the request and its seed data, each from the
+    /// started app: a manage-trip payment priced at what it pays (a priced seat), the trip summary's
+    /// Check in for a booking due to fly, a promo code on the Book tab, and the seeded bookings'
+    /// paths (group check-in, frequent-flyer check-in).
+    /// </summary>
+    public class BackendSeedTests
+    {
+        [Fact]
+        public void From_the_start_a_priced_seat_on_the_trip_summary_is_charged_its_price_and_not_kept_when_declined()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["DUBAIX"];
+                try
+                {
+                    // Not due to fly for a month: no Check in on its trip summary.
+                    Assert.DoesNotContain("button: Check in", OpenTrip(host, "DUBAIX", "Tesfaye"));
+                    Do(host, "tap Change seat", "pick PassengerSeatMapListView Yonas");
+                    Shown(host, "#11C");
+                    Do(host, "tap 11C", "alert " + DallaVex.Shared.Resources.Select, "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, "tap [ ]", "tap Select payment options", "tap Paypal", "tap Continue");
+                    // The gateway's page asks for the seat's price, not the booking's.
+                    for (int i = 0; i < 50 && CurrentPage() != "ThirdPartyAuthorizationWebViewPage"; i++)
+                        System.Threading.Thread.Sleep(100);
+                    var web = ((ContentPage)((Shell)Application.Current.MainPage).CurrentPage).FindByName<WebView>("PaymentRendererWebView");
+                    using (var http = new System.Net.Http.HttpClient())
+                        Assert.Contains("Pay 25 USD to DallaVex with PAYPAL.", http.GetStringAsync(((UrlWebViewSource)web.Source).Url).Result);
+                    Assert.Empty(booking.Lead.Seats);
+                    // Declined there (payments answer unpaid): the seat is not kept.
+                    PaymentsTests.OnGatewayPage(host, "declined");
+                    Assert.Empty(booking.SeatsToPay);
+                    Assert.Empty(booking.Lead.Seats);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_trip_summary_of_a_booking_due_to_fly_checks_it_in()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Assert.Contains("button: Check in", OpenTrip(host, "KEBEDE", "Kebede"));
+                    // The tab of the same name comes first.
+                    Do(host, "tap Check in [2]");
+                    Assert.Contains("(CheckInPassengerListPage)", Shown(host, "KEBEDE    #lblPnr"));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_promo_code_on_the_Book_tab_discounts_the_fare()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(9);
+                try
+                {
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "type entryPromotionalCode SAVE10", "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+                    host.Screen.Do("tap " + day.ToString("ddd dd MMM") + " 08:00");
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    Shown(host, "Master card");
+                    // The payment page charges the fare less a tenth, with its taxes.
+                    var fare = Math.Round(Backend.StartArea.DayFare("ADD", "NBO", "Economy", day, false).Fare * 0.9, 2);
+                    var total = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount;
+                    Assert.Equal(fare + Backend.Store.TaxFor(fare), total, 2);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+    }
+}
