@@ -105,7 +105,8 @@ namespace Backend
             var list = new List<string>();
             var e = Str(body, "email");
             if (e != null && e.Contains("@")) list.Add(e);
-            if (Get(body, "emailandNames") is JObject map) list.AddRange(map.Properties().Select(x => x.Name).Where(x => x.Contains("@")));
+            // emailandNames: address -> name from a saved trip, name -> address typed on the boarding pass's e-mail page.
+            if (Get(body, "emailandNames") is JObject map) list.AddRange(map.Properties().SelectMany(x => new[] { x.Name, x.Value.ToString() }).Where(x => x.Contains("@")));
             if (list.Count == 0) list.AddRange(new[] { b.Email }.Concat(b.Passengers.Select(p => p.Email)).Where(x => x != null && x.Contains("@")));
             return list.Distinct().ToList();
         }
@@ -276,7 +277,8 @@ namespace Backend
                 var names = (Get(body, "personNames") as JArray)?.Select(n => (First: Str(n, "FirstName"), Last: Str(n, "LastName"))).Where(n => n.First != null).ToList();
                 var sent = b.Passengers.Count(p => p.CheckedIn.Count > 0 && (names == null || names.Count == 0
                     || names.Any(n => string.Equals(n.First, p.FirstName, StringComparison.OrdinalIgnoreCase) && (n.Last == null || string.Equals(n.Last, p.LastName, StringComparison.OrdinalIgnoreCase)))));
-                return sent == 0 ? Op("ERROR", new { Status = "Failed" }, "No boarding pass has been issued for these passengers.") : Op("OK", new { Status = "Sent", Sentitems = sent });
+                // The page for typed addresses (CheckInType 2) reads "CONFIRMED", the boarding pass page "OK".
+                return sent == 0 ? Op("ERROR", new { Status = "Failed" }, "No boarding pass has been issued for these passengers.") : Op(Find(body, "CheckInType") == "2" ? "CONFIRMED" : "OK", new { Status = "Sent", Sentitems = sent });
             });
             // Wallet passes: one download link per boarding pass issued (PNR and last name in the request).
             Post(app, CK + "/BoardingPass/Card", (body, r) =>
