@@ -777,6 +777,13 @@ namespace AndroidHost
                         }
                         throw new ScreenException($"nothing to pick \"{whole}\" from");
                     }
+                case "refresh":
+                    {
+                        // refresh <list>: the list is pulled down, as on the phone; its refresh command runs.
+                        var list = Find(candidates, string.Join(" ", args), n => n.Element is ListView l && l.IsPullToRefreshEnabled, "refresh").Element as ListView;
+                        list.BeginRefresh();
+                        return;
+                    }
                 case "open":
                     {
                         // open <url>: the shown page's web view follows a link to the address, as the
@@ -797,7 +804,7 @@ namespace AndroidHost
                         return;
                     }
                 default:
-                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open)");
+                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open, refresh)");
             }
         }
 

@@ -52,7 +52,8 @@ namespace Backend
                 if (member == null) return Op("ERROR", new { trips = new object[0] }, "Please log in.");
                 var trips = Store.Bookings.Values.Where(x => !x.Cancelled && x.Passengers.Any(p => string.Equals(p.FrequentFlyer, member, StringComparison.OrdinalIgnoreCase))).Select(x => new
                 {
-                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Ticketed ? "TICKETED" : x.Status,
+                    // state: the BookingStatusCode name my trips reads back.
+                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Segments.All(g => g.Departure < DateTime.Now) ? "FLOWN" : x.Ticketed ? "CONFIRMED" : "ONHOLD",
                     origin = x.Segments.First().Origin, destination = x.Segments.First().Destination, departureDate = x.Segments.First().Departure.ToString("yyyy-MM-ddTHH:mm:ss"),
                 }).ToList();
                 return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });
