@@ -10,7 +10,7 @@ namespace DallaVex.Tests
     /// The backend stand-in's answers worked out from the request and its seed data, each from the
     /// started app: a manage-trip payment priced at what it pays (a priced seat), the trip summary's
     /// Check in for a booking due to fly, a promo code on the Book tab, and the seeded bookings'
-    /// paths (group check-in, frequent-flyer check-in).
+    /// paths (frequent-flyer check-in and a boarding pass to a typed address, a member's past trips).
     /// </summary>
     public class BackendSeedTests
     {
@@ -93,6 +93,52 @@ namespace DallaVex.Tests
                 }
                 finally
                 {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_member_checks_in_by_frequent_flyer_number_and_emails_the_boarding_pass_to_an_address_typed()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // KEBEDE, flying today, carries ET100000001 and no e-mail address.
+                    Do(host, "tap checkInButton", "tap Frequent flyer", "tap etyFrequentFlyerProgram", "pick DrareviaMile");
+                    Do(host, "tap Frequent flyer", "type etyFrequentFlyerNo ET100000001", "type etyLastName Kebede", "tap Check in [2]", "pick PassengerListView KEBEDE/ABEBE",
+                        "tap btnContinue", "tap btnNotCarrying", "tap Skip seat selection");
+                    Assert.Contains("(BoardingPassPage)", Do(host, "tap btnCheckIn"));
+                    Assert.Contains("(BoardingPassEmailInput)", Do(host, "tap Email boarding pass"));
+                    Do(host, "pick \"Select passenger's name\" Mr Kebede/Abebe", "type \"Enter email\" abebe@example.com", "tap submiteBtn");
+                    Assert.Contains("<toast> " + DallaVex.Shared.Resources.Theboardingpassesaresenttoalltheemailaddressesfoundinthebooking, Shown(host, "<toast> The boarding passes"));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_member_logged_in_finds_the_flown_booking_in_past_trips()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap Menu", "tap selroRiaLabel", "type entyUserName ET100000001", "type entyPassword Pass1234", "tap btnLogin");
+                    BackHome(host);
+                    // My Trips was made before the login: pulled down, its past trips are the member's.
+                    Do(host, "tap My Trips", "tap Past", "refresh MyReservationListView");
+                    Assert.Contains("- FLOWNK | KEBEDE/ABEBE  | ADD | DXB", Shown(host, "FLOWNK"));
+                }
+                finally
+                {
+                    host.Loop.InvokeAsync(() => { new DallaVex.Shared.Account().ClearUserInformation(); DallaVex.Shared.PageService.GetPageServiceInstance.OnLogInAndLogout(false); return true; }).Wait();
                     BackHome(host);
                 }
             }
