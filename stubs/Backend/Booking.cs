@@ -127,7 +127,8 @@ namespace Backend
             total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
             productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
                 breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = s.Miles > 0 ? Sabre.Amount(s.Miles, "FFCURRENCY") : Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
-            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = s.PromoCode == null ? new string[0] : new[] { s.PromoCode } },
+            itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = s.PromoCode == null ? new string[0] : new[] { s.PromoCode },
+                offersSelected = s.Segments.Select(x => new { brandId = x.Cabin == "Business" ? "BF" : "EF", seatsRemaining = new { count = 9 } }).ToList() },
             status = "OK", timeStamp = DateTime.UtcNow,
             cookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr), CookieSabreDataRequest = Sabre.Cookies(s.SessionId, s.Pnr),
         };
