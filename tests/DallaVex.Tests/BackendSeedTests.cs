@@ -93,6 +93,9 @@ namespace DallaVex.Tests
                 }
                 finally
                 {
+                    // The Book tab keeps the code for the next search: cleared.
+                    BackHome(host);
+                    Do(host, "tap Book", "type entryPromotionalCode");
                     BackHome(host);
                 }
             }
@@ -110,8 +113,10 @@ namespace DallaVex.Tests
                     Do(host, "tap checkInButton", "tap Frequent flyer", "tap etyFrequentFlyerProgram", "pick DrareviaMile");
                     Do(host, "tap Frequent flyer", "type etyFrequentFlyerNo ET100000001", "type etyLastName Kebede", "tap Check in [2]", "pick PassengerListView KEBEDE/ABEBE",
                         "tap btnContinue", "tap btnNotCarrying", "tap Skip seat selection");
-                    Assert.Contains("(BoardingPassPage)", Do(host, "tap btnCheckIn"));
-                    Assert.Contains("(BoardingPassEmailInput)", Do(host, "tap Email boarding pass"));
+                    Do(host, "tap btnCheckIn");
+                    Assert.Contains("(BoardingPassPage)", Shown(host, "(BoardingPassPage)"));
+                    Do(host, "tap Email boarding pass");
+                    Assert.Contains("(BoardingPassEmailInput)", Shown(host, "(BoardingPassEmailInput)"));
                     Do(host, "pick \"Select passenger's name\" Mr Kebede/Abebe", "type \"Enter email\" abebe@example.com", "tap submiteBtn");
                     Assert.Contains("<toast> " + DallaVex.Shared.Resources.Theboardingpassesaresenttoalltheemailaddressesfoundinthebooking, Shown(host, "<toast> The boarding passes"));
                 }
