@@ -65,7 +65,7 @@ namespace DallaVex.Shared
                     IsAddModifyAncillaryEnabled = IsEnabled(initSeatsMTOResponse, "ANCILLAR"),
                     IsUpgradeAllowed = IsEnabled(initSeatsMTOResponse, "UPGRADE"),
                     IsReadyToCheckIn = IsEnabled(initSeatsMTOResponse, "CHECKIN"),
-                    emails = pnr.contact?.emails?.ToList() ?? new List<string>(),
+                    emails = pnr.contact?.emails?.Where(x => !string.IsNullOrEmpty(x)).ToList() ?? new List<string>(),
                     MyReservationSegmentList = new List<MyReservationSegmentList>(),
                     // Passengers, seats and ticket numbers of each flight (the trip summary's passengers and ticket numbers).
                     PassengerItineraryDocs = (pnr.travelPartsAdditionalDetails ?? new List<TravelPartsAdditionalDetailInitializeSeats>()).Select((t, i) =>

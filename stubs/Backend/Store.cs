@@ -264,7 +264,7 @@ namespace Backend
         }
 
         public static Booking FindByMember(string number) =>
-            Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.All(s => s.Departure < DateTime.Now)).FirstOrDefault();  // a booking still to fly first
+            Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.Select(s => s.Departure).Where(d => d > DateTime.Now).DefaultIfEmpty(DateTime.MaxValue).Min()).FirstOrDefault();  // the booking flying next first
     }
 
     /// <summary>Sabre-style shapes shared by booking, manage trip and payments.</summary>
@@ -336,7 +336,7 @@ namespace Backend
             ["travelPartsAdditionalDetails"] = b.Segments.Select((g, i) => new { travelPart = new Dictionary<string, object> { ["@ref"] = "seg" + (i + 1) },
                 passengers = b.Passengers.Select(p => new { passenger = new Dictionary<string, object> { ["@ref"] = p.Id }, seat = p.Seats.TryGetValue(i, out var seat) ? new { seatCode = seat, description = "" } : null, eticketNumber = p.TicketNumber }).ToList() }).ToList(),
             ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) } },
-            ["contact"] = new { emails = b.Email != null ? new[] { b.Email } : b.Passengers.Select(p => p.Email).Where(e => e != null).Distinct().ToArray(), phones = new[] { new { number = b.Phone } } },
+            ["contact"] = new { emails = new[] { b.Email }, phones = new[] { new { number = b.Phone } } },
             ["remarks"] = new object[0],
         };
     }
