@@ -66,7 +66,7 @@ namespace DallaVex.Shared
                     IsUpgradeAllowed = IsEnabled(initSeatsMTOResponse, "UPGRADE"),
                     IsSeatBlockEnabled = IsEnabled(initSeatsMTOResponse, "SEATBLOCK"),
                     IsReadyToCheckIn = IsEnabled(initSeatsMTOResponse, "CHECKIN"),
-                    emails = pnr.contact?.emails?.ToList() ?? new List<string>(),
+                    emails = pnr.contact?.emails?.Where(x => !string.IsNullOrEmpty(x)).ToList() ?? new List<string>(),
                     MyReservationSegmentList = new List<MyReservationSegmentList>(),
                     // Passengers, seats and ticket numbers of each flight (the trip summary's passengers and ticket numbers).
                     PassengerItineraryDocs = (pnr.travelPartsAdditionalDetails ?? new List<TravelPartsAdditionalDetailInitializeSeats>()).Select((t, i) =>

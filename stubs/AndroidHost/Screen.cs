@@ -819,6 +819,13 @@ namespace AndroidHost
                         }
                         throw new ScreenException($"nothing to pick \"{whole}\" from");
                     }
+                case "refresh":
+                    {
+                        // refresh <list>: the list is pulled down, as on the phone; its refresh command runs.
+                        var list = Find(candidates, string.Join(" ", args), n => n.Element is ListView l && l.IsPullToRefreshEnabled, "refresh").Element as ListView;
+                        list.BeginRefresh();
+                        return;
+                    }
                 case "open":
                     {
                         // open <url>: the shown page's web view follows a link to the address, as the
@@ -847,7 +854,7 @@ namespace AndroidHost
                         throw new ScreenException("no file picker is open");
                     return;
                 default:
-                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open, scan, say, file)");
+                    throw new ScreenException($"unknown action \"{verb}\" (tap, type, pick, alert, back, quit, open, scan, say, file, refresh)");
             }
         }
 

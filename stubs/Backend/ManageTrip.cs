@@ -28,7 +28,9 @@ namespace Backend
                     // A flat-fee upgrade is offered on a ticketed booking with an economy flight ahead.
                     .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" })
                     // The seat block offer (PlusGrade) for a ticketed booking with a flight ahead.
-                    .Append(new { tripOption = "SEATBLOCK", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now), ruleName = "SEATBLOCK" }).ToList(),
+                    .Append(new { tripOption = "SEATBLOCK", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now), ruleName = "SEATBLOCK" })
+                    // Online check-in opens 24 hours before a flight and closes an hour before it leaves.
+                    .Append(new { tripOption = "CHECKIN", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now.AddHours(1) && x.Departure <= DateTime.Now.AddHours(24)), ruleName = "CHECKIN" }).ToList(),
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
         }
 
@@ -52,7 +54,8 @@ namespace Backend
                 if (member == null) return Op("ERROR", new { trips = new object[0] }, "Please log in.");
                 var trips = Store.Bookings.Values.Where(x => !x.Cancelled && x.Passengers.Any(p => string.Equals(p.FrequentFlyer, member, StringComparison.OrdinalIgnoreCase))).Select(x => new
                 {
-                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Ticketed ? "TICKETED" : x.Status,
+                    // state: the BookingStatusCode name my trips reads back.
+                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Segments.All(g => g.Departure < DateTime.Now) ? "FLOWN" : x.Ticketed ? "CONFIRMED" : "ONHOLD",
                     origin = x.Segments.First().Origin, destination = x.Segments.First().Destination, departureDate = x.Segments.First().Departure.ToString("yyyy-MM-ddTHH:mm:ss"),
                 }).ToList();
                 return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });
@@ -70,9 +73,10 @@ namespace Backend
                     var p = s.Passengers.FirstOrDefault(q => q.Id == id) ?? (id == null ? s.Passengers.FirstOrDefault() : null);
                     if (p == null) return Op("ERROR", null, "Passenger not found.");
                     var ff = Find(Get(x, "preferences", "frequentFlyer"), "number") ?? Find(x, "frequentFlyerNumber");
+                    var programme = Find(Get(x, "preferences", "frequentFlyer"), "airline");
                     var meal = Find(Get(x, "preferences", "specialPreferences"), "mealPreference") ?? Find(x, "mealPreference");
                     var email = (Get(x, "passengerInfo", "emails") as JArray)?.FirstOrDefault()?.ToString();
-                    if (ff != null && ff != p.FrequentFlyer) { p.FrequentFlyer = ff; changed = true; }
+                    if (ff != null && (ff != p.FrequentFlyer || programme != p.FrequentFlyerAirline)) { p.FrequentFlyer = ff; p.FrequentFlyerAirline = programme; changed = true; }
                     if (meal != null && meal != p.Meal) { p.Meal = meal; changed = true; }
                     if (!string.IsNullOrEmpty(email) && email != p.Email) { p.Email = email; changed = true; }
                 }
@@ -120,9 +124,12 @@ namespace Backend
                 s.Exchange = new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = n.Fare, Tax = Store.TaxFor(n.Fare) };
                 s.SessionId = id; Store.Sessions[id] = s;
                 var first = n.Segments[0];
-                return Op("SUCCESS", BookingArea.Priced(s.Exchange), $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}.");
+                // Priced at what the exchange costs more than the booking (its fare part first), what its payment charges (Payments.cs).
+                var due = PaymentsArea.Due(s); var fare = Math.Min(due, Math.Max(0, s.Exchange.Fare - s.Fare));
+                return Op("SUCCESS", BookingArea.Priced(new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = fare, Tax = due - fare }),
+                    $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}, {due:0.00} {s.Currency} to pay.");
             });
-            Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => Op("SUCCESS", new { fareCompares = new object[0] }));
+            Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => ExtrasArea.FareCompare(b));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatMap/GetSeatMap", (b, r) => SeatMaps.Sabre(Sabre.Session(b), "SUCCESS"));
             Post(app, "/flightexchange-exchangeapi/V1.0/api/SeatSelect/SelectSeat", (b, r) => SeatMaps.Select(Sabre.Session(b), b, "SUCCESS"));
             // Cancel and refund (CancelAndRefundInitResponse, CancelAndRefundCancelResponse, CancelAndRefundConfirmResponse):

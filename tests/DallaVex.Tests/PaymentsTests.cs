@@ -76,7 +76,7 @@ namespace DallaVex.Tests
         /// On the gateway's page its web view shows (its address and links), the payer follows the
         /// link of the result ("approved" or "declined"); returns the screen once the app has answered.
         /// </summary>
-        static string OnGatewayPage(AndroidHost.Host host, string result)
+        internal static string OnGatewayPage(AndroidHost.Host host, string result)
         {
             var page = Shown(host, "link: " + result + " ");
             Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", page);
