@@ -250,7 +250,11 @@ namespace DallaVex.Tests
                     Assert.Contains(Resources.CategoryIsRequired, empty);
                     Assert.Contains("<toast> " + Resources.FeedBackIsRequired, empty);
 
-                    Do(host, "tap entCategory", "pick Flight status", "type entEmail hana@example.com", "type edtFeedback The status page was clear.", "tap btnSend");
+                    var badEmail = Do(host, "tap entCategory", "pick Flight status", "type entEmail hana@example", "type edtFeedback The status page was clear.", "tap btnSend");
+                    Assert.Contains("hana@example\n  " + Resources.PleaseProvideAValidEmailAddress, badEmail);
+                    Assert.DoesNotContain(Backend.Store.Feedback, f => (string)f["Email"] == "hana@example");
+
+                    Do(host, "type entEmail hana@example.com", "tap btnSend");
                     Assert.Contains("<toast> " + Resources.ThankYouForYourFeedback, Until(host, Resources.ThankYouForYourFeedback));
                     Assert.Contains(Backend.Store.Feedback, f => (string)f["Description"] == "The status page was clear." && (string)f["Email"] == "hana@example.com");
                 }

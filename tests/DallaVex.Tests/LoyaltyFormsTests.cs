@@ -95,6 +95,7 @@ namespace DallaVex.Tests
                 {
                     LogIn(host);
                     Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGalleryButton"));
+                    Assert.Contains("<opened> " + Keys.MicroServiceUrl + "images/pass-", Do(host, "tap SaveToGPayButton"));
                     Assert.Contains(Resources.YouWillBeRedirectedToHomePage, Do(host, "tap btnClose"));
                     Assert.Contains("(Home)", Do(host, "alert Yes"));
                 }

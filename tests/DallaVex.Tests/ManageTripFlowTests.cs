@@ -151,13 +151,7 @@ namespace DallaVex.Tests
                 try
                 {
                     // A new booking held to pay later: its confirmation offers extra services (MT Initialize/InitializeSeats).
-                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
-                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
-                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
-                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Abel", "type etrLastName Tesfaye", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
-                        "type etyEmail abel@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
-                    Shown(host, "Master card");
-                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    HoldNewBooking(host, day, "Abel", "Tesfaye", "abel@example.com");
 
                     var extras = Do(host, "tap Extra services");
                     Assert.Contains("(AncillaryListPage)", extras);

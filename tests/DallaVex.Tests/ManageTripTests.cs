@@ -227,6 +227,18 @@ namespace DallaVex.Tests
             }
         }
 
+        /// <summary>Books one passenger ADD-NBO on the day from the Book tab and holds it to pay later: its confirmation shows.</summary>
+        internal static void HoldNewBooking(AndroidHost.Host host, DateTime day, string firstName, string lastName, string email)
+        {
+            Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+            Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+            Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName " + firstName, "type etrLastName " + lastName, "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                "type etyEmail " + email, "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+            Shown(host, "Master card");
+            Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+        }
+
         /// <summary>Back to Home on the started app: the tab's pages popped, the Home tab shown.</summary>
         internal static void BackHome(AndroidHost.Host host)
         {
@@ -350,13 +362,7 @@ namespace DallaVex.Tests
                 try
                 {
                     // A new booking held to pay later: its confirmation offers the passenger options.
-                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
-                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
-                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
-                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "tap Male", "type etryFirstName Sara", "type etrLastName Mekonnen", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
-                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
-                    Shown(host, "Master card");
-                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    HoldNewBooking(host, day, "Sara", "Mekonnen", "sara@example.com");
                     var pnr = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
                     var passenger = Backend.Store.Bookings[pnr].Lead;
 

@@ -182,18 +182,15 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_feedback_with_a_bad_email_and_the_travel_banks_empty_login_show_their_messages()
+        public void From_the_start_the_travel_banks_empty_login_shows_its_messages()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 try
                 {
-                    var feedback = Do(host, "tap Menu", "tap arrowcontact", "tap Feedback", "tap entCategory", "pick Flight status", "type entEmail hana@example", "type edtFeedback Clear.", "tap btnSend");
-                    var travelBank = Do(host, "back", "tap Menu", "tap Travel bank", "tap Login");
+                    var travelBank = Do(host, "tap Menu", "tap Travel bank", "tap Login");
 
-                    Assert.Contains("hana@example\n  " + Resources.PleaseProvideAValidEmailAddress, feedback);
-                    Assert.DoesNotContain(Backend.Store.Feedback, f => (string)f["Email"] == "hana@example");
                     Assert.Contains(Resources.UsernameIsRequired, travelBank);
                     Assert.Contains(Resources.PasswordIsRequired, travelBank);
                 }
