@@ -75,7 +75,7 @@ namespace DallaVex.Tests
 
                     Do(host, "tap etyPartnerAirlines", "tap Lufthansa", "type \"Flight number\" 590", "tap From", "tap Bole International", "tap To", "tap Frankfurt am Main",
                         "tap etyFlightDate", "alert " + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), "tap cabin", "alert Economy", "tap bookingclass", "alert Y",
-                        "type \"Ticket number\" 2201234567890", "type \"Booking reference\" LHREF1", "type \"Seat number\" 21A", "type \"Surname on the ticket\" Kebede", "type \"Name on the ticket\" Abebe");
+                        "type \"Ticket number\" 0712000000001", "type \"Booking reference\" LHREF1", "type \"Seat number\" 21A", "type \"Surname on the ticket\" Kebede", "type \"Name on the ticket\" Abebe");
                     Assert.Contains("Your claim has been registered.", Do(host, "tap Submit claim"));
                 }
                 finally
