@@ -206,7 +206,7 @@ namespace Backend
             Post(app, LP + "/V1.0/api/Membership/Card", (b, r) =>
             {
                 // MembershipRequest: the number is the pass's field MemberId { value }; the app reads url once Completed.
-                var id = Find(b.Descendants().OfType<JProperty>().FirstOrDefault(p => string.Equals(p.Name, "MemberId", StringComparison.OrdinalIgnoreCase))?.Value, "value");
+                var id = Find(((JContainer)b).Descendants().OfType<JProperty>().FirstOrDefault(p => string.Equals(p.Name, "MemberId", StringComparison.OrdinalIgnoreCase))?.Value, "value");
                 return id != null && Store.Members.ContainsKey(id) ? Op("Completed", new { url = $"{r.Scheme}://{r.Host}/images/pass-{id}.png" }) : Op("ERROR", null, "Member not found.");
             });
             Post(app, "/api/RetroactiveMileageClaimAPI/ETRegisterClaim", (b, r) => Json(new[] { Claim(b) }));

@@ -9,7 +9,8 @@ namespace DallaVex.Tests
     /// <summary>
     /// The backend stand-in's answers worked out from the request and its seed data, each from the
     /// started app: a manage-trip payment priced at what it pays (a priced seat), the trip summary's
-    /// Check in for a booking due to fly, a promo code on the Book tab, and the seeded bookings'
+    /// Check in for a booking due to fly, a promo code on the Book tab, the corporate fare's
+    /// documents page from a web payment link, and the seeded bookings'
     /// paths (frequent-flyer check-in and a boarding pass to a typed address, a member's past trips).
     /// </summary>
     public class BackendSeedTests
@@ -96,6 +97,43 @@ namespace DallaVex.Tests
                     // The Book tab keeps the code for the next search: cleared.
                     BackHome(host);
                     Do(host, "tap Book", "type entryPromotionalCode");
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_a_web_payment_link_the_corporate_fare_held_to_pay_at_an_office_asks_for_its_documents()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // The web site books a passenger on the corporate fare (ETG05) and hands the payment to the app with its cookie list.
+                    string cookies;
+                    using (var http = new System.Net.Http.HttpClient())
+                    {
+                        Func<string, string, Newtonsoft.Json.Linq.JObject> post = (path, body) => Newtonsoft.Json.Linq.JObject.Parse(http.PostAsync(DallaVex.Shared.Keys.MicroServiceUrl + "flightbooking-bookingapi/" + path,
+                            new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result);
+                        var search = post("V1.0/api/Availability/Search", "{itineraryParts:[{from:{code:'ADD'},to:{code:'NBO'},when:{date:'" + DateTime.Today.AddDays(9).ToString("yyyy-MM-dd") + "'}}],passengers:{ADT:1},promoCodes:['ETG05'],cabinClass:1}");
+                        var session = "{CookieSabreDataRequest:" + search["CookieSabreDataRequest"] + ",";
+                        post("V1.0/api/Availability/SelectFlight", session + "OutGoingShoppingBasketHashCode:" + search.SelectTokens("$..shoppingBasketHashCode").First() + "}");
+                        cookies = post("V2.0/api/Passanger/AddPassangerInfo", session + "passengers:[{passengerDetails:{firstName:'Sara',lastName:'Bekele'},passengerInfo:{type:'ADT'}}]}")
+                            .SelectToken("CookieSabreDataRequest.SabreCookies").ToString(Newtonsoft.Json.Formatting.None);
+                    }
+                    host.OpenLink("https://dallavex.example/pay?type=web&sebrejson=" + Uri.EscapeDataString(cookies));
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Female", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, "tap [ ]", "tap Select payment options", "tap Hold and pay later", "tap Continue");
+                    Assert.Contains("button: Upload agreement letter", Shown(host, "(SFTAPage)"));
+                }
+                finally
+                {
+                    // The promo code stays applied in the app's booking state: cleared for the next booking.
+                    Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsPromoCodeApplied = false;
                     BackHome(host);
                 }
             }
