@@ -61,8 +61,9 @@ namespace DallaVex.Tests
             if (AndroidHost.Host.Current != null)
                 Application.Current = Xamarin.Forms.Platform.Android.Headless.HeadlessPlatform.Application;
             Activator.CreateInstance(typeof(PushNotification).Assembly.GetType("DallaVex.PageServiceHandler", true));
-            // The phone's toast provider again, where a test before registered its own recorder.
+            // The phone's toast provider and locale again, where a test before registered its own.
             DependencyService.RegisterSingleton<IToastNotifier>(new DallaVex.ToastNotifier());
+            DependencyService.Register<ILocalize, DallaVex.Droid.Localize>();
             // Each test on the started app begins on Home, whatever the test before left open.
             if (AndroidHost.Host.Current != null)
                 ManageTripTests.BackHome(AndroidHost.Host.Current);

@@ -302,7 +302,7 @@ namespace DallaVex.Tests
                     var recentScreens = new[] { "back", "back", "tap Recent" }.Select(host.Screen.Do).ToList();
                     var recent = recentScreens.Last();
                     Assert.True(recent.Contains("(RecentFlightList)"), string.Join("\n-----\n", recentScreens));
-                    Assert.Contains("ADD | NBO | " + day.ToString("ddd, dd MMM"), recent);
+                    Assert.True(recent.Contains("ADD | NBO | " + day.ToString("ddd, dd MMM")), recent);
                 }
                 finally
                 {

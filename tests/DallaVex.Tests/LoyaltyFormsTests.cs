@@ -76,7 +76,8 @@ namespace DallaVex.Tests
                     Do(host, "tap etyPartnerAirlines", "tap Lufthansa", "type \"Flight number\" 590", "tap From", "tap Bole International", "tap To", "tap Frankfurt am Main",
                         "tap etyFlightDate", "alert " + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), "tap cabin", "alert Economy", "tap bookingclass", "alert Y",
                         "type \"Ticket number\" 0712000000001", "type \"Booking reference\" LHREF1", "type \"Seat number\" 21A", "type \"Surname on the ticket\" Kebede", "type \"Name on the ticket\" Abebe");
-                    Assert.Contains("Your claim has been registered.", Do(host, "tap Submit claim"));
+                    Do(host, "tap Submit claim");
+                    Assert.Contains("Your claim has been registered.", Shown(host, "Your claim has been registered."));
                 }
                 finally
                 {
@@ -94,8 +95,8 @@ namespace DallaVex.Tests
                 try
                 {
                     LogIn(host);
-                    Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGalleryButton"));
-                    Assert.Contains("<opened> " + Keys.MicroServiceUrl + "images/pass-", Do(host, "tap SaveToGPayButton"));
+                    Assert.Contains("<opened> " + Keys.MicroServiceUrl + "images/pass-", Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGPayButton"));
+                    Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap SaveToGalleryButton"));
                     Assert.Contains(Resources.YouWillBeRedirectedToHomePage, Do(host, "tap btnClose"));
                     Assert.Contains("(Home)", Do(host, "alert Yes"));
                 }
