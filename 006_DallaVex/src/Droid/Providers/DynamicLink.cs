@@ -9,7 +9,7 @@ namespace DallaVex.Droid.Providers
     {
         /// <summary>
         /// Static, so it is shared across every instance. GiveData stores valid data in Settings,
-        /// not here, so this field only ever gets reset.
+        /// not here, so this field only ever gets reset (with Settings, by a link without a route).
         /// </summary>
         public static DynamicLinkModel dynamicLinkData = new DynamicLinkModel();
 
@@ -45,7 +45,8 @@ namespace DallaVex.Droid.Providers
         }
 
         /// <summary>
-        /// Input without both Origin and Destination is dropped. A valid model is cleaned by
+        /// Input without both Origin and Destination replaces the stored link with an empty model,
+        /// so a later link is not taken for an earlier booking search. A valid model is cleaned by
         /// ValidateData and then saved in settings.
         /// </summary>
         public void GiveData(DynamicLinkModel _dynamicLinkModel)
@@ -58,7 +59,7 @@ namespace DallaVex.Droid.Providers
                 }
                 else
                 {
-                    dynamicLinkData = new DynamicLinkModel();
+                    Settings.Current.DynamicLinkModel = dynamicLinkData = new DynamicLinkModel();
                 }
             }
             catch ( Exception ex )
