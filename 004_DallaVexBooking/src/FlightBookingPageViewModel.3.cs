@@ -422,6 +422,9 @@ namespace DallaVex.Booking
                     ((IRecentSearchedFlight)recentSearchedFlight).SaveRecentFlightAsync(newRecentSearchedFlight);
                 });
             }
+            else
+                // Only the search loaded from history is skipped; the user's next one is kept again.
+                IsFlightInfoFromRecentSearched = false;
         }
 
         /// <summary>
