@@ -148,13 +148,13 @@ namespace Backend
 
         static object Cookie(Booking b) => Sabre.Cookies(b.SessionId ?? b.Pnr, b.Pnr);
 
-        /// <summary>The booking by PNR, else by ticket number (virtualCouponRecordNumber) or frequent flyer number, each with the passenger's last name (a booking still to fly first).</summary>
+        /// <summary>The booking by PNR, else by ticket number (virtualCouponRecordNumber) or frequent flyer number, each with the passenger's last name (the booking flying next first).</summary>
         static Booking Lookup(JToken body)
         {
             var ff = Find(body, "frequentFlyerNumber"); var ticket = Find(body, "virtualCouponRecordNumber"); var last = Find(body, "lastname", "lastName")?.Trim();
             if (!string.IsNullOrEmpty(Find(body, "pnr")) || (string.IsNullOrEmpty(ff) && string.IsNullOrEmpty(ticket))) return Store.Find(Find(body, "pnr"), last);
             return Store.Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => (ticket != null ? p.TicketNumber == ticket.Trim() : string.Equals(p.FrequentFlyer, ff.Trim(), StringComparison.OrdinalIgnoreCase))
-                && string.Equals(p.LastName, last, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.All(s => s.Departure < DateTime.Now)).FirstOrDefault();
+                && string.Equals(p.LastName, last, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.Select(s => s.Departure).Where(d => d >= DateTime.Now).DefaultIfEmpty(DateTime.MaxValue).Min()).FirstOrDefault();
         }
 
         static IEnumerable<(BookedPassenger P, int Seg)> Flights(Booking b, JToken body)
