@@ -59,6 +59,9 @@ namespace DallaVex.Booking
                                 // member; the catch below then logs it, and the button visibility
                                 // after this line is never set.
                                 var statusCode = (BookingStatusCode)Enum.Parse(typeof(BookingStatusCode), ViewModel.MyReservation.Status);
+                                // A held booking offers its payment.
+                                ViewModel.IsSubmitButtonVisible = statusCode == BookingStatusCode.ONHOLD;
+                                ViewModel.SubmitButtonText = DallaVex.Shared.Resources.ContinueToPayment;
                             }
 
                             // Both actions start hidden so only the flags reported for this

@@ -35,10 +35,10 @@ namespace DallaVex.Booking
 
                         if (getPNRBNPLResponse != null)
                         {
-                            // The status string is compared with the name of OperationStatus.Ok,
+                            // The status string is compared with the name of OperationStatus.OK,
                             // so any other status, including a null one, falls to the error
                             // message branch; a null StatusAPI throws here and is only logged.
-                            if (getPNRBNPLResponse.StatusAPI.Equals(Enum.GetName(typeof(OperationStatus), OperationStatus.Ok)))
+                            if (getPNRBNPLResponse.StatusAPI.Equals(Enum.GetName(typeof(OperationStatus), OperationStatus.OK)))
                             {
                                 // Stored before the airport call so that later calls in the flow
                                 // reuse the cookies from this lookup; a missing cookie block sets

@@ -770,7 +770,7 @@ namespace DallaVex.Booking
         {
             ShowTicketNumbersButtonClicked = new Command(async () => await ShowTicketNumbersButton_Clicked());
             CloseButtonClicked = new Command(async () => await CloseButton_Clicked());
-            ContinueToPaymentButtonClicked = new Command(async () => await ContinueToPaymentButton_Clicked());
+            ContinueToPaymentButtonClicked = new Command(async () => await GotoSelectPaymentType());
             ChangeSeatButtonClicked = new Command(async () => await ChangeSeatButton_Clicked());
             ChangeBookingButtonClicked = new Command(async () => await ChangeBookingButton_Clicked());
             CancelFlightButtonClicked = new Command(async () => await CancelFlightButton_Clicked());

@@ -57,6 +57,7 @@ namespace DallaVex.Shared
                     IsPnrDetailUpdated = true,
                     StoredDateTime = DateTime.UtcNow,
                     Status = pnr.isTicketed ? "CONFIRMED" : "ONHOLD", // my trips reads it back as a BookingStatusCode name
+                    IsHoldOn = !pnr.isTicketed,
                     LastDepartureDateUTC = parts.LastOrDefault()?.segments?.LastOrDefault()?.departure,
                     IsExchangeEnabled = IsEnabled(initSeatsMTOResponse, "EXCHANGE"),
                     IsRefundEnabled = IsEnabled(initSeatsMTOResponse, "REFUND"),

@@ -47,6 +47,32 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public void From_the_start_a_held_bookings_trip_summary_continues_to_its_payment_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    HoldNewBooking(host, DateTime.Today.AddDays(22), "Sara", "Alemu", "sara@example.com");
+                    var pnr = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
+                    BackHome(host);
+                    Do(host, "tap My Trips", "tap Upcoming", "pick MyReservationListView " + pnr, "tap Continue to payment");
+                    var payment = Shown(host, "Master card");
+                    Assert.Contains("(PaymentPage)", payment);
+                    Assert.Contains("  USD " + Math.Ceiling(Backend.Store.Bookings[pnr].Total).ToString("n0", System.Globalization.CultureInfo.InvariantCulture) + "\n", payment + "\n");
+                    // A ticketed booking offers no payment.
+                    BackHome(host);
+                    Assert.DoesNotContain("Continue to payment", OpenTrip(host, "BEKELE", "Bekele"));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
         /// <summary>A ticketed booking of one passenger (Hana) on a flight of its own tomorrow, ADD-NBO, its document given.</summary>
         static Backend.Booking DueTomorrow(string lastName, int flight)
         {
