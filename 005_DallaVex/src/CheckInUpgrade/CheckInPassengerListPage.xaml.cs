@@ -88,7 +88,9 @@ namespace DallaVex.CheckInUpgrade
         }
 
         /// <summary>
-        /// The number entered is sent with the passenger's documents at check-in.
+        /// The number entered is kept on the passenger's frequent-flyer request; the check-in drops it
+        /// before Update/DocumentV2 (DocumentUpdate.cs CheckinWithoutDocUpdate, PassengerListViewModel,
+        /// EditPassengerDetailsViewModel), so it is not sent.
         /// </summary>
         async void FrequentFlyerButton_Clicked(object sender, EventArgs e)
         {
