@@ -94,9 +94,7 @@ namespace DallaVex.Tests
                 try
                 {
                     OpenTrip(host, "BEKELE", "Bekele");
-                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate");
-                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
-                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = newDay, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + newDay.ToString("yyyy-MM-dd"));
                     var screen = Do(host, "tap Find flights");
                     if (screen.Contains("(TravelRestrictionPage)"))
                         Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");

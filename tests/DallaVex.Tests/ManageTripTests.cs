@@ -170,10 +170,7 @@ namespace DallaVex.Tests
                 try
                 {
                     OpenTrip(host, booking.Pnr, "Haile");
-                    Assert.Contains("(FlightBookingPage)", Do(host, "tap btnChangeBooking", "tap lblDepartureDate"));
-                    // The calendar is the CalleTo activity; the user picks the new day in it.
-                    var calendar = host.Activities.OfType<Calleto.CalleToActivity>().Last();
-                    host.Loop.InvokeAsync(() => calendar.Answer(Newtonsoft.Json.JsonConvert.SerializeObject(new DallaVex.Shared.Models.ETCalendarResoponseModel { DepartureDateTime = newDay, DateSelectionMode = DallaVex.Shared.Models.DateSelectionMode.OnlyDepartureDate }))).Wait();
+                    Assert.Contains("(FlightBookingPage)", Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + newDay.ToString("yyyy-MM-dd")));
                     var screen = Do(host, "tap Find flights");
                     if (screen.Contains("(TravelRestrictionPage)"))
                         screen = Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");

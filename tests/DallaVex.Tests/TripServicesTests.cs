@@ -131,8 +131,7 @@ namespace DallaVex.Tests
                 var booking = Booked("Economy", "Alemu");
                 try
                 {
-                    // A member signs in from the menu (the login's services are built on Keys.selroRiaApiPathProd), then opens the trip.
-                    Keys.selroRiaApiPathProd = Keys.MicroServiceUrl;
+                    // A member signs in from the menu, then opens the trip.
                     var balance = Backend.Store.Members["ET100000001"].Miles;
                     ManageTripTests.Do(host, "tap Menu", "tap selroRiaLabel", "type entyUserName ET100000001", "type entyPassword Pass1234", "tap btnLogin");
                     ManageTripTests.BackHome(host);
