@@ -322,6 +322,16 @@ namespace DallaVex.Booking
                                                         FrequentFlyer = pass?.LoyaltyAccount,
                                                     }
                                                 );
+                                            // The passenger list shows the names kept by passenger id, as check-in's other lookups keep them.
+                                            if (pass.PersonName != null)
+                                                CheckInUpgrade.CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.PassengerInfoList.Add(new PassengerInfo
+                                                {
+                                                    PassengerID = pass.Id,
+                                                    FirstName = pass.PersonName.First,
+                                                    LastName = pass.PersonName.Last,
+                                                    MiddleName = pass.PersonName.Middle,
+                                                    PassengerType = pass.Type.Value
+                                                });
                                         }
                                     }
 

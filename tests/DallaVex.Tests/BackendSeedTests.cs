@@ -61,7 +61,9 @@ namespace DallaVex.Tests
                     Assert.Contains("button: Check in", OpenTrip(host, "KEBEDE", "Kebede"));
                     // The tab of the same name comes first.
                     Do(host, "tap Check in [2]");
-                    Assert.Contains("(CheckInPassengerListPage)", Shown(host, "KEBEDE    #lblPnr"));
+                    var passengers = Shown(host, "KEBEDE    #lblPnr");
+                    Assert.Contains("(CheckInPassengerListPage)", passengers);
+                    Assert.Contains("KEBEDE/ABEBE", passengers);
                 }
                 finally
                 {
