@@ -1452,6 +1452,10 @@ public void PrepareDataForDisplay(string SelectedPaxId)
             {
                 using (new Busy(this))
                 {
+                    // Only a pass opened from My boarding passes or Home keeps the person picked
+                    // there; a check-in's own passes go by the booking's passengers.
+                    if (CheckInGlobalVariables.GetGlobalVariablesInstance?.CheckInInfo?.IsFromMyBoardingPass != true)
+                        BoardingPassGlobalVariables.GetGlobalVariablesInstance?.SelectedPersonList?.Clear();
                     if (!CrossConnectivity.Current.IsConnected)
                     {
                         AppUserFreindlyMessage.NetworErrorMessage();
