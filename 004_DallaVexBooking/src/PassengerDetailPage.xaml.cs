@@ -30,6 +30,8 @@ namespace DallaVex.Booking
                     {
                         BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.ProductBreakdowns = SelectedFlightResponse.productBreakdowns;
                         BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice = SelectedFlightResponse.total;
+                        // The web's booking is paid in money, whatever a miles search left in the shared state.
+                        BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking = false;
                         // Passengers are counted by exact, case-sensitive codes "ADT", "CHD" and
                         // "INF". Any other code is left out of all three counts but still kept in
                         // PassengerDetails.
