@@ -153,8 +153,8 @@ namespace Backend
         {
             var ff = Find(body, "frequentFlyerNumber"); var ticket = Find(body, "virtualCouponRecordNumber"); var last = Find(body, "lastname", "lastName")?.Trim();
             if (!string.IsNullOrEmpty(Find(body, "pnr")) || (string.IsNullOrEmpty(ff) && string.IsNullOrEmpty(ticket))) return Store.Find(Find(body, "pnr"), last);
-            return Store.Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => (ticket != null ? p.TicketNumber == ticket.Trim() : string.Equals(p.FrequentFlyer, ff.Trim(), StringComparison.OrdinalIgnoreCase))
-                && string.Equals(p.LastName, last, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.Select(s => s.Departure).Where(d => d >= DateTime.Now).DefaultIfEmpty(DateTime.MaxValue).Min()).FirstOrDefault();
+            return Store.FindByPassenger(p => (ticket != null ? p.TicketNumber == ticket.Trim() : string.Equals(p.FrequentFlyer, ff.Trim(), StringComparison.OrdinalIgnoreCase))
+                && string.Equals(p.LastName, last, StringComparison.OrdinalIgnoreCase));
         }
 
         static IEnumerable<(BookedPassenger P, int Seg)> Flights(Booking b, JToken body)

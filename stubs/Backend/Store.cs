@@ -273,8 +273,9 @@ namespace Backend
             return b.Passengers.Any(p => string.Equals(p.LastName?.Trim(), lastName.Trim(), StringComparison.OrdinalIgnoreCase)) ? b : null;
         }
 
-        public static Booking FindByMember(string number) =>
-            Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(p => string.Equals(p.FrequentFlyer, number, StringComparison.OrdinalIgnoreCase))).OrderBy(b => b.Segments.Select(s => s.Departure).Where(d => d > DateTime.Now).DefaultIfEmpty(DateTime.MaxValue).Min()).FirstOrDefault();  // the booking flying next first
+        /// <summary>A booking with a passenger the test matches; the booking flying next first.</summary>
+        public static Booking FindByPassenger(Func<BookedPassenger, bool> match) =>
+            Bookings.Values.Where(b => !b.Cancelled && b.Passengers.Any(match)).OrderBy(b => b.Segments.Select(s => s.Departure).Where(d => d > DateTime.Now).DefaultIfEmpty(DateTime.MaxValue).Min()).FirstOrDefault();
     }
 
     /// <summary>Sabre-style shapes shared by booking, manage trip and payments.</summary>
