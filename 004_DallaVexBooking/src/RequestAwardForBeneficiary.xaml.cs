@@ -42,6 +42,14 @@ namespace DallaVex.Booking
                         MultiCitiesListView.SelectedItem = null;
                     }
                 };
+                // Submit scrolls to the first invalid field: its section (the flight number's the
+                // first, every other field's the second) is shown again, the message under the field.
+                ViewModel.ScrollToProperty += property =>
+                {
+                    ViewModel.BeneficiaryFirstPage = property == nameof(ViewModel.FlightNumber);
+                    ViewModel.BeneficiarySecondPage = !ViewModel.BeneficiaryFirstPage;
+                    ViewModel.BeneficiaryThreedPage = false;
+                };
 
                 if (Device.RuntimePlatform == "Android")
                 {

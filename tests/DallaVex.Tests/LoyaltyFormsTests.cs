@@ -179,6 +179,39 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_a_bad_field_shows_its_message_on_the_beneficiary_award_request_the_passenger_document_and_the_frequent_flyer_number()
+        {
+            using (var app = CheckInTests.Started())
+            {
+                var host = app.Host;
+                var b = CheckInTests.Booked("Desta", 418, passport: null);
+                try
+                {
+                    // The beneficiary's e-mail is in the second section: Submit, on the third, shows it again with its message.
+                    LogIn(host);
+                    var screen = Do(host, "tap btnAward", "tap For a beneficiary", "tap Next", "type Email sara@example", "tap Next", "tap Submit");
+                    Assert.Contains("entry #xRelationship [Relationship]", screen);
+                    Assert.Contains(Resources.PleaseProvideAValidEmailAddress, screen);
+                    BackHome(host);
+
+                    // Check-in: the frequent flyer number submitted empty, then a passport valid for three months.
+                    Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + b.Pnr.ToLower(), "type entyLastName Desta", "tap Check in [2]");
+                    screen = Do(host, "tap Frequent flyer", "tap Submit");
+                    Assert.Contains(Resources.FrequentFlyerProgramIsRequired, screen);
+                    Assert.Contains(Resources.FrequentFlyerNumberIsRequired, screen);
+                    Do(host, "back", "pick PassengerListView DESTA/HANA", "tap btnContinue", "tap btnNotCarrying", "tap Skip seat selection", "tap btnCheckIn", "pick Desta");
+                    screen = Do(host, "tap Male", "type \"Date of birth\" 1990-05-01", "type Nationality ET", "type \"Document type\" P", "type \"Document number\" EP7654321",
+                        "type \"Issuing country\" ET", "type \"Expiry date\" " + DateTime.Today.AddMonths(3).ToString("yyyy-MM-dd"), "tap Submit");
+                    Assert.Contains(Resources.PasswordShouldHaveAtLeastSixMonthsOfValidity, screen);
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_an_empty_refund_contact_shows_the_title_and_country_code_messages()
         {
             using (var app = new StartedApp())
