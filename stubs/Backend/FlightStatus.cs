@@ -20,7 +20,7 @@ namespace Backend
                 var no = Int(Regex.Replace(Find(b, "FlightNo", "FlightNumber") ?? "", "[^0-9]", ""), -1);
                 var day = TravelDay(b);
                 var days = new[] { day.AddDays(-1), day, day.AddDays(1) }.Select(d => Store.FlightLegs(no, d)).ToList();
-                if (days.All(x => x.Count == 0)) return Op("ERROR", new { Date = day }, "No flight MN" + no + " found.");
+                if (days.All(x => x.Count == 0)) return Op("ERROR", new { Date = day }, "No flight ET" + no + " found.");
                 return Op("SUCCESS", new { Date = day, YesterdayFlightStatusResponse = Status(days[0], day.AddDays(-1)), TodayFlightStatusResponse = Status(days[1], day), TomorrowFlightStatusResponse = Status(days[2], day.AddDays(1)) });
             });
             Post(app, "/flightstatus-flightstatusapi/V1.0/api/FlightStatus/ByRoute", (b, r) =>

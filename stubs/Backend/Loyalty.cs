@@ -187,7 +187,8 @@ namespace Backend
             {
                 var id = Find(b, "FlyerID", "MemberID", "flyerId");
                 var trips = Store.Bookings.Values.Where(x => x.Ticketed && x.Passengers.Any(p => p.FrequentFlyer == id)).ToList();
-                var acts = trips.SelectMany(t => t.Segments).Select((s, i) => new { actSeqField = (i + 1).ToString(), activityDateField = s.Departure, definitionField = $"MN{s.FlightNumber} {s.Origin}-{s.Destination}",
+                // Only flights flown earn miles.
+                var acts = trips.SelectMany(t => t.Segments).Where(s => s.Departure < DateTime.Now).Select((s, i) => new { actSeqField = (i + 1).ToString(), activityDateField = s.Departure, definitionField = $"{s.Airline}{s.FlightNumber} {s.Origin}-{s.Destination}",
                     awardPointsField = (s.Duration * 8).ToString(), flightNumberField = s.FlightNumber, flightSectorsField = s.Origin + "-" + s.Destination, flyerIdField = id, operationTypeField = "ACCRUAL",
                     expireDateField = s.Departure.AddYears(3) }).ToList();
                 return Json(new { ProcessStatus = "Success", Activities = acts, TotalAwardPoints = acts.Sum(a => int.Parse(a.awardPointsField)) });

@@ -24,7 +24,7 @@ namespace Backend
             var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
             if (s == null) return Op("ERROR", new { errorCode = "ERR.SSW.PNR.NOT_FOUND" });
             return Op(ok, new { pnr = Sabre.Pnr(s), TripType = s.Segments.Count > 1 ? 1 : 0,
-                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = true, ruleName = o })
+                tripOptions = new[] { "SEAT", "MEAL", "PASSENGER", "ANCILLARY", "EXCHANGE", "REFUND" }.Select(o => new { tripOption = o, enabled = s.Segments.Any(x => x.Departure > DateTime.Now), ruleName = o })
                     // A flat-fee upgrade is offered on a ticketed booking with an economy flight ahead.
                     .Append(new { tripOption = "UPGRADE", enabled = s.Ticketed && s.Segments.Any(x => x.Departure > DateTime.Now && !string.Equals(x.Cabin, "Business", StringComparison.OrdinalIgnoreCase)), ruleName = "UPGRADE" })
                     // The seat block offer (PlusGrade) for a ticketed booking with a flight ahead.

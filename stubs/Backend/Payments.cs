@@ -105,7 +105,8 @@ namespace Backend
             Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
             {
                 var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
-                return s == null ? Op("ERROR", null, "Reservation not found.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), Data = new { sessionData = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }, status = "OK" });
+                // A ticketed booking is not waiting for payment: its message shows instead of the payment page.
+                return s == null ? Op("ERROR", null, "Reservation not found.") : s.Ticketed ? Op("ERROR", null, $"Booking {s.Pnr} is already paid and ticketed.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), Data = new { sessionData = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }, status = "OK" });
             });
             foreach (var p in new[] { "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankPaymentOption", "/flightbooking-bookingapi/V1.0/api/PaymentOption/GetTravelBankBNPLPaymentOption" })
                 Post(app, p, (b, r) =>
