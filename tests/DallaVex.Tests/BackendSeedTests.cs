@@ -11,7 +11,8 @@ namespace DallaVex.Tests
     /// started app: a manage-trip payment priced at what it pays (a priced seat), the trip summary's
     /// Check in for a booking due to fly, a promo code on the Book tab, the corporate fare's
     /// documents page from a web payment link, and the seeded bookings'
-    /// paths (frequent-flyer check-in and a boarding pass to a typed address, a member's past trips).
+    /// paths (frequent-flyer check-in and a boarding pass to a typed address, a member's past trips,
+    /// the flown booking refused at check-in, a ticketed booking's payment link, recent activity).
     /// </summary>
     public class BackendSeedTests
     {
@@ -180,6 +181,73 @@ namespace DallaVex.Tests
                     // My Trips was made before the login: pulled down, its past trips are the member's.
                     Do(host, "tap My Trips", "tap Past", "refresh MyReservationListView");
                     Assert.Contains("- FLOWNK | KEBEDE/ABEBE  | ADD | DXB", Shown(host, "FLOWNK"));
+                }
+                finally
+                {
+                    host.Loop.InvokeAsync(() => { new DallaVex.Shared.Account().ClearUserInformation(); DallaVex.Shared.PageService.GetPageServiceInstance.OnLogInAndLogout(false); return true; }).Wait();
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_flown_booking_is_refused_at_check_in_and_its_trip_summary_offers_no_change()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber FLOWNK", "type entyLastName Kebede", "tap Check in [2]");
+                    Assert.Contains("<toast> This flight has already departed and can no longer be checked in.", Shown(host, "<toast> This flight"));
+                    BackHome(host);
+                    OpenTrip(host, "FLOWNK", "Kebede");
+                    var summary = Shown(host, "button: Ticket numbers");
+                    Assert.Contains("(MyReservationTripSummaryPage)", summary);
+                    foreach (var change in new[] { "button: Change seat", "button: Change booking", "button: Cancel flight" })
+                        Assert.DoesNotContain(change, summary);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_a_payment_link_a_ticketed_booking_shows_that_it_is_paid()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    host.OpenLink("https://dallavex.example/pay?pnr=DUBAIX&lastName=Tesfaye");
+                    var screen = Shown(host, "<toast> Booking DUBAIX");
+                    Assert.Contains("<toast> Booking DUBAIX is already paid and ticketed.", screen);
+                    Assert.DoesNotContain("(PaymentPage)", screen);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_the_members_recent_activity_lists_only_flights_flown_as_ET()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap Menu", "tap selroRiaLabel", "type entyUserName ET100000001", "type entyPassword Pass1234", "tap btnLogin");
+                    // FLOWNK's ADD-DXB is credited; KEBEDE's ADD-NBO, still to fly, is not.
+                    Do(host, "tap AndroidBtnRecentActivity");
+                    var screen = Shown(host, " ADD-DXB");
+                    Assert.Contains("ET" + Backend.Store.Bookings["FLOWNK"].Segments[0].FlightNumber + " ADD-DXB", screen);
+                    Assert.DoesNotContain("ADD-NBO", screen);
                 }
                 finally
                 {
