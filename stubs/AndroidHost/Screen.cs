@@ -69,7 +69,10 @@ namespace AndroidHost
         public string Render()
         {
             loop.WaitIdle(Quiet, MaxWait);
-            return loop.InvokeAsync(() => Build()).GetAwaiter().GetResult();
+            var loads = webLoads;
+            var screen = loop.InvokeAsync(() => Build()).GetAwaiter().GetResult();
+            // A web view shown for the first time starts loading its page: the screen once it has loaded.
+            return webLoads == loads ? screen : Render();
         }
 
         /// <summary>The things on screen (as of the last Render or Do).</summary>
@@ -455,6 +458,7 @@ namespace AndroidHost
             if (source == null || (loadedSources.TryGetValue(web, out var loaded) && (string)loaded == source))
                 return;
             loadedSources.AddOrUpdate(web, source);
+            webLoads++;
             loop.Post(_ =>
             {
                 var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, source);
@@ -486,6 +490,7 @@ namespace AndroidHost
             ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
         }
 
+        int webLoads;
         static readonly ConditionalWeakTable<WebView, object> loadedSources = new ConditionalWeakTable<WebView, object>();
         static readonly ConditionalWeakTable<ScrollView, object> scrolling = new ConditionalWeakTable<ScrollView, object>();
 

@@ -41,8 +41,9 @@ namespace DallaVex.Tests
                 var passengers = Do(host, "tap Passenger details");
                 Assert.Contains("(MyTripOptionPaxList)", passengers);
                 Assert.Contains("Bekele/Sara", passengers);
-                // The seat block offer (PlusGrade CheckEligibility) opens its page.
+                // The seat block offer (PlusGrade CheckEligibility) opens its page, loaded (its busy indicator cleared).
                 Assert.Contains("/pages/plusgrade?pnr=BEKELE", Do(host, "back", "tap Seat block"));
+                Assert.DoesNotContain("busy", host.Screen.Render());
                 BackHome(host);
             }
         }
