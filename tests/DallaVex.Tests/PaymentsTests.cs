@@ -180,7 +180,9 @@ namespace DallaVex.Tests
                     Assert.Contains("<toast> The travel bank user name or password is wrong.", host.Screen.Do("tap Login"));
                     host.Screen.Do("type Password Secret#1");
                     var screen = host.Screen.Do("tap Login");
-                    Assert.Contains("500 USD", screen);
+                    Assert.Contains("500 USD\n", screen);
+                    Assert.DoesNotContain("button: Login", screen);
+                    Assert.DoesNotContain("Total price", screen);
                 }
                 finally
                 {
