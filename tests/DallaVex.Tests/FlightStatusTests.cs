@@ -252,7 +252,7 @@ namespace DallaVex.Tests
                     Assert.Contains("Addis Ababa (ADD) | ET" + no, screen);
                     host.Screen.Do("back");
                     host.Screen.Do("back");
-                    Assert.Contains("4071234567 | ET" + no, host.Screen.Do("tap Recent"));
+                    Assert.Contains("4071234567 | ET" + no + " | ADD - JNB", host.Screen.Do("tap Recent"));
                 }
                 finally
                 {
