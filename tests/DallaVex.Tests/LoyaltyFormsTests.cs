@@ -95,8 +95,9 @@ namespace DallaVex.Tests
                 try
                 {
                     LogIn(host);
-                    Assert.Contains("<opened> " + Keys.MicroServiceUrl + "images/pass-", Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGPayButton"));
-                    Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap SaveToGalleryButton"));
+                    Assert.Contains("<toast> " + Resources.SuccessfullySavedin, Do(host, "tap AndroidViewDigitalMembershipCard", "tap SaveToGalleryButton"));
+                    // Once the card is saved, Google Pay opens its wallet pass.
+                    Assert.Contains("<opened> " + Keys.MicroServiceUrl + "images/pass-", Do(host, "tap SaveToGPayButton"));
                     Assert.Contains(Resources.YouWillBeRedirectedToHomePage, Do(host, "tap btnClose"));
                     Assert.Contains("(Home)", Do(host, "alert Yes"));
                 }

@@ -203,6 +203,7 @@ namespace DallaVex.Droid.Providers
                         os?.Write(data);
                         os?.Close();
                         Extensions.ToToast(DallaVex.Shared.Resources.SuccessfullySavedin, ToastNotificationType.Success, null);
+                        OnFileDownloaded?.Invoke(this, new DownloadEventArgs(true, ""));
                     }
                 }
                 else
