@@ -11,6 +11,9 @@ namespace DallaVex.Booking
     /// </summary>
     public class CheapestFaresPage : BaseContentPage<CheapestFaresViewModel>
     {
+        // The flyout's Shell route creates the page by its type, which needs a parameterless constructor.
+        public CheapestFaresPage() : this(null) { }
+
         public CheapestFaresPage(List<CheapestFareSummary> cheapestFareSummeryList = null)
         {
             Title = DallaVex.Shared.Resources.ResourceManager.GetString("CheapestFares", DallaVex.Shared.Resources.Culture);

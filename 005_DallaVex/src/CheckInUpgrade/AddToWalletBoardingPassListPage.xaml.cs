@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DallaVex.Shared;
@@ -15,7 +16,11 @@ namespace DallaVex.CheckInUpgrade
         {
             ViewModel.SaveToAndroidWallet = saveToWallet;
             var items = new ObservableCollection<BoardingPassData>();
-            var saved = CheckInGlobalVariables.GetGlobalVariablesInstance?.CheckInInfo?.PassengerInfoList;
+            // The wallet answers one pass per checked-in passenger flight, in the booking's order: the
+            // names are those of the boarding passes in the reply the boarding pass page shows.
+            var saved = CheckInGlobalVariables.GetGlobalVariablesInstance?.CheckInInfo?.BoardingPassResponse?.Reservation?.Passengers?.Passenger?
+                .SelectMany(p => p?.PassengerSegments?.PassengerSegment ?? new List<PassengerSegment>()).SelectMany(s => s?.PassengerFlight ?? new List<PassengerFlight>())
+                .Where(f => f?.BoardingPass != null).Select(f => f.BoardingPass.PersonName).ToList();
             int index = 0;
             if (walletResponse?.boardingPasses != null)
             {
@@ -28,7 +33,7 @@ namespace DallaVex.CheckInUpgrade
                         var passenger = saved != null && index < saved.Count ? saved[index] : null;
                         items.Add(new BoardingPassData
                         {
-                            FullName = passenger != null ? string.Format("{0}/{1}", passenger.LastName, passenger.FirstName) : (index + 1).ToString(),
+                            FullName = passenger != null ? string.Format("{0}/{1}", passenger.Last, passenger.First) : (index + 1).ToString(),
                             Url = link.url,
                             iOSUrl = link.iosUrl,
                             DownloadLink = link.DownloadLink

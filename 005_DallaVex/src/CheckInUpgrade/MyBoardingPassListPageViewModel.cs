@@ -137,7 +137,9 @@ namespace DallaVex.CheckInUpgrade
                     return;
                 }
                 CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.BoardingPassResponse = boardingPassResult;
-                var boardingPassPage = new BoardingPassPage(true, null) { BarBackgroundColor = Color.White };
+                // The pass opens on the passenger of the row tapped (the page keeps that pass's name, Last/First).
+                var tapped = BoardingPassGlobalVariables.GetGlobalVariablesInstance?.SelectedPersonList?.FirstOrDefault()?.FullName;
+                var boardingPassPage = new BoardingPassPage(true, pnrLookUp.reservation.Passengers.Passenger.FirstOrDefault(p => p?.PersonName?.Last + "/" + p?.PersonName?.First == tapped)?.Id) { BarBackgroundColor = Color.White };
                 if (Device.RuntimePlatform == "iOS")
                 {
                     await PageService.GetPageServiceInstance.OnPushAsync(boardingPassPage);
