@@ -381,6 +381,29 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_flyouts_Cheapest_fares_lists_the_fares_from_the_home_airport()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // The flyout's route creates the page by its type (Shell GoToAsync).
+                    if (!Do(host, "tap Menu").Contains("Cheapest fares"))
+                        Do(host, "tap arrowflight");
+                    Do(host, "tap Cheapest fares");
+                    var fares = Shown(host, "Jomo Kenyatta International | USD ");
+                    Assert.Contains("(CheapestFaresPage)", fares);
+                    Assert.Contains("Jomo Kenyatta International | USD ", fares);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_multi_city_trip_books_every_leg_and_opens_the_passenger_details()
         {
             using (var app = new StartedApp())

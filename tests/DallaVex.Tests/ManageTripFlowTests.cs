@@ -110,6 +110,31 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_second_passengers_boarding_pass_and_wallet_rows_carry_her_name()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var b = DueTomorrow("Tekle", 416);
+                b.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-2", Title = "Ms", FirstName = "Sara", LastName = "Tekle", TicketNumber = "0712345678902", DocumentNumber = "EP7654321", Nationality = "ET" });
+                string checkIn(string name) => Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + b.Pnr.ToLower(), "type entyLastName Tekle",
+                    "tap Check in [2]", "pick PassengerListView TEKLE/" + name, "tap btnContinue", "tap btnNotCarrying", "tap Skip seat selection", "tap btnCheckIn", "tap Add to wallet");
+                // Only Sara checked in: her one wallet row is hers, not the booking's first passenger's.
+                Assert.Contains("    - Tekle/Sara\n", checkIn("SARA"));
+                Do(host, "tap Cancel", "tap Close", "alert Yes");
+                checkIn("HANA");
+                Do(host, "tap Cancel", "tap Close", "alert Yes");
+                if (!Do(host, "tap Menu").Contains("Feel addis"))
+                    Do(host, "tap arrow");
+                Do(host, "tap Boarding pass");
+                // Sara's saved pass opens as hers; the wallet names each pass's passenger.
+                Assert.Contains("M1Tekle/Sara E" + b.Pnr, Do(host, "pick Tekle/Sara"));
+                Assert.Contains("    - Tekle/Hana\n    - Tekle/Sara\n", Do(host, "tap Add to wallet"));
+                BackHome(host);
+            }
+        }
+
+        [Fact]
         public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers()
         {
             using (var app = new StartedApp())
