@@ -86,6 +86,8 @@ namespace Backend
             var day = Store.ParseDate(Find(b, "DepartureDate", "departureDate"), DateTime.Today);
             var o = Find(b, "Origin"); var d = Find(b, "Destination");
             var legs = Store.Through(o, d, day).Where(x => x.FlightNumber == no).ToList();
+            // A leg of the through flight asked alone (ADD-FRA, FRA-IAD): the leg of that number leaving o for d on the day asked.
+            if (legs.Count == 0) legs = new[] { day.AddDays(-1), day }.SelectMany(x => Store.FlightLegs(no, x)).Where(x => string.Equals(x.Origin, o, StringComparison.OrdinalIgnoreCase) && string.Equals(x.Destination, d, StringComparison.OrdinalIgnoreCase) && x.Departure.Date == day.Date).Take(1).ToList();
             var seg = legs.FirstOrDefault() ?? Store.Schedule(o, d, day).FirstOrDefault(x => x.FlightNumber == no);
             if (seg == null) return Op("ERROR", null, $"Flight {no} does not fly {o}-{d} on {day:dd MMM yyyy}.");
             if (legs.Count == 0) legs.Add(seg);

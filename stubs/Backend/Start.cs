@@ -64,7 +64,7 @@ namespace Backend
                 return Op("SUCCESS", new
                 {
                     VersionSequence = 1, AppVersion = newer, ForceUpgrade = false, RecommendForUpdate = behind, Status = true,
-                    ForceMessage = "", UpgaradeMessage = behind ? "A new version of the app is available." : "", AppPath = "",
+                    ForceMessage = "", UpgaradeMessage = behind ? "A new version of the app is available." : "", AppPath = Base(r) + "/pages/download",
                     Platform = Int(Q(r, "appPlatform"), 1),
                 });
             });
@@ -250,7 +250,7 @@ namespace Backend
                     for (var d = month; d.Month == month.Month; d = d.AddDays(1))
                     {
                         if (d < first) continue;
-                        var (f, t) = DayFare(origin, dest.Code, cabin, d, tripType == 1);
+                        var (f, t) = DayFare(origin, dest.Code, cabin, d, tripType == 1, range);
                         days.Add(new JObject
                         {
                             ["Range"] = range, ["SeatRemaining"] = 9 - d.Day % 9, ["SoldOut"] = false, ["Day"] = d.Day,
@@ -271,10 +271,11 @@ namespace Backend
             return Op("SUCCESS", new JObject { ["Origin"] = origin.ToUpperInvariant(), ["lowestFareSearches"] = searches });
         }
 
-        /// <summary>Fare on a day: the route fare, cheaper mid-week, doubled for a round trip.</summary>
-        public static (double Fare, double Tax) DayFare(string origin, string destination, string cabin, DateTime day, bool roundTrip)
+        /// <summary>Fare on a day: the route fare, cheaper mid-week; a round trip is its two legs priced as the search prices each, the return stay days later.</summary>
+        public static (double Fare, double Tax) DayFare(string origin, string destination, string cabin, DateTime day, bool roundTrip, int stay = 7)
         {
-            var fare = Store.FareFor(origin, destination, cabin) * (day.DayOfWeek == DayOfWeek.Tuesday || day.DayOfWeek == DayOfWeek.Wednesday ? 0.85 : 1.0) * (roundTrip ? 2 : 1);
+            if (roundTrip) { var (f, t) = DayFare(origin, destination, cabin, day, false); var (rf, rt) = DayFare(destination, origin, cabin, day.AddDays(stay), false); return (f + rf, t + rt); }
+            var fare = Store.FareFor(origin, destination, cabin) * (day.DayOfWeek == DayOfWeek.Tuesday || day.DayOfWeek == DayOfWeek.Wednesday ? 0.85 : 1.0);
             fare = Math.Round(fare, 0);
             return (fare, Store.TaxFor(fare));
         }

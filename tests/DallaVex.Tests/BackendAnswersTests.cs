@@ -30,6 +30,27 @@ namespace DallaVex.Tests
                 // The app asks economy (cabinClass 1) for a round trip from Addis Ababa; a week holds the cheapest day.
                 var total = Enumerable.Range(1, 7).Select(i => Backend.StartArea.DayFare("ADD", "BJR", "Economy", DateTime.Today.AddDays(i), true)).Min(f => f.Fare + f.Tax);
                 Assert.Contains(string.Format("{0:n0} USD", Math.Ceiling(total)), Shown(app.Host, "Bahir Dar"));
+
+                // A card's round-trip fare, its day booked from the Book tab, is the amount to pay.
+                var host = app.Host;
+                try
+                {
+                    var fare = Shown(host, "O. R. Tambo International").Split('\n').SkipWhile(l => !l.EndsWith("O. R. Tambo International")).ElementAt(2).Trim().Replace(" USD", "");
+                    var month = Do(host, "tap O. R. Tambo International").Split('\n').First(l => l.EndsWith("| USD " + fare)).Substring(6).Split(" | ")[0];
+                    var days = Do(host, "tap " + month);
+                    var day = DateTime.ParseExact(month, "MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(int.Parse(days.Split('\n').First(l => l.EndsWith("| USD " + fare)).Substring(6, 2)) - 1);
+                    Do(host, "tap USD " + fare, "tap Find flights");
+                    foreach (var leg in new[] { day, day.AddDays(7) })
+                        Do(host, "tap " + Shown(host, "- " + leg.ToString("ddd dd MMM")).Split('\n').First(l => l.Contains("- " + leg.ToString("ddd dd MMM"))).Split("- ")[1].Split(" | ")[0]);
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Mekonnen", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
+                    Assert.Contains("  USD " + fare + "\n", Shown(host, "Master card") + "\n");
+                }
+                finally
+                {
+                    BackHome(host);
+                }
             }
         }
 
@@ -153,6 +174,10 @@ namespace DallaVex.Tests
                     var seats = Shown(host, "#1A");
                     Assert.Contains("#1A", seats);
                     Assert.DoesNotContain("#10A", seats);
+
+                    // Its first leg asked alone (ADD-FRA, as flight status shows it) has its seat map too.
+                    Do(host, "back", "back", "tap ArrivalAirportButton", "tap Frankfurt am Main", "tap Check seats");
+                    Assert.Contains("#1A", Shown(host, "#1A"));
                 }
                 finally
                 {

@@ -35,6 +35,8 @@ namespace DallaVex.Tests
                     var about = Do(host, "tap Menu", "tap About");
                     Assert.Contains("A new version of the app is available.", about);
                     Assert.Contains("button: " + Resources.UpgradeTo + " " + Backend.StartArea.LatestAppVersion, about);
+                    // The upgrade opens the app's download page the version check names.
+                    Assert.Contains("<opened> " + Keys.MicroServiceUrl.TrimEnd('/') + "/pages/download", Do(host, "tap " + Resources.UpgradeTo + " " + Backend.StartArea.LatestAppVersion));
                 }
                 finally
                 {
