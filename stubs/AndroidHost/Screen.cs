@@ -68,9 +68,13 @@ namespace AndroidHost
         /// <summary>Waits for the app to settle, then returns the current screen as text.</summary>
         public string Render()
         {
-            loop.WaitIdle(Quiet, MaxWait);
-            return loop.InvokeAsync(() => Build()).GetAwaiter().GetResult();
+            string screen;
+            // A web view's load started while building (and what the app does on its Navigated) shows once done, as the user sees it.
+            do { loading = false; loop.WaitIdle(Quiet, MaxWait); screen = loop.InvokeAsync(() => Build()).GetAwaiter().GetResult(); } while (loading);
+            return screen;
         }
+
+        bool loading;
 
         /// <summary>The things on screen (as of the last Render or Do).</summary>
         public IReadOnlyList<Node> Nodes => nodes;
@@ -455,6 +459,7 @@ namespace AndroidHost
             if (source == null || (loadedSources.TryGetValue(web, out var loaded) && (string)loaded == source))
                 return;
             loadedSources.AddOrUpdate(web, source);
+            loading = true;
             loop.Post(_ =>
             {
                 var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, source);

@@ -107,9 +107,8 @@ namespace DallaVex.Tests
 
                     // The same form with a card whose bank asks for 3-D Secure opens the bank's page.
                     host.Screen.Do("type \"Card number\" 4000000000003220");
-                    host.Screen.Do("tap Pay");
                     // The bank's page shows in the web view: its address and its links.
-                    var bankPage = Shown(host, "link: approved ");
+                    var bankPage = host.Screen.Do("tap Pay");
                     Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", bankPage);
                     Assert.Contains("web #PaymentRendererWebView: " + Keys.MicroServiceUrl.TrimEnd('/') + "/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
                     Assert.Contains("amount=472", bankPage);
