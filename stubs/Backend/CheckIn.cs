@@ -174,7 +174,7 @@ namespace Backend
         };
 
         static string BarCode(Booking b, BookedPassenger p, int seg) =>
-            $"M1{p.LastName}/{p.FirstName} E{b.Pnr} {b.Segments[seg].Origin}{b.Segments[seg].Destination}MN {b.Segments[seg].FlightNumber:0000} {p.Seats.GetValueOrDefault(seg)}";
+            $"M1{p.LastName}/{p.FirstName} E{b.Pnr} {b.Segments[seg].Origin}{b.Segments[seg].Destination}{b.Segments[seg].Airline} {b.Segments[seg].FlightNumber:0000} {p.Seats.GetValueOrDefault(seg)}";
 
         static List<object> Passes(Booking b, JToken body) => Flights(b, body).Where(f => f.P.CheckedIn.Contains(f.Seg)).Select(f => new
         {
