@@ -347,11 +347,20 @@ namespace Backend
             ["travelPartsAdditionalDetails"] = b.Segments.Select((g, i) => new { travelPart = new Dictionary<string, object> { ["@ref"] = "seg" + (i + 1) },
                 passengers = b.Passengers.Select(p => new { passenger = new Dictionary<string, object> { ["@ref"] = p.Id }, seat = p.Seats.TryGetValue(i, out var seat) ? new { seatCode = seat, description = "" } : null, eticketNumber = p.TicketNumber }).ToList() }).ToList(),
             ["priceBreakdown"] = new { price = new { alternatives = Amount(b.Total, b.Currency) }, subtotal = new { alternatives = Amount(b.Fare, b.Currency) }, taxes = new { alternatives = Amount(b.Tax, b.Currency) },
-                // The fare and the taxes, the taxes by passenger type with its count (the trip summary's price details).
-                subElements = new object[] { new { label = "farePrice", price = new { alternatives = Amount(b.Fare, b.Currency) } }, new { label = "taxesPrice", price = new { alternatives = Amount(b.Tax, b.Currency) },
-                    subElements = b.Passengers.GroupBy(p => p.Type).Select(g => new { label = g.Key, price = new { alternatives = Amount(b.Tax * g.Count() / b.Passengers.Count, b.Currency) }, breakdownElementAssignment = new { passengerType = g.Key, quantity = g.Count() } }) } } },
+                // The fare and the taxes, each by passenger type with its count (the trip summary's price details).
+                subElements = new object[] { new { label = "farePrice", price = new { alternatives = Amount(b.Fare, b.Currency) }, subElements = ByType(b, b.Fare) }, new { label = "taxesPrice", price = new { alternatives = Amount(b.Tax, b.Currency) },
+                    subElements = ByType(b, b.Tax) } } },
             ["contact"] = new { emails = new[] { b.Email }, phones = b.Phone == null ? new object[0] : new object[] { new { number = b.Phone } } },
             ["remarks"] = new object[0],
         };
+
+        /// <summary>An amount shared by passenger type as the search prices them (a child three quarters of an adult, an infant a tenth): each type's part, its count and one passenger's part.</summary>
+        static IEnumerable<object> ByType(Booking b, double amount)
+        {
+            double Share(BookedPassenger p) => p.Type == "CHD" ? 0.75 : p.Type == "INF" ? 0.1 : 1;
+            var all = b.Passengers.Sum(Share);
+            return b.Passengers.GroupBy(p => p.Type).Select(g => new { label = g.Key, price = new { alternatives = Amount(Math.Round(amount * g.Sum(Share) / all, 2), b.Currency) },
+                pricePerUnit = new { alternatives = Amount(Math.Round(amount * Share(g.First()) / all, 2), b.Currency) }, breakdownElementAssignment = new { passengerType = g.Key, quantity = g.Count() } }).ToList();
+        }
     }
 }
