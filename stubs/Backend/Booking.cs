@@ -124,7 +124,8 @@ namespace Backend
         /// <summary>SelectFlightResponse shape: totals, breakdown and itinerary of a booking.</summary>
         public static object Priced(Booking s) => new
         {
-            total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
+            // What a payment of it pays (a ticketed booking's manage-trip purchase, not its total).
+            total = new { alternatives = Price(s.Miles, PaymentsArea.Due(s), s.Currency) },
             productBreakdowns = new[] { new { label = "FLIGHTS", total = new { alternatives = Price(s.Miles, s.Total, s.Currency) },
                 breakdownElements = new object[] { new { label = "FARE", price = new { alternatives = s.Miles > 0 ? Sabre.Amount(s.Miles, "FFCURRENCY") : Sabre.Amount(s.Fare, s.Currency) } }, new { label = "TAXES", price = new { alternatives = Sabre.Amount(s.Tax, s.Currency) } } } } },
             itineraryInformation = new { itinerary = new Dictionary<string, object> { ["@type"] = "Itinerary", ["itineraryParts"] = s.Segments.Select((x, i) => Sabre.ItineraryPart(x, i + 1)).ToList() }, promoCodesUsed = s.PromoCode == null ? new string[0] : new[] { s.PromoCode },
