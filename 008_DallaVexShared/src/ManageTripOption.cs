@@ -85,11 +85,11 @@ namespace DallaVex.Shared
                     }).ToList()
                 };
                 reservation.IsEmailFound = reservation.emails.Count > 0;
-                // The fare each passenger pays (the booking's total shared out), by passenger type: the trip summary's price details.
+                // What each passenger pays, by passenger type: one passenger's part of its type's fare and taxes in the price breakdown (the trip summary's price details).
                 var price = pnr.priceBreakdown?.price?.alternatives?.FirstOrDefault()?.FirstOrDefault();
                 reservation.currencyCode = price?.currency;
                 if (price != null && pnr.passengers?.Count > 0)
-                    reservation.flightSegments = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new { flight = new { fareDetails = new[] { new { passengerFares = pnr.passengers.Select(x => new { PaxType = x.passengerInfo?.type ?? "ADT", totalFareAmount = price.amount / pnr.passengers.Count }) } } } } });
+                    reservation.flightSegments = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new { flight = new { fareDetails = new[] { new { passengerFares = pnr.passengers.Select(x => new { PaxType = x.passengerInfo?.type ?? "ADT", totalFareAmount = pnr.priceBreakdown.subElements?.Where(e => e?.subElements != null).SelectMany(e => e.subElements).Where(e => e?.breakdownElementAssignment?.passengerType == (x.passengerInfo?.type ?? "ADT")).Sum(e => e.pricePerUnit?.alternatives?.FirstOrDefault()?.FirstOrDefault()?.amount ?? 0) }) } } } } });
                 int rph = 0;
                 foreach (var part in parts)
                 {
