@@ -26,7 +26,7 @@ namespace DallaVex.Booking
             foreach (var breakdown in productBreakdowns ?? details.ProductBreakdowns ?? new List<ProductBreakdown>())
             {
                 var amount = breakdown.total?.alternatives?.FirstOrDefault()?.FirstOrDefault();
-                lines.Children.Add(new Label { Text = breakdown.label + ": " + amount?.amount + " " + amount?.currency });
+                lines.Children.Add(new Label { Text = breakdown.label + ": " + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:n0}", (int)System.Math.Ceiling(amount?.amount ?? 0)) + " " + amount?.currency });
             }
             page.Content = new ScrollView { Content = lines };
         }
