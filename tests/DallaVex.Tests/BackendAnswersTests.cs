@@ -160,5 +160,45 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_a_held_booking_of_an_adult_a_child_and_an_infant_shows_each_types_fare_under_Price_details()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(21);
+                try
+                {
+                    Do(host, "tap Book", "tap 1 Adult, 0 Child, 0 Infant", "tap childStepper", "tap infantStepper", "tap Done", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International",
+                        "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM") + " 08:00");
+                    Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567");
+                    foreach (var (name, year) in new[] { ("Sara", 1990), ("Hana", 2018), ("Lulu", DateTime.Today.Year - 1) })
+                        Do(host, "tap Female", "type etryFirstName " + name, "type etrLastName Abebe", "tap entryYear", "alert " + year, "tap entryMonth", "alert May", "tap entryDay", "alert 5", "tap Continue");
+                    var summary = Do(host, "tap Trip summary");
+                    Do(host, "back", "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    var b = Backend.Store.Bookings[DallaVex.Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR];
+                    BackHome(host);
+                    OpenTrip(host, b.Pnr, "Abebe");
+                    var prices = Do(host, "tap Price details");
+                    // A child pays three quarters of the adult's fare and taxes, an infant a tenth.
+                    string Fare(double share) => string.Format("{0:n0} USD", Math.Round(b.Fare * share / 1.85, 2) + Math.Round(b.Tax * share / 1.85, 2));
+
+                    Assert.Contains("FLIGHTS: " + Math.Ceiling(b.Total).ToString("n0", System.Globalization.CultureInfo.InvariantCulture) + " USD", summary);
+                    Assert.Contains("- Adult (x1) | " + Fare(1), prices);
+                    Assert.Contains("- Child (x1) | " + Fare(0.75), prices);
+                    Assert.Contains("- Infant (x1) | " + Fare(0.1), prices);
+                }
+                finally
+                {
+                    BackHome(host);
+                    Do(host, "tap Book", "tap 1 Adult, 1 Child, 1 Infant", "type childStepper 0", "type infantStepper 0", "tap Done");
+                    BackHome(host);
+                }
+            }
+        }
     }
 }

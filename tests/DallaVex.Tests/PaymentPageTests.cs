@@ -200,5 +200,60 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_two_priced_seats_changed_on_BEKELE_show_their_price_on_the_payment_page()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    ManageTripTests.OpenTrip(host, "BEKELE", "Bekele");
+                    Do(host, "tap Change seat");
+                    foreach (var (name, seat) in new[] { ("Abebe", "11C"), ("Sara", "11D") })
+                    {
+                        Do(host, "pick PassengerSeatMapListView " + name);
+                        ManageTripTests.Shown(host, "#" + seat);
+                        Do(host, "tap " + seat, "alert " + Resources.Select);
+                    }
+                    Do(host, "tap Continue to payment");
+
+                    Assert.Contains("  USD 50\n", ManageTripTests.Shown(host, "USD 50") + "\n");
+                }
+                finally
+                {
+                    Backend.Store.Bookings["BEKELE"].SeatsToPay.Clear();
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_an_exchanges_payment_page_shows_the_difference_to_pay()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["BEKELE"];
+                var day = DateTime.Today.AddDays(26);
+                try
+                {
+                    ManageTripTests.OpenTrip(host, "BEKELE", "Bekele");
+                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Business");
+                    if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
+                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    Do(host, "pick list " + day.ToString("ddd dd MMM"));
+                    var due = "USD " + Math.Ceiling(booking.Exchange.Total - booking.Total).ToString("n0", CultureInfo.InvariantCulture);
+
+                    Assert.Contains("  " + due + "\n", ManageTripTests.Shown(host, due) + "\n");
+                }
+                finally
+                {
+                    booking.Exchange = null;
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
     }
 }
