@@ -553,6 +553,8 @@ namespace DallaVex.Booking
             try
             {
                 base.OnAppearing();
+                // The Book tab's page is built once: a change-booking flow left unpaid must not leak into its search.
+                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight = ViewModel.PNR != null;
                 if (!ViewModel.IsViewModelInitialed)
                 {
 

@@ -251,8 +251,6 @@ namespace DallaVex.Tests
                 finally
                 {
                     booking.Exchange = null;
-                    // An exchange left unpaid keeps the app in exchange mode, which a Book tab built before it then searches in.
-                    BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight = false;
                     ManageTripTests.BackHome(host);
                 }
             }
