@@ -200,7 +200,7 @@ namespace Backend
                 if (b == null) return Op("ERROR", null, "No reservation found for these details.");
                 if (!b.Ticketed) return Op("ERROR", new { checkInSabreDataRequest = Cookie(b) }, "This booking has no ticket yet and cannot be checked in.");
                 // A flown booking is refused with a status other than ERROR (which the Any flight page answers with its own message) so its message shows.
-                if (b.Segments.All(s => s.Departure < DateTime.Now)) return Op("FAILED", null, "This flight has already departed and can no longer be checked in.");
+                if (b.Flown) return Op("FAILED", null, "This flight has already departed and can no longer be checked in.");
                 // Groups (ten passengers or more) check in on the web page the app opens.
                 if (b.Passengers.Count >= 10) return Op("ERROR", new { GroupCheckinUrl = $"{r.Scheme}://{r.Host}/groupcheckin/{b.Pnr}" }, "Group bookings check in on the web.");
                 // The frequent-flyer page reads "Ok", the booking-reference and my-flights pages "OK".

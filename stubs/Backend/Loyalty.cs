@@ -270,7 +270,7 @@ namespace Backend
             var id = Find(b, "FlyerID", "MemberID", "flyerId", "MembershipNumber");
             if (id == null || !Store.Members.TryGetValue(id, out var m)) return new { Status = "Rejected", Message = "Member not found." };
             var ticket = Find(b, "TicketNumber")?.Trim();
-            var flown = Store.Bookings.Values.Any(x => x.Ticketed && !x.Cancelled && x.Segments.Count > 0 && x.Segments.All(s => s.Departure < DateTime.Now)
+            var flown = Store.Bookings.Values.Any(x => x.Ticketed && !x.Cancelled && x.Segments.Count > 0 && x.Flown
                 && x.Passengers.Any(p => p.TicketNumber == ticket && (string.Equals(p.FrequentFlyer, m.Number, StringComparison.OrdinalIgnoreCase) || string.Equals(p.LastName, m.LastName, StringComparison.OrdinalIgnoreCase))));
             return flown ? new { Status = "Registered", Message = "Your claim has been registered.", ClaimNumber = Store.NewCode(8, "0123456789") }
                 : (object)new { Status = "Rejected", Message = $"No flown ticket {ticket} found for {m.FirstName} {m.LastName}." };

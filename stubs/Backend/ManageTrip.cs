@@ -55,7 +55,7 @@ namespace Backend
                 var trips = Store.Bookings.Values.Where(x => !x.Cancelled && x.Passengers.Any(p => string.Equals(p.FrequentFlyer, member, StringComparison.OrdinalIgnoreCase))).Select(x => new
                 {
                     // state: the BookingStatusCode name my trips reads back.
-                    IsPastReservation = x.Segments.All(g => g.Departure < DateTime.Now), IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Segments.All(g => g.Departure < DateTime.Now) ? "FLOWN" : x.Ticketed ? "CONFIRMED" : "ONHOLD",
+                    IsPastReservation = x.Flown, IsTicketed = x.Ticketed, pnr = x.Pnr, state = x.Flown ? "FLOWN" : x.Ticketed ? "CONFIRMED" : "ONHOLD",
                     origin = x.Segments.First().Origin, destination = x.Segments.First().Destination, departureDate = x.Segments.First().Departure.ToString("yyyy-MM-ddTHH:mm:ss"),
                 }).ToList();
                 return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });

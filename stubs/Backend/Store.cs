@@ -38,6 +38,8 @@ namespace Backend
         public List<BookedPassenger> Passengers = new List<BookedPassenger>();
         public double Fare, Tax;
         public double Total => Fare + Tax;
+        /// <summary>Every flight has departed: a past trip, no longer to check in or change.</summary>
+        public bool Flown => Segments.All(s => s.Departure < DateTime.Now);
         public bool Ticketed, Cancelled;
         public DateTime Created = DateTime.UtcNow;
         /// <summary>Miles the fare costs when booked with miles (award); the taxes stay in Fare + Tax.</summary>
@@ -331,7 +333,7 @@ namespace Backend
         /// <summary>The manage-trip/purchase shape of a booking (PnrInitializeSeats / Pnr).</summary>
         public static object Pnr(Booking b) => new Dictionary<string, object>
         {
-            ["IsPastReservation"] = b.Segments.All(s => s.Departure < DateTime.Now),
+            ["IsPastReservation"] = b.Flown,
             ["isTicketed"] = b.Ticketed, ["IsTicketed"] = b.Ticketed, ["reloc"] = b.Pnr, ["iropAffected"] = false,
             ["expireDate"] = b.Created.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss"),
             ["itinerary"] = new Dictionary<string, object> { ["@type"] = "Itinerary", ["@id"] = "it1", ["itineraryParts"] = b.Segments.Select((s, i) => ItineraryPart(s, i + 1)).ToList() },
