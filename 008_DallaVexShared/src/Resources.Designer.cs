@@ -474,7 +474,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Saved in forboardingpass.
+        ///   Looks up a localized string similar to Saved in your phone's gallery.
         /// </summary>
         public static string SavedInForBoardingPass {
             get {
@@ -6714,7 +6714,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Password should have at least six months of validity.
+        ///   Looks up a localized string similar to The passport should be valid for at least six months after departure.
         /// </summary>
         public static string PasswordShouldHaveAtLeastSixMonthsOfValidity {
             get {
@@ -7542,7 +7542,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Successfully savedin.
+        ///   Looks up a localized string similar to Successfully saved in your phone's gallery.
         /// </summary>
         public static string SuccessfullySavedin {
             get {
@@ -7704,7 +7704,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Thedisplayedpricesareforoneadultpassengerandupdatedevery 24 hours.
+        ///   Looks up a localized string similar to The displayed prices are for one adult passenger and are updated every 24 hours.
         /// </summary>
         public static string Thedisplayedpricesareforoneadultpassengerandupdatedevery24hours {
             get {

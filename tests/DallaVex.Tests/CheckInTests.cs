@@ -235,6 +235,7 @@ namespace DallaVex.Tests
                 Assert.Contains("(TrasitVisaAndHotel)", voucher);
                 Assert.Contains("Ayele/Hana  | Transit Hotel Bole", voucher);
                 Assert.Contains("| 12h", voucher);
+                Assert.Contains("| EV" + b.Pnr + "1", voucher);
                 BackHome(host);
             }
         }

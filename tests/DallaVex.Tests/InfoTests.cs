@@ -301,6 +301,7 @@ namespace DallaVex.Tests
                     var empty = Do(host, "tap Subscribe");
                     Assert.Contains(Resources.FirstNameIsRequired, empty);
                     Assert.Contains(Resources.EmailAddressIsRequired, empty);
+                    Assert.Contains(Resources.PreferedAirportRequired, empty);
 
                     var unchecked_ = Do(host, "type etryFirstName Hana", "type etrLastName Bekele", "type etyEmail hana.subscriber@example.com", "tap entTitle", "pick Ms", "tap etyPreferdAirport", "pick ADD", "tap Subscribe");
                     Assert.Contains("<toast> " + Resources.PleaseCheckTheBox, unchecked_);
