@@ -135,8 +135,9 @@ namespace Backend
             var due = Due(s);
             return Op(ok, new
             {
+                // Nothing due: no methods, so the app confirms the purchase without payment.
                 result = new { paymentRequired = due > 0, refund = false, vcrChangeType = "NONE" },
-                payment = new { amount = new { alternatives = Sabre.Amount(due, s.Currency) }, paymentProducts = Products(b, s, newBooking).Select((p, i) => new
+                payment = new { amount = new { alternatives = Sabre.Amount(due, s.Currency) }, paymentProducts = Products(b, s, newBooking).Where(p => due > 0).Select((p, i) => new
                 {
                     productType = new[] { "FLIGHT" }, Priorty = i + 1,
                     paymentInfo = new { paymentType = p.Type, paymentCode = p.Code, InstallmentEnabed = false, amount = new { amount = due, currency = s.Currency },
@@ -213,7 +214,8 @@ namespace Backend
             if (bank != null && (!PaymentsStore.SecureChecks.TryRemove((string)bank["paymentRef"] ?? "", out var checkedBooking) || checkedBooking != s
                 || (string)bank["responseCode"] != "00" || (string)bank["mac"] != Mac((string)bank["paymentRef"], "00")))
                 return Refused("The bank declined the payment.");
-            if (!PaymentsStore.AcceptPayments)
+            // A purchase sent without payment (paymentRequired false) where nothing is due (an exchange at the same fare) is no payment: it goes through.
+            if (!PaymentsStore.AcceptPayments && ((bool?)Get(b, "paymentRequired") != false || Due(s) > 0))
                 return Refused("The payment was declined.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
             foreach (var seat in s.SeatsToPay) seat.Key.Passenger.Seats[seat.Key.Segment] = seat.Value;

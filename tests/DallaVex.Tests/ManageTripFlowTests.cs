@@ -163,6 +163,40 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_Change_booking_at_the_same_fare_completes_without_a_card_and_the_trip_flies_the_new_day()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Backend.Store.Bookings["DUBAIX"];
+                var segments = booking.Segments;
+                // A later day priced as the booking's (Tuesdays and Wednesdays are cheaper).
+                var newDay = segments[0].Departure.Date.AddDays(1);
+                while (newDay.DayOfWeek == DayOfWeek.Tuesday || newDay.DayOfWeek == DayOfWeek.Wednesday) newDay = newDay.AddDays(1);
+                try
+                {
+                    OpenTrip(host, "DUBAIX", "Tesfaye");
+                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + newDay.ToString("yyyy-MM-dd"));
+                    if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
+                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
+                    // Nothing to pay: no payment method offered, the change confirmed without one.
+                    var paid = Shown(host, "<alert> " + Resources.TicketIssued);
+                    Assert.Contains("USD 0", paid);
+                    Assert.DoesNotContain("Visa", paid);
+                    Assert.Contains("<alert> " + Resources.TicketIssued, paid);
+                    Assert.Contains(newDay.ToString("ddd, dd MMM yyyy"), Do(host, "alert " + Resources.Ok.ToUpper(), "pick MyReservationListView DUBAIX"));
+                }
+                finally
+                {
+                    booking.Segments = segments;
+                    booking.Exchange = null;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_priced_seat_chosen_at_check_in_is_in_the_total_and_paid()
         {
             using (var app = new StartedApp())
