@@ -265,6 +265,7 @@ namespace Backend
                 if (i >= s.Segments.Count || s.Segments[i].Cabin == "Business") return null;
                 var x = s.Segments[i];
                 var diff = Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy");
+                diff += Store.TaxFor(diff) - Store.TaxFor(0);  // with the taxes it adds (PostUpsell)
                 var hash = System.Threading.Interlocked.Increment(ref nextHash);
                 UpsellOffers[hash] = (s, i);
                 return new { hash, diff, x };
@@ -299,13 +300,14 @@ namespace Backend
             var chosen = hashes.Where(h => UpsellOffers.TryGetValue(h, out var t) && t.Booking == s).Select(h => UpsellOffers[h].Segment).Distinct().ToList();
             if (chosen.Count == 0) return Op("OK", new { Successful = false }, "The offer chosen is no longer available.");
             var pax = Math.Max(1, s.Passengers.Count(p => p.Type != "INF"));
+            var before = s.Fare;
             foreach (var i in chosen.Where(i => s.Segments[i].Cabin != "Business"))
             {
                 var x = s.Segments[i];
                 s.Fare += (Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy")) * pax;
                 x.Cabin = "Business"; x.BookingClass = "C";
             }
-            s.Tax = Store.TaxFor(s.Fare - AncillaryTotal(s));
+            s.Tax += Store.TaxFor(s.Fare - before) - Store.TaxFor(0);  // the taxes of the fare added
             return Op("OK", new { Successful = true });
         }
     }

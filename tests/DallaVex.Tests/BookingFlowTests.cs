@@ -180,9 +180,11 @@ namespace DallaVex.Tests
                     Shown(host, "(PassengerDetailPage)");
                     Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
                         "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue");
-                    var extras = Do(host, "tap Extras");
+                    var summary = Do(host, "tap Trip summary");
+                    var extras = Do(host, "back", "tap Extras");
                     var upsell = Do(host, "tap Upgrade");
                     var upgraded = Do(host, "tap Upgrade");
+                    var payment = Do(host, "tap Continue");
 
                     Assert.Contains("Upgrade NBO-ADD to Business", extras);
                     Assert.Contains("(UpsellInformationPage)", upsell);
@@ -190,6 +192,10 @@ namespace DallaVex.Tests
                     Assert.Contains("<toast> " + Resources.ClassUpgradedSuccessfully, upgraded);
                     Assert.DoesNotContain("<dialog>", upgraded);
                     Assert.Equal(new[] { "Economy", "Business" }, Session().Segments.Select(s => s.Cabin));
+                    // The offer's total is what the amount to pay rises by (each amount shown rounded up).
+                    int Amount(string screen, string pattern) => int.Parse(Regex.Match(screen, pattern).Groups[1].Value.Replace(",", ""));
+                    var offer = Amount(upsell, @"Total ([\d,]+) USD");
+                    Assert.InRange(Amount(payment, @"USD ([\d,]+)") - Amount(summary, @"FLIGHTS: ([\d,]+) USD"), offer - 1, offer);
                 }
                 finally
                 {
