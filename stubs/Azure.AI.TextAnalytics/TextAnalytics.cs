@@ -178,8 +178,8 @@ namespace Azure.AI.TextAnalytics
                 found.Add((m.Index, new CategorizedEntity(m.Value, EntityCategory.DateTime, m.Value.Contains(" to ") ? "DateRange" : "Date", 1)));
                 dates.Add((m.Index, m.Index + m.Length));
             }
-            // Places: the capitalised words after "from" or "to" that are no date.
-            foreach (Match m in Regex.Matches(document, @"\b(?:from|to) ((?:[A-Z][\w'.-]*)(?: [A-Z][\w'.-]*)*)"))
+            // Places: the capitalised words after "from" or "to" (either case: speech capitalises a sentence's first word) that are no date.
+            foreach (Match m in Regex.Matches(document, @"\b(?i:from|to) ((?:[A-Z][\w'.-]*)(?: [A-Z][\w'.-]*)*)"))
             {
                 var place = m.Groups[1];
                 if (dates.Any(d => place.Index < d.End && place.Index + place.Length > d.Start))
@@ -196,7 +196,8 @@ namespace Azure.AI.TextAnalytics
             if (document == null) throw new ArgumentNullException(nameof(document));
             var phrases = new List<string>();
             var run = new List<string>();
-            foreach (var word in Regex.Split(document, @"[^\w'-]+").Append(""))
+            // A phrase ends at a comma, as at a common word.
+            foreach (var word in document.Split(',').SelectMany(part => Regex.Split(part, @"[^\w'-]+").Append("")))
             {
                 if (word.Length > 0 && !CommonWords.Contains(word))
                 {

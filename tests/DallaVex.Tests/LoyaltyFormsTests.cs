@@ -138,6 +138,14 @@ namespace DallaVex.Tests
                     Assert.Contains("O. R. Tambo International    #lblToAirportName", screen);
                     Assert.Contains(DateTime.Today.AddDays(1).ToString("ddd, dd MMM yyyy", Resources.Culture) + "    #lblDepartureDate", screen);
 
+                    // Speech capitalises the sentence's first word; the count said after a comma is its own phrase.
+                    Do(host, "tap Voice search", "say From Frankfurt to Nairobi on 3 February, two adults");
+                    PopupClosed(host);
+                    screen = Do(host, "back");
+                    Assert.Contains("Frankfurt am Main    #lblFromAirportName", screen);
+                    Assert.Contains("Jomo Kenyatta International    #lblToAirportName", screen);
+                    Assert.Contains("2 Adults, 0 Child, 0 Infant", screen);
+
                     // No place said: the app's code leaves the form as Voice search cleared it.
                     Do(host, "tap Voice search", "say I want to fly tomorrow");
                     screen = PopupClosed(host);
