@@ -302,6 +302,7 @@ namespace DallaVex.Tests
                     Assert.Contains(Resources.FirstNameIsRequired, empty);
                     Assert.Contains(Resources.EmailAddressIsRequired, empty);
                     Assert.Contains(Resources.PreferedAirportRequired, empty);
+                    Assert.Contains(Resources.TitleIsRequired, empty);
 
                     var unchecked_ = Do(host, "type etryFirstName Hana", "type etrLastName Bekele", "type etyEmail hana.subscriber@example.com", "tap entTitle", "pick Ms", "tap etyPreferdAirport", "pick ADD", "tap Subscribe");
                     Assert.Contains("<toast> " + Resources.PleaseCheckTheBox, unchecked_);
