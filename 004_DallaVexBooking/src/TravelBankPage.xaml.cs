@@ -76,11 +76,11 @@ namespace DallaVex.Booking
 
                 if (ViewModel.PaymentOptionsResponse != null)
                 {
-                    // Only the "BT" product's combinableWith list decides which products are
+                    // Only the travel bank ("TB") product's combinableWith list decides which products are
                     // offered. If there is no such product, or its list is null,
                     // PaymentOptionResponseList stays empty. Products keep their response order,
-                    // and BT itself is listed only if its own list names it.
-                    var travelbankitem = ViewModel.PaymentOptionsResponse.payment.paymentProducts.Where(p => p.paymentInfo.paymentCode == "BT").FirstOrDefault();
+                    // and TB itself is listed only if its own list names it.
+                    var travelbankitem = ViewModel.PaymentOptionsResponse.payment.paymentProducts.Where(p => p.paymentInfo.paymentCode == PaymentCodes.TB.ToString()).FirstOrDefault();
                     List<string> combinableWith = travelbankitem?.paymentInfo?.combinableWith;
 
                     if (combinableWith != null)
@@ -173,7 +173,7 @@ namespace DallaVex.Booking
         /// </summary>
         protected override async void OnAppearing()
         {
-            base.OnAppearing();
+            OnTravelBankPageAppearing();
 
             // The page below is removed so that back navigation does not return to it.
             await Navigation.RemovePageBelow(this);

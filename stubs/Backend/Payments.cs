@@ -133,14 +133,17 @@ namespace Backend
         {
             var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
             var due = Due(s);
+            var products = Products(b, s, newBooking);
             return Op(ok, new
             {
                 result = new { paymentRequired = due > 0, refund = false, vcrChangeType = "NONE" },
-                payment = new { amount = new { alternatives = Sabre.Amount(due, s.Currency) }, paymentProducts = Products(b, s, newBooking).Select((p, i) => new
+                payment = new { amount = new { alternatives = Sabre.Amount(due, s.Currency) }, paymentProducts = products.Select((p, i) => new
                 {
                     productType = new[] { "FLIGHT" }, Priorty = i + 1,
                     paymentInfo = new { paymentType = p.Type, paymentCode = p.Code, InstallmentEnabed = false, amount = new { amount = due, currency = s.Currency },
-                        afopDetails = new[] { new { fopCode = p.Fop, fopSubCode = p.FopSub, PaymentName = p.Name, LogoURI = "" } } },
+                        afopDetails = new[] { new { fopCode = p.Fop, fopSubCode = p.FopSub, PaymentName = p.Name, LogoURI = "" } },
+                        // The travel bank pays what its balance covers; the rest is paid by one of the booking's cards.
+                        combinableWith = p.Type == "TRAVEL_BANK" ? products.Where(c => c.Type == "CREDIT_CARD").Select(c => c.Code).ToList() : null },
                 }).ToList() },
                 cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), status = "OK", timeStamp = DateTime.UtcNow,
             });
