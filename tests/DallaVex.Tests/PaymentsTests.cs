@@ -278,6 +278,40 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public void From_the_start_a_travel_bank_too_low_for_the_held_booking_lists_the_cards_and_one_pays_the_rest()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                Backend.PaymentsStore.TravelBankAccounts["hana.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Hana", LastName = "Bekele", Balance = 300 };
+                try
+                {
+                    var booking = Held("Bekele");
+                    OpenPaymentLink(host, booking.Pnr, "Bekele");
+                    ManageTripTests.Do(host, "tap Select payment options", "tap Travel bank", "tap Continue");
+                    var account = ManageTripTests.Do(host, "type \"User name\" hana.bekele", "type Password Secret#1", "tap Login");
+                    Assert.Contains("300 USD", account);
+                    Assert.Contains("  Visa\n", account);
+
+                    Assert.Contains("(PaymentDetailPage)", ManageTripTests.Do(host, "tap Visa", "tap Pay"));
+                    foreach (var action in new[] { "type \"First name\" Hana", "type \"Last name\" Bekele", "type \"Card number\" 4111111111111111", "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia" })
+                        host.Screen.Do(action);
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    host.Screen.Do("tap Pay");
+                    Assert.Contains("Booking reference: " + booking.Pnr, Shown(host, "(TicketConfirmationPage)"));
+                    Assert.True(booking.Ticketed);
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
+                    Backend.PaymentsStore.TravelBankAccounts.TryRemove("hana.bekele", out _);
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
         /// <summary>
         /// From Home: a one-way trip searched, its first flight and a passenger entered, on to the
         /// payment page; then the terms ticked and the method chosen from the payment options list
