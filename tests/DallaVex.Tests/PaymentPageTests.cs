@@ -247,6 +247,9 @@ namespace DallaVex.Tests
                     var due = "USD " + Math.Ceiling(booking.Exchange.Total - booking.Total).ToString("n0", CultureInfo.InvariantCulture);
 
                     Assert.Contains("  " + due + "\n", ManageTripTests.Shown(host, due) + "\n");
+                    var card = Do(host, "tap Visa", "tap [ ]", "tap Continue");
+                    Assert.Contains("(PaymentDetailPage)", card);
+                    Assert.Contains("  " + due + "\n", card + "\n");
                 }
                 finally
                 {
