@@ -11,8 +11,9 @@ namespace DallaVex.Booking
     /// </summary>
     public class CheapestFaresPage : BaseContentPage<CheapestFaresViewModel>
     {
-        // The flyout's Shell route creates the page by its type, which needs a parameterless constructor.
-        public CheapestFaresPage() : this(null) { }
+        // The flyout's Shell route creates the page by its type, which needs a parameterless constructor;
+        // it takes the fare summaries of Home (the Shell's first tab), as Home's Show More hands them on.
+        public CheapestFaresPage() : this((((IShellContentController)Shell.Current?.Items[0].Items[0].Items[0])?.Page as Home)?.ViewModel.CheapestFareSummeryList) { }
 
         public CheapestFaresPage(List<CheapestFareSummary> cheapestFareSummeryList = null)
         {
@@ -22,7 +23,7 @@ namespace DallaVex.Booking
             {
                 var cell = new TextCell();
                 cell.SetBinding(TextCell.TextProperty, "OriginDestination.ArrivalAirportName");
-                cell.SetBinding(TextCell.DetailProperty, new MultiBinding { Bindings = { new Binding("Currency"), new Binding("Total") }, StringFormat = "{0} {1:n0}" });
+                cell.SetBinding(TextCell.DetailProperty, new MultiBinding { Bindings = { new Binding("Currency"), new Binding("Total", converter: new RoundUp()) }, StringFormat = "{0} {1:n0}" });
                 return cell;
             });
             list.ItemTapped += async (s, e) =>

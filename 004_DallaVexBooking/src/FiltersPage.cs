@@ -24,9 +24,9 @@ namespace DallaVex.Booking
             economy.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightClass));
             var business = new Button { Text = DallaVex.Shared.Resources.Business, CommandParameter = "2" };
             business.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightClass));
-            var oneWay = new Button { Text = DallaVex.Shared.Resources.OneWay, CommandParameter = "OneWay" };
+            var oneWay = new Button { Text = DallaVex.Shared.Resources.OneWay, CommandParameter = "oneway" };
             oneWay.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightWay));
-            var roundTrip = new Button { Text = DallaVex.Shared.Resources.RoundTrip, CommandParameter = "Return" };
+            var roundTrip = new Button { Text = DallaVex.Shared.Resources.RoundTrip, CommandParameter = "return" };
             roundTrip.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.SelectFlightWay));
             var apply = new Button { Text = DallaVex.Shared.Resources.Done };
             apply.SetBinding(Button.CommandProperty, nameof(FiltersPageViewModel.FilterToolbarItemClickedCommand));

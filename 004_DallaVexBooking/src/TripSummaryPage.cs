@@ -18,7 +18,9 @@ namespace DallaVex.Booking
             page.Title = DallaVex.Shared.Resources.ResourceManager.GetString("TripSummary", DallaVex.Shared.Resources.Culture);
             var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
             var lines = new StackLayout();
-            lines.Children.Add(new Label { Text = details.DepartureAirport?.AirportCode + " - " + details.ArrivalAirport?.AirportCode });
+            // A multi-city search sets its legs' airports, not the trip's two.
+            lines.Children.Add(new Label { Text = details.TripType == TripType.MultiCities ? string.Join(", ", details.MultiCitySegments.Select(s => s.DepartureAirport?.AirportCode + " - " + s.ArrivalAirport?.AirportCode))
+                : details.DepartureAirport?.AirportCode + " - " + details.ArrivalAirport?.AirportCode });
             foreach (var flight in details.SelectedFlightList ?? new List<BrandedResultsItineraryPart>())
             {
                 lines.Children.Add(new Label { Text = flight.departure.ToString("ddd dd MMM yyyy HH:mm") + " - " + flight.arrival.ToString("HH:mm") });

@@ -27,4 +27,16 @@ namespace DallaVex.Shared
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => !(value is bool b && b);
     }
+
+    /// <summary>
+    /// Rounds a bound amount up to a whole unit, as the app's other amounts (XAML key roundUp).
+    /// </summary>
+    public class RoundUp : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => value is double amount ? Math.Ceiling(amount) : value;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => value;
+    }
 }
