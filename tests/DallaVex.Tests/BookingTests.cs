@@ -381,6 +381,35 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_a_one_way_fare_filter_on_Home_searches_a_days_fare_one_way_at_its_amount()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Do(host, "tap Change default airport", "tap One way", "tap Done");
+                    // The first month and its cheapest day (mid-week: not a whole dollar), from Home's card.
+                    var month = Do(host, "tap O. R. Tambo International").Split('\n').First(l => l.StartsWith("    - ")).Substring(6).Split(" | ");
+                    var book = Do(host, "tap " + month[0], "tap " + month[1], "tap Find flights");
+                    if (book.Contains("(TravelRestrictionPage)"))
+                        book = Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
+                    var flights = Shown(host, "Economy | ");
+
+                    Assert.DoesNotContain(DallaVex.Shared.Resources.ReturnDateIsRequired, book);
+                    Assert.Contains("(FlightAvailabilityPage)", flights);
+                    Assert.Contains("Economy | " + month[1].Substring(4) + " | USD", flights);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                    Do(host, "tap Change default airport", "tap Round trip", "tap Done");
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_the_flyouts_Cheapest_fares_lists_the_fares_from_the_home_airport()
         {
             using (var app = new StartedApp())
@@ -388,13 +417,19 @@ namespace DallaVex.Tests
                 var host = app.Host;
                 try
                 {
+                    var home = Shown(host, "O. R. Tambo International\n  From\n");
                     // The flyout's route creates the page by its type (Shell GoToAsync).
                     if (!Do(host, "tap Menu").Contains("Cheapest fares"))
                         Do(host, "tap arrowflight");
                     Do(host, "tap Cheapest fares");
                     var fares = Shown(host, "Jomo Kenyatta International | USD ");
+                    var months = Do(host, "tap Jomo Kenyatta International");
                     Assert.Contains("(CheapestFaresPage)", fares);
                     Assert.Contains("Jomo Kenyatta International | USD ", fares);
+                    // Rounded up as Home shows the same fare.
+                    Assert.Contains("O. R. Tambo International | USD " + System.Text.RegularExpressions.Regex.Match(home, @"O\. R\. Tambo International\n  From\n  ([\d,]+) USD").Groups[1].Value + "\n", fares);
+                    // A destination lists its months from Home's fare summaries.
+                    Assert.Contains(DateTime.Today.AddDays(1).ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture) + " | USD ", months);
                 }
                 finally
                 {
@@ -436,6 +471,11 @@ namespace DallaVex.Tests
                     var session = SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value;
                     Assert.Equal(new[] { "ADD", "NBO" }, Backend.Store.Sessions[session].Segments.Select(s => s.Origin));
                     Assert.Equal(new[] { day, day.AddDays(3) }, Backend.Store.Sessions[session].Segments.Select(s => s.Departure.Date));
+                    // The trip summary's heading names each leg's airports.
+                    var summary = Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Trip summary");
+                    Assert.Contains("== Trip summary (ContentPage) ==", summary);
+                    Assert.Contains("\n  ADD - NBO, NBO - ADD\n", summary);
                 }
                 finally
                 {
