@@ -73,7 +73,7 @@ namespace DallaVex.Tests
                     Assert.Equal(new[] { "ADT", "ADT", "CHD" }, session.Passengers.Select(p => p.Type));
                     Assert.Equal("Business", Assert.Single(session.Segments).Cabin);
                     var business = flights.Split('\n').First(l => l.StartsWith("    - ")).Split(" | ")[6];
-                    Assert.Equal(business, session.Total.ToString("n0", System.Globalization.CultureInfo.InvariantCulture));
+                    Assert.Equal(business, Math.Ceiling(session.Total).ToString("n0", System.Globalization.CultureInfo.InvariantCulture));
                     Assert.Contains("FLIGHTS: " + Math.Ceiling(session.Total).ToString("n0", System.Globalization.CultureInfo.InvariantCulture) + " USD", summary);
                 }
                 finally
