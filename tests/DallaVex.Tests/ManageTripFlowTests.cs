@@ -136,12 +136,13 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers()
+        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers_and_costing_no_more_completes_without_a_card()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 var booking = Backend.Store.Bookings["BEKELE"];
+                var (segments, fare, tax) = (booking.Segments, booking.Fare, booking.Tax);
                 var newDay = DateTime.Today.AddDays(26);
                 try
                 {
@@ -150,46 +151,20 @@ namespace DallaVex.Tests
                     var screen = Do(host, "tap Find flights");
                     if (screen.Contains("(TravelRestrictionPage)"))
                         Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
-                    Assert.Contains("(PaymentPage)", Do(host, "pick list " + newDay.ToString("ddd dd MMM")));
-                    // The new flight is priced for the booking's two passengers.
-                    Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Exchange.Segments[0].Cabin, newDay, false).Item1, booking.Exchange.Fare);
-                }
-                finally
-                {
-                    booking.Exchange = null;
-                    BackHome(host);
-                }
-            }
-        }
-
-        [Fact]
-        public void From_the_start_Change_booking_at_the_same_fare_completes_without_a_card_and_the_trip_flies_the_new_day()
-        {
-            using (var app = new StartedApp())
-            {
-                var host = app.Host;
-                var booking = Backend.Store.Bookings["DUBAIX"];
-                var segments = booking.Segments;
-                // A later day priced as the booking's (Tuesdays and Wednesdays are cheaper).
-                var newDay = segments[0].Departure.Date.AddDays(1);
-                while (newDay.DayOfWeek == DayOfWeek.Tuesday || newDay.DayOfWeek == DayOfWeek.Wednesday) newDay = newDay.AddDays(1);
-                try
-                {
-                    OpenTrip(host, "DUBAIX", "Tesfaye");
-                    Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + newDay.ToString("yyyy-MM-dd"));
-                    if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
-                        Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
                     Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
-                    // Nothing to pay: no payment method offered, the change confirmed without one.
+                    // It costs no more than booked: no payment method offered, the change confirmed without one.
                     var paid = Shown(host, "<alert> " + Resources.TicketIssued);
+                    Assert.Contains("(PaymentPage)", paid);
                     Assert.Contains("USD 0", paid);
                     Assert.DoesNotContain("Visa", paid);
                     Assert.Contains("<alert> " + Resources.TicketIssued, paid);
-                    Assert.Contains(newDay.ToString("ddd, dd MMM yyyy"), Do(host, "alert " + Resources.Ok.ToUpper(), "pick MyReservationListView DUBAIX"));
+                    Assert.Contains(newDay.ToString("ddd, dd MMM yyyy"), Do(host, "alert " + Resources.Ok.ToUpper(), "pick MyReservationListView BEKELE"));
+                    // The new flight is priced for the booking's two passengers.
+                    Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Segments[0].Cabin, newDay, false).Item1, booking.Fare);
                 }
                 finally
                 {
-                    booking.Segments = segments;
+                    (booking.Segments, booking.Fare, booking.Tax) = (segments, fare, tax);
                     booking.Exchange = null;
                     BackHome(host);
                 }
