@@ -53,9 +53,15 @@ namespace DallaVex.Tests
             Assert.Contains("Visa", options);
             host.Screen.Do("tap Visa");
             Assert.Contains("(PaymentDetailPage)", host.Screen.Do("tap Continue"));
+            FillCard(host, cardNumber);
+            return host.Screen.Do("tap Pay");
+        }
+
+        /// <summary>The card page's form filled in with this card number.</summary>
+        static void FillCard(AndroidHost.Host host, string cardNumber)
+        {
             foreach (var action in new[] { "type \"First name\" Dawit", "type \"Last name\" Bekele", "type \"Card number\" " + cardNumber, "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia" })
                 Assert.DoesNotContain("! ", host.Screen.Do(action));
-            return host.Screen.Do("tap Pay");
         }
 
         /// <summary>
@@ -279,7 +285,7 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_a_travel_bank_too_low_for_the_held_booking_lists_the_cards_and_one_pays_the_rest()
+        public void From_the_start_a_travel_bank_too_low_for_the_held_booking_lists_the_cards_and_one_pays()
         {
             using (var app = new StartedApp())
             {
@@ -295,8 +301,7 @@ namespace DallaVex.Tests
                     Assert.Contains("  Visa\n", account);
 
                     Assert.Contains("(PaymentDetailPage)", ManageTripTests.Do(host, "tap Visa", "tap Pay"));
-                    foreach (var action in new[] { "type \"First name\" Hana", "type \"Last name\" Bekele", "type \"Card number\" 4111111111111111", "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia" })
-                        host.Screen.Do(action);
+                    FillCard(host, "4111111111111111");
                     Backend.PaymentsStore.AcceptPayments = true;
                     host.Screen.Do("tap Pay");
                     Assert.Contains("Booking reference: " + booking.Pnr, Shown(host, "(TicketConfirmationPage)"));
