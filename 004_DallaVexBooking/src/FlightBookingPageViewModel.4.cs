@@ -573,6 +573,7 @@ namespace DallaVex.Booking
                                     }
                                 }
 
+                                await AirportChangedAsync(selectedAirport);
                                 DepartureAirport = selectedAirport;
                                 DepartureAirportCode = selectedAirport?.AirportCode;
                                 DepartureAirportCodeColor = Color.Black;

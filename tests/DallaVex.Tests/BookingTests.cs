@@ -532,5 +532,43 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_the_airport_picker_names_its_groups_collapses_them_and_removes_a_recent_airport()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    var picked = Do(host, "tap Book", "tap lblFromAirportName", "tap Bole International");
+                    var picker = Do(host, "tap lblFromAirportName");
+                    var recentClosed = Do(host, "tap Recently selected");
+                    var recentOpen = Do(host, "tap Recently selected");
+                    var allClosed = Do(host, "tap All airports");
+                    var allOpen = Do(host, "tap All airports");
+                    // Its own Delete button: each recent airport listed before it has one.
+                    var removed = Do(host, "tap Delete [" + picker.Substring(0, picker.IndexOf("- Bole International")).Split("button: Delete").Length + "]");
+
+                    Assert.Contains("Bole International    #lblFromAirportName", picked);
+                    Assert.Contains("- Recently selected | " + FontAwesome.FACaretDown, picker);
+                    Assert.Contains("- Bole International | ADD | ★ | Delete", picker);
+                    Assert.Contains("- All airports | " + FontAwesome.FACaretDown, picker);
+                    Assert.Contains("- Recently selected | " + FontAwesome.FACaretUp, recentClosed);
+                    Assert.DoesNotContain("- Bole International", recentClosed);
+                    Assert.Contains("- Bole International | ADD | ★ | Delete", recentOpen);
+                    Assert.Contains("- All airports | " + FontAwesome.FACaretUp, allClosed);
+                    Assert.DoesNotContain("- Bahir Dar", allClosed);
+                    Assert.Contains("- Bahir Dar | BJR", allOpen);
+                    // Removed from the recent ones, it is listed with all airports.
+                    Assert.DoesNotContain("- Bole International | ADD | ★ | Delete", removed);
+                    Assert.True(removed.IndexOf("- Bole International | ADD | ★") > removed.IndexOf("- All airports"), removed);
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
     }
 }
