@@ -984,7 +984,7 @@ namespace DallaVex.Shared {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to SelectLoyaltyProgram.
+        ///   Looks up a localized string similar to Select loyalty program.
         /// </summary>
         public static string SelectLoyaltyProgram {
             get {

@@ -54,8 +54,10 @@ namespace DallaVex.Tests
                     Do(host, "tap Business");
                     Shown(host, "(PassengerDetailPage)");
                     Do(host, "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567");
-                    var forms = new[] { ("Male", "Sara", "1990"), ("Male", "Abel", "1985"), ("Female", "Hana", "2018") }.Select(p => Do(host, "tap " + p.Item1, "type etryFirstName " + p.Item2,
+                    var forms = new[] { ("Male", "Sara", "1990"), ("Male", "Abel", "1985") }.Select(p => Do(host, "tap " + p.Item1, "type etryFirstName " + p.Item2,
                         "type etrLastName Bekele", "tap entryYear", "alert " + p.Item3, "tap entryMonth", "alert May", "tap entryDay", "alert 5", "tap Continue")).ToList();
+                    var undated = Do(host, "tap Female", "type etryFirstName Hana", "type etrLastName Bekele", "tap Continue");
+                    forms.Add(Do(host, "tap entryYear", "alert 2018", "tap entryMonth", "alert May", "tap entryDay", "alert 5", "tap Continue"));
                     var summary = Do(host, "tap Trip summary");
                     Do(host, "back", "tap Continue to payment");
                     var payment = Shown(host, "(PaymentPage)");
@@ -67,6 +69,8 @@ namespace DallaVex.Tests
                     Assert.Matches(@"- \w{3} \d\d \w{3} \d\d:\d\d \| \d\d:\d\d \| Economy \| [\d,]+ \| USD \| Business \| [\d,]+ \| USD", flights);
                     Assert.Contains("<toast> " + Resources.PleaseFillAdultInformation, forms[0]);
                     Assert.Contains("<toast> " + Resources.PleaseFillChildInformation, forms[1]);
+                    // The child's names alone are not enough: the form says the birth date is missing.
+                    Assert.Contains("entry #entryYear [Year]: \n  " + Resources.DateOfBirthIsRequired, undated);
                     Assert.Contains("- Child | Bekele/Hana", forms[2]);
                     Assert.Contains("(PaymentPage)", payment);
                     var session = Session();

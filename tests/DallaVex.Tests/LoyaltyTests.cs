@@ -153,7 +153,9 @@ namespace DallaVex.Tests
                 {
                     Menu(host, "selroRiaLabel");
                     Do(host, "tap btnJoin");
-                    Assert.Contains(Resources.DayIsRequired, Do(host, "tap Submit"));
+                    var form = Do(host, "tap Submit");
+                    Assert.Contains(Resources.DayIsRequired, form);
+                    Assert.Contains("entry #ConfirmContactEmail [Confirm email]: ", form);
 
                     Do(host, "pick TitlePicker Ms", "type FirstName Sara", "type LastName Tesfaye", "tap Female", "type Day 01", "pick MonthPicker May", "type Year 1990",
                         "pick NationalityPicker Ethiopian", "type ContactEmail sara.tesfaye@example.com", "type ConfirmContactEmail sara.tesfaye@example.com",
@@ -251,6 +253,8 @@ namespace DallaVex.Tests
                     // The programme's Star Alliance tiers are offered for its airline only.
                     var screen = Do(host, "tap From", "tap Bole International", "tap FilterOptional_StarAlliancePage", "tap etyFrequentFlyerProgram", "tap Lufthansa - Miles & More", "tap FFPStatus_StarAlliancePage");
                     Assert.Contains("<action sheet> Minelor airlines  [Senator | Frequent Traveller | Cancel]", screen);
+                    Assert.Contains("entry #etyFrequentFlyerProgram [Select loyalty program]: ", screen);
+                    Assert.Contains("button #SearchStarAllianceLoungeButton_StarAlliancePage: Find lounges", screen);
                     Assert.Contains("Senator    #FFPStatus_StarAlliancePage", Do(host, "alert Senator"));
                     screen = Do(host, "tap SearchStarAllianceLoungeButton_StarAlliancePage");
                     Assert.Contains("(StarAlianceLoungeViewPage)", screen);
