@@ -141,6 +141,8 @@ namespace Backend
         {
             var s = Sabre.Session(b); if (s == null) return NoSession();
             if (s.Segments.Count == 0) return Op("ERROR", null, "Select a flight first.");
+            // A ticketed booking's web-payment session is not waiting for payment: its message shows, its passengers stay.
+            if (s.Ticketed) return Op("ERROR", null, $"Booking {s.Pnr} is already paid and ticketed.");
             var list = (Get(b, "passengers") as JArray)?.ToList() ?? new List<JToken>();
             var missing = list.Count == 0 || list.Any(p => string.IsNullOrWhiteSpace(Str(p, "passengerDetails", "firstName")) || string.IsNullOrWhiteSpace(Str(p, "passengerDetails", "lastName")));
             if (missing) return Op("ERROR", new { messages = new[] { new { level = "ERROR", code = "PASSENGER_NAME", details = new[] { "First and last names are required." } } } }, "First and last names are required.");

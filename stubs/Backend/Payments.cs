@@ -104,7 +104,7 @@ namespace Backend
             Post(app, "/flightbooking-bookingapi/V1.0/api/Purchase/HoldBNPL", (b, r) => Sabre.Session(b) is Booking s ? Held(s, "OK") : BookingArea.NoSession());
             Post(app, "/flightbooking-bookingapi/V1.0/api/Booking/GetPNRBNPL", (b, r) =>
             {
-                var s = Store.Find(Find(b, "PNR", "pnr"), Find(b, "LastName", "lastName"));
+                var s = Find(b, "LastName", "lastName") is string n && n.Trim().Length > 0 ? Store.Find(Find(b, "PNR", "pnr"), n) : null;
                 // A ticketed booking is not waiting for payment: its message shows instead of the payment page.
                 return s == null ? Op("ERROR", null, "Reservation not found.") : s.Ticketed ? Op("ERROR", null, $"Booking {s.Pnr} is already paid and ticketed.") : Op("OK", new { pnr = Sabre.Pnr(s), CookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr), Data = new { sessionData = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) }, status = "OK" });
             });

@@ -71,15 +71,24 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_Home_a_web_payment_link_opens_the_passenger_page()
+        public void From_the_start_a_ticketed_bookings_web_payment_link_says_it_is_already_paid_and_keeps_its_passengers()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 try
                 {
+                    var tickets = Backend.Store.Bookings["BEKELE"].Passengers.Select(p => p.TicketNumber).ToList();
                     host.OpenLink("https://dallavex.example/pay?type=web&sebrejson=" + Uri.EscapeDataString("[{\"Key\":\"PNR\",\"Value\":\"BEKELE\"}]"));
                     Assert.Contains("(PassengerDetailPage)", Shown(host, "(PassengerDetailPage)"));
+                    // Other names typed for its two passengers: the booking is paid, so they are not taken.
+                    Do(host, "tap Male", "type etryFirstName Abebe", "type etrLastName Tesfa", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail abebe@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue",
+                        "tap Female", "type etryFirstName Sara", "type etrLastName Tesfa", "tap entryYear", "alert 1991", "tap entryMonth", "alert May", "tap entryDay", "alert 5", "type etyEmail sara@example.com", "tap Continue");
+                    Assert.Contains("<alert> Error has occured / Booking BEKELE is already paid and ticketed.", Do(host, "tap Continue to payment"));
+                    Do(host, "alert OK", "tap Close", "alert Yes");
+                    Assert.Contains("Bekele/Abebe | " + tickets[0], OpenTrip(host, "BEKELE", "Bekele"));
+                    Assert.Contains("Bekele/Sara | " + tickets[1], Do(host, "tap Ticket numbers"));
                 }
                 finally
                 {
