@@ -42,7 +42,24 @@ namespace DallaVex.Booking
         public bool IsFromMyReservation { get; set; }
         public bool IsHoldOn { get; set; }
         public bool IsFromTravelBank { get; set; }
-        public PaymentRequest TBPaymentRequest { get; set; }
+        PaymentRequest tbPaymentRequest;
+        /// <summary>
+        /// The travel bank's part the travel bank page hands on (its share of the total): sent with
+        /// the card, which pays the rest, shown as the amount to be charged.
+        /// </summary>
+        public PaymentRequest TBPaymentRequest
+        {
+            get => tbPaymentRequest;
+            set
+            {
+                tbPaymentRequest = value;
+                if (value == null) return;
+                var details = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
+                var total = details.AwardBooking && details.CashTotal != null ? details.CashTotal.amount : details.TotalPrice.alternatives[0][0].amount;
+                FlightInformation.TotalToBeCharged = $"{value.amount.currency} {string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(total - value.amount.amount))}";
+                SetPropertyChanged(nameof(FlightInformation));
+            }
+        }
         public string PaymentOptionCode { get; set; }
         public string PaymentCodeAwardBooking { get; set; }
         public string PaymentTypeAwardBooking { get; set; }
@@ -248,10 +265,11 @@ namespace DallaVex.Booking
                         CountryCode = CountryObj?.Value,
                         cookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies }
                     };
-                    if (IsFromTravelBank && TBPaymentRequest != null)
+                    if (TBPaymentRequest != null)
                     {
                         TBPaymentRequest.id = "2";
                         purchaseRequest.payment.Add(TBPaymentRequest);
+                        card.amount.amount -= TBPaymentRequest.amount.amount;
                     }
                     purchaseRequest.payment.Add(card);
 

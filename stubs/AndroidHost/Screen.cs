@@ -427,6 +427,10 @@ namespace AndroidHost
                     // tap: its + (one increment, up to its maximum); type: a value
                     Add(new Node { Kind = "stepper", Name = name, Text = stepper.Value.ToString(CultureInfo.InvariantCulture), Element = stepper, Tap = () => stepper.Value = Math.Min(stepper.Maximum, stepper.Value + stepper.Increment), Type = t => stepper.Value = double.Parse(t, CultureInfo.InvariantCulture) }, depth, owner, inPopup);
                     return;
+                case Slider slider:
+                    // type: a value (where the drag leaves it)
+                    Add(new Node { Kind = "slider", Name = name, Text = slider.Value.ToString(CultureInfo.InvariantCulture), Element = slider, Type = t => slider.Value = double.Parse(t, CultureInfo.InvariantCulture) }, depth, owner, inPopup);
+                    return;
                 case ListView list:
                     WalkList(list, name, depth, owner, inPopup);
                     return;

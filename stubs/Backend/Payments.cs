@@ -114,7 +114,7 @@ namespace Backend
                     var a = TravelBank(b); if (a == null) return Op("ERROR", null, "The travel bank user name or password is wrong.");
                     var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
                     PaymentsStore.TravelBankOf.AddOrUpdate(s, a);
-                    return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Math.Min(a.Balance, Due(s)), currency = a.Currency },
+                    return Op("OK", new { availableFunds = new { amount = a.Balance, currency = a.Currency }, availableAmountForTrip = new { amount = Due(s), currency = a.Currency },
                         profile = new { userDetails = new { firstName = a.FirstName, lastName = a.LastName } } });
                 });
             Post(app, "/flightbooking-bookingapi/V1.0/api/TravelBank/TravelBankLogin", (b, r) => TravelBank(b) is TravelBankAccount t
@@ -220,6 +220,11 @@ namespace Backend
             // A purchase sent without payment (paymentRequired false) where nothing is due (an exchange at the same fare) is no payment: it goes through.
             if (!PaymentsStore.AcceptPayments && ((bool?)Get(b, "paymentRequired") != false || Due(s) > 0))
                 return Refused("The payment was declined.");
+            // A travel bank part is taken from the account that priced it for this booking (once ticketed, below), the other parts (the card) pay the rest of what is due.
+            var fromBank = (b["payment"] as JArray)?.Where(p => (string)(p["@type"] ?? p["type"]) == "TRAVEL_BANK").Sum(p => (double?)p["amount"]?["amount"] ?? 0) ?? 0;
+            var account = fromBank > 0 && PaymentsStore.TravelBankOf.TryGetValue(s, out var a) ? a : null;
+            if (account?.Balance < fromBank) return Refused("The travel bank balance is too low.");
+            if (account != null && Math.Abs(((JArray)b["payment"]).Sum(p => (double?)p["amount"]?["amount"] ?? 0) - Due(s)) > 0.005) return Refused("The travel bank and the card do not pay the amount due.");
             if (s.Pnr == null) { s.Pnr = Store.NewPnr(); Store.Bookings[s.Pnr] = s; }
             foreach (var seat in s.SeatsToPay) seat.Key.Passenger.Seats[seat.Key.Segment] = seat.Value;
             s.SeatsToPay.Clear();
@@ -230,13 +235,7 @@ namespace Backend
                 foreach (var p in s.Passengers) { p.Seats.Clear(); p.CheckedIn.Clear(); }
             }
             if (LoyaltyArea.Redeem(s) is string noMiles) return Op("ERROR", new { status = "DECLINED", errorCode = "AWARD_MILES", message = noMiles }, noMiles);  // an award booking's miles (Loyalty.cs)
-            // A travel bank payment is taken from the account that priced it for this booking.
-            var fromBank = (b["payment"] as JArray)?.Where(p => (string)(p["@type"] ?? p["type"]) == "TRAVEL_BANK").Sum(p => (double?)p["amount"]?["amount"] ?? 0) ?? 0;
-            if (fromBank > 0 && PaymentsStore.TravelBankOf.TryGetValue(s, out var account))
-            {
-                if (account.Balance < fromBank) return Refused("The travel bank balance is too low.");
-                account.Balance -= fromBank;
-            }
+            if (account != null) account.Balance -= fromBank;
             s.Ticketed = true; s.Status = "TICKETED";
             foreach (var p in s.Passengers.Where(p => p.TicketNumber == null)) p.TicketNumber = "071" + Store.NewCode(10, "0123456789");
             return Op(ok, new { pnr = Sabre.Pnr(s), status = "OK", timeStamp = DateTime.UtcNow });

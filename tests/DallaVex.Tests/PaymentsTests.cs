@@ -285,27 +285,33 @@ namespace DallaVex.Tests
         }
 
         [Fact]
-        public void From_the_start_a_travel_bank_too_low_for_the_held_booking_lists_the_cards_and_one_pays()
+        public void From_the_start_a_travel_bank_too_low_for_the_held_booking_pays_the_share_on_its_slider_and_a_card_the_rest()
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
-                Backend.PaymentsStore.TravelBankAccounts["hana.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Hana", LastName = "Bekele", Balance = 300 };
+                Backend.PaymentsStore.TravelBankAccounts["hana.bekele"] = new Backend.TravelBankAccount { Password = "Secret#1", FirstName = "Hana", LastName = "Bekele", Balance = 500 };
                 try
                 {
                     var booking = Held("Bekele");
+                    booking.Fare = 1535;  // USD 1,597 with its taxes, as IAD-FRA in Business
                     OpenPaymentLink(host, booking.Pnr, "Bekele");
                     ManageTripTests.Do(host, "tap Select payment options", "tap Travel bank", "tap Continue");
                     var account = ManageTripTests.Do(host, "type \"User name\" hana.bekele", "type Password Secret#1", "tap Login");
-                    Assert.Contains("300 USD", account);
+                    Assert.Contains("500 USD", account);
+                    Assert.Contains(" 1,597 USD", account);
                     Assert.Contains("  Visa\n", account);
+                    Assert.Contains("Remaining amount\n  1,297\n", host.Screen.Do("type slider 300"));
 
-                    Assert.Contains("(PaymentDetailPage)", ManageTripTests.Do(host, "tap Visa", "tap Pay"));
+                    var card = ManageTripTests.Do(host, "tap Visa", "tap Pay");
+                    Assert.Contains("(PaymentDetailPage)", card);
+                    Assert.Contains("USD 1,297", card);
                     FillCard(host, "4111111111111111");
                     Backend.PaymentsStore.AcceptPayments = true;
                     host.Screen.Do("tap Pay");
                     Assert.Contains("Booking reference: " + booking.Pnr, Shown(host, "(TicketConfirmationPage)"));
                     Assert.True(booking.Ticketed);
+                    Assert.Equal(200, Backend.PaymentsStore.TravelBankAccounts["hana.bekele"].Balance);
                 }
                 finally
                 {
