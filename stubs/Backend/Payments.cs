@@ -58,11 +58,11 @@ namespace Backend
                 Post(app, p, (b, r) => LoyaltyArea.AwardOptions(b) ?? Options(b, "OK", p == "/flightbooking-bookingapi/V2.0/api/PaymentOption/GetPaymentOption"));  // a booking priced in miles: Loyalty.cs (GetPaymentOptionAWARD is there too)
             // The payment page compares the options' StatusAPI with "OK"; the upgrade payment with "SUCCESS".
             Post(app, "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/GetPaymentOptions", (b, r) => Options(b));
-            // The booking's own purchase calls compare StatusAPI with "OK"; the others with "SUCCESS".
+            // The purchase calls compare StatusAPI with "OK"; the upgrade's, and a change of booking's sent without payment (ZeroPayment), with "SUCCESS".
             foreach (var p in new[] { "/flightbooking-bookingapi/V2.0/api/Purchase/Purchase", "/flightbooking-bookingapi/V2.0/api/Purchase/PurchaseBNPL", "/iatapayapi-iatapayapi/v1.0/api/IATAPay/purchase" })
                 Post(app, p, (b, r) => Purchase(LoyaltyArea.AwardLines(b, r), "OK", r));  // an award booking's cash part: Loyalty.cs
             foreach (var p in new[] { "/flightexchange-exchangeapi/V1.0/api/Purchase/Purchase", "/managetrip-managetripapi/V1.0/api/Purchase/Purchase", "/flightupgrade-flightupgradeapi/V1.0/api/FlightUpgradePurchase/Purchase" })
-                Post(app, p, (b, r) => Purchase(b, "SUCCESS", r));
+                Post(app, p, (b, r) => Purchase(b, p.StartsWith("/flightupgrade") || (bool?)Get(b, "paymentRequired") == false ? "SUCCESS" : "OK", r));
             foreach (var p in new[] { "/flocash-flocashapi/V1.0/api/FloCashPurchase/Purchase", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseBNPL", "/flocash-flocashapi/V1.0/api/FloCashPurchase/PurchaseExchange",
                 "/telveria-telveriaapi/V1.0/api/GarraLin/Alipay", "/telveria-telveriaapi/V1.0/api/GarraLin/exchange" })  // mPoint's initSdk and UpdateTransaction: MPoint.cs
                 Post(app, p, (b, r) => Gateway(b));

@@ -135,40 +135,76 @@ namespace DallaVex.Tests
             }
         }
 
-        [Fact]
-        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers_and_costing_no_more_completes_without_a_card()
+        /// <summary>
+        /// From a fresh start, BEKELE's booking changed to the day (in the cabin tapped, if one is
+        /// given) up to its payment page; then the rest of the test runs, and the booking is put back.
+        /// </summary>
+        static void ChangeBekele(DateTime newDay, string cabin, Action<AndroidHost.Host, Backend.Booking> then)
         {
             using (var app = new StartedApp())
             {
                 var host = app.Host;
                 var booking = Backend.Store.Bookings["BEKELE"];
                 var (segments, fare, tax) = (booking.Segments, booking.Fare, booking.Tax);
-                var newDay = DateTime.Today.AddDays(26);
                 try
                 {
                     OpenTrip(host, "BEKELE", "Bekele");
                     Do(host, "tap btnChangeBooking", "tap lblDepartureDate", "alert " + newDay.ToString("yyyy-MM-dd"));
+                    if (cabin != null)
+                        Do(host, "tap " + cabin);
                     var screen = Do(host, "tap Find flights");
                     if (screen.Contains("(TravelRestrictionPage)"))
                         Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
                     Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
-                    // It costs no more than booked: no payment method offered, the change confirmed without one.
-                    var paid = Shown(host, "<alert> " + Resources.TicketIssued);
-                    Assert.Contains("(PaymentPage)", paid);
-                    Assert.Contains("USD 0", paid);
-                    Assert.DoesNotContain("Visa", paid);
-                    Assert.Contains("<alert> " + Resources.TicketIssued, paid);
-                    Assert.Contains(newDay.ToString("ddd, dd MMM yyyy"), Do(host, "alert " + Resources.Ok.ToUpper(), "pick MyReservationListView BEKELE"));
-                    // The new flight is priced for the booking's two passengers.
-                    Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Segments[0].Cabin, newDay, false).Item1, booking.Fare);
+                    then(host, booking);
                 }
                 finally
                 {
+                    Backend.PaymentsStore.AcceptPayments = false;
                     (booking.Segments, booking.Fare, booking.Tax) = (segments, fare, tax);
                     booking.Exchange = null;
                     BackHome(host);
                 }
             }
+        }
+
+        [Fact]
+        public void From_the_start_Change_booking_prices_the_new_flight_for_both_of_BEKELEs_passengers_and_costing_no_more_completes_without_a_card()
+        {
+            var newDay = DateTime.Today.AddDays(26);
+            ChangeBekele(newDay, null, (host, booking) =>
+            {
+                // It costs no more than booked: no payment method offered, the change confirmed without one.
+                var paid = Shown(host, "<alert> " + Resources.TicketIssued);
+                Assert.Contains("(PaymentPage)", paid);
+                Assert.Contains("USD 0", paid);
+                Assert.DoesNotContain("Visa", paid);
+                Assert.Contains("<alert> " + Resources.TicketIssued, paid);
+                Assert.Contains(newDay.ToString("ddd, dd MMM yyyy"), Do(host, "alert " + Resources.Ok.ToUpper(), "pick MyReservationListView BEKELE"));
+                // The new flight is priced for the booking's two passengers.
+                Assert.Equal(2 * Backend.StartArea.DayFare("ADD", "LHR", booking.Segments[0].Cabin, newDay, false).Item1, booking.Fare);
+            });
+        }
+
+        [Fact]
+        public void From_the_start_a_change_of_booking_paid_by_a_3D_Secure_card_reaches_the_banks_page_and_is_confirmed_once_approved()
+        {
+            ChangeBekele(DateTime.Today.AddDays(26), "Business", (host, booking) =>
+            {
+                Shown(host, "Visa");
+                // The exchange purchase answers the card page with the bank's page.
+                var bankPage = Do(host, "tap Visa", "tap [ ]", "tap Continue", "type \"First name\" Abebe", "type \"Last name\" Bekele", "type \"Card number\" 4000000000003220",
+                    "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia", "tap Pay");
+                Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", bankPage);
+                Assert.Contains("/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
+
+                // Approved there: the exchange purchase's second call confirms the change.
+                Backend.PaymentsStore.AcceptPayments = true;
+                Do(host, "open " + System.Text.RegularExpressions.Regex.Match(bankPage, "link: approved (\\S+)").Groups[1].Value);
+                var confirmed = Shown(host, "(TicketConfirmationPage)");
+                Assert.Contains("(TicketConfirmationPage)", confirmed);
+                Assert.Contains("Your ticket to Heathrow has been issued. Booking reference: BEKELE", confirmed);
+            });
         }
 
         [Fact]
