@@ -127,7 +127,9 @@ namespace DallaVex.Booking
                     var response = await exchangeService.SelectExchangeFlightsAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
                     if (response != null && string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), StringComparison.OrdinalIgnoreCase))
                     {
-                        // The new price goes into the shared flight details and the exchange is paid on the payment page.
+                        // The flight with the fare chosen and the new price go into the shared flight details (as a booking's
+                        // selection does: the confirmation lists its flights) and the exchange is paid on the payment page.
+                        FlightDetails.SelectedFlightList = new List<BrandedResultsItineraryPart> { new BrandedResultsItineraryPart { itineraryPart = flight.itineraryPart?.FirstOrDefault(), itineraryParts = flight.itineraryPart, duration = flight.duration, departure = flight.departure, arrival = flight.arrival, brandOffers = new List<BrandOffer> { offer } } };
                         FlightDetails.TotalPrice = response.total;
                         FlightDetails.ProductBreakdowns = response.productBreakdowns;
                         await PageService.GetPageServiceInstance.OnPushAsync(new PaymentPage(false, null, false, response));

@@ -204,6 +204,9 @@ namespace DallaVex.Tests
                 var confirmed = Shown(host, "(TicketConfirmationPage)");
                 Assert.Contains("(TicketConfirmationPage)", confirmed);
                 Assert.Contains("Your ticket to Heathrow has been issued. Booking reference: BEKELE", confirmed);
+                // It lists the new flight, without an error.
+                Assert.Contains("    - " + DateTime.Today.AddDays(26).ToString("ddd, dd MMM yyyy") + " | 08:00 ADD | 12:06 LHR", confirmed);
+                Assert.DoesNotContain("An error has occurred", confirmed);
             });
         }
 
