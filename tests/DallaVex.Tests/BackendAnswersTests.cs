@@ -195,7 +195,8 @@ namespace DallaVex.Tests
                 var day = DateTime.Today.AddDays(21);
                 try
                 {
-                    Do(host, "tap Book", "tap 1 Adult, 0 Child, 0 Infant", "tap childStepper", "tap infantStepper", "tap Done", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International",
+                    BookingFlowTests.Passengers(host, 1, 1, 1);
+                    Do(host, "tap lblOneWay", "tap lblFromAirportName", "tap Bole International",
                         "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
                     Shown(host, day.ToString("ddd dd MMM") + " 08:00");
                     Do(host, "tap " + day.ToString("ddd dd MMM") + " 08:00", "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567");
@@ -220,7 +221,7 @@ namespace DallaVex.Tests
                 finally
                 {
                     BackHome(host);
-                    Do(host, "tap Book", "tap 1 Adult, 1 Child, 1 Infant", "type childStepper 0", "type infantStepper 0", "tap Done");
+                    BookingFlowTests.Passengers(host, 1, 0);
                     BackHome(host);
                 }
             }

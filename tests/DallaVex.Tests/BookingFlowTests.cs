@@ -27,11 +27,11 @@ namespace DallaVex.Tests
             return Shown(host, "| Business | ");
         }
 
-        /// <summary>The passengers of the Book tab set in its popup (steppers from one adult, none else).</summary>
-        static string Passengers(AndroidHost.Host host, int adults, int children)
+        /// <summary>The passengers of the Book tab set in its popup, from whatever it shows.</summary>
+        internal static string Passengers(AndroidHost.Host host, int adults, int children, int infants = 0)
         {
             var book = Do(host, "tap Book");
-            return Do(host, "tap " + PassengerText.Match(book).Value, "type adultStepper " + adults, "type childStepper " + children, "tap Done");
+            return Do(host, "tap " + PassengerText.Match(book).Value, "type adultStepper " + adults, "type childStepper " + children, "type infantStepper " + infants, "tap Done");
         }
 
         static Backend.Booking Session() => Backend.Store.Sessions[SabreCookieGlobalVariables.SabreCookies.Single(c => c.Key == Backend.Sabre.SessionKey).Value];
