@@ -66,6 +66,8 @@ namespace DallaVex.Tests
                 finally
                 {
                     BackHome(host);
+                    BookingFlowTests.Passengers(host, 1, 0);
+                    BackHome(host);
                 }
             }
         }
