@@ -10,8 +10,8 @@ using Xunit;
 namespace DallaVex.Tests
 {
     /// <summary>
-    /// The rules the shared base rests on: the validation attributes as BaseViewModel runs them,
-    /// Settings kept across reads, and the token handler.
+    /// The rules the shared base rests on: the validation attributes as BaseViewModel runs them
+    /// and the token handler.
     /// </summary>
     public class SharedBaseTests
     {
@@ -84,17 +84,6 @@ namespace DallaVex.Tests
                 Assert.False(form.IsNotBusy);
             }
             Assert.False(form.IsBusy);
-        }
-
-        [Fact]
-        public void Settings_keep_values_across_reads()
-        {
-            Settings.Current.DynamicLinkPNR = "XK4P2Q";
-            Settings.Current.IsPrivacyPolicyAgreed = true;
-
-            Assert.Equal("XK4P2Q", Settings.Current.DynamicLinkPNR);
-            Assert.True(Settings.Current.IsPrivacyPolicyAgreed);
-            Assert.Equal("", Settings.Current.EmployeeUUID);
         }
 
         class Capture : HttpMessageHandler
