@@ -64,8 +64,8 @@ namespace DallaVex.Booking
                     }
                     PNR = BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.PNR;
                     // Each item is one selected flight. One-way and multi-city items carry a
-                    // single itineraryPart. Round trips carry a list of itineraryParts and are
-                    // handled in the else branch.
+                    // single itineraryPart. Round trips are handled in the else branch, whether
+                    // an item carries both legs as itineraryParts or one leg as its itineraryPart.
                     foreach (var item in BookingGlobalVariables.GetGlobalVariablesInstance?.SelectedFullFlightDetails?.SelectedFlightList)
                     {
                         if (BookingGlobalVariables.GetGlobalVariablesInstance == null || BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType != TripType.BI_DIRECTIONAL)
@@ -262,8 +262,8 @@ namespace DallaVex.Booking
                         else
                         {
                         // On round trips each itineraryPart becomes its own row, so outbound and
-                        // return are listed separately.
-                        foreach (var flightPart in item?.itineraryParts)
+                        // return are listed separately; an item of one leg is that leg's row.
+                        foreach (var flightPart in item?.itineraryParts ?? new[] { item?.itineraryPart }.ToList())
                         {
                             foreach (var segment in flightPart?.segments)
                             {

@@ -11,7 +11,7 @@ namespace DallaVex.Tests
     /// <summary>
     /// Booking from the started app as the user chooses it: passengers from the Book tab's popup,
     /// a fare of the flight list, a recent search run again, the passenger form's messages, titles
-    /// and kept profiles, and the upsell's upgrade.
+    /// and kept profiles, the upsell's upgrade, and a round trip's confirmation, held or paid.
     /// </summary>
     public class BookingFlowTests
     {
@@ -25,6 +25,18 @@ namespace DallaVex.Tests
             if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
                 Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
             return Shown(host, "| Business | ");
+        }
+
+        /// <summary>From Home: a round trip searched, each leg's first Economy fare taken and one passenger entered; ends on the passengers' page.</summary>
+        static void RoundTrip(AndroidHost.Host host, string to, DateTime day, DateTime returnDay)
+        {
+            Search(host, to, day, returnDay);
+            Do(host, "tap Economy");
+            Shown(host, "- " + returnDay.ToString("ddd dd MMM"));
+            Do(host, "tap Economy");
+            Shown(host, "(PassengerDetailPage)");
+            Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue");
         }
 
         /// <summary>The passengers of the Book tab set in its popup, from whatever it shows.</summary>
@@ -177,13 +189,7 @@ namespace DallaVex.Tests
                 var day = DateTime.Today.AddDays(12);
                 try
                 {
-                    Search(host, "Jomo Kenyatta International", day, day.AddDays(4));
-                    Do(host, "tap Economy");
-                    Shown(host, "- " + day.AddDays(4).ToString("ddd dd MMM"));
-                    Do(host, "tap Economy");
-                    Shown(host, "(PassengerDetailPage)");
-                    Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
-                        "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue");
+                    RoundTrip(host, "Jomo Kenyatta International", day, day.AddDays(4));
                     var summary = Do(host, "tap Trip summary");
                     var extras = Do(host, "back", "tap Extras");
                     var upsell = Do(host, "tap Upgrade");
@@ -203,6 +209,45 @@ namespace DallaVex.Tests
                 }
                 finally
                 {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_round_trip_held_or_paid_by_card_lists_its_outbound_and_return_flights()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(14);
+                // A round trip to Johannesburg paid as the actions say; returns its confirmation.
+                string Book(params string[] pay)
+                {
+                    RoundTrip(host, "O. R. Tambo International", day, day.AddDays(7));
+                    Do(host, "tap Continue to payment");
+                    Shown(host, "Master card");
+                    Do(host, pay);
+                    return Shown(host, "- " + day.AddDays(7).ToString("ddd, dd MMM yyyy"));
+                }
+                // The confirmation's rows in order, each by its airports (the booking and the ticket layouts show them differently).
+                string[] Legs(string screen) => screen.Split('\n').Where(l => l.StartsWith("    - ")).Select(l => string.Join("-", Regex.Matches(l, @"\b[A-Z]{3}\b"))).ToArray();
+                try
+                {
+                    var held = Book("tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    BackHome(host);
+                    Backend.PaymentsStore.AcceptPayments = true;
+                    var paid = Book("tap Visa", "tap [ ]", "tap Continue", "type \"First name\" Sara", "type \"Last name\" Bekele", "type \"Card number\" 4111111111111111",
+                        "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia", "tap Pay");
+
+                    Assert.Contains("your booking is on hold", held);
+                    Assert.Equal(new[] { "ADD-JNB", "JNB-ADD" }, Legs(held));
+                    Assert.Contains("(TicketConfirmationPage)", paid);
+                    Assert.Equal(new[] { "ADD-JNB", "JNB-ADD" }, Legs(paid));
+                }
+                finally
+                {
+                    Backend.PaymentsStore.AcceptPayments = false;
                     BackHome(host);
                 }
             }
