@@ -89,6 +89,7 @@ namespace DallaVex.Booking
 
         [Required(ErrorMessageResourceName = "PleaseCheckYourCardNumberOrLength", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
         [RegularExpression(@"^\d{12,19}$", ErrorMessageResourceName = "PleaseCheckYourCardNumberOrLength", ErrorMessageResourceType = typeof(DallaVex.Shared.Resources))]
+        [CreditCardNumberDynamicRegularExpression]
         public string CardNumber { get => cardNumber; set { SetPropertyChanged(ref cardNumber, value); ValidateProperty(value); } }
 
         [Required]

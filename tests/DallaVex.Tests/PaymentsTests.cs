@@ -306,8 +306,13 @@ namespace DallaVex.Tests
                     var card = ManageTripTests.Do(host, "tap Visa", "tap Pay");
                     Assert.Contains("(PaymentDetailPage)", card);
                     Assert.Contains("USD 1,297", card);
-                    FillCard(host, "4111111111111111");
+                    // A Mastercard number where Visa was chosen is refused by the card's pattern and not sent.
+                    FillCard(host, "5105105105105100");
                     Backend.PaymentsStore.AcceptPayments = true;
+                    Assert.Contains("<toast> Please check your card number or length", host.Screen.Do("tap Pay"));
+                    Assert.Equal("PaymentDetailPage", CurrentPage());
+                    Assert.False(booking.Ticketed);
+                    host.Screen.Do("type \"Card number\" 4111111111111111");
                     host.Screen.Do("tap Pay");
                     Assert.Contains("Booking reference: " + booking.Pnr, Shown(host, "(TicketConfirmationPage)"));
                     Assert.True(booking.Ticketed);
