@@ -1866,7 +1866,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Storage  permission  error.
+        ///   Looks up a localized string similar to Storage permission needed.
         /// </summary>
         public static string StoragePermissionError {
             get {
@@ -2277,7 +2277,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Ancillary confirmation info.
+        ///   Looks up a localized string similar to The extras for your trip to {0} have been added to your booking..
         /// </summary>
         public static string AncillaryConfirmationInfo {
             get {
@@ -2547,7 +2547,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to BPC payment option tapped info.
+        ///   Looks up a localized string similar to The corporate fare (promo code ETG05) is paid at one of our offices..
         /// </summary>
         public static string BPCPaymentOptionTappedInfo {
             get {
@@ -2988,7 +2988,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card selection failed message.
+        ///   Looks up a localized string similar to Your card could not be selected. Please try again or choose another card..
         /// </summary>
         public static string CardSelectionFailedMessage {
             get {
@@ -2997,7 +2997,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card selection failed title.
+        ///   Looks up a localized string similar to Card not selected.
         /// </summary>
         public static string CardSelectionFailedTitle {
             get {
@@ -3816,7 +3816,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to E visa toast notification.
+        ///   Looks up a localized string similar to Travelling to Addis Ababa? You can apply for your eVisa online before you fly..
         /// </summary>
         public static string EVisaToastNotification {
             get {
@@ -4419,7 +4419,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Feel addis title.
+        ///   Looks up a localized string similar to Transit hotel and eVisa.
         /// </summary>
         public static string FeelAddisTitle {
             get {
@@ -4815,7 +4815,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Frequent traveller error.
+        ///   Looks up a localized string similar to This notification has no booking reference or last name to open..
         /// </summary>
         public static string FrequentTravellerError {
             get {
@@ -4923,7 +4923,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Group checkin info.
+        ///   Looks up a localized string similar to Group bookings check in on our website. Do you want to open it?.
         /// </summary>
         public static string GroupCheckinInfo {
             get {
@@ -6111,7 +6111,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No internet message.
+        ///   Looks up a localized string similar to Please check your internet connection and try again..
         /// </summary>
         public static string NoInternetMessage {
             get {
@@ -6120,7 +6120,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No internet title.
+        ///   Looks up a localized string similar to No internet connection.
         /// </summary>
         public static string NoInternetTitle {
             get {
@@ -6381,7 +6381,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Ok button text.
+        ///   Looks up a localized string similar to OK.
         /// </summary>
         public static string OkButtonText {
             get {
@@ -6426,7 +6426,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Oops error message.
+        ///   Looks up a localized string similar to Sorry, we did not understand where you want to fly from and to. Please try again..
         /// </summary>
         public static string OopsErrorMessage {
             get {
@@ -6543,7 +6543,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to PNBL with pnr error info.
+        ///   Looks up a localized string similar to Your payment has been received, but your booking is not ticketed yet. Please check it in My trips later..
         /// </summary>
         public static string PNBLWithPnrErrorInfo {
             get {
@@ -7218,7 +7218,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plus grade reservation error.
+        ///   Looks up a localized string similar to We could not find a reservation with this booking reference and last name..
         /// </summary>
         public static string PlusGradeReservationError {
             get {
@@ -7371,7 +7371,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Rate us message.
+        ///   Looks up a localized string similar to Enjoying the app? Would you like to rate it in the store?.
         /// </summary>
         public static string RateUsMessage {
             get {
@@ -7497,7 +7497,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Remark info.
+        ///   Looks up a localized string similar to A short remark for the agent, up to 10 characters..
         /// </summary>
         public static string RemarkInfo {
             get {
@@ -8172,7 +8172,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to USSD payment alert.
+        ///   Looks up a localized string similar to You are about to pay {0} through your bank's USSD service..
         /// </summary>
         public static string USSDPaymentAlert {
             get {
@@ -8181,7 +8181,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to USSD payment prompt.
+        ///   Looks up a localized string similar to Pay by USSD.
         /// </summary>
         public static string USSDPaymentPrompt {
             get {
@@ -8253,7 +8253,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upgrade message.
+        ///   Looks up a localized string similar to Would you like to make an offer for an upgrade to a higher cabin on this flight?.
         /// </summary>
         public static string UpgradeMessage {
             get {
@@ -8262,7 +8262,7 @@ namespace DallaVex.Shared {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upgrade title.
+        ///   Looks up a localized string similar to Upgrade your flight.
         /// </summary>
         public static string UpgradeTitle {
             get {

@@ -184,7 +184,8 @@ namespace DallaVex.Tests
                 var group = Booked("Girma", 417);
                 for (int i = 2; i <= 10; i++)
                     group.Passengers.Add(new Backend.BookedPassenger { Id = "ADT-" + i, Title = "Mr", FirstName = "Pax" + i, LastName = "Girma", TicketNumber = "07100000000" + i, DocumentNumber = "EP000000" + i });
-                Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + group.Pnr, "type entyLastName Girma", "tap Check in [2]");
+                Assert.Contains("<alert> Information / Group bookings check in on our website. Do you want to open it?",
+                    Do(host, "tap checkInButton", "tap Any flight", "tap btnTogglePNR", "type entryRefNumber " + group.Pnr, "type entyLastName Girma", "tap Check in [2]"));
                 var web = Do(host, "alert Yes");
                 Assert.Contains("(GroupCheckinWebViewPage)", web);
                 Assert.Contains("/groupcheckin/" + group.Pnr, web);
@@ -227,7 +228,10 @@ namespace DallaVex.Tests
 
                 // Menu, Check in, Feel addis: add the trip (hotel and eVisa eligibility), the passengers.
                 MenuCheckIn(host);
-                var eligible = Do(host, "tap Feel addis", "tap Add trip", "type entryRefNumber " + b.Pnr, "type \"Last name\" Ayele", "tap Add trip [2]");
+                // A wrong last name finds no reservation.
+                Assert.Contains("<alert> Hotel voucher / We could not find a reservation with this booking reference and last name.",
+                    Do(host, "tap Feel addis", "tap Add trip", "type entryRefNumber " + b.Pnr, "type \"Last name\" Ayelew", "tap Add trip [2]"));
+                var eligible = Do(host, "alert OK", "type \"Last name\" Ayele", "tap Add trip [2]");
                 Assert.Contains("(HotelEligibilePassengerListPage)", eligible);
                 Assert.Contains("Ms Ayele/Hana", eligible);
                 Assert.Contains(DallaVex.Shared.Resources.EmailAddressIsRequired, Do(host, "tap Get hotel voucher"));
