@@ -150,10 +150,10 @@ namespace Backend
             });
         }
 
-        /// <summary>What a payment of the booking pays: a booking not yet ticketed its total; a ticketed one (manage trip)
+        /// <summary>What a payment of the booking pays, to the cent: a booking not yet ticketed its total; a ticketed one (manage trip)
         /// what its exchange costs more than it and the priced seats chosen on it.</summary>
         public static double Due(Booking s) => !s.Ticketed ? s.Total
-            : Math.Max(0, (s.Exchange?.Total ?? s.Total) - s.Total) + s.SeatsToPay.Sum(x => SeatMaps.Price(s.Segments[x.Key.Segment], Int(new string(x.Value.TakeWhile(char.IsDigit).ToArray()))));
+            : Math.Round(Math.Max(0, (s.Exchange?.Total ?? s.Total) - s.Total) + s.SeatsToPay.Sum(x => SeatMaps.Price(s.Segments[x.Key.Segment], Int(new string(x.Value.TakeWhile(char.IsDigit).ToArray())))), 2);
 
         /// <summary>Payment types paid on a gateway's page the purchase sends the payer to.</summary>
         static readonly string[] GatewayTypes = { "PAYPAL", "AFOP", "IATAPAY" };

@@ -37,7 +37,7 @@ namespace Backend
         public List<BookedSegment> Segments = new List<BookedSegment>();
         public List<BookedPassenger> Passengers = new List<BookedPassenger>();
         public double Fare, Tax;
-        public double Total => Fare + Tax;
+        public double Total => Math.Round(Fare + Tax, 2);
         /// <summary>Every flight has departed: a past trip, no longer to check in or change.</summary>
         public bool Flown => Segments.All(s => s.Departure < DateTime.Now);
         public bool Ticketed, Cancelled;

@@ -197,6 +197,9 @@ namespace DallaVex.Tests
                     "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia", "tap Pay");
                 Assert.Contains("(ThirdPartyAuthorizationWebViewPage)", bankPage);
                 Assert.Contains("/payment-3ds/V1.0/api/ThreeDSecure/Challenge?transactionId=3DS", bankPage);
+                // Its address carries the amount due to the cent, as the payment options answer it.
+                Assert.Contains("&amount=1420.72&", bankPage);
+                Assert.DoesNotContain("1420.7199", bankPage);
 
                 // Approved there: the exchange purchase's second call confirms the change.
                 Backend.PaymentsStore.AcceptPayments = true;
