@@ -179,7 +179,7 @@ namespace DallaVex.Tests
                     screen = Do(host, "pick list " + newDay.ToString("ddd dd MMM"));
                     Assert.Contains("(PaymentPage)", screen);
                     // What the exchange costs more than the booking is what the payment page charges.
-                    Assert.Equal(booking.Exchange.Total - booking.Total, Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount);
+                    Assert.Equal(Math.Round(booking.Exchange.Total - booking.Total, 2), Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice.alternatives[0][0].amount);
                     Do(host, "tap Visa", "tap [ ]", "tap Continue", "type \"First name\" Hana", "type \"Last name\" Haile", "type \"Card number\" 4111111111111111", "type Month 01", "type Year 2030", "type CVV 123", "type Country Ethiopia");
                     // Payments answer unpaid: the exchange's purchase is declined and the booking keeps its flight.
                     Assert.Contains("<toast> The payment was declined.", Do(host, "tap Pay"));
