@@ -311,7 +311,7 @@ namespace Backend
             return pnr != null && Store.Bookings.TryGetValue(pnr, out b) ? b : null;
         }
 
-        public static object[][] Amount(double amount, string currency) => new[] { new object[] { new { amount, currency } } };
+        public static object[][] Amount(double amount, string currency) => new[] { new object[] { new { amount = Math.Round(amount, 2), currency } } };
 
         public static object Segment(BookedSegment s, int index) => new Dictionary<string, object>
         {
