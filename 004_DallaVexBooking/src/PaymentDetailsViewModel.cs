@@ -270,7 +270,7 @@ namespace DallaVex.Booking
                     {
                         TBPaymentRequest.id = "2";
                         purchaseRequest.payment.Add(TBPaymentRequest);
-                        card.amount.amount -= TBPaymentRequest.amount.amount;
+                        card.amount.amount = Math.Round(card.amount.amount - TBPaymentRequest.amount.amount, 2);
                     }
                     purchaseRequest.payment.Add(card);
 
