@@ -83,7 +83,7 @@ namespace Backend
             if (extras > 0)
             {
                 var flights = (JObject)o["productBreakdowns"][0];
-                flights["total"] = JObject.FromObject(new { alternatives = Sabre.Amount(Math.Round(s.Total - extras, 2), s.Currency) });
+                flights["total"] = JObject.FromObject(new { alternatives = Sabre.Amount(s.Total - extras, s.Currency) });
                 flights["breakdownElements"][0]["price"] = JObject.FromObject(new { alternatives = Sabre.Amount(s.Fare - extras, s.Currency) });
                 List<Bought> l = BoughtOf(s); List<object> items; lock (l) items = l.Select(x => (object)new { label = x.Code, price = new { alternatives = Sabre.Amount(x.Price * x.Quantity, s.Currency) } }).ToList();
                 ((JArray)o["productBreakdowns"]).Add(JObject.FromObject(new
@@ -265,7 +265,7 @@ namespace Backend
                 if (i >= s.Segments.Count || s.Segments[i].Cabin == "Business") return null;
                 var x = s.Segments[i];
                 var diff = Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy");
-                diff = Math.Round(diff + Store.TaxFor(diff) - Store.TaxFor(0), 2);  // with the taxes it adds (PostUpsell)
+                diff += Store.TaxFor(diff) - Store.TaxFor(0);  // with the taxes it adds (PostUpsell)
                 var hash = System.Threading.Interlocked.Increment(ref nextHash);
                 UpsellOffers[hash] = (s, i);
                 return new { hash, diff, x };
@@ -280,7 +280,7 @@ namespace Backend
             object Items(dynamic d, string dir) => d == null ? new object[0] : new object[] { new Dictionary<string, object>
             {
                 ["code"] = "BF", ["name"] = "Business", ["selected"] = false, ["featureValues"] = new object[0],
-                ["totalPrice"] = new { alternatives = Sabre.Amount(Math.Round((double)d.diff * Math.Max(1, s.Passengers.Count(p => p.Type != "INF")), 2), s.Currency) },
+                ["totalPrice"] = new { alternatives = Sabre.Amount((double)d.diff * Math.Max(1, s.Passengers.Count(p => p.Type != "INF")), s.Currency) },
                 ["itemPrices"] = new Dictionary<string, object> { [dir] = new { itemSelected = false, itemPrice = new { alternatives = Sabre.Amount((double)d.diff, s.Currency) }, shoppingBasketHashCode = (int)d.hash } },
             } };
             return Op("SUCCESS", new
@@ -307,7 +307,7 @@ namespace Backend
                 s.Fare += (Store.FareFor(x.Origin, x.Destination, "Business") - Store.FareFor(x.Origin, x.Destination, "Economy")) * pax;
                 x.Cabin = "Business"; x.BookingClass = "C";
             }
-            s.Tax = Math.Round(s.Tax + Store.TaxFor(s.Fare - before) - Store.TaxFor(0), 2);  // the taxes of the fare added
+            s.Tax += Store.TaxFor(s.Fare - before) - Store.TaxFor(0);  // the taxes of the fare added
             return Op("OK", new { Successful = true });
         }
     }

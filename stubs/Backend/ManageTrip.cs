@@ -126,7 +126,7 @@ namespace Backend
                 var first = n.Segments[0];
                 // Priced at what the exchange costs more than the booking (its fare part first), what its payment charges (Payments.cs).
                 var due = PaymentsArea.Due(s); var fare = Math.Min(due, Math.Max(0, s.Exchange.Fare - s.Fare));
-                return Op("SUCCESS", BookingArea.Priced(new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = fare, Tax = Math.Round(due - fare, 2) }),
+                return Op("SUCCESS", BookingArea.Priced(new Booking { Pnr = s.Pnr, SessionId = id, Currency = s.Currency, Segments = n.Segments, Fare = fare, Tax = due - fare }),
                     $"Booking {s.Pnr} will fly {first.Origin}-{first.Destination} on {first.Departure:ddd dd MMM yyyy HH:mm} once paid. New total {s.Exchange.Total:0.00} {s.Currency}, {due:0.00} {s.Currency} to pay.");
             });
             Post(app, "/flightexchange-exchangeapi/V1.0/api/Booking/GetFareCompare", (b, r) => ExtrasArea.FareCompare(b));
