@@ -529,7 +529,7 @@ namespace Com.Garralin.Squareup.Okhttp.Internal.Http {
 			/// </summary>
 			internal Retry (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-			[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Ljava/lang/Enum;", "")]
+			[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Lcom/garralin/squareup/okhttp/internal/http/HttpURLConnectionImpl$Retry;", "")]
 			public static unsafe global::Java.Lang.Enum ValueOf (string name)
 			{
 				IntPtr native_name = JNIEnv.NewString (name);
@@ -538,7 +538,7 @@ namespace Com.Garralin.Squareup.Okhttp.Internal.Http {
 					__args [0] = new JniArgumentValue (native_name);
 					// The return type is Java.Lang.Enum, not Retry, so callers cast the result.
 					// The name must match a constant exactly, for example "NONE".
-					var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Ljava/lang/Enum;", __args);
+					var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/garralin/squareup/okhttp/internal/http/HttpURLConnectionImpl$Retry;", __args);
 					return global::Java.Lang.Object.GetObject<global::Java.Lang.Enum> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 					JNIEnv.DeleteLocalRef (native_name);
