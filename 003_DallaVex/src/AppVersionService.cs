@@ -24,34 +24,32 @@ namespace DallaVex {
             // than null.
             AppVersionResponse appVersionResponse = new AppVersionResponse();
             try {
-                // The request starts as soon as the switch calls the API, before the connectivity
-                // check below runs.
-                Task<AppVersionResponse> appVersionResponseTask;
+                // The switch only selects the client; each attempt below starts a new request.
+                Func<Task<AppVersionResponse>> appVersionResponseTask;
                 switch (priority) {
                     case Priority.Background:
-                        appVersionResponseTask = iApiAppVersionService.Background.GetLatestAppVersionInfo(version, appPlatform, authorization);
+                        appVersionResponseTask = () => iApiAppVersionService.Background.GetLatestAppVersionInfo(version, appPlatform, authorization);
                         break;
                     case Priority.UserInitiated:
-                        appVersionResponseTask = iApiAppVersionService.UserInitiated.GetLatestAppVersionInfo(version, appPlatform, authorization);
+                        appVersionResponseTask = () => iApiAppVersionService.UserInitiated.GetLatestAppVersionInfo(version, appPlatform, authorization);
                         break;
                     case Priority.Speculative:
-                        appVersionResponseTask = iApiAppVersionService.Speculative.GetLatestAppVersionInfo(version, appPlatform, authorization);
+                        appVersionResponseTask = () => iApiAppVersionService.Speculative.GetLatestAppVersionInfo(version, appPlatform, authorization);
                         break;
                     // Any priority not listed falls back to the user-initiated client.
                     default:
-                        appVersionResponseTask = iApiAppVersionService.UserInitiated.GetLatestAppVersionInfo(version, appPlatform, authorization);
+                        appVersionResponseTask = () => iApiAppVersionService.UserInitiated.GetLatestAppVersionInfo(version, appPlatform, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected) {
                     // Up to five retries on WebException, waiting 2, 4, 8, 16 and 32 seconds, 62
-                    // seconds in all. Each retry awaits the same task that was already started, so
-                    // it does not send a new request.
+                    // seconds in all. Each retry calls the API again and sends a new request.
                     appVersionResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(retryCount: 5,
                         sleepDurationProvider: retryAttempt =>
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await appVersionResponseTask);
+                        .ExecuteAsync(async () => await appVersionResponseTask());
                 }
             } catch (Exception ex) {
                 Utility.ErrorLog(ex, this.GetType().FullName + "." + this.GetType().Name, version + appPlatform.ToString());
