@@ -25,34 +25,32 @@ namespace DallaVex {
             // This empty default is what callers get when the device is offline or the call fails.
             BagTrackResponse BagTrackingResp = new BagTrackResponse();
             try {
-                // Calling the API here starts the request even if the device then proves to be
-                // offline.
-                Task<BagTrackResponse> BagTrackingResponseTask;
+                // The API call is chosen here and only started when the device is connected.
+                Func<Task<BagTrackResponse>> BagTrackingResponseTask;
                 switch (priority) {
                     case Priority.Background:
-                        BagTrackingResponseTask = apiBagTracking.Background.GetBagTrackingAsync(starBagTrackRequest, authorization);
+                        BagTrackingResponseTask = () => apiBagTracking.Background.GetBagTrackingAsync(starBagTrackRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        BagTrackingResponseTask = apiBagTracking.UserInitiated.GetBagTrackingAsync(starBagTrackRequest, authorization);
+                        BagTrackingResponseTask = () => apiBagTracking.UserInitiated.GetBagTrackingAsync(starBagTrackRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        BagTrackingResponseTask = apiBagTracking.Speculative.GetBagTrackingAsync(starBagTrackRequest, authorization);
+                        BagTrackingResponseTask = () => apiBagTracking.Speculative.GetBagTrackingAsync(starBagTrackRequest, authorization);
                         break;
                     // Any priority not listed falls back to the user-initiated client.
                     default:
-                        BagTrackingResponseTask = apiBagTracking.UserInitiated.GetBagTrackingAsync(starBagTrackRequest, authorization);
+                        BagTrackingResponseTask = () => apiBagTracking.UserInitiated.GetBagTrackingAsync(starBagTrackRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected) {
                     // Retries up to five times on WebException with 2 to 32 second waits. Every
-                    // attempt awaits the same started task, so a faulted task fails again without
-                    // sending a new request.
+                    // attempt sends a new request.
                     BagTrackingResp = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(retryCount: 5,
                         sleepDurationProvider: retryAttempt =>
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await BagTrackingResponseTask);
+                        .ExecuteAsync(async () => await BagTrackingResponseTask());
                 }
             } catch (ApiException ex) {
                 // ApiException covers non-success HTTP responses from Refit. The request is logged
