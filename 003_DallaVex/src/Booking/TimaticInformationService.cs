@@ -27,29 +27,29 @@ namespace DallaVex.Booking
             TimaticVisaAndHealthResponse timaticInformationResponse = new TimaticVisaAndHealthResponse();
             try
             {
-                Task<TimaticVisaAndHealthResponse> TimaticInformationResponseTask;
-                // The request is created here, before the connectivity check.
+                Func<Task<TimaticVisaAndHealthResponse>> TimaticInformationResponseTask;
+                // The request factory is chosen here, before the connectivity check.
                 switch (priority)
                 {
                     case Priority.Background:
-                        TimaticInformationResponseTask = iApiTimaticInformationService.Background.GetTimaticInformation(timaticInformationRequest, authorization);
+                        TimaticInformationResponseTask = () => iApiTimaticInformationService.Background.GetTimaticInformation(timaticInformationRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        TimaticInformationResponseTask = iApiTimaticInformationService.UserInitiated.GetTimaticInformation(timaticInformationRequest, authorization);
+                        TimaticInformationResponseTask = () => iApiTimaticInformationService.UserInitiated.GetTimaticInformation(timaticInformationRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        TimaticInformationResponseTask = iApiTimaticInformationService.Speculative.GetTimaticInformation(timaticInformationRequest, authorization);
+                        TimaticInformationResponseTask = () => iApiTimaticInformationService.Speculative.GetTimaticInformation(timaticInformationRequest, authorization);
                         break;
                     // An unrecognised priority falls back to UserInitiated.
                     default:
-                        TimaticInformationResponseTask = iApiTimaticInformationService.UserInitiated.GetTimaticInformation(timaticInformationRequest, authorization);
+                        TimaticInformationResponseTask = () => iApiTimaticInformationService.UserInitiated.GetTimaticInformation(timaticInformationRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Waits 2^attempt seconds for up to 5 WebException retries: 2, 4, 8, 16 and 32
                     // seconds, 62 seconds in total.
-                    timaticInformationResponse = await Polly.Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(System.Math.Pow(2.0, retryAttempt))).ExecuteAsync(async () => await TimaticInformationResponseTask);
+                    timaticInformationResponse = await Polly.Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(System.Math.Pow(2.0, retryAttempt))).ExecuteAsync(async () => await TimaticInformationResponseTask());
                 }
             }
             catch (Exception ex)
