@@ -25,33 +25,32 @@ namespace DallaVex {
         public async Task<ContactUsResponse> GetContactUsList(Priority priority, string authorization) {
             ContactUsResponse ContactUsResponse = new ContactUsResponse();
             try {
-                // The request is started inside the switch, before connectivity is checked.
-                Task<ContactUsResponse> ContactUsResponseTask;
+                // The request is chosen inside the switch and sent on each attempt below.
+                Func<Task<ContactUsResponse>> ContactUsResponseTask;
                 switch (priority) {
                     case Priority.Background:
-                        ContactUsResponseTask = iApiContactUsService.Background.GetContactUsList(authorization);
+                        ContactUsResponseTask = () => iApiContactUsService.Background.GetContactUsList(authorization);
                         break;
                     case Priority.UserInitiated:
-                        ContactUsResponseTask = iApiContactUsService.UserInitiated.GetContactUsList(authorization);
+                        ContactUsResponseTask = () => iApiContactUsService.UserInitiated.GetContactUsList(authorization);
                         break;
                     case Priority.Speculative:
-                        ContactUsResponseTask = iApiContactUsService.Speculative.GetContactUsList(authorization);
+                        ContactUsResponseTask = () => iApiContactUsService.Speculative.GetContactUsList(authorization);
                         break;
                     // Any priority not listed falls back to the user-initiated client.
                     default:
-                        ContactUsResponseTask = iApiContactUsService.UserInitiated.GetContactUsList(authorization);
+                        ContactUsResponseTask = () => iApiContactUsService.UserInitiated.GetContactUsList(authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected) {
-                    // Up to five retries on WebException, waiting 2, 4, 8, 16 and 32 seconds. All
-                    // retries await the one task already started, so none of them sends a fresh
-                    // request.
+                    // Up to five retries on WebException, waiting 2, 4, 8, 16 and 32 seconds. Each
+                    // retry sends a fresh request.
                     ContactUsResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(retryCount: 5,
                         sleepDurationProvider: retryAttempt =>
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await ContactUsResponseTask);
+                        .ExecuteAsync(async () => await ContactUsResponseTask());
                 }
             } catch (ApiException ex) {
                 Utility.ErrorLog(ex, this.GetType().FullName + "." + this.GetType().Name);
@@ -75,19 +74,19 @@ namespace DallaVex {
         public async Task<LinksResponse> GetImportantLinks(Priority priority, string authorization) {
             LinksResponse ImportantLinkResponse = new LinksResponse();
             try {
-                Task<LinksResponse> ImportantLinkResponseTask;
+                Func<Task<LinksResponse>> ImportantLinkResponseTask;
                 switch (priority) {
                     case Priority.Background:
-                        ImportantLinkResponseTask = iApiContactUsService.Background.GetImportantLinks(authorization);
+                        ImportantLinkResponseTask = () => iApiContactUsService.Background.GetImportantLinks(authorization);
                         break;
                     case Priority.UserInitiated:
-                        ImportantLinkResponseTask = iApiContactUsService.UserInitiated.GetImportantLinks(authorization);
+                        ImportantLinkResponseTask = () => iApiContactUsService.UserInitiated.GetImportantLinks(authorization);
                         break;
                     case Priority.Speculative:
-                        ImportantLinkResponseTask = iApiContactUsService.Speculative.GetImportantLinks(authorization);
+                        ImportantLinkResponseTask = () => iApiContactUsService.Speculative.GetImportantLinks(authorization);
                         break;
                     default:
-                        ImportantLinkResponseTask = iApiContactUsService.UserInitiated.GetImportantLinks(authorization);
+                        ImportantLinkResponseTask = () => iApiContactUsService.UserInitiated.GetImportantLinks(authorization);
                         break;
                 }
                 // When offline, no message is shown and the empty response is returned silently.
@@ -97,7 +96,7 @@ namespace DallaVex {
                         .WaitAndRetryAsync(retryCount: 5,
                         sleepDurationProvider: retryAttempt =>
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await ImportantLinkResponseTask);
+                        .ExecuteAsync(async () => await ImportantLinkResponseTask());
                 }
             } catch (ApiException ex) {
                 Utility.ErrorLog(ex, this.GetType().FullName + "." + this.GetType().Name);
