@@ -25,32 +25,32 @@ namespace DallaVex {
         public async Task<FeedbackResponse> SaveFeedbackAsync(Priority priority, FeedbackRequest feedbackRequest, string authorization) {
             FeedbackResponse feedbackResponse = new FeedbackResponse();
             try {
-                // The POST starts here, so when the device is offline the request has already been
-                // issued even though no result is awaited.
-                Task<FeedbackResponse> feedbackResponseTask;
+                // The POST is selected here and issued only when the device is online, once per
+                // attempt.
+                Func<Task<FeedbackResponse>> feedbackResponseTask;
                 switch (priority) {
                     case Priority.Background:
-                        feedbackResponseTask = iApiFeedbackService.Background.SaveFeedback(feedbackRequest, authorization);
+                        feedbackResponseTask = () => iApiFeedbackService.Background.SaveFeedback(feedbackRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        feedbackResponseTask = iApiFeedbackService.UserInitiated.SaveFeedback(feedbackRequest, authorization);
+                        feedbackResponseTask = () => iApiFeedbackService.UserInitiated.SaveFeedback(feedbackRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        feedbackResponseTask = iApiFeedbackService.Speculative.SaveFeedback(feedbackRequest, authorization);
+                        feedbackResponseTask = () => iApiFeedbackService.Speculative.SaveFeedback(feedbackRequest, authorization);
                         break;
                     default:
-                        feedbackResponseTask = iApiFeedbackService.UserInitiated.SaveFeedback(feedbackRequest, authorization);
+                        feedbackResponseTask = () => iApiFeedbackService.UserInitiated.SaveFeedback(feedbackRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected) {
-                    // Retries up to five times with 2 to 32 second waits. They reuse the same
-                    // started task, so feedback is never submitted twice by a retry.
+                    // Retries up to five times with 2 to 32 second waits. Each retry sends the
+                    // request again.
                     feedbackResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(retryCount: 5,
                         sleepDurationProvider: retryAttempt =>
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await feedbackResponseTask);
+                        .ExecuteAsync(async () => await feedbackResponseTask());
                 }
             } catch (ApiException ex) {
                 // The feedback request is logged with the error.
