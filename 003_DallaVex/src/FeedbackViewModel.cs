@@ -143,6 +143,7 @@ namespace DallaVex
                 }
                 if (validationErrors != null && validationErrors.Count >= 1)
                 {
+                    var ignoredErrors = 0;
                     foreach (var validationResult in validationErrors)
                     {
                         if (validationResult != null && validationResult.MemberNames != null)
@@ -150,13 +151,18 @@ namespace DallaVex
                             foreach (var memberName in validationResult.MemberNames)
                             {
                                 // An FFNumber error while the number is not required also lets the
-                                // form through.
+                                // form through when it is the only kind of error besides an
+                                // Email error while Email is empty.
                                 if (memberName != null && memberName.Equals(nameof(FFNumber), System.StringComparison.OrdinalIgnoreCase))
                                     if (!FFNumberRequired)
-                                        isEmailFieldRequired = false;
+                                        ignoredErrors++;
+                                if (memberName == nameof(Email) && string.IsNullOrEmpty(Email))
+                                    ignoredErrors++;
                             }
                         }
                     }
+                    if (ignoredErrors == validationErrors.Count)
+                        isEmailFieldRequired = false;
                 }
 
                 if (isEmailFieldRequired)
@@ -197,10 +203,11 @@ namespace DallaVex
                 }
                 else
                 {
-                    // Only FAILED or UNKNOWN reach the thank-you and page pop below; any other
-                    // status shows MessageAPI and keeps the form open.
-                    if (!feebackResult.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.FAILED), StringComparison.OrdinalIgnoreCase)
-                        && !feebackResult.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.UNKNOWN), StringComparison.OrdinalIgnoreCase))
+                    // FAILED, UNKNOWN or ERROR shows MessageAPI and keeps the form open; any
+                    // other status reaches the thank-you and page pop below.
+                    if (feebackResult.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.FAILED), StringComparison.OrdinalIgnoreCase)
+                        || feebackResult.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.UNKNOWN), StringComparison.OrdinalIgnoreCase)
+                        || feebackResult.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.ERROR), StringComparison.OrdinalIgnoreCase))
                     {
                         AppUserFreindlyMessage.StatusNotOkMessage(feebackResult.MessageAPI);
                         return;
