@@ -29,25 +29,25 @@ namespace DallaVex
             HomePageInitializeResponse response = new HomePageInitializeResponse();
             try
             {
-                Task<HomePageInitializeResponse> responseTask;
+                Func<Task<HomePageInitializeResponse>> responseTask;
                 // Any priority other than the three named ones uses the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = iApiHomePageImagesService.Background.GetHomePageList(authorization);
+                        responseTask = () => iApiHomePageImagesService.Background.GetHomePageList(authorization);
                         break;
                     case Priority.UserInitiated:
-                        responseTask = iApiHomePageImagesService.UserInitiated.GetHomePageList(authorization);
+                        responseTask = () => iApiHomePageImagesService.UserInitiated.GetHomePageList(authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = iApiHomePageImagesService.Speculative.GetHomePageList(authorization);
+                        responseTask = () => iApiHomePageImagesService.Speculative.GetHomePageList(authorization);
                         break;
                     default:
-                        responseTask = iApiHomePageImagesService.UserInitiated.GetHomePageList(authorization);
+                        responseTask = () => iApiHomePageImagesService.UserInitiated.GetHomePageList(authorization);
                         break;
                 }
 
-                // When offline, the request task created above is never awaited and the empty
+                // When offline, no request is sent and the empty
                 // response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
@@ -59,7 +59,7 @@ namespace DallaVex
                     );
 
                     response = await policy.ExecuteAsync(
-                        async () => await responseTask
+                        async () => await responseTask()
                     );
                 }
             }
