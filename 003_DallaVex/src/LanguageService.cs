@@ -94,24 +94,24 @@ namespace DallaVex
 
             try
             {
-                Task<LanguageRes> languagesTask;
+                Func<Task<LanguageRes>> languagesRequest;
                 // Unrecognized priorities use the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        languagesTask = apiLanguageService.Background.GetLanguage(authorization);
+                        languagesRequest = () => apiLanguageService.Background.GetLanguage(authorization);
                         break;
                     case Priority.UserInitiated:
-                        languagesTask = apiLanguageService.UserInitiated.GetLanguage(authorization);
+                        languagesRequest = () => apiLanguageService.UserInitiated.GetLanguage(authorization);
                         break;
                     case Priority.Speculative:
-                        languagesTask = apiLanguageService.Speculative.GetLanguage(authorization);
+                        languagesRequest = () => apiLanguageService.Speculative.GetLanguage(authorization);
                         break;
                     default:
-                        languagesTask = apiLanguageService.UserInitiated.GetLanguage(authorization);
+                        languagesRequest = () => apiLanguageService.UserInitiated.GetLanguage(authorization);
                         break;
                 }
-                // When offline, the request task built above is not awaited.
+                // When offline, the request built above is not sent.
                 if (CrossConnectivity.Current.IsConnected)
                 {
 
@@ -123,7 +123,7 @@ namespace DallaVex
                     );
 
                     language = await policy.ExecuteAsync(
-                        async () => await languagesTask
+                        async () => await languagesRequest()
                     );
                 }
             }
