@@ -83,7 +83,7 @@ namespace DallaVex
 
         /// <summary>
         /// Despite the name this runs synchronously. When signed in with a non-Password login type,
-        /// SelroRiaTitle keeps its previous value.
+        /// SelroRiaTitle keeps its previous value, or takes the loyalty title when it has none.
         /// </summary>
         public void PrepareiOSMoreMenuViewModelAsync()
         {
@@ -95,6 +95,10 @@ namespace DallaVex
                     if (Settings.Current.LoginType.Equals(Enum.GetName(typeof(LoginType), LoginType.Password), StringComparison.OrdinalIgnoreCase))
                     {
                         SelroRiaTitle = Resources.MyProfile;
+                    }
+                    else if (string.IsNullOrEmpty(SelroRiaTitle))
+                    {
+                        SelroRiaTitle = Resources.Selroria;
                     }
                 }
                 else
