@@ -58,22 +58,27 @@ namespace DallaVex
             if (navigating) return;
             navigating = true;
 
-            // A page can have only one parent. Detaching it first lets the same page instance be
-            // pushed again.
-            if (page.Parent != null)
+            try
             {
-                page.Parent = null;
+                // A page can have only one parent. Detaching it first lets the same page instance be
+                // pushed again.
+                if (page.Parent != null)
+                {
+                    page.Parent = null;
+                }
+
+
+                if (Device.RuntimePlatform == Device.Android)
+                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
+                else if (Device.RuntimePlatform == Device.iOS)
+                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushAsync(page, true);
+                else
+                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
             }
-
-
-            if (Device.RuntimePlatform == Device.Android)
-                await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
-            else if (Device.RuntimePlatform == Device.iOS)
-                await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushAsync(page, true);
-            else
-                await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
-
-            navigating = false;
+            finally
+            {
+                navigating = false;
+            }
         }
 
 
@@ -84,44 +89,49 @@ namespace DallaVex
             if (poping) return;
             poping = true;
 
-            if (Device.RuntimePlatform == Device.Android)
+            try
             {
-                // On Android, a stack holding only the root page does not pop. Instead the shell
-                // returns to its first item and the first section of that item.
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
-                else if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
-                    return;
-                else
+                if (Device.RuntimePlatform == Device.Android)
                 {
-                    // The shell is changed only when it has at least one item with one section, so
-                    // a shell that is empty or not set is left alone.
-                    if (Shell.Current?.Items?.FirstOrDefault()?.Items?.FirstOrDefault() != null)
+                    // On Android, a stack holding only the root page does not pop. Instead the shell
+                    // returns to its first item and the first section of that item.
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
+                    else if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
+                        return;
+                    else
                     {
-                        // The top-level item is set first, because the next line assigns to that
-                        // item's current section.
-                        Shell.Current.CurrentItem = Shell.Current.Items?.FirstOrDefault();
+                        // The shell is changed only when it has at least one item with one section, so
+                        // a shell that is empty or not set is left alone.
+                        if (Shell.Current?.Items?.FirstOrDefault()?.Items?.FirstOrDefault() != null)
+                        {
+                            // The top-level item is set first, because the next line assigns to that
+                            // item's current section.
+                            Shell.Current.CurrentItem = Shell.Current.Items?.FirstOrDefault();
 
-                        Shell.Current.CurrentItem.CurrentItem = Shell.Current.Items?.FirstOrDefault()?.Items?.FirstOrDefault();
+                            Shell.Current.CurrentItem.CurrentItem = Shell.Current.Items?.FirstOrDefault()?.Items?.FirstOrDefault();
+                        }
                     }
                 }
-            }
 
-            else if (Device.RuntimePlatform == Device.iOS)
+                else if (Device.RuntimePlatform == Device.iOS)
+                {
+                    // On iOS a pop is attempted even when only the root page is on the stack.
+                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
+
+                }
+                else
+                {
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
+
+                }
+            }
+            finally
             {
-                // On iOS a pop is attempted even when only the root page is on the stack.
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
-
+                poping = false;
             }
-            else
-            {
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
-
-            }
-
-            poping = false;
 
         }
 
@@ -218,37 +228,42 @@ namespace DallaVex
             if (poping) return;
             poping = true;
 
-            if (Device.RuntimePlatform == Device.Android)
+            try
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
-                else if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
-                    return;
-                else
+                if (Device.RuntimePlatform == Device.Android)
                 {
-                    if (Shell.Current?.Items?.FirstOrDefault()?.Items?.FirstOrDefault() != null)
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
+                    else if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 1)
+                        return;
+                    else
                     {
-                        Shell.Current.CurrentItem = Shell.Current.Items?.FirstOrDefault();
+                        if (Shell.Current?.Items?.FirstOrDefault()?.Items?.FirstOrDefault() != null)
+                        {
+                            Shell.Current.CurrentItem = Shell.Current.Items?.FirstOrDefault();
 
-                        Shell.Current.CurrentItem.CurrentItem = Shell.Current.Items?.FirstOrDefault()?.Items?.FirstOrDefault();
+                            Shell.Current.CurrentItem.CurrentItem = Shell.Current.Items?.FirstOrDefault()?.Items?.FirstOrDefault();
+                        }
                     }
                 }
-            }
 
-            else if (Device.RuntimePlatform == Device.iOS)
+                else if (Device.RuntimePlatform == Device.iOS)
+                {
+                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
+
+                }
+                else
+                {
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
+
+                }
+            }
+            finally
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
-
+                poping = false;
             }
-            else
-            {
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.NavigationStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopAsync();
-
-            }
-
-            poping = false;
 
         }
 
@@ -261,29 +276,35 @@ namespace DallaVex
             if (poping) return;
             poping = true;
 
-            if (Device.RuntimePlatform == Device.Android)
+            try
             {
+                if (Device.RuntimePlatform == Device.Android)
+                {
 
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.ModalStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopModalAsync();
-            }
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.ModalStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopModalAsync();
+                }
 
-            else if (Device.RuntimePlatform == Device.iOS)
-            {
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.ModalStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopModalAsync();
+                else if (Device.RuntimePlatform == Device.iOS)
+                {
+                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.ModalStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopModalAsync();
+                }
+                else
+                {
+                    if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.ModalStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopModalAsync();
+                }
             }
-            else
+            finally
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.ModalStack.Count > 0)
-                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PopModalAsync();
+                poping = false;
             }
-            poping = false;
 
         }
 
         /// <summary>
-        /// Unlike PushAsync, failures here reset the flag, are logged and are shown as a toast, so
+        /// Failures here reset the flag, are logged and are shown as a toast, so
         /// a failed push does not block later navigation.
         /// </summary>
         public async Task PushAsyncEventHandler(object source, PushAsyncEventArgs eventArgs)
@@ -328,20 +349,25 @@ namespace DallaVex
             if (navigating) return;
             navigating = true;
 
-            if (eventArgs.page.Parent != null)
+            try
             {
-                eventArgs.page.Parent = null;
+                if (eventArgs.page.Parent != null)
+                {
+                    eventArgs.page.Parent = null;
+                }
+
+
+                if (Device.RuntimePlatform == Device.Android)
+                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
+                else if (Device.RuntimePlatform == Device.iOS)
+                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
+                else
+                    await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
             }
-
-
-            if (Device.RuntimePlatform == Device.Android)
-                await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
-            else if (Device.RuntimePlatform == Device.iOS)
-                await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
-            else
-                await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
-
-            navigating = false;
+            finally
+            {
+                navigating = false;
+            }
         }
 
         /// <summary>
