@@ -178,9 +178,9 @@ namespace DallaVex
 
         async void ClearPushNotification()
         {
-            // NoNotification guards the clear; when it is false Notifications is expected to be
-            // non-null, as PrepareViewModel sets both together.
-            if (!this.NoNotification)
+            // NoNotification guards the clear; Notifications is also checked, as it stays null
+            // until PrepareViewModel has finished.
+            if (!this.NoNotification && this.Notifications != null)
             {
                 bool isDeleteConfirmed = await PageService.GetPageServiceInstance.OnDisplayAlertAsync("", Resources.ClearAllNotifications, Resources.Yes, Resources.No);
                 if (isDeleteConfirmed)
