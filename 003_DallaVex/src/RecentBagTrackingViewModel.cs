@@ -240,10 +240,8 @@ namespace DallaVex
 
                             foreach (var res in SavedTrackingList)
                             {
-                                // Entries whose route is null fail here and throw, which ends the
-                                // whole Initialize through the outer catch. Empty routes are
-                                // skipped.
-                                if (res != null && res.route.Count > 0)
+                                // Entries whose route is null or empty are skipped.
+                                if (res != null && res.route?.Count > 0)
                                 {
                                     var bagStatus = res?.route;
 
