@@ -59,13 +59,15 @@ namespace DallaVex
                 // Returns the cached entry first, then fetches again when the entry is older than
                 // CacheRefreshTimeInMinutes. With a setting of 30, an entry written 31 minutes ago
                 // is refetched and one written 10 minutes ago is not.
-                var homePageImageObservable = BlobCachObj.GetAndFetchLatest(Utility.GetLocalizedKey(Keys.HomePageImage), () => GetRemoteScreenDensityAsync(screenSize, priority, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization), offset => DateTimeOffset.Now - offset > new TimeSpan(0, Settings.Current.CacheRefreshTimeInMinutes, 0));
+                // A fetched response without images is not written over the cached entry.
+                var homePageImageObservable = BlobCachObj.GetAndFetchLatest(Utility.GetLocalizedKey(Keys.HomePageImage), () => GetRemoteScreenDensityAsync(screenSize, priority, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization), offset => DateTimeOffset.Now - offset > new TimeSpan(0, Settings.Current.CacheRefreshTimeInMinutes, 0), cacheValidationPredicate: response => response?.HomePageImages?.Count > 0);
                 // Keeps the last value the observable emits, so a later fetch can still overwrite
                 // the local after the first value has been returned.
                 homePageImageObservable.Subscribe(homePageImage => cachedHomaPageImageList = homePageImage);
                 // Waits only for the first value, which is the cached copy when there is one. A
-                // refetch may still be running when this returns.
-                cachedHomaPageImageList = await homePageImageObservable.FirstOrDefaultAsync();
+                // refetch may still be running when this returns. A fetched response without
+                // images comes as null and is taken as an empty list, so it is refetched below.
+                cachedHomaPageImageList = await homePageImageObservable.FirstOrDefaultAsync() ?? new HomePageImageResponse();
 
                 // If page image supports current screensize then do not refresh the cache
                 if (cachedHomaPageImageList == null || cachedHomaPageImageList.HomePageImages?.Count > 0) return cachedHomaPageImageList;
@@ -78,9 +80,9 @@ namespace DallaVex
                     if (index++ < 2)
                     {
                         // The recursive call runs at UserInitiated priority whatever priority the
-                        // caller asked for. Its result is not assigned, so this call still returns
-                        // the empty list it already holds.
-                        await GetScreenDensityAsync(Fusillade.Priority.UserInitiated, screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
+                        // caller asked for. Its result is assigned, so this call returns the
+                        // refetched list.
+                        cachedHomaPageImageList = await GetScreenDensityAsync(Fusillade.Priority.UserInitiated, screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
                     }
                 }
                 catch (Exception ex)
@@ -110,36 +112,35 @@ namespace DallaVex
             var homePageImageResponse = new HomePageImageResponse();
             try
             {
-                Task<HomePageImageResponse> homePageImageResponseTask;
+                Func<Task<HomePageImageResponse>> homePageImageResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        homePageImageResponseTask = iApiScreenDensityService.Background.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
+                        homePageImageResponseTask = () => iApiScreenDensityService.Background.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
                         break;
                     case Priority.UserInitiated:
-                        homePageImageResponseTask = iApiScreenDensityService.UserInitiated.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
+                        homePageImageResponseTask = () => iApiScreenDensityService.UserInitiated.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
                         break;
                     case Priority.Speculative:
-                        homePageImageResponseTask = iApiScreenDensityService.Speculative.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
+                        homePageImageResponseTask = () => iApiScreenDensityService.Speculative.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
                         break;
                     default:
-                        homePageImageResponseTask = iApiScreenDensityService.UserInitiated.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
+                        homePageImageResponseTask = () => iApiScreenDensityService.UserInitiated.GetScreenDensity(screenSize, AppPlatform, ScreenDensityAndroid, ScreenDensityiOS, authorization);
                         break;
                 }
 
-                // The request task has already been started above. When the device is offline the
-                // failure is not awaited, and the empty response created at the start is returned.
+                // The request is only sent when the device is connected. When the device is offline
+                // the empty response created at the start is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Retries on WebException up to 5 times with waits of 2, 4, 8, 16 and 32
-                    // seconds. Each attempt awaits the same task that was created above, so a task
-                    // that has already faulted does not send a new request.
+                    // seconds. Each attempt sends a new request.
                     homePageImageResponse = await Policy
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                     .ExecuteAsync(async () =>
                     {
-                        return await homePageImageResponseTask;
+                        return await homePageImageResponseTask();
                     });
                 }
             }
