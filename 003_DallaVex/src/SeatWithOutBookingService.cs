@@ -44,48 +44,48 @@ namespace DallaVex
             {
 
                
-                    // The request is started as soon as it is assigned, before the connectivity
-                    // check below.
-                    Task<SeatWithOutBookingResponse> seatWithOutBookingResponseTask;
+                    // The request is started each time this function is invoked, after the
+                    // connectivity check below.
+                    Func<Task<SeatWithOutBookingResponse>> seatWithOutBookingResponseTask;
 
                     switch (priority)
                     {
                         case Priority.Background:
                             {
-                                seatWithOutBookingResponseTask = apiSeatWithOutBooking.Background.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
+                                seatWithOutBookingResponseTask = () => apiSeatWithOutBooking.Background.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
                                 break;
                             }
                         case Priority.UserInitiated:
                             {
-                                seatWithOutBookingResponseTask = apiSeatWithOutBooking.UserInitiated.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
+                                seatWithOutBookingResponseTask = () => apiSeatWithOutBooking.UserInitiated.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
                                 break;
                             }
                         case Priority.Speculative:
                             {
-                                seatWithOutBookingResponseTask =  apiSeatWithOutBooking.Speculative.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
+                                seatWithOutBookingResponseTask = () => apiSeatWithOutBooking.Speculative.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
                                 break;
                             }
                         default:
                             {
                                 // Any priority other than the three handled above falls back to
                                 // the UserInitiated client.
-                                seatWithOutBookingResponseTask = apiSeatWithOutBooking.UserInitiated.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
+                                seatWithOutBookingResponseTask = () => apiSeatWithOutBooking.UserInitiated.GetSeatWithOutBooking(seatWithOutBookingRequest, authorization);
                                 break;
                             }
                     }
 
-                    // When the device is offline the started request is not awaited, and the empty
+                    // When the device is offline no request is sent, and the empty
                     // response created at the start is returned.
                     if (CrossConnectivity.Current.IsConnected)
                     {
                         // Retries on WebException up to 5 times with waits of 2, 4, 8, 16 and 32
-                        // seconds. Every attempt awaits the same task, so no new request is sent.
+                        // seconds. Every attempt sends a new request.
                         seatWithOutBookingResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await seatWithOutBookingResponseTask;
+                            return await seatWithOutBookingResponseTask();
                         });
                     }
                 
