@@ -32,32 +32,32 @@ namespace DallaVex.Services.Lounge_Finder
             LoungeSearchResModel loungeSearchResModel = new LoungeSearchResModel();
             try
             {
-                Task<LoungeSearchResModel> loungeSearchResModelResTask;
+                Func<Task<LoungeSearchResModel>> loungeSearchResModelResTask;
                 // All cases call the Background client, so the rate-limit priority stays the same
                 // whatever is passed in.
                 switch (priority)
                 {
                     case Priority.UserInitiated:
-                        loungeSearchResModelResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
+                        loungeSearchResModelResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
                         break;
                     case Priority.Speculative:
-                        loungeSearchResModelResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
+                        loungeSearchResModelResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
                         break;
                     case Priority.Background:
-                        loungeSearchResModelResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
+                        loungeSearchResModelResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
                         break;
                     default:
-                        loungeSearchResModelResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
+                        loungeSearchResModelResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoungeFinder(priority, loungeSearchReqModel, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Retries 5 times on WebException with waits of 2, 4, 8, 16 and 32 seconds.
-                    // Because the same task is awaited again, no new request is sent.
+                    // Each attempt sends a new request.
                     loungeSearchResModel = await Policy
                                             .Handle<WebException>()
                                             .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                           .ExecuteAsync(async () => await loungeSearchResModelResTask);
+                                           .ExecuteAsync(() => loungeSearchResModelResTask());
                 }
             }
             catch (ApiException apiException)
