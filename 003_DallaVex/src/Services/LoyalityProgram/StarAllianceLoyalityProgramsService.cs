@@ -60,9 +60,8 @@ namespace DallaVex.Services.LoyalityProgram
                         ++index;
                         if (index <3)
                         {
-                            // The recursive call's result is discarded; this call still returns
-                            // the empty value it already holds.
-                            await StarAllianceLoyalityProgramsAsync(Priority.Speculative, authorization);
+                            // The recursive call's result replaces the empty value held here.
+                            frequentFlyerPrograms = await StarAllianceLoyalityProgramsAsync(Priority.Speculative, authorization);
                         }
                        
                     }
@@ -88,34 +87,33 @@ namespace DallaVex.Services.LoyalityProgram
             StarAllianceProgramRS starAllianceProgramRS = new StarAllianceProgramRS();
             try
             {
-                Task<StarAllianceProgramRS> starAllianceProgramRSResTask;
+                Func<Task<StarAllianceProgramRS>> starAllianceProgramRSResTask;
                 // Every branch uses the Background client, whose handler runs at UserInitiated;
                 // the priority argument is only passed on to the API.
                 switch (priority)
                 {
                     case Priority.UserInitiated:
-                        starAllianceProgramRSResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
+                        starAllianceProgramRSResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
                         break;
                     case Priority.Speculative:
-                        starAllianceProgramRSResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
+                        starAllianceProgramRSResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
                         break;
                     case Priority.Background:
-                        starAllianceProgramRSResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
+                        starAllianceProgramRSResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
                         break;
                     default:
-                        starAllianceProgramRSResTask = iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
+                        starAllianceProgramRSResTask = () => iApiStarAlianceLoungeFinderService.Background.StarAllianceLoyalityPrograms(priority, authorization);
                         break;
                 }
-                // When offline the request task has already been created but is never awaited.
+                // When offline no request is sent.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Up to 5 retries on WebException, waiting 2, 4, 8, 16 and 32 seconds. Each
-                    // retry awaits the same task, so a faulted task faults again rather than
-                    // sending a new request.
+                    // retry sends a new request.
                     starAllianceProgramRS = await Policy
                                             .Handle<WebException>()
                                             .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                           .ExecuteAsync(async () => await starAllianceProgramRSResTask);
+                                           .ExecuteAsync(async () => await starAllianceProgramRSResTask());
                 }
             }
             catch (ApiException apiException)
