@@ -72,6 +72,7 @@ namespace DallaVex
                 // and empty guard used for countries.
                 PopupDataPickerPage NPDP = new PopupDataPickerPage(ViewModel.PopupNationalityPicker, Shared.Resources.Nationality, new Action<PopupDataPickerModel>((selected) =>
                  {
+                     if (null == selected) return;
                      // ThreeDigitCountryCode is copied here but not for countries, because only
                      // Nationality carries it.
                      ViewModel.NationalityObj = new Nationality()
