@@ -51,7 +51,7 @@ namespace DallaVex.UI.Page
                 {
                     ViewModel.SpendMilesList.ForEach(miles =>
                     {
-                        miles.Points = string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(Convert.ToDouble(miles.Points)));
+                        miles.Points = string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(Convert.ToDouble(miles.Points, CultureInfo.InvariantCulture)));
                     });
                     this.ViewModel.IsEarnMilse = false;
                     this.ViewModel.MilesCalculatorsTitle = DallaVex.Shared.Resources.SpendMiles;
