@@ -798,6 +798,11 @@ namespace DallaVex.ViewModels
 
                     //Validate Free input
                     Validate();
+                    if (!Validator.TryValidateProperty(FlightNumber, new ValidationContext(this) { MemberName = nameof(FlightNumber) }, null))
+                    {
+                        FlightNumberHasError = true;
+                        hasError = true;
+                    }
                     // ValidateEntry and the picker callbacks only ever set hasError to true and
                     // never clear it. It must be reset here before returning, or every later
                     // submit would stop at this check even after the user fixes the fields.
