@@ -389,9 +389,8 @@ namespace DallaVex.ViewModels
                         return;
                     }
                     // Guards the request fields beyond the Required rules. The tier code is
-                    // compared against the resource looked up by the "Select" text used as a key,
-                    // so the result depends on that lookup.
-                    if (DepartureAirportObj != null && DepartureAirportObj?.AirportCode != null && ArrivalAirportObj != null && ArrivalAirportObj.AirportCode != null && TireLevels != null && TireLevels?.TierLevelsEN != null && TireLevels?.TierLevelsEN != DallaVex.Shared.Resources.ResourceManager.GetString(DallaVex.Shared.Resources.Select, DallaVex.Shared.Resources.Culture))
+                    // compared against the "Select" placeholder text set in the constructor.
+                    if (DepartureAirportObj != null && DepartureAirportObj?.AirportCode != null && ArrivalAirportObj != null && ArrivalAirportObj.AirportCode != null && TireLevels != null && TireLevels?.TierLevelsEN != null && TireLevels?.TierLevelsEN != DallaVex.Shared.Resources.Select)
                     {
                         if (IsEarnMilesVisible)
                         {
