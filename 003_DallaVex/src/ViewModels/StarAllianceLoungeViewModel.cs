@@ -484,14 +484,14 @@ namespace DallaVex.ViewModels
             try
             {
                 List<string> destinations = new List<string> { };
-                // Only tiers whose AirlineCode equals the selected programme's MemberAirlines are
+                // Only tiers whose AirlineCode matches the selected programme's airline are
                 // offered. If no tier matches, the sheet has no options. Without a selected
                 // programme, the only choice is Select.
                 if (starAllianceTierLevels.Count() > 0 && FrequentFlyerProgramObj != null)
                 {
                     foreach (var level in starAllianceTierLevels)
                     {
-                        if (level.AirlineCode == FrequentFlyerProgramObj.MemberAirlines)
+                        if (TierMatchesProgram(level))
                             destinations.Add(level.FFPTierName);
                     }
 
@@ -511,10 +511,9 @@ namespace DallaVex.ViewModels
                     }
                     else
                     {
-                        // The tier is found by name across all levels, and the first match wins.
-                        // Two airlines with the same tier name resolve to whichever comes first in
-                        // the list.
-                        SelectedTierLevel = starAllianceTierLevels.Where(level => level.FFPTierName == result).FirstOrDefault();
+                        // The tier is found by name among the levels of the selected programme's
+                        // airline, and the first match wins.
+                        SelectedTierLevel = starAllianceTierLevels.Where(level => level.FFPTierName == result && TierMatchesProgram(level)).FirstOrDefault();
                         FFPStatusLabel = SelectedTierLevel.FFPTierName;
                     }
                 }
@@ -523,6 +522,15 @@ namespace DallaVex.ViewModels
             {
                 ex.ErrorLog(GetType().FullName);
             }
+        }
+
+        private bool TierMatchesProgram(StarAllianceTierLevels level)
+        {
+            if (level == null || FrequentFlyerProgramObj == null)
+                return false;
+            if (level.AirlineCode == FrequentFlyerProgramObj.MemberAirlines)
+                return true;
+            return FrequentFlyerProgramObj.MemberAirlines?.Contains(';') == true && level.AirlineCode == FrequentFlyerProgramObj.Value;
         }
 
         async Task SearchStarAllianceLoungeClicked()
