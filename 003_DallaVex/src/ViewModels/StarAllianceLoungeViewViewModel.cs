@@ -152,15 +152,15 @@ namespace DallaVex.ViewModels
                         if (item != "")
                         {
                             var operation = item;
-                            operation.Trim();
+                            operation = operation.Trim();
                             // Each entry is read by fixed position: characters 0-2 are the day
                             // code, 4-8 the start time and 10-14 the end time. For example, "MON
                             // 08:00-22:00" gives "MON", "08:00" and "22:00". An entry shorter than
                             // 15 characters throws, which stops the whole parse and sends it to
                             // the catch below.
-                            var day = item?.Substring(0, 3);
-                            var sTime = item?.Substring(4, 5);
-                            var eTime = item?.Substring(10, 5);
+                            var day = operation?.Substring(0, 3);
+                            var sTime = operation?.Substring(4, 5);
+                            var eTime = operation?.Substring(10, 5);
                             // Converts the time to 12-hour text, so "22:00" becomes "10:00 PM".
                             // Both parsing and formatting use the current culture.
                             string startTime = Convert.ToDateTime(sTime).ToString("hh:mm tt");
@@ -196,9 +196,8 @@ namespace DallaVex.ViewModels
                         }
                     }
                 }
-                // OperationHoursLists is replaced only when at least one entry was parsed.
-                // Otherwise it keeps its previous value.
-                if (OperationList != null && OperationList.Count > 0)
+                // OperationHoursLists is replaced on every call, and is empty when no entry was parsed.
+                if (OperationList != null)
                 {
                     OperationHoursLists = new ObservableCollection<OpearationHours>(OperationList);
                 }
@@ -226,8 +225,8 @@ namespace DallaVex.ViewModels
                     }
                 }
 
-                // As with the hours, an empty result leaves AmenitiesList unchanged.
-                if (Amenities != null && Amenities.Count > 0)
+                // As with the hours, an empty result gives an empty AmenitiesList.
+                if (Amenities != null)
                 {
                     AmenitiesList = new ObservableCollection<string>(Amenities);
                 }
