@@ -138,10 +138,10 @@ namespace DallaVex
                 else if (WalkthroughImages != null && WalkthroughImages.Count > 1)
                 {
 
-                    sliderPostion = sliderPostion + 1;
-                    // With two images, taps move sliderPostion 0→1→2, and the third tap wraps it
-                    // to 0. A value equal to Count is kept only for the close check below and is
-                    // never given to Carousel.Position.
+                    sliderPostion = Carousel.Position + 1;
+                    // sliderPostion is the slide after the one shown, swiped to or not, so with two
+                    // images it is 1 or 2. A value equal to Count is kept only for the close check
+                    // below and is never given to Carousel.Position.
                     if (sliderPostion > WalkthroughImages.Count)
                     {
                         sliderPostion = 0;
