@@ -44,7 +44,7 @@ namespace DallaVex.Booking
                     this.lastName = lastName.Trim().ToUpper();
                 }
                 ValidateProperty(value);
-                SetPropertyChanged(ref lastName, value);
+                SetPropertyChanged(nameof(LastName));
             }
         }
         [System.ComponentModel.DataAnnotations.Display(Name = "BookingReference", ResourceType = typeof(Resources))]
