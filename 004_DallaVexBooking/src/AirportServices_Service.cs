@@ -26,24 +26,24 @@ namespace DallaVex.Booking
             var airportServicesResponse = new GetScheduleResponse();
             try
             {
-                Task<GetScheduleResponse> airportServicesResponseTask;
+                Func<Task<GetScheduleResponse>> airportServicesResponseTask;
                 // Any priority other than the three named ones is sent as UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        airportServicesResponseTask =
+                        airportServicesResponseTask = () =>
                             AirportService_Service.Background.GetSchedule(pnr, authorization);
                         break;
                     case Priority.UserInitiated:
-                        airportServicesResponseTask =
+                        airportServicesResponseTask = () =>
                             AirportService_Service.UserInitiated.GetSchedule(pnr, authorization);
                         break;
                     case Priority.Speculative:
-                        airportServicesResponseTask =
+                        airportServicesResponseTask = () =>
                             AirportService_Service.Speculative.GetSchedule(pnr, authorization);
                         break;
                     default:
-                        airportServicesResponseTask =
+                        airportServicesResponseTask = () =>
                             AirportService_Service.UserInitiated.GetSchedule(pnr, authorization);
                         break;
                 }
@@ -55,7 +55,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await airportServicesResponseTask;
+                            return await airportServicesResponseTask();
                         });
             }
             catch (ApiException exApi)
@@ -89,23 +89,23 @@ namespace DallaVex.Booking
             var selectServiceResponse = new ServiceSelectResponse();
             try
             {
-                Task<ServiceSelectResponse> selectServiceResponseTask;
+                Func<Task<ServiceSelectResponse>> selectServiceResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        selectServiceResponseTask =
+                        selectServiceResponseTask = () =>
                             AirportService_Service.Background.SelectService(selectServiceRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        selectServiceResponseTask =
+                        selectServiceResponseTask = () =>
                             AirportService_Service.UserInitiated.SelectService(selectServiceRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        selectServiceResponseTask =
+                        selectServiceResponseTask = () =>
                             AirportService_Service.Speculative.SelectService(selectServiceRequest, authorization);
                         break;
                     default:
-                        selectServiceResponseTask =
+                        selectServiceResponseTask = () =>
                             AirportService_Service.UserInitiated.SelectService(selectServiceRequest, authorization);
                         break;
                 }
@@ -115,7 +115,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await selectServiceResponseTask;
+                            return await selectServiceResponseTask();
                         });
             }
             catch (ApiException exApi)
