@@ -241,14 +241,13 @@ namespace DallaVex.Booking
 
                         if (productBreakdown != null && productBreakdown.breakdownElements != null && productBreakdown.breakdownElements.Count > 0)
                         {
-                            // Each element overwrites the previous one, so the final value is the
-                            // first alternative of the last priced element, not a sum. For
-                            // example, elements priced 20 and 35 give 35.
+                            // The first alternative of each priced element is added to the total.
+                            // For example, elements priced 20 and 35 give 55.
                             foreach (var lstbreakdownElements in productBreakdown.breakdownElements)
                             {
                                 if (lstbreakdownElements.price != null && lstbreakdownElements.price.alternatives != null && lstbreakdownElements.price.alternatives.Count > 0 && lstbreakdownElements.price.alternatives[0].Count > 0)
                                 {
-                                    totalprice = lstbreakdownElements.price.alternatives[0][0].amount;
+                                    totalprice += lstbreakdownElements.price.alternatives[0][0].amount;
                                     currency = lstbreakdownElements.price?.alternatives[0][0].currency;
                                 }
                             }
@@ -350,11 +349,9 @@ namespace DallaVex.Booking
                                                 {
                                                     if (item?.selectedTravelPart?.departure == ancillaryOperation.selectedTravelPart.departure)
                                                     {
-                                                        // A passenger is kept if its index differs from the
-                                                        // stored result or its quantity changed. A passenger
-                                                        // can be added more than once when several stored
-                                                        // results match the same segment.
-                                                        neededAncillaryOperation.selectedPassengers.AddRange(ancillaryOperation.selectedPassengers.Where(pax => (pax.index == item.passengerIndex && pax.quantity != item.assignedQuantity) || (pax.index != item.passengerIndex)));
+                                                        // A passenger is kept once, unless a stored result for
+                                                        // this segment holds its index with the same quantity.
+                                                        neededAncillaryOperation.selectedPassengers.AddRange(ancillaryOperation.selectedPassengers.Where(pax => !neededAncillaryOperation.selectedPassengers.Contains(pax) && !BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AncillaryOperationResult.Any(res => res != null && res.ancillaryCode == ancillaryOperation.ancillaryCode && res.selectedTravelPart?.origin == ancillaryOperation.selectedTravelPart.origin && res.selectedTravelPart?.destination == ancillaryOperation.selectedTravelPart.destination && res.selectedTravelPart?.departure == ancillaryOperation.selectedTravelPart.departure && res.passengerIndex == pax.index && res.assignedQuantity == pax.quantity)).ToList());
                                                     }
                                                 }
                                             }
