@@ -35,13 +35,13 @@ namespace DallaVex.Booking
             ViewModel.InitializeSeatsMTOResponse = initializeSeatsMTOResponse;
             ViewModel.IsFromMyReservation = isFromMyReservation;
             ViewModel.AncillaryResponse = AncillaryResponse;
-            // Groups are taken by reference from the response, so the removals and additions below
-            // change the response's own list.
-            ViewModel.AncillaryGroups = AncillaryResponse?.ancillaryGroups;
+            // Groups are taken by reference from the response when it has a list, so the removals
+            // and additions below change the response's own list.
+            ViewModel.AncillaryGroups = AncillaryResponse?.ancillaryGroups ?? new List<AncillaryGroup>();
             // Drops groups added on an earlier visit before re-adding them, so building the page
             // again from the same response does not duplicate single-extra groups.
             ViewModel.AncillaryGroups.RemoveAll(group => group.isAddedFromFrontEnd);
-            if (ViewModel.AncillaryResponse.ancillaries != null && ViewModel.AncillaryResponse.ancillaries.Count() > 0)
+            if (ViewModel.AncillaryResponse?.ancillaries != null && ViewModel.AncillaryResponse.ancillaries.Count() > 0)
             {
                 // Each ungrouped extra is wrapped in its own group and flagged, so the list shows
                 // it like any other group and the removal above can find it again.
