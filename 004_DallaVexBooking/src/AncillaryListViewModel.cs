@@ -183,7 +183,8 @@ namespace DallaVex.Booking
                             BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TotalPrice = selectFlightResponse.total;
                         }
                     }
-                    if (selectFlightResponse?.total?.alternatives != null && selectFlightResponse.total.alternatives.Count > 0)
+                    if (selectFlightResponse != null && string.Equals(selectFlightResponse.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Success), StringComparison.OrdinalIgnoreCase)
+                        && selectFlightResponse.total?.alternatives != null && selectFlightResponse.total.alternatives.Count > 0)
                     {
                         if (selectFlightResponse.total.alternatives[0]?.Count > 0 && selectFlightResponse.total.alternatives[0][0] != null)
                         {
