@@ -31,21 +31,21 @@ namespace DallaVex.Booking
             var searchResponse = new AncillaryListResponseSabre();
             try
             {
-                Task<AncillaryListResponseSabre> searchResponseTask;
+                Func<Task<AncillaryListResponseSabre>> searchResponseTask;
                 // Any priority other than the three named ones is sent as UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        searchResponseTask = apiAncillaryService.Background.GetAncillaryList(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.Background.GetAncillaryList(searchRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        searchResponseTask = apiAncillaryService.UserInitiated.GetAncillaryList(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.UserInitiated.GetAncillaryList(searchRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        searchResponseTask = apiAncillaryService.Speculative.GetAncillaryList(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.Speculative.GetAncillaryList(searchRequest, authorization);
                         break;
                     default:
-                        searchResponseTask = apiAncillaryService.UserInitiated.GetAncillaryList(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.UserInitiated.GetAncillaryList(searchRequest, authorization);
                         break;
                 }
 
@@ -56,7 +56,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await searchResponseTask;
+                            return await searchResponseTask();
                         });
             }
             catch (ApiException exApi)
@@ -79,20 +79,20 @@ namespace DallaVex.Booking
             var searchResponse = new AddAncillaryResponse();
             try
             {
-                Task<AddAncillaryResponse> searchResponseTask;
+                Func<Task<AddAncillaryResponse>> searchResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        searchResponseTask = apiAncillaryService.Background.AddAncillary(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.Background.AddAncillary(searchRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        searchResponseTask = apiAncillaryService.UserInitiated.AddAncillary(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.UserInitiated.AddAncillary(searchRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        searchResponseTask = apiAncillaryService.Speculative.AddAncillary(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.Speculative.AddAncillary(searchRequest, authorization);
                         break;
                     default:
-                        searchResponseTask = apiAncillaryService.UserInitiated.AddAncillary(searchRequest, authorization);
+                        searchResponseTask = () => apiAncillaryService.UserInitiated.AddAncillary(searchRequest, authorization);
                         break;
                 }
                 // When offline, the empty AddAncillaryResponse is returned.
@@ -101,7 +101,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await searchResponseTask;
+                            return await searchResponseTask();
                         });
             }
             catch (ApiException exApi)
