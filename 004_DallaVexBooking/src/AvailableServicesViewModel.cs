@@ -136,9 +136,11 @@ namespace DallaVex.Booking
                                     {
                                         // A service is only added when the passenger has none yet,
                                         // so a later pick does not replace the first one; a null
-                                        // list passes this check and then throws on Add.
+                                        // list is first replaced by an empty one.
                                         if ((p.SERVICETYPE) == null || (p.SERVICETYPE.Count) <= 0)
                                         {
+                                            if (p.SERVICETYPE == null)
+                                                p.SERVICETYPE = new List<SERVICETYPE>();
                                             // HOURS starts empty and is filled in when a time slot
                                             // is confirmed.
                                             p.SERVICETYPE.Add(new SERVICETYPE { servicetype = item.service, LAUNGE = Service_segment.LoungeNAme, FLIGHTNUMBER = Service_segment.FlightNumber, HOURS = "" });
