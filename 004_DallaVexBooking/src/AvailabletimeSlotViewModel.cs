@@ -202,8 +202,8 @@ namespace DallaVex.Booking
                     // first recorded service, which ties the slot to the service added on the
                     // previous page.
                     var passenger = AirportServicesGlobalVariables.GetGlobalVariables.SelectAirportServiceReq.
-                                SelectedServiceByPax.Where(pax => pax.PAXNAME.Trim() == SelectedPassenger.FullName.Trim()
-                                && pax.SERVICETYPE?.FirstOrDefault()?.FLIGHTNUMBER == SelectedPassenger?.FlightNumber).FirstOrDefault();
+                                SelectedServiceByPax.Where(pax => pax.PAXNAME.Trim() == (SelectedPassenger?.FullName ?? PaxName)?.Trim()
+                                && (SelectedPassenger == null || pax.SERVICETYPE?.FirstOrDefault()?.FLIGHTNUMBER == SelectedPassenger.FlightNumber)).FirstOrDefault();
                     var _serviceType = passenger?.SERVICETYPE.FirstOrDefault();
                     // If no passenger or service matches, _serviceType is null and this throws
                     // into the empty catch, so the pages are not popped and nothing is shown.
