@@ -32,34 +32,34 @@ namespace DallaVex.Booking
             BaggageAllowanceResponse baggageAllowanceResponse = new BaggageAllowanceResponse();
             try
             {
-                Task<BaggageAllowanceResponse> baggageAllowanceResponseTask;
-                // The request starts here, before the connectivity check below. The switch only
+                Func<Task<BaggageAllowanceResponse>> baggageAllowanceResponseTask;
+                // The request is sent by the retry policy below, once per attempt. The switch only
                 // decides which priority queue carries it.
                 switch (priority)
                 {
                     case Priority.Background:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.Background.Allowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.Background.Allowance(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.UserInitiated.Allowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.UserInitiated.Allowance(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.Speculative.Allowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.Speculative.Allowance(cookieSabreDataRequest, authorization);
                         break;
                     // Any priority value not listed, such as an undefined cast value, is sent as
                     // UserInitiated so it is never dropped.
                     default:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.UserInitiated.Allowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.UserInitiated.Allowance(cookieSabreDataRequest, authorization);
                         break;
                 }
-                // When offline, the result is never awaited and the empty response is returned
+                // When offline, no request is sent and the empty response is returned
                 // with no message shown.
                 if (CrossConnectivity.Current.IsConnected)
                 {                   
                     // Only WebException is retried, up to 5 times, with waits of 2^attempt
                     // seconds: 2, 4, 8, 16 and 32 s, or 62 s in total before the exception escapes
                     // to the handlers below.
-                    baggageAllowanceResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await baggageAllowanceResponseTask);
+                    baggageAllowanceResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await baggageAllowanceResponseTask());
                 }
             }
             catch (ApiException exception)
@@ -98,25 +98,25 @@ namespace DallaVex.Booking
             BaggageAllowanceResponse baggageAllowanceResponse = new BaggageAllowanceResponse();
             try
             {
-                Task<BaggageAllowanceResponse> baggageAllowanceResponseTask;
+                Func<Task<BaggageAllowanceResponse>> baggageAllowanceResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.Background.ExchangeAllowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.Background.ExchangeAllowance(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.UserInitiated.ExchangeAllowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.UserInitiated.ExchangeAllowance(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.Speculative.ExchangeAllowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.Speculative.ExchangeAllowance(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        baggageAllowanceResponseTask = iApiBaggageAllowanceService.UserInitiated.ExchangeAllowance(cookieSabreDataRequest, authorization);
+                        baggageAllowanceResponseTask = () => iApiBaggageAllowanceService.UserInitiated.ExchangeAllowance(cookieSabreDataRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    baggageAllowanceResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await baggageAllowanceResponseTask);
+                    baggageAllowanceResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await baggageAllowanceResponseTask());
                 }
             }
             catch (ApiException exception)
