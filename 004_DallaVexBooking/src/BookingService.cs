@@ -41,24 +41,24 @@ namespace DallaVex.Booking
             
             try
             {
-                Task<SearchFinalResponse> searchResponseTask;
+                Func<Task<SearchFinalResponse>> searchResponseTask;
 
-                // The Refit call is made here, before the connectivity check below, so the request
-                // task already exists whether or not the device turns out to be online.
+                // Only the Refit call is chosen here; it is made inside the retry policy below,
+                // after the connectivity check.
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        searchResponseTask = apiBookingService.Background.SearchAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.Background.SearchAvailableFlights(searchRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        searchResponseTask = apiBookingService.UserInitiated.SearchAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.UserInitiated.SearchAvailableFlights(searchRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        searchResponseTask = apiBookingService.Speculative.SearchAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.Speculative.SearchAvailableFlights(searchRequest, authorization);
                         break;
                     // Any Priority value not listed above falls back to the UserInitiated client.
                     default:
-                        searchResponseTask = apiBookingService.UserInitiated.SearchAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.UserInitiated.SearchAvailableFlights(searchRequest, authorization);
                         break;
                 }
 
@@ -73,9 +73,8 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                     {
-                        // The delegate awaits the task that was created before the policy ran; it
-                        // does not issue a new call.
-                        return await searchResponseTask;
+                        // Each attempt, the first and every retry, makes a new call.
+                        return await searchResponseTask();
                     });
                 }
 
@@ -118,22 +117,22 @@ namespace DallaVex.Booking
             
             try
             {
-                Task<SearchFinalResponse> searchResponseTask;
+                Func<Task<SearchFinalResponse>> searchResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        searchResponseTask = apiBookingService.Background.SearchContextAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.Background.SearchContextAvailableFlights(searchRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        searchResponseTask = apiBookingService.UserInitiated.SearchContextAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.UserInitiated.SearchContextAvailableFlights(searchRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        searchResponseTask = apiBookingService.Speculative.SearchContextAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.Speculative.SearchContextAvailableFlights(searchRequest, authorization);
                         break;
                     default:
-                        searchResponseTask = apiBookingService.UserInitiated.SearchContextAvailableFlights(searchRequest, authorization);
+                        searchResponseTask = () => apiBookingService.UserInitiated.SearchContextAvailableFlights(searchRequest, authorization);
                         break;
                 }
 
@@ -146,7 +145,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await searchResponseTask;
+                            return await searchResponseTask();
                         });
                 }
 
@@ -184,22 +183,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<SelectFlightResponse> selectFlightResponseTask;
+                Func<Task<SelectFlightResponse>> selectFlightResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        selectFlightResponseTask = apiBookingService.Background.SelectFlight(selectFlightRequest, authorization);
+                        selectFlightResponseTask = () => apiBookingService.Background.SelectFlight(selectFlightRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        selectFlightResponseTask = apiBookingService.UserInitiated.SelectFlight(selectFlightRequest, authorization);
+                        selectFlightResponseTask = () => apiBookingService.UserInitiated.SelectFlight(selectFlightRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        selectFlightResponseTask = apiBookingService.Speculative.SelectFlight(selectFlightRequest, authorization);
+                        selectFlightResponseTask = () => apiBookingService.Speculative.SelectFlight(selectFlightRequest, authorization);
                         break;
                     default:
-                        selectFlightResponseTask = apiBookingService.UserInitiated.SelectFlight(selectFlightRequest, authorization);
+                        selectFlightResponseTask = () => apiBookingService.UserInitiated.SelectFlight(selectFlightRequest, authorization);
                         break;
                 }
 
@@ -212,7 +211,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await selectFlightResponseTask;
+                            return await selectFlightResponseTask();
                         });
                 }
             }
@@ -245,22 +244,22 @@ namespace DallaVex.Booking
             PassengerResponse passengerResponse = new PassengerResponse();
             try
             {
-             Task<PassengerResponse> passengerResponseTask;
+             Func<Task<PassengerResponse>> passengerResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        passengerResponseTask = apiBookingService.Background.PostPassengerInformation(passengerRequest, authorization);
+                        passengerResponseTask = () => apiBookingService.Background.PostPassengerInformation(passengerRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        passengerResponseTask = apiBookingService.UserInitiated.PostPassengerInformation(passengerRequest, authorization);
+                        passengerResponseTask = () => apiBookingService.UserInitiated.PostPassengerInformation(passengerRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        passengerResponseTask = apiBookingService.Speculative.PostPassengerInformation(passengerRequest, authorization);
+                        passengerResponseTask = () => apiBookingService.Speculative.PostPassengerInformation(passengerRequest, authorization);
                         break;
                     default:
-                        passengerResponseTask = apiBookingService.UserInitiated.PostPassengerInformation(passengerRequest, authorization);
+                        passengerResponseTask = () => apiBookingService.UserInitiated.PostPassengerInformation(passengerRequest, authorization);
                         break;
                 }
 
@@ -268,12 +267,12 @@ namespace DallaVex.Booking
                 //Check if is connected and excute the request
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Same retry policy; the task awaited here was created by the switch above.
+                    // Same retry policy; each attempt makes the call chosen by the switch above.
                     passengerResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await passengerResponseTask;
+                            return await passengerResponseTask();
                         });
                 }
 
@@ -309,22 +308,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<GetFareRuleResponse> getFareRuleResponseTask;
+                Func<Task<GetFareRuleResponse>> getFareRuleResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        getFareRuleResponseTask = apiBookingService.Background.GetFareRule(cookieSabreDataRequest, authorization);
+                        getFareRuleResponseTask = () => apiBookingService.Background.GetFareRule(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        getFareRuleResponseTask = apiBookingService.UserInitiated.GetFareRule(cookieSabreDataRequest, authorization);
+                        getFareRuleResponseTask = () => apiBookingService.UserInitiated.GetFareRule(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        getFareRuleResponseTask = apiBookingService.Speculative.GetFareRule(cookieSabreDataRequest, authorization);
+                        getFareRuleResponseTask = () => apiBookingService.Speculative.GetFareRule(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        getFareRuleResponseTask = apiBookingService.UserInitiated.GetFareRule(cookieSabreDataRequest, authorization);
+                        getFareRuleResponseTask = () => apiBookingService.UserInitiated.GetFareRule(cookieSabreDataRequest, authorization);
                         break;
                 }
 
@@ -336,7 +335,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await getFareRuleResponseTask;
+                            return await getFareRuleResponseTask();
                         });
                 }
             }
@@ -370,22 +369,22 @@ namespace DallaVex.Booking
             
             try
             {
-                Task<GetFareCompareResponse> getFareCompareResponseTask;
+                Func<Task<GetFareCompareResponse>> getFareCompareResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        getFareCompareResponseTask = apiBookingService.Background.GetFareCompare(getFareCompareRequest, authorization);
+                        getFareCompareResponseTask = () => apiBookingService.Background.GetFareCompare(getFareCompareRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        getFareCompareResponseTask = apiBookingService.UserInitiated.GetFareCompare(getFareCompareRequest, authorization);
+                        getFareCompareResponseTask = () => apiBookingService.UserInitiated.GetFareCompare(getFareCompareRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        getFareCompareResponseTask = apiBookingService.Speculative.GetFareCompare(getFareCompareRequest, authorization);
+                        getFareCompareResponseTask = () => apiBookingService.Speculative.GetFareCompare(getFareCompareRequest, authorization);
                         break;
                     default:
-                        getFareCompareResponseTask = apiBookingService.UserInitiated.GetFareCompare(getFareCompareRequest, authorization);
+                        getFareCompareResponseTask = () => apiBookingService.UserInitiated.GetFareCompare(getFareCompareRequest, authorization);
                         break;
                 }
 
@@ -398,7 +397,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await getFareCompareResponseTask;
+                            return await getFareCompareResponseTask();
                         });
                 }
             }
@@ -432,22 +431,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<SegmentFareRuleResponse> segmentFareRuleResponseTask;
+                Func<Task<SegmentFareRuleResponse>> segmentFareRuleResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        segmentFareRuleResponseTask = apiBookingService.Background.GetSegmentFareRules(cookieSabreDataRequest, authorization);
+                        segmentFareRuleResponseTask = () => apiBookingService.Background.GetSegmentFareRules(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        segmentFareRuleResponseTask = apiBookingService.UserInitiated.GetSegmentFareRules(cookieSabreDataRequest, authorization);
+                        segmentFareRuleResponseTask = () => apiBookingService.UserInitiated.GetSegmentFareRules(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        segmentFareRuleResponseTask = apiBookingService.Speculative.GetSegmentFareRules(cookieSabreDataRequest, authorization);
+                        segmentFareRuleResponseTask = () => apiBookingService.Speculative.GetSegmentFareRules(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        segmentFareRuleResponseTask = apiBookingService.UserInitiated.GetSegmentFareRules(cookieSabreDataRequest, authorization);
+                        segmentFareRuleResponseTask = () => apiBookingService.UserInitiated.GetSegmentFareRules(cookieSabreDataRequest, authorization);
                         break;
                 }
 
@@ -459,7 +458,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await segmentFareRuleResponseTask;
+                            return await segmentFareRuleResponseTask();
                         });
                 }
             }
@@ -493,22 +492,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<BrandCompareFareResponse> getFareCompareResponseTask;
+                Func<Task<BrandCompareFareResponse>> getFareCompareResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        getFareCompareResponseTask = apiBookingService.Background.GetBrandFareCompare(authorization);
+                        getFareCompareResponseTask = () => apiBookingService.Background.GetBrandFareCompare(authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        getFareCompareResponseTask = apiBookingService.UserInitiated.GetBrandFareCompare(authorization);
+                        getFareCompareResponseTask = () => apiBookingService.UserInitiated.GetBrandFareCompare(authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        getFareCompareResponseTask = apiBookingService.Speculative.GetBrandFareCompare(authorization);
+                        getFareCompareResponseTask = () => apiBookingService.Speculative.GetBrandFareCompare(authorization);
                         break;
                     default:
-                        getFareCompareResponseTask = apiBookingService.UserInitiated.GetBrandFareCompare(authorization);
+                        getFareCompareResponseTask = () => apiBookingService.UserInitiated.GetBrandFareCompare(authorization);
                         break;
                 }
 
@@ -520,7 +519,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await getFareCompareResponseTask;
+                            return await getFareCompareResponseTask();
                         });
                 }
             }
@@ -554,22 +553,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<ProhibitedCardResponse> prohibitedCardResponseTask;
+                Func<Task<ProhibitedCardResponse>> prohibitedCardResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        prohibitedCardResponseTask = apiBookingService.Background.GetProhibitedOriginsAndPaymentOptions(authorization);
+                        prohibitedCardResponseTask = () => apiBookingService.Background.GetProhibitedOriginsAndPaymentOptions(authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        prohibitedCardResponseTask = apiBookingService.UserInitiated.GetProhibitedOriginsAndPaymentOptions(authorization);
+                        prohibitedCardResponseTask = () => apiBookingService.UserInitiated.GetProhibitedOriginsAndPaymentOptions(authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        prohibitedCardResponseTask = apiBookingService.Speculative.GetProhibitedOriginsAndPaymentOptions(authorization);
+                        prohibitedCardResponseTask = () => apiBookingService.Speculative.GetProhibitedOriginsAndPaymentOptions(authorization);
                         break;
                     default:
-                        prohibitedCardResponseTask = apiBookingService.UserInitiated.GetProhibitedOriginsAndPaymentOptions(authorization);
+                        prohibitedCardResponseTask = () => apiBookingService.UserInitiated.GetProhibitedOriginsAndPaymentOptions(authorization);
                         break;
                 }
 
@@ -581,7 +580,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await prohibitedCardResponseTask;
+                            return await prohibitedCardResponseTask();
                         });
                 }
             }
@@ -616,22 +615,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<SeatMapResponse> seatMapResponseTask;
+                Func<Task<SeatMapResponse>> seatMapResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        seatMapResponseTask = apiBookingService.Background.GetSeatMap(cookieSabreDataRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.Background.GetSeatMap(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        seatMapResponseTask = apiBookingService.UserInitiated.GetSeatMap(cookieSabreDataRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.UserInitiated.GetSeatMap(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        seatMapResponseTask = apiBookingService.Speculative.GetSeatMap(cookieSabreDataRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.Speculative.GetSeatMap(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        seatMapResponseTask = apiBookingService.UserInitiated.GetSeatMap(cookieSabreDataRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.UserInitiated.GetSeatMap(cookieSabreDataRequest, authorization);
                         break;
                 }
 
@@ -644,7 +643,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await seatMapResponseTask;
+                            return await seatMapResponseTask();
                         });
                 }
 
@@ -680,22 +679,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<SeatSelectResponse> seatMapResponseTask;
+                Func<Task<SeatSelectResponse>> seatMapResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        seatMapResponseTask = apiBookingService.Background.SelectSeatMap(seatSelectRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.Background.SelectSeatMap(seatSelectRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        seatMapResponseTask = apiBookingService.UserInitiated.SelectSeatMap(seatSelectRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.UserInitiated.SelectSeatMap(seatSelectRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        seatMapResponseTask = apiBookingService.Speculative.SelectSeatMap(seatSelectRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.Speculative.SelectSeatMap(seatSelectRequest, authorization);
                         break;
                     default:
-                        seatMapResponseTask = apiBookingService.UserInitiated.SelectSeatMap(seatSelectRequest, authorization);
+                        seatMapResponseTask = () => apiBookingService.UserInitiated.SelectSeatMap(seatSelectRequest, authorization);
                         break;
                 }
 
@@ -708,7 +707,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await seatMapResponseTask;
+                            return await seatMapResponseTask();
                         });
                 }
 
@@ -741,22 +740,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<SelectFlightResponse> selectFlightResponseTask;
+                Func<Task<SelectFlightResponse>> selectFlightResponseTask;
 
                 //Different request call based on the Task type
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        selectFlightResponseTask = apiBookingService.Background.GetLatestPriceBreakDown(CookieSabreData, authorization);
+                        selectFlightResponseTask = () => apiBookingService.Background.GetLatestPriceBreakDown(CookieSabreData, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        selectFlightResponseTask = apiBookingService.UserInitiated.GetLatestPriceBreakDown(CookieSabreData, authorization);
+                        selectFlightResponseTask = () => apiBookingService.UserInitiated.GetLatestPriceBreakDown(CookieSabreData, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        selectFlightResponseTask = apiBookingService.Speculative.GetLatestPriceBreakDown(CookieSabreData, authorization);
+                        selectFlightResponseTask = () => apiBookingService.Speculative.GetLatestPriceBreakDown(CookieSabreData, authorization);
                         break;
                     default:
-                        selectFlightResponseTask = apiBookingService.UserInitiated.GetLatestPriceBreakDown(CookieSabreData, authorization);
+                        selectFlightResponseTask = () => apiBookingService.UserInitiated.GetLatestPriceBreakDown(CookieSabreData, authorization);
                         break;
                 }
 
@@ -769,7 +768,7 @@ namespace DallaVex.Booking
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                         .ExecuteAsync(async () =>
                         {
-                            return await selectFlightResponseTask;
+                            return await selectFlightResponseTask();
                         });
                 }
 
