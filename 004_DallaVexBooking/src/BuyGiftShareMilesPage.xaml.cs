@@ -20,14 +20,14 @@ namespace DallaVex.Booking
             InitializeComponent();
             if (eligibilityResponse != null)
             {
-                ViewModel.IsBuyMileEligible = eligibilityResponse.BuyMile.IsEligible;
-                ViewModel.IsGiftEligible = eligibilityResponse.GiftMile.IsEligible;
-                ViewModel.IsTransferEligible = eligibilityResponse.TransferMile.IsEligible;
+                ViewModel.IsBuyMileEligible = eligibilityResponse.BuyMile?.IsEligible ?? ViewModel.IsBuyMileEligible;
+                ViewModel.IsGiftEligible = eligibilityResponse.GiftMile?.IsEligible ?? ViewModel.IsGiftEligible;
+                ViewModel.IsTransferEligible = eligibilityResponse.TransferMile?.IsEligible ?? ViewModel.IsTransferEligible;
                 ViewModel.LCEligibilityRes = eligibilityResponse;
                 // The maximum amount is substituted into the "{0}" placeholder, e.g. 5000 gives
                 // "...5000...".
-                ViewModel.ShareMilesWithFriendsAndFamilyText = DallaVex.Shared.Resources.ShareMilesWithFriendsAndFamily.Replace("{0}", eligibilityResponse.TransferMile.MaximumAmount.ToString());
-                ViewModel.BuyMilesText = DallaVex.Shared.Resources.DontUnpackYourBagsBecauseYourShortOnMiles.Replace("{0}", eligibilityResponse.BuyMile.MaximumAmount.ToString());
+                ViewModel.ShareMilesWithFriendsAndFamilyText = eligibilityResponse.TransferMile == null ? ViewModel.ShareMilesWithFriendsAndFamilyText : DallaVex.Shared.Resources.ShareMilesWithFriendsAndFamily.Replace("{0}", eligibilityResponse.TransferMile.MaximumAmount.ToString());
+                ViewModel.BuyMilesText = eligibilityResponse.BuyMile == null ? ViewModel.BuyMilesText : DallaVex.Shared.Resources.DontUnpackYourBagsBecauseYourShortOnMiles.Replace("{0}", eligibilityResponse.BuyMile.MaximumAmount.ToString());
             }
         }
     }
