@@ -65,7 +65,7 @@ namespace DallaVex.Booking
 
                     // A null response or an empty fare list is treated as unusable, and the cached
                     // entry is dropped.
-                    if (response == null || response?.lowestFareSearches?.Count == 0)
+                    if (response == null || response.lowestFareSearches == null || response.lowestFareSearches.Count == 0)
                     {
                         try
                         {
@@ -106,22 +106,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<LowestFareSearchResponse> lowestFaresResponseTask;
+                Func<Task<LowestFareSearchResponse>> lowestFaresResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        lowestFaresResponseTask = iApicheapestFaresService.Background.GetCheapestFares(lowestFaresRequest, authorization);
+                        lowestFaresResponseTask = () => iApicheapestFaresService.Background.GetCheapestFares(lowestFaresRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        lowestFaresResponseTask = iApicheapestFaresService.UserInitiated.GetCheapestFares(lowestFaresRequest, authorization);
+                        lowestFaresResponseTask = () => iApicheapestFaresService.UserInitiated.GetCheapestFares(lowestFaresRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        lowestFaresResponseTask = iApicheapestFaresService.Speculative.GetCheapestFares(lowestFaresRequest, authorization);
+                        lowestFaresResponseTask = () => iApicheapestFaresService.Speculative.GetCheapestFares(lowestFaresRequest, authorization);
                         break;
                     // Any priority other than the three named ones uses the user-initiated client.
                     default:
-                        lowestFaresResponseTask = iApicheapestFaresService.UserInitiated.GetCheapestFares(lowestFaresRequest, authorization);
+                        lowestFaresResponseTask = () => iApicheapestFaresService.UserInitiated.GetCheapestFares(lowestFaresRequest, authorization);
                         break;
                 }
 
@@ -131,7 +131,7 @@ namespace DallaVex.Booking
                     LowestFareSearch = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => //exponential back off
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await lowestFaresResponseTask;
+                            return await lowestFaresResponseTask();
                         });
                 }
             }
