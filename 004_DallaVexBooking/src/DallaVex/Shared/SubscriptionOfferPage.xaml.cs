@@ -30,10 +30,11 @@ namespace DallaVex.Shared
                     }
                     else
                     {
-                        // When no titles are loaded yet they are fetched here, but the picker
-                        // still opens with the list built before the fetch, so this first tap
-                        // shows it empty.
+                        // When no titles are loaded yet they are fetched here and then added to
+                        // the list the picker opens with.
                         await ViewModel.GetSubscriptionTitle_Clicked();
+                        if (ViewModel?.TitleList?.Count > 0)
+                            PopupDataPickerModelList.AddRange(ViewModel.TitleList.Select(item => new PopupDataPickerModel() { Id = item.Id, Name = item.Name, Value = item.Value }));
                     }
 
                     var popupDataPickerPage = new PopupDataPickerPage(PopupDataPickerModelList, DallaVex.Shared.Resources.Title_Star, (SelectedItem) =>
