@@ -309,7 +309,7 @@ namespace DallaVex.Shared
                         LAST_NAME = LastName,
                         EMAIL_ADDRESS_ = Email,
                         PREFERED_AIRPORT = PreferdAirport,
-                        TITLE = Title
+                        TITLE = SubscriptionOfferTitle
                     };
 
                     var subscriptionOfferResponse = await subscriptionOfferService?.GetSubscriptionOfferAsync(default, subscriptionOfferRequest, "Bearer OAUTH-TOKEN");
