@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using DallaVex.Shared;
 using Fusillade;
@@ -55,10 +56,10 @@ namespace DallaVex.Booking
                 // When offline nothing is sent and null is returned with no message shown.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Retries only WebException, up to 5 times after the first try, waiting 2^n
+                    // Retries only WebException and HttpRequestException, up to 5 times after the first try, waiting 2^n
                     // seconds: 2, 4, 8, 16, 32, so up to 62 seconds of waiting before the last
                     // failure propagates.
-                    var policy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
+                    var policy = Policy.Handle<WebException>().Or<HttpRequestException>().WaitAndRetryAsync(5, retryAttempt =>
                      TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)));
 
                    
