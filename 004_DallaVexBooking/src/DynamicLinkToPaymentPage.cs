@@ -90,15 +90,15 @@ namespace DallaVex.Booking
 
                                     if (getPNRBNPLResponse.pnr.itinerary.itineraryParts.Count > 1)
                                     {
-                                        // For the return leg, departure and arrival both come from
-                                        // the last segment of part 1, but duration comes from its
+                                        // For the return leg, departure comes from the first segment
+                                        // of part 1, arrival from its last, and duration from its
                                         // first segment. Only parts 0 and 1 are read, and any
                                         // further parts are ignored.
                                         BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Add(new BrandedResultsItineraryPart
                                         {
                                             itineraryPart = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1],
-                                            departure = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count) - 1] != null
-                                            ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count) - 1].departure
+                                            departure = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0] != null
+                                            ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0].departure
                                             : DateTime.MinValue,
                                             arrival = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count) - 1] != null
                                             ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count) - 1].arrival
