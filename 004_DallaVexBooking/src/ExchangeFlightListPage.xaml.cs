@@ -24,7 +24,14 @@ namespace DallaVex.Booking
             // it throws.
             using (var hud = new HUD())
             {
-                await ViewModel.PrepareViewModel();
+                try
+                {
+                    await ViewModel.PrepareViewModel();
+                }
+                catch (Exception ex)
+                {
+                    Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
+                }
             }
         }
     }
