@@ -42,7 +42,7 @@ namespace DallaVex.Booking
             {
                 // Any priority value outside the three named ones falls back to UserInitiated, as
                 // in every method of this class.
-                var exchangeInitializeResponseTask = priority switch
+                Func<Task<ExchangeInitializeResponse>> exchangeInitializeResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.InitializeExchange(exchangeInitializeRequest,authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.InitializeExchange(exchangeInitializeRequest,authorization),
@@ -61,7 +61,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await exchangeInitializeResponseTask;
+                               return await exchangeInitializeResponseTask();
                            });
                 }
             }
@@ -104,7 +104,7 @@ namespace DallaVex.Booking
             ExchangeSearchFinalResponse exchangeFlightSearchResponse = new ExchangeSearchFinalResponse();
             try
             {
-                var exchangeFlightSearchResponseTask = priority switch
+                Func<Task<ExchangeSearchFinalResponse>> exchangeFlightSearchResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.SearchExchangeAvailableFlights(exchangeSearchFlightRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.SearchExchangeAvailableFlights(exchangeSearchFlightRequest, authorization),
@@ -119,7 +119,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await exchangeFlightSearchResponseTask;
+                               return await exchangeFlightSearchResponseTask();
                            });
                 }
             }
@@ -156,7 +156,7 @@ namespace DallaVex.Booking
             JsonConvert.SerializeObject(selectFlightRequest);
             try
             {
-                var selectFlightResponseTask = priority switch
+                Func<Task<SelectFlightResponse>> selectFlightResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.SelectExchangeFlights(selectFlightRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.SelectExchangeFlights(selectFlightRequest, authorization),
@@ -171,7 +171,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await selectFlightResponseTask;
+                               return await selectFlightResponseTask();
                            });
                 }
             }
@@ -205,7 +205,7 @@ namespace DallaVex.Booking
             GetFareCompareResponse getFareCompareResponse = new GetFareCompareResponse();
             try
             {
-                var getFareCompareResponseTask = priority switch
+                Func<Task<GetFareCompareResponse>> getFareCompareResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.GetFareCompare(getFareCompareRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.GetFareCompare(getFareCompareRequest, authorization),
@@ -221,7 +221,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await getFareCompareResponseTask;
+                               return await getFareCompareResponseTask();
                            });
                 }
             }
@@ -253,7 +253,7 @@ namespace DallaVex.Booking
             PaymentOptionResponse paymentOptionResponse = new PaymentOptionResponse();
             try
             {
-                var paymentOptionResponseTask = priority switch
+                Func<Task<PaymentOptionResponse>> paymentOptionResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.GetPaymentOptions(paymentOptionRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.GetPaymentOptions(paymentOptionRequest, authorization),
@@ -268,7 +268,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await paymentOptionResponseTask;
+                               return await paymentOptionResponseTask();
                            });
                 }
             }
@@ -358,7 +358,7 @@ namespace DallaVex.Booking
             JsonConvert.SerializeObject(cookieSabreDataRequest);
             try
             {
-                var resultResponseTask = priority switch
+                Func<Task<SegmentFareRuleResponse>> resultResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.GetSegmentFareRule(cookieSabreDataRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.GetSegmentFareRule(cookieSabreDataRequest, authorization),
@@ -373,7 +373,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await resultResponseTask;
+                               return await resultResponseTask();
                            });
                 }
             }
@@ -407,7 +407,7 @@ namespace DallaVex.Booking
             SeatMapResponse seatMapResponse = new SeatMapResponse();
             try
             {
-                var seatMapResponseTask = priority switch
+                Func<Task<SeatMapResponse>> seatMapResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.GetSeatMap(cookieSabreDataRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.GetSeatMap(cookieSabreDataRequest, authorization),
@@ -422,7 +422,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await seatMapResponseTask;
+                               return await seatMapResponseTask();
                            });
                 }
             }
@@ -457,7 +457,7 @@ namespace DallaVex.Booking
             {
                 // The local name repeats the seat-map wording, but the task here comes from
                 // SelectSeatMap.
-                var seatMapResponseTask = priority switch
+                Func<Task<SeatSelectResponse>> seatMapResponseTask = () => priority switch
                 {
                     Priority.Background => iApiExchangeService.Background.SelectSeatMap(seatSelectRequest, authorization),
                     Priority.UserInitiated => iApiExchangeService.UserInitiated.SelectSeatMap(seatSelectRequest, authorization),
@@ -472,7 +472,7 @@ namespace DallaVex.Booking
                        .WaitAndRetryAsync(5, retryAttempt =>
                            TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                            {
-                               return await seatMapResponseTask;
+                               return await seatMapResponseTask();
                            });
                 }
             }
