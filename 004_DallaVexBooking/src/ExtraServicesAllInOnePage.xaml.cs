@@ -39,6 +39,8 @@ namespace DallaVex.Booking
                         // Extras count as available only if some group has at least one item;
                         // standalone extras alone leave the flag false.
                         ViewModel.IsAncillaryAvailable = false;
+                        if (AncillaryResponse.ancillaryGroups == null)
+                            AncillaryResponse.ancillaryGroups = new System.Collections.Generic.List<AncillaryGroup>();
                         foreach (var group in AncillaryResponse.ancillaryGroups)
                         {
                             if (group.ancillaries != null && group.ancillaries.Count > 0)
