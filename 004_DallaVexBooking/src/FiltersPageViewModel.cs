@@ -55,9 +55,9 @@ namespace DallaVex.Booking
         public async Task InitializeFilterPageTitle()
         {
             AirportsResponse allAirports = await airportService.GetAllAirportsAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-            // This local hides the DepartureAirportCode property, so the lookup never uses the
-            // property value.
-            string DepartureAirportCode = "ADD";
+            // The departure is the cheapest fares' origin, the airport chosen with the picker below
+            // and kept in settings ("ADD" until one is chosen).
+            string DepartureAirportCode = Settings.Current.TopDestinationAirportCode;
             {
                 if (allAirports?.AirportList != null)
                     FilterPageTitle = Resources.From + " " + allAirports.AirportList.Where(a => a.AirportCode?.ToUpper() == DepartureAirportCode?.ToUpper()).FirstOrDefault()?.AirportShortName + " " + Resources.To.ToLower() + " " + DestinationAirportName;
