@@ -70,10 +70,9 @@ namespace DallaVex.Booking
                 // The field is assigned directly rather than through the ref overload, because the
                 // stored value differs from the incoming one after normalising.
                 SetPropertyChanged(nameof(PNR));
-                // Validation runs on the raw incoming value, not the trimmed and upper-cased one
-                // stored above, so surrounding spaces can make a six-letter reference fail the
-                // length check.
-                ValidateProperty(value, nameof(PNR));
+                // Validation runs on the trimmed and upper-cased value stored above, so surrounding
+                // spaces do not make a six-letter reference fail the length check.
+                ValidateProperty(pnr, nameof(PNR));
             }
         }
 
