@@ -337,7 +337,7 @@ namespace DallaVex.Booking
                                 // short name with the station values. This changes the shared
                                 // Airport object in place, so anything else holding that object
                                 // sees the station.
-                                if (DepartureAirport.HasTrain)
+                                if (DepartureAirport.HasTrain && DepartureAirport.CountryCode == "DE")
                                 {
                                     DepartureAirport.AirportCode = DepartureAirport.TrainStationsCode;
                                     DepartureAirport.AirportName = DepartureAirport.TrainStationsName;
@@ -355,7 +355,7 @@ namespace DallaVex.Booking
                                 // Declining restores the values kept in the separate code and name
                                 // properties. This undoes an earlier accept when the user comes
                                 // back to this page and searches again.
-                                if (DepartureAirport.HasTrain)
+                                if (DepartureAirport.HasTrain && DepartureAirport.CountryCode == "DE")
                                 {
                                     DepartureAirport.AirportCode = DepartureAirportCode;
                                     DepartureAirport.AirportName = DepartureAirportFullName;
