@@ -238,13 +238,13 @@ namespace DallaVex.Booking
             try
             {
                 // When both departure labels already hold text, only the colours are reset. The
-                // round-trip order check below is then skipped, because it is an else branch.
+                // round-trip order check below runs in either case.
                 if (!string.IsNullOrEmpty(DepartureDateLong) && !string.IsNullOrEmpty(DepartureMonthDay))
                 {
                     DepartureMonthDayColor = Color.Black;
                     DepartureDateLongColor = Color.Black;
                 }
-                else if (TripType == TripType.RoundTrip)
+                if (TripType == TripType.RoundTrip)
                 {
                     // A departure later than an already chosen return date is rejected. The
                     // departure fields go back to the placeholder with tomorrow's date and the
@@ -538,10 +538,10 @@ namespace DallaVex.Booking
                                         // skipped.
                                         if (string.IsNullOrEmpty(ArrivalAirport?.AirportShortName) && Settings.Current.DefaultAirport.Length > 4)
                                         {
-                                            // This list is requested for the departure airport
-                                            // held before this selection. DepartureAirport is
-                                            // replaced only further down.
-                                            var targetAirport = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, DepartureAirport, "Bearer OAUTH-TOKEN");
+                                            // This list is requested for the newly selected
+                                            // departure airport. DepartureAirport is replaced
+                                            // only further down.
+                                            var targetAirport = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, selectedAirport, "Bearer OAUTH-TOKEN");
 
                                             // The default airport code is read as the three
                                             // characters after the first '('. A value like "Name
