@@ -263,7 +263,7 @@ namespace DallaVex.Booking
                                         exchangeFlight.OrginalArrivalAirport = exchangeFlight.ArrivalAirport;
                                         exchangeFlight.OrginalDepartureDateTime = exchangeFlight.DepartureDateTime;
 
-                                        exchangeFlight.CanExchange = string.Equals(originSegment.segmentStatusCode?.segmentStatus, "CONFIRMED", StringComparison.OrdinalIgnoreCase) || string.Equals(originSegment.segmentStatusCode?.segmentStatus, "OK", StringComparison.OrdinalIgnoreCase);
+                                        exchangeFlight.CanExchange = string.Equals(returnSegment.segmentStatusCode?.segmentStatus, "CONFIRMED", StringComparison.OrdinalIgnoreCase) || string.Equals(returnSegment.segmentStatusCode?.segmentStatus, "OK", StringComparison.OrdinalIgnoreCase);
                                         exchangeFlight.Id = flightIndex++;
                                         FlightList.Add(exchangeFlight);
 
@@ -466,7 +466,7 @@ namespace DallaVex.Booking
                     DepartureDateLong = !String.IsNullOrEmpty(dynamicLinkModel?.TravelDate) ? Convert.ToDateTime(dynamicLinkModel.TravelDate).ToString("ddd, dd MMM yyyy", Shared.Resources.Culture) : todayDateLongDescription;
                     ArrivalDateLong = !String.IsNullOrEmpty(dynamicLinkModel?.ReturnDate) ? Convert.ToDateTime(dynamicLinkModel.ReturnDate).ToString("ddd, dd MMM yyyy", Shared.Resources.Culture) : tomorrowDateLongDescription;
 
-                    DepartureDate = !String.IsNullOrEmpty(dynamicLinkModel?.TravelDate) ? Convert.ToDateTime(dynamicLinkModel.TravelDate) : tomorrowDate;
+                    DepartureDate = !String.IsNullOrEmpty(dynamicLinkModel?.TravelDate) ? Convert.ToDateTime(dynamicLinkModel.TravelDate) : todayDate;
                     ReturnDate = !String.IsNullOrEmpty(dynamicLinkModel?.ReturnDate) ? Convert.ToDateTime(dynamicLinkModel.ReturnDate) : tomorrowDate;
                     // Writes through to the shared selection, which must already exist.
                     BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.DepartureDate = DepartureDate;
@@ -499,8 +499,8 @@ namespace DallaVex.Booking
                     int adultsToAdd = Math.Min(adultCount, availableSeatResponse.MaximumAdultCount);
                     for (int i = 0; i < adultsToAdd; i++)
                     {
-                        // The same MemberViewModel instance is added on every pass.
-                        MemberList.Add(adultMember);
+                        // A separate MemberViewModel instance is added on every pass.
+                        MemberList.Add(i == 0 ? adultMember : new MemberViewModel("Adult", ResStrings.ADULT, string.Empty, availableSeatResponse, BookingType.Adult, 1, MemberCountChanged));
                     }
 
                     // The link's Cid is used as the promo code in both the shared selection and
