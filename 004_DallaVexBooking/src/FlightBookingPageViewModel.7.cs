@@ -231,7 +231,7 @@ namespace DallaVex.Booking
                             }
                             else
                             {
-                                NumberOfInfant = flightSearchVoiceRecognitionModel.Passenger.Adt;
+                                NumberOfInfant = Math.Min(3, flightSearchVoiceRecognitionModel.Passenger.Adt);
                             }
 
                             NumberOfInfantText = $"{NumberOfInfant} {(NumberOfInfant > 1 ? Resources.Infants : Resources.Infant)}";
@@ -245,7 +245,7 @@ namespace DallaVex.Booking
                             }
                             else
                             {
-                                NumberOfChild = 9 - flightSearchVoiceRecognitionModel.Passenger.Adt;
+                                NumberOfChild = Math.Max(0, 9 - flightSearchVoiceRecognitionModel.Passenger.Adt);
                             }
 
                             NumberOfChildText = $"{NumberOfChild} {(NumberOfChild > 1 ? Resources.Children : Resources.Child)}";
