@@ -214,8 +214,8 @@ namespace DallaVex.Booking
             set
             {
                 // GrpIsCollapsed has no field or setter. Its only change notification is raised
-                // here, and only when this call returns false.
-                if (!SetPropertyChanged(ref isExpanded, value))
+                // here, and only when this call returns true.
+                if (SetPropertyChanged(ref isExpanded, value))
                 {
                     SetPropertyChanged("GrpIsCollapsed");
                 }
