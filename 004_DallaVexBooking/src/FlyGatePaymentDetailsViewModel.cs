@@ -588,7 +588,7 @@ namespace DallaVex.Booking
                         }
 
                         string runtimePlatform = Device.RuntimePlatform;
-                        string FriendlyTime = Resources.Culture.ToString();
+                        string FriendlyTime = Resources.Culture?.ToString();
 
                         string ChannelId = string.Empty;
 
