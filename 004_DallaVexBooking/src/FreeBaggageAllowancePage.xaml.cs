@@ -25,7 +25,7 @@ namespace DallaVex.Booking
 
             // All is used only for its side effect of setting the flag on each passenger, and
             // since the lambda returns true it visits every item.
-            passengerBaggageDisclosureList.All(p => p.IsTabbedPage = isTabbedPage);
+            passengerBaggageDisclosureList.All(p => { p.IsTabbedPage = isTabbedPage; return true; });
             // The caller's list is copied into a new observable collection, so later changes to
             // that list do not reach the page.
             this.ViewModel.PassengerBaggageDisclosureList = new ObservableCollection<PassengerBaggageDisclosure>(passengerBaggageDisclosureList);
