@@ -31,21 +31,21 @@ namespace DallaVex.Booking
             LCREligibilityResponse _LCReligibilityResponse = new LCREligibilityResponse();
             try
             {
-                Task<LCREligibilityResponse> _LCReligibilityResponseTask;
+                Func<Task<LCREligibilityResponse>> _LCReligibilityResponseTask;
                 // Unknown priorities fall back to the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        _LCReligibilityResponseTask = apiLCRService.Background.GetLCR(LcrRequest, authorization);
+                        _LCReligibilityResponseTask = () => apiLCRService.Background.GetLCR(LcrRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        _LCReligibilityResponseTask = apiLCRService.UserInitiated.GetLCR(LcrRequest, authorization);
+                        _LCReligibilityResponseTask = () => apiLCRService.UserInitiated.GetLCR(LcrRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        _LCReligibilityResponseTask = apiLCRService.Speculative.GetLCR(LcrRequest, authorization);
+                        _LCReligibilityResponseTask = () => apiLCRService.Speculative.GetLCR(LcrRequest, authorization);
                         break;
                     default:
-                        _LCReligibilityResponseTask = apiLCRService.UserInitiated.GetLCR(LcrRequest, authorization);
+                        _LCReligibilityResponseTask = () => apiLCRService.UserInitiated.GetLCR(LcrRequest, authorization);
                         break;
                 }
                 // When offline, nothing is awaited and no message is shown.
@@ -56,7 +56,7 @@ namespace DallaVex.Booking
                     _LCReligibilityResponse = await Policy.Handle<System.Net.WebException>().
                           WaitAndRetryAsync(5,
                                             retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).
-                          ExecuteAsync(async () => await _LCReligibilityResponseTask);
+                          ExecuteAsync(async () => await _LCReligibilityResponseTask());
                 }
             }
             catch (ApiException ex)
