@@ -240,7 +240,7 @@ namespace DallaVex.Booking
                     dd = "0" + dd;
                 if (!string.IsNullOrEmpty(month) && (month.Length == 1))
                     month = "0" + month;
-                validityDATE = DateTime.ParseExact(string.Format("{0}/{1}/{2}", dd, month, yyyy), "dd/MM/yyyy", Resources.Culture);
+                validityDATE = DateTime.ParseExact(string.Format("{0}/{1}/{2}", dd, month, yyyy), "dd'/'MM'/'yyyy", Resources.Culture);
             }
             catch (Exception ex)
             {
