@@ -70,9 +70,9 @@ namespace DallaVex.Booking.Models.MyReservation
                         // entry per PNR after the save.
                         if (item != null && item.PNR == myReservationItineraryDocs.PNR)
                         {
-                            // Passenger documents already cached for this PNR overwrite those on
-                            // the incoming object, which keeps earlier seat and e-ticket data.
-                            if(item.PassengerItineraryDocs!=null)
+                            // Passenger documents already cached for this PNR fill in those on
+                            // the incoming object only when it carries none.
+                            if(item.PassengerItineraryDocs!=null && myReservationItineraryDocs.PassengerItineraryDocs == null)
                                 myReservationItineraryDocs.PassengerItineraryDocs = item.PassengerItineraryDocs;
                             myItineraryDocsList.Remove(item);
                         }
@@ -134,15 +134,14 @@ namespace DallaVex.Booking.Models.MyReservation
 
                 try
                 {
-                    // Reads the reservation list key, not the itinerary documents key used by the
-                    // other methods.
+                    // Reads the itinerary documents key used by the other methods.
                     myReservationList =
-                        await blobCache.GetObject<List<MyReservationItineraryDocs>>(DallaVex.Shared.Keys.MyReservation);
+                        await blobCache.GetObject<List<MyReservationItineraryDocs>>(Keys.MyReservationItineraryDocs);
                 }
                 catch (Exception ex)
                 {
-                    // A failed read leaves the list null, and that null is still written back
-                    // below.
+                    // A failed read leaves the list null, and nothing is written back below.
+                    hasCachedMyReservationList = false;
                     Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name, PNR);
                 }
 
@@ -167,14 +166,14 @@ namespace DallaVex.Booking.Models.MyReservation
                     {
                         // Removed first because GetOrCreateObject below writes only when the key
                         // is missing.
-                        await blobCache.Invalidate(DallaVex.Shared.Keys.MyReservation);
+                        await blobCache.Invalidate(Keys.MyReservationItineraryDocs);
                     }
                     catch (Exception ex)
                     {
                         Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name, myReservationList);
                     }
 
-                    await blobCache.GetOrCreateObject(DallaVex.Shared.Keys.MyReservation, () => myReservationList,
+                    await blobCache.GetOrCreateObject(Keys.MyReservationItineraryDocs, () => myReservationList,
                         absoluteExpiration: DateTime.UtcNow.AddYears(1));
                 }
 
