@@ -217,10 +217,9 @@ namespace DallaVex.Booking
                         if (PassinfoEmails.passengerInfo.emails.Any())
                         {
                             // The key is "prefix last/first middle", e.g. "MR DOE/JOHN A", and the
-                            // value is that passenger's first e-mail. Dictionary.Add throws on a
-                            // repeated key, and the outer catch then logs the error and nothing is
-                            // saved.
-                            bookingReservation.emailandNames.Add(PassinfoEmails.passengerDetails.prefix+" "+PassinfoEmails?.passengerDetails?.lastName + "/" + PassinfoEmails?.passengerDetails?.firstName + " " + PassinfoEmails.passengerDetails?.middleName, PassinfoEmails.passengerInfo?.emails?.FirstOrDefault().ToString());
+                            // value is that passenger's first e-mail. A repeated key keeps the
+                            // later passenger's e-mail.
+                            bookingReservation.emailandNames[PassinfoEmails.passengerDetails.prefix+" "+PassinfoEmails?.passengerDetails?.lastName + "/" + PassinfoEmails?.passengerDetails?.firstName + " " + PassinfoEmails.passengerDetails?.middleName] = PassinfoEmails.passengerInfo?.emails?.FirstOrDefault().ToString();
                         }
                     }
                     bookingReservation.emails.Add(BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.Email);
@@ -350,8 +349,8 @@ namespace DallaVex.Booking
                                                     {
                                                         bookingReservation.DepartureAirport = flight.origin;
                                                         // The trip's arrival is the last segment's
-                                                        // destination of part 1. Every segment entry reuses
-                                                        // this value as its own arrival airport.
+                                                        // destination of part 1. Each segment entry uses
+                                                        // the last segment's destination of its own part.
                                                         bookingReservation.ArrivalAirport = itineraryPart.segments.LastOrDefault()?.destination;
                                                     }
                                                     else if (rphCount == 2)
@@ -373,7 +372,7 @@ namespace DallaVex.Booking
                                                        new MyReservationSegmentList()
                                                        {
                                                            DepartureAirport = flight.origin,
-                                                           ArrivalAirport = bookingReservation.ArrivalAirport,
+                                                           ArrivalAirport = itineraryPart.segments.LastOrDefault()?.destination,
                                                            DepartureDate = flight.departure,
                                                            DepartureTime = new DateTimeHrMinute()
                                                            {
@@ -480,6 +479,7 @@ namespace DallaVex.Booking
                         return new List<MyReservation>() { myReservation };
                     }, new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddYears(1), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
 
+                    myReservationList = myReservationList ?? new List<MyReservation>();
                     if (hasMyReservationCacheList && myReservationList != null)
                     {
                         if (myReservationList != null)
@@ -636,6 +636,7 @@ namespace DallaVex.Booking
                 catch (Exception ex)
                 {
                     ex.ErrorLog($"{nameof(DeleteMyReservationAsync)}()");
+                    hasMyReservationCacheList = false;
                 }
 
                 if (hasMyReservationCacheList)
