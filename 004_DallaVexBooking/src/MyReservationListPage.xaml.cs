@@ -171,6 +171,17 @@ namespace DallaVex.Booking
             {
                 this.myReservationViewModel = this.BindingContext as MyReservationListViewModel;
                 await myReservationViewModel.PrepareMyReservationList();
+                if (this.Children.Count == 3)
+                {
+                    ((this.Children[0] as MyReservationPastListPage).ViewModel.MyReservationPastList) = myReservationViewModel.MyReservationPastList;
+                    ((this.Children[0] as MyReservationPastListPage).ViewModel.ReservationRefreshInfo) = myReservationViewModel.ReservationRefreshInfo;
+                    ((this.Children[0] as MyReservationPastListPage).ViewModel.NoReservation) = myReservationViewModel.MyReservationPastList.Count < 1;
+                    ((this.Children[0] as MyReservationPastListPage).ViewModel.HaveRefreshInfo) = myReservationViewModel.MyReservationPastList.Count > 0;
+                    bool hasFutureTrips = myReservationViewModel.MyReservationFutureList?.Count > 0;
+                    ((this.Children[1] as MyReservationFutureListPage).ViewModel.ReservationRefreshInfo) = myReservationViewModel.ReservationRefreshInfo;
+                    ((this.Children[1] as MyReservationFutureListPage).ViewModel.NoReservation) = !hasFutureTrips;
+                    ((this.Children[1] as MyReservationFutureListPage).ViewModel.HaveRefreshInfo) = hasFutureTrips;
+                }
                 // A null upcoming list is treated like an empty one and opens the add reservation
                 // tab.
                 if(myReservationViewModel.MyReservationFutureList?.Count > 0)
@@ -186,7 +197,7 @@ namespace DallaVex.Booking
                         }
                     }
                     myReservationViewModel.MyReservationFutureList = futureList;
-                    // The upcoming tab's view model is not reassigned here. The deduplicated list
+                    // The upcoming tab's list is not reassigned in its view model here. The deduplicated list
                     // reaches that tab only through its ListView named MyReservationListView, if
                     // it is found.
                     if ((this.Children[1] as MyReservationFutureListPage)?.FindByName<ListView>("MyReservationListView") != null)
