@@ -525,7 +525,7 @@ namespace DallaVex.Booking
                             // Age of the stored copy in whole minutes, cast down from a fractional
                             // total. Example: stored 90.7 minutes ago gives 90, shown as about 1h
                             // 30m.
-                            int minutesDiff = (int)(DateTime.UtcNow - reservation.StoredDateTime).TotalMinutes;
+                            int minutesDiff = (int)(DateTime.Now - reservation.StoredDateTime).TotalMinutes;
                             this.ReservationRefreshInfo = new SharedCode().GetHoursAndMinutes(minutesDiff, true);
                             // A difference under one minute formats as zero hours and zero
                             // minutes, which is shown as a "just now" text instead.
@@ -583,8 +583,8 @@ namespace DallaVex.Booking
                                         myReservation.IsPastReservation = reservation.IsPastReservation;
                                         myReservation.IsTicketed = false;
                                         myReservation.IsBookingCancelled = true;
-                                        // Stored with local time while the age above is measured
-                                        // against UTC.
+                                        // Stored with local time, the same clock the age above
+                                        // is measured against.
                                         myReservation.StoredDateTime = DateTime.Now;
                                         myReservation.PNR = reservation.PNR;
                                         myReservation.Status = reservation.Status;
