@@ -19,7 +19,19 @@ namespace DallaVex.Booking
         /// Defines the BookingIdProperty
         /// </summary>
         public static readonly BindableProperty BookingIdProperty =
-           BindableProperty.Create("BookingId", typeof(int), typeof(MyReservationTotalBookingPriceDetailView), 1, BindingMode.TwoWay, null);
+           BindableProperty.Create("BookingId", typeof(int), typeof(MyReservationTotalBookingPriceDetailView), 1, BindingMode.TwoWay, null, OnBookingIdChanged);
+
+        /// <summary>
+        /// Copies a changed BookingId to the view model and prepares its price details.
+        /// </summary>
+        private static void OnBookingIdChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (bindable is MyReservationTotalBookingPriceDetailView view && view.ViewModel != null)
+            {
+                view.ViewModel.BookingId = (int)newValue;
+                view.ViewModel.PreparePriceDetailsCommand.Execute(null);
+            }
+        }
 
         /// <summary>
         /// The SetPropertyChanged
@@ -43,7 +55,7 @@ namespace DallaVex.Booking
             InitializeComponent();
             this.BindingContext = new MyReservationTotalBookingPriceDetailsViewModel();
             // This runs inside the constructor, so the value is the property's default of 1. A
-            // value set later from XAML or a binding is not copied to the view model here.
+            // value set later from XAML or a binding is copied to the view model by OnBookingIdChanged.
             this.ViewModel.BookingId = BookingId;
             // Price details are prepared at once for that booking id.
             this.ViewModel.PreparePriceDetailsCommand.Execute(null);
