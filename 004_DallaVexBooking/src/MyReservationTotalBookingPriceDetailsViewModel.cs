@@ -429,6 +429,7 @@ namespace DallaVex.Booking
                         // same price record. The currency strings are copied exactly as stored.
                         AdultTotalBookingPrice = string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(flightPrice.AdultTotalBookingPrice));
                         AdultTotalBookingPriceCurrency = flightPrice.AdultTotalBookingPriceCurrency;
+                        ChildTotalBookingPrice = string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(flightPrice.ChildTotalBookingPrice));
                         ChildTotalBookingPriceCurrency = flightPrice.ChildTotalBookingPriceCurrency;
                         InfantTotalBookingPrice = string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(flightPrice.InfantTotalBookingPrice));
                         InfantTotalBookingPriceCurrency = flightPrice.InfantTotalBookingPriceCurrency;
