@@ -794,7 +794,7 @@ namespace DallaVex.Booking
                                 p.preferences.frequentFlyer = new List<FrequentFlyerInitializeSeats>();
                                 p.preferences.frequentFlyer.Add(new FrequentFlyerInitializeSeats
                                 {
-                                    airline = FrequentFlyerProgram,
+                                    airline = FrequentFlyerProgramObj == null ? FrequentFlyerProgram : FrequentFlyerProgramObj.Value,
                                     number = FrequentFlyerNumber
                                 });
                             }
@@ -932,21 +932,19 @@ namespace DallaVex.Booking
                     if (ExpiryDateTime != DateTime.MinValue)
                     {
                         // Six-month passport validity check, counted in whole months from the
-                        // travel start to expiry. Days left in the travel month plus the expiry
-                        // day are added, and every full 31 of them counts as one extra month.
-                        // Example: travel on day 20 of a 31-day month and expiry on day 5 gives 11
-                        // + 5 = 16, and 16 / 31 = 0, so only the calendar month difference counts.
-                        // With expiry on day 25 instead, 11 + 25 = 36 gives one extra month.
-                        var daysGainFromTotalMonthsVal = DateTime.DaysInMonth(TravelCommencmentDate.Year, TravelCommencmentDate.Month) - TravelCommencmentDate.Day;
-                        var daysSum = daysGainFromTotalMonthsVal + ExpiryDateTime.Day;
-                        var remainingDays = daysSum * 1;
+                        // travel start to expiry. The last calendar month counts only when the
+                        // expiry day is not before the travel day.
+                        // Example: travel on day 20 and expiry on day 5 drops one month from the
+                        // calendar month difference.
+                        // With expiry on day 25 instead, the calendar month difference counts as is.
                         // Result is in months: 12 per year of difference plus the month difference
-                        // plus the day carry. A value of 6 or more passes, and below 6 adds an
+                        // minus one when the expiry day is before the travel day. A value of 6 or
+                        // more passes, and below 6 adds an
                         // error to ExpiryDate, which the HasErrors check after this block then
                         // reports.
                         var futureToCheck = (12 * (ExpiryDateTime.Year - TravelCommencmentDate.Year) +
                                              ExpiryDateTime.Month -
-                                             TravelCommencmentDate.Month + remainingDays / 31);
+                                             TravelCommencmentDate.Month - (ExpiryDateTime.Day < TravelCommencmentDate.Day ? 1 : 0));
                         if (futureToCheck < 6)
                         {
                             AddErrorMessageResults(nameof(ExpiryDate), Resources.PasswordShouldHaveAtLeastSixMonthsOfValidity);
@@ -1381,6 +1379,7 @@ namespace DallaVex.Booking
                                 Nationality = null;
                                 IssuingCountry = null;
                                 DocumentNumber = null;
+                                CountryOfBirth = null;
                                 ExpiryDay = null;
                                 ExpiryMonth = null;
                                 ExpiryYear = null;
@@ -1753,9 +1752,9 @@ namespace DallaVex.Booking
                     mm = "0" + mm;
                 }
 
-                // Parsing uses Resources.Culture, but the fixed numeric "dd/MM/yyyy" pattern makes
-                // the result independent of that culture's month names.
-                date = DateTime.ParseExact(string.Format(@"{0}/{1}/{2}", dd, mm, yyyy), "dd/MM/yyyy", Resources.Culture);
+                // Parsing uses the invariant culture, so the "/" in the fixed numeric "dd/MM/yyyy"
+                // pattern matches the built string whatever the app language is.
+                date = DateTime.ParseExact(string.Format(@"{0}/{1}/{2}", dd, mm, yyyy), "dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
