@@ -91,10 +91,11 @@ namespace DallaVex.Booking
         {
             // The selection is read before the list's selected item is cleared below.
             RPH = ViewModel.SelectedTripSummery?.RPHCount;
+            var direction = ViewModel.SelectedTripSummery?.FlightDirection ?? FlightDirection.Other;
             // Clearing the selection lets the same row be tapped again after returning.
             tripSummeryListListView.SelectedItem = null;
             // A missing selection opens the detail page with FlightDirection.Other and a null RPH.
-            await PageService.GetPageServiceInstance.OnPushAsync(new MyReservationOutboundAndReturnDetailPage(ViewModel.SelectedTripSummery?.FlightDirection ?? FlightDirection.Other, ViewModel.PNR, RPH));
+            await PageService.GetPageServiceInstance.OnPushAsync(new MyReservationOutboundAndReturnDetailPage(direction, ViewModel.PNR, RPH));
         }
 
         async void PassengerItineraryDocOnTapped(object sender, ItemTappedEventArgs e)
