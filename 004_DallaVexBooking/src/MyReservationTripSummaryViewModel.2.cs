@@ -584,10 +584,10 @@ namespace DallaVex.Booking
                             // segment produced the header.
                             taxBreakDown = MyReservation?.flightSegments?.FirstOrDefault()?.TaxBreakDown;
                             if (taxBreakDown == null) continue;
-                            // The same value is passed as all three totals. Only the total for a
-                            // type present in the tax list is used, and it is zeroed after its
-                            // header is added.
-                            PrepareTaxAndSurchanrgeListForTripSummery(taxBreakDown, adultTotal: i.Value.ToDouble(), childTotal: i.Value.ToDouble(), infantTotal: i.Value.ToDouble(), currCode: MyReservation?.currencyCode);
+                            // Only this passenger type's entries are passed, with zero totals, so
+                            // its tax rows follow the header already added without a second one.
+                            var paxType = i.Label == adultLabel ? "ADT" : i.Label == childLabel ? "CHD" : "INF";
+                            PrepareTaxAndSurchanrgeListForTripSummery(taxBreakDown.Where(t => t.PassengerType == paxType).ToList(), adultTotal: 0, childTotal: 0, infantTotal: 0, currCode: MyReservation?.currencyCode);
 
 
                         }
