@@ -356,11 +356,9 @@ namespace DallaVex.Booking
                             var departureAirport = AirportRepository.airportsActual.FirstOrDefault(a => a.AirportCode.Equals(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0]?.origin, StringComparison.OrdinalIgnoreCase));
                             if (getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count > 0)
                             {
-                                // The destination path needs at least two segments; a
-                                // single-segment first part reaches the
-                                // UnableToGetAirportInformation message even when that segment has
-                                // a destination.
-                                if (getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1 > 0)
+                                // The destination path uses the last segment, which is the only
+                                // segment when the first part is a single direct flight.
+                                if (getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1 >= 0)
                                 {
                                     if (getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count - 1] != null)
                                     {
