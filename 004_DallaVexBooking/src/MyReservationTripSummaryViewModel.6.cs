@@ -95,14 +95,14 @@ namespace DallaVex.Booking
                                     // round trip, and any part past the second is ignored.
                                     if (getPNRBNPLResponse.pnr.itinerary.itineraryParts.Count > 1)
                                     {
-                                        // For the return entry, departure and arrival both come
-                                        // from the last segment, while duration comes from the
-                                        // first segment; this differs from how the outbound entry
+                                        // For the return entry, departure and duration come from
+                                        // the first segment, while arrival comes from the last
+                                        // segment; this differs from how the outbound entry
                                         // is built.
                                         BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Add(new BrandedResultsItineraryPart
                                         {
                                             itineraryPart = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1],
-                                            departure = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1].departure : DateTime.MinValue,
+                                            departure = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0].departure : DateTime.MinValue,
                                             arrival = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1].arrival : DateTime.MinValue,
                                             duration = getPNRBNPLResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0] != null ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[1].segments[0].duration : 0,
                                         });
