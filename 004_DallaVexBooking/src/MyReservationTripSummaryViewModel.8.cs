@@ -254,10 +254,9 @@ namespace DallaVex.Booking
                                                                     if (adultLabel.label.Contains("(YR)"))
                                                                     {
                                                                         adultYqTaxBreakDownDetail.Add(taxBreakAdult);
-                                                                        // This assigns the surcharge rather than adding to
-                                                                        // it, so with several "(YR)" items only the last one
-                                                                        // is kept as the type's surcharge.
-                                                                        surchargeForAdult = (int)Math.Ceiling(adultLabel?.price?.alternatives?[0] != null ? adultLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
+                                                                        // Each "(YR)" item is rounded up and added to the
+                                                                        // type's surcharge.
+                                                                        surchargeForAdult += (int)Math.Ceiling(adultLabel?.price?.alternatives?[0] != null ? adultLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
                                                                     }
                                                                     else
                                                                     {
@@ -300,12 +299,12 @@ namespace DallaVex.Booking
                                                                     };
 
                                                                     // The child branch follows the adult rules. The
-                                                                    // surcharge is the last "(YR)" item, and an item
+                                                                    // surcharge sums the "(YR)" items, and an item
                                                                     // with a null label throws.
                                                                     if (childLabel.label.Contains("(YR)"))
                                                                     {
                                                                         childYqTaxBreakDownDetail.Add(taxBreakChild);
-                                                                        surchargeForChild = (int)Math.Ceiling(childLabel?.price?.alternatives?[0] != null ? childLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
+                                                                        surchargeForChild += (int)Math.Ceiling(childLabel?.price?.alternatives?[0] != null ? childLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
                                                                     }
                                                                     else
                                                                     {
@@ -345,7 +344,7 @@ namespace DallaVex.Booking
                                                                     if (infantLabel.label.Contains("(YR)"))
                                                                     {
                                                                         infantYqTaxBreakDownDetail.Add(taxBreakInfant);
-                                                                        surchargeForInfant = (int)Math.Ceiling(infantLabel.price?.alternatives?[0] != null ? infantLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
+                                                                        surchargeForInfant += (int)Math.Ceiling(infantLabel.price?.alternatives?[0] != null ? infantLabel.price?.alternatives?[0]?.Sum(x => x.amount) ?? 0 : 0);
                                                                     }
                                                                     else
                                                                     {
