@@ -522,12 +522,12 @@ namespace DallaVex.Booking
                                             {
                                                 // Each segment's airports are replaced by the full
                                                 // airport record with the same code, compared
-                                                // case-insensitively. A code with no match becomes
-                                                // null.
+                                                // case-insensitively. A code with no match keeps
+                                                // its stored airport.
                                                 foreach (var airportName in values.SelectedFullFlightDetails.MultiCitySegments)
                                                 {
-                                                    airportName.ArrivalAirport = airportsResponse.AirportList.Where(a => a.AirportCode.ToUpper() == airportName.ArrivalAirport.AirportCode.ToUpper()).FirstOrDefault();
-                                                    airportName.DepartureAirport = airportsResponse.AirportList.Where(a => a.AirportCode.ToUpper() == airportName.DepartureAirport.AirportCode.ToUpper()).FirstOrDefault();
+                                                    airportName.ArrivalAirport = airportsResponse.AirportList.Where(a => a.AirportCode.ToUpper() == airportName.ArrivalAirport.AirportCode.ToUpper()).FirstOrDefault() ?? airportName.ArrivalAirport;
+                                                    airportName.DepartureAirport = airportsResponse.AirportList.Where(a => a.AirportCode.ToUpper() == airportName.DepartureAirport.AirportCode.ToUpper()).FirstOrDefault() ?? airportName.DepartureAirport;
                                                 }
                                             }
 
