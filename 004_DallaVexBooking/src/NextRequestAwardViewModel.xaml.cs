@@ -327,6 +327,7 @@ namespace DallaVex.Booking
                                 DepartureDateTime = eTCalendarResoponseModel.DepartureDateTime,
                                 FlightNumber = FlightNumber
                             }, true);
+                            IsViewModelInitialed = false;
                         }
                         DepartureDateFormated = eTCalendarResoponseModel.DepartureDateTime.ToString("dd MMMM yyyy", Resources.Culture);
                         if (Settings.Current.ShowDateTimeInEthiopianCalendar)
