@@ -15,8 +15,8 @@ namespace DallaVex.Booking
         MainBaseContentPage mainBaseContentPage;
 
         /// <summary>
-        /// Stays true until the first DateSelected has fired, so that event does not count as a
-        /// user choice.
+        /// True while OnAppearing sets the picker date, so the DateSelected that raises does not
+        /// count as a user choice.
         /// </summary>
         bool isOnPageLoad = true;
 
@@ -46,32 +46,18 @@ namespace DallaVex.Booking
 
                 ViewModel.Validate();
 
+                this.dtpkDateOfBirth.DateSelected -= DateOfBirth_DateSelected;
+                this.dtpkDateOfBirth.Focused -= DateOfBirth_Focused;
+
+                isOnPageLoad = true;
+                this.dtpkDateOfBirth.DateSelected += DateOfBirth_DateSelected;
+                this.dtpkDateOfBirth.Focused += DateOfBirth_Focused;
+
                 // Chained assignment runs right to left: MinimumDate is set first, then Date takes
                 // the same value. This starts and floors the picker at MaximumDate less 2 months
                 // and 20 years. For example, a maximum of 15 Mar 2010 gives 15 Jan 1990.
                 this.dtpkDateOfBirth.Date = this.dtpkDateOfBirth.MinimumDate = this.dtpkDateOfBirth.MaximumDate.AddMonths(-2).AddYears(-20);
-
-                // The first DateSelected after load comes from the line above, not from the user.
-                // It is skipped so DateOfBirthChanged only sees real picks.
-                this.dtpkDateOfBirth.DateSelected += (sender, arg) =>
-                {
-                    if (!isOnPageLoad)
-                    {
-                        DateOfBirthChanged(arg.NewDate);
-                    }
-
-                    isOnPageLoad = false;
-                };
-
-                // If the view model still holds no birth date (DateTime.MinValue), the picker's
-                // current date is pushed into it on focus. This covers a user who confirms the
-                // preset date without changing it, which raises no DateSelected.
-                this.dtpkDateOfBirth.Focused += (s, e) =>
-                {
-                    var date = ViewModel.DateOfBirthDate;
-                    if (ViewModel.DateOfBirthDate == DateTime.MinValue)
-                        DateOfBirthChanged(dtpkDateOfBirth.Date);
-                };
+                isOnPageLoad = false;
             }
             catch (Exception ex)
             {
@@ -79,6 +65,28 @@ namespace DallaVex.Booking
                 // context.
                 Utility.ErrorLog<PassengerDetailsViewModel>(ex, GetType().FullName + "." + GetType().Name, (PassengerDetailsViewModel)ViewModel);
             }
+        }
+
+        // A DateSelected raised by the date set in OnAppearing comes from code, not from the user.
+        // It is skipped so DateOfBirthChanged only sees real picks.
+        private void DateOfBirth_DateSelected(object sender, DateChangedEventArgs arg)
+        {
+            if (!isOnPageLoad)
+            {
+                DateOfBirthChanged(arg.NewDate);
+            }
+
+            isOnPageLoad = false;
+        }
+
+        // If the view model still holds no birth date (DateTime.MinValue), the picker's
+        // current date is pushed into it on focus. This covers a user who confirms the
+        // preset date without changing it, which raises no DateSelected.
+        private void DateOfBirth_Focused(object s, FocusEventArgs e)
+        {
+            var date = ViewModel.DateOfBirthDate;
+            if (ViewModel.DateOfBirthDate == DateTime.MinValue)
+                DateOfBirthChanged(dtpkDateOfBirth.Date);
         }
 
         protected override void OnBindingContextChanged()
