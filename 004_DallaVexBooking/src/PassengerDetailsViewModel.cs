@@ -616,7 +616,7 @@ namespace DallaVex.Booking
                 // Validation has passed; the remaining steps only normalise and persist the entry.
                 // Empty middle name and empty email become null so that blank text is never passed
                 // on as a value.
-                if (isValidToProceed && !HasErrors)
+                if (isValidToProceed)
                 {
                     if (MiddleName == string.Empty)
                     {
@@ -771,10 +771,9 @@ namespace DallaVex.Booking
                             monthNumber = "0" + monthNumber;
                         }
 
-                        // The parse uses Resources.Culture while the output uses the invariant
-                        // culture. The string is numeric with an explicit format, so only the date
-                        // separator could differ between cultures.
-                        DateOfBirthDate = DateTime.ParseExact(string.Format("{0}/{1}/{2}", day, monthNumber, Year), "dd/MM/yyyy", Resources.Culture);
+                        // The parse and the output both use the invariant culture, so the slash
+                        // in the string always matches the date separator of the format.
+                        DateOfBirthDate = DateTime.ParseExact(string.Format("{0}/{1}/{2}", day, monthNumber, Year), "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         DateOfBirth = DateOfBirthDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                     }
                 }
