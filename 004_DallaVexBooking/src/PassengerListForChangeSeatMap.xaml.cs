@@ -666,10 +666,11 @@ namespace DallaVex.Booking
                                         if (result2 != null && result2?.Count > 0)
                                         {
                                             existedPnr = result2.Where(r => r.PNR == pnr)?.FirstOrDefault();
-                                            if(existedPnr.PassengerItineraryDocs != null && existedPnr.PassengerItineraryDocs.Where(pid => (pid.Origin == SeatOperation.selectedSegment.origin) && (pid.Destination == SeatOperation.selectedSegment.destination))?.FirstOrDefault() != null)
+                                            if(existedPnr?.PassengerItineraryDocs != null && existedPnr.PassengerItineraryDocs.Where(pid => (pid.Origin == SeatOperation.selectedSegment.origin) && (pid.Destination == SeatOperation.selectedSegment.destination))?.FirstOrDefault() != null)
                                                 existedPnr.PassengerItineraryDocs.Where(pid => (pid.Origin == SeatOperation.selectedSegment.origin) && (pid.Destination == SeatOperation.selectedSegment.destination)).FirstOrDefault().PNR = PNR;
 
-                                            await _iMyReservation.SaveMyReservationAsync(existedPnr, existedPnr.IsTicketed);
+                                            if (existedPnr != null)
+                                                await _iMyReservation.SaveMyReservationAsync(existedPnr, existedPnr.IsTicketed);
                                         }
                                     }
                                 }
@@ -828,7 +829,7 @@ namespace DallaVex.Booking
                                             if (result != null && result?.Count > 0)
                                             {
                                                 existedPnr = result.Where(r => r.PNR == pnr)?.FirstOrDefault();
-                                                if(existedPnr.PassengerItineraryDocs != null)
+                                                if(existedPnr?.PassengerItineraryDocs != null)
                                                 {
                                                     existedPnr.PassengerItineraryDocs.ForEach(item =>
                                                     {
@@ -847,7 +848,8 @@ namespace DallaVex.Booking
                                                 }
                                                 
 
-                                                await _iMyReservation.SaveMyReservationAsync(existedPnr, existedPnr.IsTicketed);
+                                                if (existedPnr != null)
+                                                    await _iMyReservation.SaveMyReservationAsync(existedPnr, existedPnr.IsTicketed);
                                             }
 
                                             // Payment is needed if any picked seat, own or
