@@ -468,6 +468,7 @@ namespace DallaVex.Booking
                                 BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PassengerInfoList = new List<PassengerInfo>();
                                 if (initializeSeatsMTOResponse?.pnr?.itinerary?.itineraryParts?.Count > 0)
                                 {
+                                    var segmentCounter = 0;
                                     foreach (var item in initializeSeatsMTOResponse.pnr.itinerary.itineraryParts)
                                     {
                                         if (item?.segments?.Count > 0)
@@ -480,9 +481,8 @@ namespace DallaVex.Booking
                                                     if (initializeSeatsMTOResponse.pnr.passengers?.Count > 0)
                                                     {
                                                         // Counts every entry in pnr.passengers, including
-                                                        // null and infant entries, and is then used as
-                                                        // SegmentID. For passengers ADT, INF, CHD, the
-                                                        // stored SegmentIDs are "0" and "2".
+                                                        // null and infant entries. SegmentID is the
+                                                        // position of this segment among the listed ones.
                                                         var counter = 0;
                                                         foreach (var pax in initializeSeatsMTOResponse.pnr.passengers)
                                                         {
@@ -505,7 +505,7 @@ namespace DallaVex.Booking
                                                                             {
                                                                                 Origin = s.origin,
                                                                                 Destination = s.destination,
-                                                                                SegmentID = counter.ToString()
+                                                                                SegmentID = segmentCounter.ToString()
                                                                             }
                                                                         }
                                                                     };
@@ -531,6 +531,7 @@ namespace DallaVex.Booking
                                                             counter++;
                                                         }
                                                     }
+                                                    segmentCounter++;
                                                 }
                                             }
                                         }
