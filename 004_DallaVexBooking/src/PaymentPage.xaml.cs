@@ -521,7 +521,7 @@ namespace DallaVex.Booking
                                     continue;
                                 }
 
-                                if (paymentOption.paymentInfo?.paymentCode != "IK")
+                                if (paymentOption != null)
                                 {
                                     // A card is built when the code is in ValidPaymentOptions, or
                                     // for any product typed CREDIT_CARD.
