@@ -284,7 +284,7 @@ namespace DallaVex.Booking
                                             {
                                                 p.Priorty = 7;
                                             }
-                                            else if (p.paymentInfo.paymentType.ToUpper() == "CREDIT_CARD")
+                                            else if (p.paymentInfo.paymentType?.ToUpper() == "CREDIT_CARD")
                                             {
                                                 p.Priorty = 8;
                                             }
