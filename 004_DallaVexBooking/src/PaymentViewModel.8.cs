@@ -37,7 +37,8 @@ namespace DallaVex.Booking
             request.DeviceId = NotificationDeviceId;
             request.IsUrbanAirShip = true;
             // Consent On
-            request.IsConsentOn = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsConsentOn;
+            if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails != null)
+                request.IsConsentOn = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsConsentOn;
 
             try
             {
