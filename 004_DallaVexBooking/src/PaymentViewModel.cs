@@ -666,10 +666,10 @@ namespace DallaVex.Booking
                             };
                             return image;
                         }
-                        // The afopDetails entry exists but has no usable absolute URI. Setting
-                        // this flag skips the award lookup, so the code falls straight to the
+                        // The afopDetails entry exists but has no usable absolute URI. The flag
+                        // stays clear, so the code goes on to the award lookup and then the
                         // bundled image.
-                        skipAwardLogo = true;
+                        skipAwardLogo = false;
                     }
                 }
 
