@@ -146,7 +146,8 @@ namespace DallaVex.Booking
                         // case, so "ok" also matches.
                         if (string.Equals(response.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.OK), StringComparison.OrdinalIgnoreCase))
                         {
-                            BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR = response.pnr.reloc;
+                            if (response.pnr != null)
+                                BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR = response.pnr.reloc;
                             // The profile refresh runs in the background only when connected, and
                             // the purchase flow does not wait for it.
                             Task.Run(() =>
@@ -165,7 +166,7 @@ namespace DallaVex.Booking
                                 }
                                 // A ticketed record opens the confirmation page. An unticketed one
                                 // shows an information alert.
-                                if (response.pnr.IsTicketed)
+                                if (response.pnr?.IsTicketed ?? false)
                                 {
                                     TicketConfirmationPage page = new TicketConfirmationPage(null, false, response.pnr != null && response.pnr.IsTicketed, IsFromMyReservation, false, false, false);
                                     page.BarBackgroundColor = Color.White;
