@@ -396,10 +396,9 @@ namespace DallaVex.Booking
                                 showSegment = true;
 
 
-                                // The flags are refreshed from the saved requests only when the
-                                // eligibility response reports an existing pre-order. Otherwise
-                                // every row shows as not selected.
-                                if (PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse.IsPreOrderExist == true)
+                                // The flags are refreshed from the saved requests. Rows with no
+                                // saved meal show as not selected.
+                                if (PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave.SaveMealReq != null)
                                 {
                                     foreach (var itemPNR in PreOrderMealGlobalVariables.GetGlobalVariables.PreOrderRequestSave.SaveMealReq)
                                     {
