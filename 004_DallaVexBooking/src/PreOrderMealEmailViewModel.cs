@@ -103,10 +103,9 @@ namespace DallaVex.Booking
                         // name, so the server must send that exact name in some casing.
                         if (saveMealResult != null && string.Equals(saveMealResult.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.MtoCompleted), StringComparison.OrdinalIgnoreCase))
                         {
-                            // Success is taken as no operation result reporting Completed; if
-                            // Operationresults is null, .Value on the null result throws and the
-                            // catch logs it.
-                            if (!(saveMealResult?.Operationresults?.Any(status => status.Status.ToUpper() == Enum.GetName(typeof(OperationStatus), OperationStatus.Completed))).Value)
+                            // Success is taken as no operation result reporting a status other
+                            // than Completed; a null Operationresults counts as having none.
+                            if (!(saveMealResult?.Operationresults?.Any(status => !string.Equals(status.Status, Enum.GetName(typeof(OperationStatus), OperationStatus.Completed), StringComparison.OrdinalIgnoreCase)) ?? false))
                             {
                                 await PageService.GetPageServiceInstance.OnDisplayInfoAsync(Resources.Confirmation, Resources.YourMealSelectionIsConfirmed, Resources.Ok);
                                 // The global flag, not this view model's IsFromTicket property,
@@ -129,7 +128,7 @@ namespace DallaVex.Booking
                                 // Shows the message of the first entry whose status is not
                                 // Completed; if none exists, FirstOrDefault yields null and the
                                 // access throws into the catch.
-                                AppUserFreindlyMessage.StatusNotOkMessage(saveMealResult?.Operationresults.Where(status => (status.Status.ToUpper() != Enum.GetName(typeof(OperationStatus), OperationStatus.Completed))).FirstOrDefault().Message);
+                                AppUserFreindlyMessage.StatusNotOkMessage(saveMealResult?.Operationresults.Where(status => !string.Equals(status.Status, Enum.GetName(typeof(OperationStatus), OperationStatus.Completed), StringComparison.OrdinalIgnoreCase)).FirstOrDefault().Message);
                             }
                         }
                         else
@@ -175,7 +174,7 @@ namespace DallaVex.Booking
                     var saveMealResult = await PreOrderMealService.SaveSelectedMealAsync(Priority.UserInitiated, PreOrderRequestSave, "Bearer OAUTH-TOKEN");
                     if (saveMealResult != null && string.Equals(saveMealResult.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.MtoCompleted), StringComparison.OrdinalIgnoreCase))
                     {
-                        if (!(saveMealResult?.Operationresults?.Any(status => status.Status.ToUpper() == Enum.GetName(typeof(OperationStatus), OperationStatus.Completed))).Value)
+                        if (!(saveMealResult?.Operationresults?.Any(status => !string.Equals(status.Status, Enum.GetName(typeof(OperationStatus), OperationStatus.Completed), StringComparison.OrdinalIgnoreCase)) ?? false))
                         {
                             await PageService.GetPageServiceInstance.OnDisplayInfoAsync(Resources.Confirmation, Resources.YourMealSelectionIsConfirmed, Resources.Ok);
                             if (PreOrderMealGlobalVariables.GetGlobalVariables.IsFromticket)
@@ -191,7 +190,7 @@ namespace DallaVex.Booking
                         }
                         else
                         {
-                            AppUserFreindlyMessage.StatusNotOkMessage(saveMealResult?.Operationresults.Where(status => (status.Status.ToUpper() != Enum.GetName(typeof(OperationStatus), OperationStatus.Completed))).FirstOrDefault().Message);
+                            AppUserFreindlyMessage.StatusNotOkMessage(saveMealResult?.Operationresults.Where(status => !string.Equals(status.Status, Enum.GetName(typeof(OperationStatus), OperationStatus.Completed), StringComparison.OrdinalIgnoreCase)).FirstOrDefault().Message);
                         }
                     }
                     else
