@@ -200,7 +200,15 @@ namespace DallaVex.Booking
                                 }
                                 else if (image != null)
                                 {
-                                    stackLayout.Children.Add(image);
+                                    stackLayout.Children.Add(new Image
+                                    {
+                                        Source = image.Source,
+                                        Aspect = image.Aspect,
+                                        HorizontalOptions = image.HorizontalOptions,
+                                        VerticalOptions = image.VerticalOptions,
+                                        HeightRequest = image.HeightRequest,
+                                        MinimumHeightRequest = image.MinimumHeightRequest
+                                    });
                                 }
 
                                 stackLayout.Children.Add(label);
