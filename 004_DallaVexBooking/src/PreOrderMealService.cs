@@ -26,21 +26,21 @@ namespace DallaVex.Booking
             MealResponse preOrderMealMenuResponse = new MealResponse();
             try
             {
-                Task<MealResponse> preOrderMealMenuResponseTask;
+                Func<Task<MealResponse>> preOrderMealMenuResponseTask;
                 // Any priority outside the three named values falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        preOrderMealMenuResponseTask = preOrderMealService.Background.GetMealMenu(preOrderMealMenuRequest,authorization);
+                        preOrderMealMenuResponseTask = () => preOrderMealService.Background.GetMealMenu(preOrderMealMenuRequest,authorization);
                         break;
                     case Priority.UserInitiated:
-                        preOrderMealMenuResponseTask = preOrderMealService.UserInitiated.GetMealMenu(preOrderMealMenuRequest,authorization);
+                        preOrderMealMenuResponseTask = () => preOrderMealService.UserInitiated.GetMealMenu(preOrderMealMenuRequest,authorization);
                         break;
                     case Priority.Speculative:
-                        preOrderMealMenuResponseTask = preOrderMealService.Speculative.GetMealMenu(preOrderMealMenuRequest,authorization);
+                        preOrderMealMenuResponseTask = () => preOrderMealService.Speculative.GetMealMenu(preOrderMealMenuRequest,authorization);
                         break;
                     default:
-                        preOrderMealMenuResponseTask = preOrderMealService.UserInitiated.GetMealMenu(preOrderMealMenuRequest,authorization);
+                        preOrderMealMenuResponseTask = () => preOrderMealService.UserInitiated.GetMealMenu(preOrderMealMenuRequest,authorization);
                         break;
                 }
              
@@ -53,7 +53,7 @@ namespace DallaVex.Booking
                     preOrderMealMenuResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                 .ExecuteAsync(async () =>
                 {
-                    return await preOrderMealMenuResponseTask;
+                    return await preOrderMealMenuResponseTask();
                 });
                 }
             }
@@ -83,21 +83,21 @@ namespace DallaVex.Booking
             SelectPreOrderMealMTOResponse preOrderMealResponse = new SelectPreOrderMealMTOResponse();
             try
             {
-                Task<SelectPreOrderMealMTOResponse> preOrderMealResponseTask;
+                Func<Task<SelectPreOrderMealMTOResponse>> preOrderMealResponseTask;
                 // Unknown priorities are sent on the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        preOrderMealResponseTask = preOrderMealService.Background.SaveSelectedMeal(preOrderMealRequest,authorization);
+                        preOrderMealResponseTask = () => preOrderMealService.Background.SaveSelectedMeal(preOrderMealRequest,authorization);
                         break;
                     case Priority.UserInitiated:
-                        preOrderMealResponseTask = preOrderMealService.UserInitiated.SaveSelectedMeal(preOrderMealRequest,authorization);
+                        preOrderMealResponseTask = () => preOrderMealService.UserInitiated.SaveSelectedMeal(preOrderMealRequest,authorization);
                         break;
                     case Priority.Speculative:
-                        preOrderMealResponseTask = preOrderMealService.Speculative.SaveSelectedMeal(preOrderMealRequest,authorization);
+                        preOrderMealResponseTask = () => preOrderMealService.Speculative.SaveSelectedMeal(preOrderMealRequest,authorization);
                         break;
                     default:
-                        preOrderMealResponseTask = preOrderMealService.UserInitiated.SaveSelectedMeal(preOrderMealRequest,authorization);
+                        preOrderMealResponseTask = () => preOrderMealService.UserInitiated.SaveSelectedMeal(preOrderMealRequest,authorization);
                         break;
                 }
                 
@@ -109,7 +109,7 @@ namespace DallaVex.Booking
                     preOrderMealResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                 .ExecuteAsync(async () =>
                 {
-                    return await preOrderMealResponseTask;
+                    return await preOrderMealResponseTask();
                 });
                 }
             }
