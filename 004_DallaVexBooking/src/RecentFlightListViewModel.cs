@@ -674,14 +674,17 @@ namespace DallaVex.Booking
                         // The view is emptied before the cache is invalidated. A failed
                         // invalidation is logged in the inner catch and leaves the list shown as
                         // empty.
+                        var clearedList = RecentSearchedFlightList.ToList();
                         RecentSearchedFlightList = new ObservableCollection<RecentFlight>();
                         ClearRecentFlightText = "";
                         HasNoRecentFlight = true;
 
                         try
                         {
-                            // Only the single and round-trip cache key is invalidated here.
-                            // Multi-city entries are not touched by this call.
+                            // Multi-city entries are deleted from their own store, then the
+                            // single and round-trip cache key is invalidated.
+                            foreach (var multiCityFlight in clearedList.Where(f => f.TripType == TripType.MultiCity))
+                                await multiCitiesSearchedFlight.Delete(multiCityFlight.Id);
                             await BlobCache.LocalMachine.Invalidate(Keys.RecentSearchedFlight);
                         }
                         catch (Exception ex)
