@@ -94,7 +94,7 @@ namespace DallaVex.Booking
                             item.LoyalityProgramNumber = recentProfile.LoyalityProgramNumber;
                             item.DateOfBirth = recentProfile.DateOfBirth;
                             item.DateOfDay = recentProfile.DateOfDay;
-                            item.PassengerType = recentProfile.PassengerType;
+                            item.DateOfBirthStr = recentProfile.DateOfBirthStr;
                             item.Email = recentProfile.Email;
                             item.Gendar = recentProfile.Gendar;
                             item.MonthObj = recentProfile.MonthObj;
