@@ -77,11 +77,11 @@ namespace DallaVex.Booking
             if (!hasRecentSearchedFlightCacheList)
                 return;
 
-            // Dates match on day of month only, so 5 March and 5 April count as the same search;
+            // Dates match on calendar date, ignoring the time of day;
             // other fields, such as airport names or train stations, are not compared.
             if (myRecentSearchFlightList != null && !myRecentSearchFlightList.Any(x => x.DepartureAirportCode == recentFlightSearch.DepartureAirportCode
-               && x.ArrivalAirportCode == recentFlightSearch.ArrivalAirportCode && x.DepartureDate.Day == recentFlightSearch.DepartureDate.Day
-               && x.ReturnDate.Day == recentFlightSearch.ReturnDate.Day && x.BookingClass == recentFlightSearch.BookingClass && x.NumberOfAdult == recentFlightSearch.NumberOfAdult
+               && x.ArrivalAirportCode == recentFlightSearch.ArrivalAirportCode && x.DepartureDate.Date == recentFlightSearch.DepartureDate.Date
+               && x.ReturnDate.Date == recentFlightSearch.ReturnDate.Date && x.BookingClass == recentFlightSearch.BookingClass && x.NumberOfAdult == recentFlightSearch.NumberOfAdult
                && x.NumberOfChildren == recentFlightSearch.NumberOfChildren && x.NumberOfInfant == recentFlightSearch.NumberOfInfant && x.TripType == recentFlightSearch.TripType && x.ShowFareIn == recentFlightSearch.ShowFareIn
                && x.AwardBooking == recentFlightSearch.AwardBooking && x.IsMultiCitySegment == recentFlightSearch.IsMultiCitySegment))
                 myRecentSearchFlightList.Add(recentFlightSearch);
