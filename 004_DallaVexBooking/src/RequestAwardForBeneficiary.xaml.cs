@@ -387,6 +387,7 @@ namespace DallaVex.Booking
             lblCloudNine.TextColor = Color.FromHex("#212121");
             lblCloudNine.FontSize = 18;
             ViewModel.TripType = TripType.OneWay;
+            ViewModel.MultiCityEnabled = false;
             ViewModel.IsRoundTrip = false;
             ViewModel.AddNewFlightInfo = false;
         }
@@ -895,7 +896,7 @@ namespace DallaVex.Booking
                                 }
                                 if (selectedFlight.DepartureDateTime != DateTime.MinValue)
                                 {
-                                    item.DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", Shared.Resources.Culture);
+                                    item.DepartureDate = selectedFlight.DepartureDateTime.ToString("ddd, dd MMM yyyy", Shared.Resources.Culture);
                                     item.DepartureDateTime = selectedFlight.DepartureDateTime;
                                     if (ViewModel.MultiCities.Count == index && ViewModel.MultiCities.Count == 1)
                                     {
