@@ -196,8 +196,8 @@ namespace DallaVex.Booking
             this.CacheBasicBookingInfoCommand = new Command(() => { CacheBasicBookingInfo(); });
             this.Bookingclass = BookingClass.Economy;
             // AwardTicketORUpdate starts true, so the request is sent as an award ticket unless
-            // something else changes it. The AwardTicket and IsUpgradeMiles commands toggle other
-            // flags and do not touch it.
+            // something else changes it. The award-ticket and upgrade commands set it together
+            // with their own flags.
             this.AwardTicketORUpdate = true;
             this.AwardTicket = true;
 
@@ -974,7 +974,7 @@ namespace DallaVex.Booking
             {
                 MultiCities.Add(new RequestAwardModelForSelf
                 {
-                    Id = 1,
+                    Id = FlightId++,
                     Departure = $"{segment?.DepartureAirport?.AirportShortName} ({segment?.DepartureAirport?.AirportCode})",
                     Arrival = $"{segment?.ArrivalAirport?.AirportShortName} ({segment?.ArrivalAirport?.AirportCode})",
                     DepartureDate = $"{segment.DepartureDate.ToString("dd MMMM yyyy", CultureInfo.InvariantCulture)}",
@@ -1146,8 +1146,8 @@ namespace DallaVex.Booking
                                             DepartureAirportCode = DepartureAirportCode,
                                             ArrivalAirportCode = ArrivalAirportCode,
                                             FlightNo = FlightNumber,
-                                            ArrivalDate = ReturnDateLong,
-                                            DepartureDate = DepartureDateLong
+                                            ArrivalDate = ReturnDateLong == null ? null : this.ReturnDate.ToString("ddd, dd MMM yyyy"),
+                                            DepartureDate = this.DepartureDate.ToString("ddd, dd MMM yyyy")
                                         }
                                 }
                         };
@@ -1174,7 +1174,7 @@ namespace DallaVex.Booking
                                 ArrivalAirportCode = this.ArrivalAirportCode,
                                 DepartureAirportCode = this.DepartureAirportCode,
                                 FlightNo = this.FlightNumber,
-                                DepartureDate = DepartureDateLong
+                                DepartureDate = this.DepartureDate.ToString("ddd, dd MMM yyyy")
                             };
                             AwardRequestFlightDetials.Add(awardRequestFlightDetial);
                         }
@@ -1484,6 +1484,7 @@ namespace DallaVex.Booking
                             // placeholder, so the user must pick it again.
                             if (IsExchangeFlight)
                             {
+                                this.DepartureAirport = null;
                                 this.DepartureAirportCode = Shared.Resources.WhereFrom;
                                 this.DepartureAirportName = Shared.Resources.WhereFrom;
                                 this.DepartureAirportFullName = Shared.Resources.WhereFrom;
@@ -1504,12 +1505,14 @@ namespace DallaVex.Booking
 
         void OnAwardTicketCommand()
         {
+            AwardTicketORUpdate = true;
             AwardTicket = true;
             IsUpgradeMiles = false;
         }
 
         void OnUpgradeAwarCommand()
         {
+            AwardTicketORUpdate = false;
             AwardTicket = false;
             IsUpgradeMiles = true;
         }
