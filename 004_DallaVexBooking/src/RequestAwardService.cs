@@ -28,21 +28,21 @@ namespace DallaVex.Booking
           
             try
             {
-                Task<OperationResult> requestawardResponseTask;
+                Func<Task<OperationResult>> requestawardResponseTask;
                 // Any priority other than the three named ones goes to the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        requestawardResponseTask = iApiRequestAwardService.Background.GetRequestAward(requestawardRequest,authorization);
+                        requestawardResponseTask = () => iApiRequestAwardService.Background.GetRequestAward(requestawardRequest,authorization);
                         break;
                     case Priority.UserInitiated:
-                        requestawardResponseTask = iApiRequestAwardService.UserInitiated.GetRequestAward(requestawardRequest,authorization);
+                        requestawardResponseTask = () => iApiRequestAwardService.UserInitiated.GetRequestAward(requestawardRequest,authorization);
                         break;
                     case Priority.Speculative:
-                        requestawardResponseTask = iApiRequestAwardService.Speculative.GetRequestAward(requestawardRequest,authorization);
+                        requestawardResponseTask = () => iApiRequestAwardService.Speculative.GetRequestAward(requestawardRequest,authorization);
                         break;
                     default:
-                        requestawardResponseTask = iApiRequestAwardService.UserInitiated.GetRequestAward(requestawardRequest,authorization);
+                        requestawardResponseTask = () => iApiRequestAwardService.UserInitiated.GetRequestAward(requestawardRequest,authorization);
                         break;
                 }
 
@@ -55,7 +55,7 @@ namespace DallaVex.Booking
                     requestawardearch = await Policy.Handle<WebException>().WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                 .ExecuteAsync(async () =>
                {
-                   return await requestawardResponseTask;
+                   return await requestawardResponseTask();
                });
                 }
             }
