@@ -223,7 +223,7 @@ namespace DallaVex.Booking
 
         /// <summary>
         /// DepartureDate defaults to DateTime.MinValue. Required is always met by a non-nullable
-        /// DateTime, so an unpicked date is not caught by validation.
+        /// DateTime, so an unpicked date is checked separately on submit.
         /// </summary>
         DateTime departureMaximumDate;
         DateTime departureMinimumDate;
@@ -411,6 +411,12 @@ namespace DallaVex.Booking
             if (HasErrors)
             {
                 ScrollToControlProperty(GetFirstInvalidPropertyName);
+                return;
+            }
+            if (DepartureDate == default(DateTime))
+            {
+                Resources.DateIsRequired.ToToast(Shared.ToastNotificationType.Error);
+                ScrollToControlProperty(nameof(DepartureDate));
                 return;
             }
             // The HUD is disposed on every exit from this block, including the offline return and
