@@ -37,22 +37,21 @@ namespace DallaVex.Booking
             OperationResult sFTAResponse = new OperationResult();
             try
             {
-                Task<OperationResult> sFTAResponseTask;
+                Func<Task<OperationResult>> sFTAResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        // The request starts here, before the connectivity check, so offline calls
-                        // still issue it.
-                        sFTAResponseTask = iApisFTAService.Background.GetSFTA(sFTARequest, authorization);
+                        // The request is issued by the retry policy below, once per attempt.
+                        sFTAResponseTask = () => iApisFTAService.Background.GetSFTA(sFTARequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        sFTAResponseTask = iApisFTAService.UserInitiated.GetSFTA(sFTARequest, authorization);
+                        sFTAResponseTask = () => iApisFTAService.UserInitiated.GetSFTA(sFTARequest, authorization);
                         break;
                     case Priority.Speculative:
-                        sFTAResponseTask = iApisFTAService.Speculative.GetSFTA(sFTARequest, authorization);
+                        sFTAResponseTask = () => iApisFTAService.Speculative.GetSFTA(sFTARequest, authorization);
                         break;
                     default:
-                        sFTAResponseTask = iApisFTAService.UserInitiated.GetSFTA(sFTARequest, authorization);
+                        sFTAResponseTask = () => iApisFTAService.UserInitiated.GetSFTA(sFTARequest, authorization);
                         break;
                 }
                 // When offline, an empty OperationResult is returned rather than an error.
@@ -61,7 +60,7 @@ namespace DallaVex.Booking
                     sFTAResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await sFTAResponseTask);
+                        .ExecuteAsync(async () => await sFTAResponseTask());
                 }
             }
             catch (Exception ex)
