@@ -1004,7 +1004,7 @@ namespace DallaVex.Booking
                                     AppUserFreindlyMessage.NullValueMessage();
                                 }
                             }
-                            else if (!string.Equals(res?.ProcessStatus, System.Enum.GetName(typeof(OperationStatus), OperationStatus.Failure), StringComparison.OrdinalIgnoreCase) && !string.Equals(res?.ProcessStatus, System.Enum.GetName(typeof(OperationStatus), OperationStatus.NoContents), StringComparison.OrdinalIgnoreCase))
+                            else if (string.Equals(res?.ProcessStatus, System.Enum.GetName(typeof(OperationStatus), OperationStatus.Failure), StringComparison.OrdinalIgnoreCase) || string.Equals(res?.ProcessStatus, System.Enum.GetName(typeof(OperationStatus), OperationStatus.NoContents), StringComparison.OrdinalIgnoreCase))
                             {
                                 AppUserFreindlyMessage.StatusNotOkMessage(res.ProcessStatus);
                             }
