@@ -64,9 +64,9 @@ namespace DallaVex.Booking
                         index++;
                         if (index < 3)
                         {
-                            // The retry's result is discarded; this call still returns the empty
-                            // response, and only the refreshed cache profits from the retry.
-                            await GetServiceRequestAsync(Priority.UserInitiated, authorization);
+                            // The retry's result is returned to the caller in place of the empty
+                            // response.
+                            serviceRequestResponse = await GetServiceRequestAsync(Priority.UserInitiated, authorization);
                         }
                     }
                     catch (Exception ex)
@@ -88,22 +88,22 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<ServiceRequestResponse> serviceRequestResponseTask;
+                Func<Task<ServiceRequestResponse>> serviceRequestResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        // The request starts here, before the connectivity check, so offline calls
-                        // still issue it.
-                        serviceRequestResponseTask = apiServiceRequestService.Background.GetServiceRequest(authorization);
+                        // The request is only prepared here; it is sent inside the retry policy,
+                        // after the connectivity check.
+                        serviceRequestResponseTask = () => apiServiceRequestService.Background.GetServiceRequest(authorization);
                         break;
                     case Priority.UserInitiated:
-                        serviceRequestResponseTask = apiServiceRequestService.UserInitiated.GetServiceRequest(authorization);
+                        serviceRequestResponseTask = () => apiServiceRequestService.UserInitiated.GetServiceRequest(authorization);
                         break;
                     case Priority.Speculative:
-                        serviceRequestResponseTask = apiServiceRequestService.Speculative.GetServiceRequest(authorization);
+                        serviceRequestResponseTask = () => apiServiceRequestService.Speculative.GetServiceRequest(authorization);
                         break;
                     default:
-                        serviceRequestResponseTask = apiServiceRequestService.UserInitiated.GetServiceRequest(authorization);
+                        serviceRequestResponseTask = () => apiServiceRequestService.UserInitiated.GetServiceRequest(authorization);
                         break;
                 }
                 // When offline, the empty response made above is returned and cached in place of
@@ -113,7 +113,7 @@ namespace DallaVex.Booking
                     serviceRequestResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await serviceRequestResponseTask);
+                        .ExecuteAsync(async () => await serviceRequestResponseTask());
                 }
             }
             catch (Refit.ApiException ex)
