@@ -91,32 +91,32 @@ namespace DallaVex.Booking.Services.Booking
             try
             {
                 #region api call
-                Task<InformativeMessageResponse> responseTask;
+                Func<Task<InformativeMessageResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.UserInitiated:
                     default:
-                        // The Refit call starts here, before the connectivity check; offline, it
-                        // still runs but is never awaited.
-                        responseTask = apiInformativeMessageService.UserInitiated.InformativeMessageByContryCode(authorization, contryCodes);
+                        // Only the Refit call is chosen here; it starts when invoked after the
+                        // connectivity check, once per attempt.
+                        responseTask = () => apiInformativeMessageService.UserInitiated.InformativeMessageByContryCode(authorization, contryCodes);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiInformativeMessageService.Speculative.InformativeMessageByContryCode(authorization, contryCodes);
+                        responseTask = () => apiInformativeMessageService.Speculative.InformativeMessageByContryCode(authorization, contryCodes);
                         break;
                     case Priority.Background:
-                        responseTask = apiInformativeMessageService.Background.InformativeMessageByContryCode(authorization, contryCodes);
+                        responseTask = () => apiInformativeMessageService.Background.InformativeMessageByContryCode(authorization, contryCodes);
                         break;
                 };
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Retries WebException up to 5 times, waiting 2, 4, 8, 16 and 32 seconds (62 s
-                    // in total). Each retry awaits the same task, so a faulted task just rethrows
-                    // the same exception and no new request is sent.
+                    // in total). Each retry invokes the call again, so a new request is sent per
+                    // attempt.
                     response = await Policy
                        .Handle<WebException>()
                        .WaitAndRetryAsync(5, retryAttempt =>
                                                    TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                       .ExecuteAsync(async () => await responseTask);
+                       .ExecuteAsync(async () => await responseTask());
                 }
                 #endregion
             }
@@ -182,30 +182,29 @@ namespace DallaVex.Booking.Services.Booking
             try
             {
                 #region api call
-                Task<InformativeMessageResponse> responseTask;
+                Func<Task<InformativeMessageResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.UserInitiated:
                     default:
-                        // Request starts immediately, whether or not a connection is present.
-                        responseTask = apiInformativeMessageService.UserInitiated.InformativeMessageList(authorization);
+                        // Only chosen here; the request starts inside the retry policy, once per attempt.
+                        responseTask = () => apiInformativeMessageService.UserInitiated.InformativeMessageList(authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiInformativeMessageService.Speculative.InformativeMessageList(authorization);
+                        responseTask = () => apiInformativeMessageService.Speculative.InformativeMessageList(authorization);
                         break;
                     case Priority.Background:
-                        responseTask = apiInformativeMessageService.Background.InformativeMessageList(authorization);
+                        responseTask = () => apiInformativeMessageService.Background.InformativeMessageList(authorization);
                         break;
                 };
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Same 2–32 second backoff over one task: retries replay its exception rather
-                    // than issuing new calls.
+                    // Same 2–32 second backoff; each retry issues a new call.
                     response = await Policy
                        .Handle<WebException>()
                        .WaitAndRetryAsync(5, retryAttempt =>
                                                    TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                       .ExecuteAsync(async () => await responseTask);
+                       .ExecuteAsync(async () => await responseTask());
                 }
                 #endregion
             }
