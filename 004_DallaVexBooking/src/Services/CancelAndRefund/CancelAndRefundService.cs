@@ -39,22 +39,22 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             CancelAndRefundInitResponse cancelAndRefundInitResponse = new CancelAndRefundInitResponse();
             try
             {
-                Task<CancelAndRefundInitResponse> responsTask;
+                Func<Task<CancelAndRefundInitResponse>> responsTask;
                 // Picks the client whose handler has the matching Fusillade priority. Any value
                 // not listed here falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.Initialization(pnr, authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.Initialization(pnr, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Initialization(pnr, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Initialization(pnr, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.Initialization(pnr, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.Initialization(pnr, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Initialization(pnr, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Initialization(pnr, authorization);
                         break;
                 }
                 // When there is no connection, the request is not awaited, no message is shown,
@@ -69,7 +69,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    cancelAndRefundInitResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    cancelAndRefundInitResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
@@ -103,22 +103,22 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             CancelAndRefundCancelResponse cancelAndRefundCancelResponse = new CancelAndRefundCancelResponse();
             try
             {
-                Task<CancelAndRefundCancelResponse> responsTask;
+                Func<Task<CancelAndRefundCancelResponse>> responsTask;
                 // Values other than Background and Speculative, including undefined values, use
                 // the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.Cancellation(cancelAndRefundCancelRequest,authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.Cancellation(cancelAndRefundCancelRequest,authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Cancellation(cancelAndRefundCancelRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Cancellation(cancelAndRefundCancelRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.Cancellation(cancelAndRefundCancelRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.Cancellation(cancelAndRefundCancelRequest, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Cancellation(cancelAndRefundCancelRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Cancellation(cancelAndRefundCancelRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -130,7 +130,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    cancelAndRefundCancelResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    cancelAndRefundCancelResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
@@ -164,22 +164,22 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             CancelAndRefundConfirmResponse cancelAndRefundConfirmResponse = new CancelAndRefundConfirmResponse();
             try
             {
-                Task<CancelAndRefundConfirmResponse> responsTask;
+                Func<Task<CancelAndRefundConfirmResponse>> responsTask;
                 // The default case maps to UserInitiated, the same as the explicit UserInitiated
                 // case.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.Confirmation(cancelAndRefundConfirmRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.Confirmation(cancelAndRefundConfirmRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Confirmation(cancelAndRefundConfirmRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Confirmation(cancelAndRefundConfirmRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.Confirmation(cancelAndRefundConfirmRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.Confirmation(cancelAndRefundConfirmRequest, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.Confirmation(cancelAndRefundConfirmRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.Confirmation(cancelAndRefundConfirmRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -191,7 +191,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    cancelAndRefundConfirmResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    cancelAndRefundConfirmResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
@@ -224,22 +224,22 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             CancelAndRefundFareRulesResponse cancelAndRefundFareRulesResponse = new CancelAndRefundFareRulesResponse();
             try
             {
-                Task<CancelAndRefundFareRulesResponse> responsTask;
+                Func<Task<CancelAndRefundFareRulesResponse>> responsTask;
                 // Priority only selects which rate-limited client sends the request. The request
                 // and the token are the same for all three.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.FareRules(cancelAndRefundFareRulesRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.FareRules(cancelAndRefundFareRulesRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.FareRules(cancelAndRefundFareRulesRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.FareRules(cancelAndRefundFareRulesRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.FareRules(cancelAndRefundFareRulesRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.FareRules(cancelAndRefundFareRulesRequest, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.FareRules(cancelAndRefundFareRulesRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.FareRules(cancelAndRefundFareRulesRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -250,7 +250,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    cancelAndRefundFareRulesResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    cancelAndRefundFareRulesResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
@@ -284,20 +284,20 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             RefundLogResponse refundLogResponse = new RefundLogResponse();
             try
             {
-                Task<RefundLogResponse> responsTask;
+                Func<Task<RefundLogResponse>> responsTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.RefundLog(refundLogRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.RefundLog(refundLogRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.RefundLog(refundLogRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.RefundLog(refundLogRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.RefundLog(refundLogRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.RefundLog(refundLogRequest, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.RefundLog(refundLogRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.RefundLog(refundLogRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -308,7 +308,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    refundLogResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    refundLogResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
@@ -342,21 +342,21 @@ namespace DallaVex.Booking.Services.CancelAndRefund
             RefundPaxContactResponse refundPaxContactResponse = new RefundPaxContactResponse();
             try
             {
-                Task<RefundPaxContactResponse> responsTask;
+                Func<Task<RefundPaxContactResponse>> responsTask;
                 // Unlisted priorities are sent through the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responsTask = apiCancelAndRefundService.Background.RefundPaxContact(refundPaxContactRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Background.RefundPaxContact(refundPaxContactRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responsTask = apiCancelAndRefundService.UserInitiated.RefundPaxContact(refundPaxContactRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.RefundPaxContact(refundPaxContactRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responsTask = apiCancelAndRefundService.Speculative.RefundPaxContact(refundPaxContactRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.Speculative.RefundPaxContact(refundPaxContactRequest, authorization);
                         break;
                     default:
-                        responsTask = apiCancelAndRefundService.UserInitiated.RefundPaxContact(refundPaxContactRequest, authorization);
+                        responsTask = () => apiCancelAndRefundService.UserInitiated.RefundPaxContact(refundPaxContactRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -367,7 +367,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                         var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                         return backOff;
                     });
-                    refundPaxContactResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask; });
+                    refundPaxContactResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
             }
             catch (ApiException ex)
