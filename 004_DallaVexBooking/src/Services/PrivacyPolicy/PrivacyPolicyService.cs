@@ -52,10 +52,10 @@ namespace DallaVex.Booking.Services.PrivacyPolicy
 
 					index++;
 					// At most two retries, each with UserInitiated priority; the retry result is
-					// discarded, so this call still returns the empty response.
+					// returned by this call.
 					if (index <= 2)
 					{
-						await GetPrivacyPolicyList(Priority.UserInitiated,authorization);
+						privacyPolicyResponse = await GetPrivacyPolicyList(Priority.UserInitiated,authorization);
 					}
 				}
 				catch (Exception exception)
@@ -73,31 +73,30 @@ namespace DallaVex.Booking.Services.PrivacyPolicy
 			PrivacyPolicyResponse response = new PrivacyPolicyResponse();
 			try
 			{
-				// The request task is created before the connectivity check, so the call is
-				// already running even when the device is offline.
-				Task<PrivacyPolicyResponse> responseTask;
+				// The request is chosen before the connectivity check and started for each attempt.
+				Func<Task<PrivacyPolicyResponse>> responseTask;
 				switch (priority)
 				{
 					case var a when a == Priority.Background:
-						responseTask = apiPrivacyPolicyService.Background.PrivacyPolicyList(authorization);
+						responseTask = () => apiPrivacyPolicyService.Background.PrivacyPolicyList(authorization);
                         break;
 					case var a when a == Priority.UserInitiated:
-						responseTask = apiPrivacyPolicyService.UserInitiated.PrivacyPolicyList(authorization);
+						responseTask = () => apiPrivacyPolicyService.UserInitiated.PrivacyPolicyList(authorization);
                         break;
 					case var a when a == Priority.Speculative:
-						responseTask = apiPrivacyPolicyService.Speculative.PrivacyPolicyList(authorization);
+						responseTask = () => apiPrivacyPolicyService.Speculative.PrivacyPolicyList(authorization);
 						break;
 					default:
-						responseTask = apiPrivacyPolicyService.UserInitiated.PrivacyPolicyList(authorization);
+						responseTask = () => apiPrivacyPolicyService.UserInitiated.PrivacyPolicyList(authorization);
                         break;
 				}
 
 				if (CrossConnectivity.Current.IsConnected)
 				{
 					// Retries up to 5 times on WebException, waiting 2, 4, 8, 16 and 32 seconds.
-					// Every retry awaits the same task, so no new request is sent.
+					// Every retry sends a new request.
 					response = await Policy.Handle<WebException>().WaitAndRetryAsync(5, (retryAttempt) => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-								   .ExecuteAsync(async () => await responseTask);
+								   .ExecuteAsync(async () => await responseTask());
 				}
 			}
 			catch (ApiException exception)
