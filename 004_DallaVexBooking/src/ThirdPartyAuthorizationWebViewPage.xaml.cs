@@ -21,6 +21,10 @@ namespace DallaVex.Booking
         /// </summary>
         string PaymentName = "";
 
+        // Built from the most recently fetched scheme list so navigations can be checked before
+        // any await.
+        Func<string, bool> isWalletSchemeUrl;
+
         public ThirdPartyAuthorizationWebViewPage(RedirectInfo redirectInfo, PurchaseRequest _purchaseRequest, bool isFromMyReservation, string PaymentType = null, PurchaseResponse purchaseResponse = null, bool isDrareviaPay = false, string paymentName = null)
         {
 			InitializeComponent();
@@ -87,6 +91,8 @@ namespace DallaVex.Booking
                 ViewModel.IsBusy = true;
                 ViewModel.IsNotBusy = false;
             }
+            if (isWalletSchemeUrl?.Invoke(e.Url) == true)
+                e.Cancel = true;
             // Fetched on every navigation, so each page load inside the web view waits on this
             // call.
             var schemeListRequest = await UrlScheme.Getinstanace?.GetSchemeList();
@@ -97,6 +103,8 @@ namespace DallaVex.Booking
                 {
                     if (schemeListRequest.schemeList?.Count > 0)
                     {
+                        var fetchedSchemeList = schemeListRequest.schemeList;
+                        isWalletSchemeUrl = url => fetchedSchemeList.Any(item => url != null && url.Contains(item.scheme) && item.BrowserEnabled == false);
                         // The cast of e.Url?.Contains throws when e.Url is null, because a null
                         // bool? cannot be cast to bool.
                         if (schemeListRequest.schemeList.Any(item => (bool)e.Url?.Contains(item.scheme) && item.BrowserEnabled == true) && PaymentName == "Kakaopay")
@@ -122,8 +130,8 @@ namespace DallaVex.Booking
                         {
                             // This result is discarded and has no effect.
                             schemeListRequest.schemeList.Where(item => (bool)e.Url?.Contains(item.scheme)).ToList();
-                            // Navigation is cancelled only when the wallet app actually opened;
-                            // otherwise the web view proceeds with the URL.
+                            // Navigation to a listed wallet scheme is cancelled before the scheme
+                            // list is awaited, using the list from an earlier fetch.
                             bool isOpened = await DependencyService.Get<IUrlHandler>().OpenAppFromUrl(e.Url);
                             if (isOpened)
                                 e.Cancel = true;
