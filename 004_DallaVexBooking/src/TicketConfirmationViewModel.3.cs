@@ -384,25 +384,25 @@ namespace DallaVex.Booking
                                 };
                                 if (Settings.Current.ShowDateTimeInEthiopianCalendar)
                                 {
-                                    // The null test looks at item.itineraryPart, while the
-                                    // converted values are read from flightPart.
-                                    if (item?.itineraryPart?.segments?.FirstOrDefault()?.departure != null)
+                                    // The null test and the converted values both read
+                                    // from flightPart.
+                                    if (flightPart?.segments?.FirstOrDefault()?.departure != null)
                                     {
                                         var depature = flightPart?.segments?.FirstOrDefault()?.departure;
                                         var departureCalender = etCalenar.FormatDateTime((DateTime)depature, ((DateTime)depature).Hour, ((DateTime)depature).Minute, EthiopianCalendarFormat.date_Time12);
                                         BookingConfirmationModel.DepartureTime = departureCalender.Time;
                                         BookingConfirmationModel.DepartureDate = departureCalender.Date;
                                         TicketConfirmationModel.DepartureDate = departureCalender.Date;
-                                        TicketConfirmationModel.DeparturetimeandAriportCode = String.Format("{0}-{1}", departureCalender.Time, item?.itineraryPart?.segments?.FirstOrDefault()?.origin);
+                                        TicketConfirmationModel.DeparturetimeandAriportCode = String.Format("{0}-{1}", departureCalender.Time, flightPart?.segments?.FirstOrDefault()?.origin);
                                     }
-                                    if (item?.itineraryPart?.segments?.LastOrDefault()?.arrival != null)
+                                    if (flightPart?.segments?.LastOrDefault()?.arrival != null)
                                     {
                                         var arrival = flightPart?.segments?.LastOrDefault()?.arrival;
                                         var arrivalCalender = etCalenar.FormatDateTime((DateTime)arrival, ((DateTime)arrival).Hour, ((DateTime)arrival).Minute, EthiopianCalendarFormat.date_Time12);
                                         BookingConfirmationModel.ArrivalTime = arrivalCalender.Time;
                                         BookingConfirmationModel.ArrivalDate = arrivalCalender.Date;
                                         TicketConfirmationModel.ArrivalDate = arrivalCalender.Date;
-                                        TicketConfirmationModel.ArrivaltimeandAirportCode = String.Format("{0}-{1}", arrivalCalender.Time, item?.itineraryPart?.segments?.LastOrDefault()?.destination);
+                                        TicketConfirmationModel.ArrivaltimeandAirportCode = String.Format("{0}-{1}", arrivalCalender.Time, flightPart?.segments?.LastOrDefault()?.destination);
                                     }
                                 }
                             }
@@ -716,8 +716,9 @@ namespace DallaVex.Booking
                                         {
                                             DateTime.TryParse(item?.segments?.LastOrDefault()?.arrival, out DateTime dependure);
                                             var arrivalCalender = etCalenar.FormatDateTime(dependure, dependure.Hour, dependure.Minute, EthiopianCalendarFormat.date_Time12);
-                                            BookingConfirmationModel.ArrivalDate = arrivalCalender.Date;
-                                            BookingConfirmationModel.ArrivalTime = arrivalCalender.Time;
+                                            var segmentArrivalCalender = etCalenar.FormatDateTime(res, res.Hour, res.Minute, EthiopianCalendarFormat.date_Time12);
+                                            BookingConfirmationModel.ArrivalDate = segmentArrivalCalender.Date;
+                                            BookingConfirmationModel.ArrivalTime = segmentArrivalCalender.Time;
                                             TicketConfirmationModel.ArrivalDate = arrivalCalender.Date;
                                             TicketConfirmationModel.ArrivaltimeandAirportCode = String.Format("{0}-{1}", arrivalCalender.Time, item?.segments?.LastOrDefault()?.destination);
                                         }
@@ -726,12 +727,13 @@ namespace DallaVex.Booking
 
                                 }
                                 // Outside the upgrade path, a reservation opened in booking mode
-                                // shows the booking layout; otherwise it shows the ticket layout.
+                                // shows the booking layout; otherwise it shows the ticket layout
+                                // when this part produced a row.
                                 if (IsBooking && !IsForFlatFreeUpgrade)
                                 {
                                     BookingConfirmationSegmentList.Add(BookingConfirmationModel);
                                 }
-                                else
+                                else if (!IsForFlatFreeUpgrade || item.segments.Any(s => s.isFlatFreeUpgraded))
                                 {
                                     TicketConfirmationSegmentList.Add(TicketConfirmationModel);
                                 }
