@@ -99,7 +99,7 @@ namespace DallaVex.Booking
                                                     {
                                                         if (departureDateTime.Date != DateTime.MinValue.Date)
                                                         {
-                                                            EthiopianFormattedDate etFormattedDate = etCalenar.FormatDateTime(departureDateTime.Date, departureDateTime.Date.Hour, departureDateTime.Date.Minute);
+                                                            EthiopianFormattedDate etFormattedDate = etCalenar.FormatDateTime(departureDateTime.Date, departureDateTime.Hour, departureDateTime.Minute);
 
                                                             flightInfo.DepartureDateTime = string.Format("{0} - {1}", etFormattedDate.Date, etFormattedDate.Time);
                                                         }
@@ -130,7 +130,7 @@ namespace DallaVex.Booking
                                                     {
                                                         if (returnDate.Date != DateTime.MinValue.Date)
                                                         {
-                                                            EthiopianFormattedDate etFormattedDate = etCalenar.FormatDateTime(returnDate.Date, returnDate.Date.Hour, returnDate.Date.Minute);
+                                                            EthiopianFormattedDate etFormattedDate = etCalenar.FormatDateTime(returnDate.Date, returnDate.Hour, returnDate.Minute);
                                                             flightInfo.ArrivalDateTime = string.Format("{0} - {1}", etFormattedDate.Date, etFormattedDate.Time);
                                                         }
                                                         else
