@@ -59,10 +59,9 @@ namespace DallaVex.Booking
                         // index is a field and is never reset, so the three attempts are shared
                         // across every call on this instance.
                         index += 1;
-                        // The recursive call passes a fixed authorization string and UserInitiated
-                        // priority, not the caller's values.
+                        // The retry uses UserInitiated priority and the caller's authorization.
                         if (index < 3)
-                           titles = await this.GetTitlesAsync(Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                           titles = await this.GetTitlesAsync(Priority.UserInitiated, authorization);
                     }
                     catch (Exception ex)
                     {
@@ -84,35 +83,34 @@ namespace DallaVex.Booking
             var titles = new TitlesResponse();
             try
             {
-                Task<TitlesResponse> titlesTask;
+                Func<Task<TitlesResponse>> titlesTask;
                 // Background, UserInitiated and Speculative map to their matching clients, and any
                 // other priority falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        titlesTask = apiTitleService.Background.GetTitles(authorization);
+                        titlesTask = () => apiTitleService.Background.GetTitles(authorization);
                         break;
                     case Priority.UserInitiated:
-                        titlesTask = apiTitleService.UserInitiated.GetTitles(authorization);
+                        titlesTask = () => apiTitleService.UserInitiated.GetTitles(authorization);
                         break;
                     case Priority.Speculative:
-                        titlesTask = apiTitleService.Speculative.GetTitles(authorization);
+                        titlesTask = () => apiTitleService.Speculative.GetTitles(authorization);
                         break;
                     default:
-                        titlesTask = apiTitleService.UserInitiated.GetTitles(authorization);
+                        titlesTask = () => apiTitleService.UserInitiated.GetTitles(authorization);
                         break;
                 };
 
                 // When offline, no request is awaited and an empty TitlesResponse is returned.
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
-                    // The task was created earlier, so a retry awaits the same faulted task again
-                    // instead of sending a new request. The waits are 2^n seconds: 2, 4, 8, 16 and
-                    // 32.
+                    // The request is started inside each attempt, so a retry sends a new request.
+                    // The waits are 2^n seconds: 2, 4, 8, 16 and 32.
                     titles = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await titlesTask);
+                        .ExecuteAsync(async () => await titlesTask());
                 }
             }
             catch (Refit.ApiException ex)
