@@ -25,11 +25,15 @@ namespace DallaVex.Shared
             // Short pause before pushing, applied only to normal pushes, not to modal ones.
             await Task.Delay(50);
 
-            await navigation.PushAsync(page, animate);
-
-            // If the push throws, this line is skipped and the flag stays set, blocking every
-            // later push and modal push.
-            navigating = false;
+            // The flag is cleared even when the push throws, so later pushes are not blocked.
+            try
+            {
+                await navigation.PushAsync(page, animate);
+            }
+            finally
+            {
+                navigating = false;
+            }
         }
 
         public static async Task PushModalAsync(INavigation navigation, Page page, bool animate = true)
@@ -41,9 +45,14 @@ namespace DallaVex.Shared
 
             navigating = true;
 
-            await navigation.PushModalAsync(page, animate);
-
-            navigating = false;
+            try
+            {
+                await navigation.PushModalAsync(page, animate);
+            }
+            finally
+            {
+                navigating = false;
+            }
         }
     }
 }
