@@ -173,9 +173,8 @@ namespace Backend
             {
                 if (string.IsNullOrWhiteSpace(Str(b, "Description"))) return Op("ERROR", new { FeedbackRequests = new object[0] }, "Description is required.");
                 Store.Feedback.Enqueue(b);
-                // FeedbackViewModel thanks the user and closes the form only for the status names FAILED or UNKNOWN
-                // (any other status is shown as an error), so a saved feedback answers UNKNOWN.
-                return Op("UNKNOWN", new { FeedbackRequests = new[] { b } }, "Feedback received.");
+                // FeedbackViewModel shows FAILED, UNKNOWN or ERROR as an error and thanks the user for any other status.
+                return Op("SUCCESS", new { FeedbackRequests = new[] { b } }, "Feedback received.");
             });
             Get(app, "/_masterdatasvc-masterdata/v1.0/api/Country/TravelRestrictions", r => Op("SUCCESS", new
             {
