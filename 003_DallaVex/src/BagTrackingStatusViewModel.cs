@@ -259,15 +259,15 @@ namespace DallaVex
 
     /// <summary>
     /// Fills the summary from BagTrackingRes. Nothing happens when the response is null or the
-    /// route is empty. The route is read as newest first: the first entry gives the destination and
-    /// the last gives the origin.
+    /// route is null or empty. The route is read as newest first: the first entry gives the
+    /// destination and the last gives the origin.
     /// </summary>
     public void Initialize()
     {
       if (BagTrackingRes != null)
       {
 
-        if (BagTrackingRes.route.Count > 0)
+        if (BagTrackingRes.route?.Count > 0)
         {
           var route = BagTrackingRes?.route;
           // Same rule as the detail rows: a tag containing "0071" loses its first four characters.
