@@ -1141,14 +1141,12 @@ namespace DallaVex.CheckInUpgrade
                         {
                             if (ExpiryDateTime.CompareTo(DateTime.MinValue) != 0)
                             {
-                                // Months of passport validity left on the first departure date.
-                                // The days remaining in the departure month plus the expiry day
-                                // are divided by 31 with integer division, so they add at most one
-                                // extra month. Example: departure 2024-03-20 and expiry 2024-09-10
-                                // give totalDays 31-20+10 = 21, which adds 0 months. totalMonths
-                                // is 0*12 + 9 - 3 + 0 = 6, so this passes the check below.
-                                var totalDays = DateTime.DaysInMonth(TravelCommencmentDate.Year, TravelCommencmentDate.Month) - TravelCommencmentDate.Day + ExpiryDateTime.Day;
-                                var totalMonths = ((ExpiryDateTime.Year - TravelCommencmentDate.Year) * 12) + ExpiryDateTime.Month - TravelCommencmentDate.Month + (totalDays / 31);
+                                // Whole months of passport validity left on the first departure
+                                // date: the last calendar month counts only when the expiry day is
+                                // not before the departure day. Example: departure 2024-03-20 and
+                                // expiry 2024-09-10 give 0*12 + 9 - 3 - 1 = 5, which fails the
+                                // check below.
+                                var totalMonths = ((ExpiryDateTime.Year - TravelCommencmentDate.Year) * 12) + ExpiryDateTime.Month - TravelCommencmentDate.Month - (ExpiryDateTime.Day < TravelCommencmentDate.Day ? 1 : 0);
                                 // Fewer than six whole months of validity at departure adds an
                                 // ExpiryDate error. This check runs only when both
                                 // TravelCommencmentDate and ExpiryDateTime differ from
