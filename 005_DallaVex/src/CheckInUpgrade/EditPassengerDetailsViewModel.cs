@@ -1564,7 +1564,7 @@ namespace DallaVex.CheckInUpgrade
                     m = "0" + m;
 
 
-                selectedDate = DateTime.ParseExact(String.Format("{0}/{1}/{2}", dd, m, yyyy), "dd/MM/yyyy", Resources.Culture);
+                selectedDate = DateTime.ParseExact(String.Format("{0}/{1}/{2}", dd, m, yyyy), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                 return selectedDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
