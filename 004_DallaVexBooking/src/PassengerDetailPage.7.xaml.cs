@@ -254,10 +254,10 @@ namespace DallaVex.Booking
         void EtyMealRequest_Focused(object sender, FocusEventArgs e) => MealRequest_Focused(sender, e);
         void EtySpecialRequest_Focused(object sender, FocusEventArgs e) => SpecialServiceRequest_Focused(sender, e);
 
-        // OnAppearing presets the picker (from today to its minimum date): that is no pick of the user.
+        // OnAppearing presets the picker to its minimum date, on each appearance: that is no pick of the user.
         void DateOfBirthPicker_DateSelected(object sender, DateChangedEventArgs e)
         {
-            if (!(e.OldDate.Date == DateTime.Today && e.NewDate == dtpkDateOfBirth.MinimumDate))
+            if (!isOnPageLoad)
                 DateOfBirthChanged(e.NewDate);
         }
         void DtpkDateOfBirth_Unfocused(object sender, FocusEventArgs e)
