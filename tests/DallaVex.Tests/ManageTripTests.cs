@@ -374,6 +374,8 @@ namespace DallaVex.Tests
                     // The next retrieval shows both.
                     var again = Task.Run(() => Retrieve(pnr, "Mekonnen")).Result.pnr.passengers.Single();
                     Assert.Equal("MM9988776", again.preferences.frequentFlyer.Single().number);
+                    // The programme picked is sent by its code, not by the name shown.
+                    Assert.Equal("LH", again.preferences.frequentFlyer.Single().airline);
                     Assert.Equal("VGML", again.preferences.specialPreferences.mealPreference);
                 }
                 finally
