@@ -131,9 +131,9 @@ namespace Backend
                 var m = new Member { Number = "ET" + Store.NewCode(9, "0123456789"), Password = pw, FirstName = first, LastName = last, Email = email, Title = Str(b, "title"),
                     Phone = Str(b, "phone_number"), Country = Str(b, "Country"), City = Str(b, "City"), Gender = Str(b, "gender"), DateOfBirth = Str(b, "BirthDate") };
                 Store.Members[m.Number] = m;
-                // SelroRiaEnrollmentViewModel takes the success branch (shows the number, opens the login)
-                // only for ProcessStatus Failure or NoContents with a FlyerID; any other status is shown as an error.
-                return Json(new { ProcessStatus = "NoContents", FlyerID = m.Number, Message = "Enrolled" });
+                // SelroRiaEnrollmentViewModel shows the number and opens the login for a FlyerID; ProcessStatus
+                // Failure or NoContents is shown as an error.
+                return Json(new { ProcessStatus = "Success", FlyerID = m.Number, Message = "Enrolled" });
             });
             Post(app, "/api/ProfileAPI/MemberFetch", (b, r) =>
             {
