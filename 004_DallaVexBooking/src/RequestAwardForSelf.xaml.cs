@@ -164,6 +164,7 @@ namespace DallaVex.Booking
             lblCloudNine.TextColor = Color.FromHex("#212121");
             lblCloudNine.FontSize = 18;
             ViewModel.TripType = TripType.OneWay;
+            ViewModel.MultiCityEnabled = false;
             ViewModel.IsRoundTrip = false;
             ViewModel.AddNewFlightInfo = false;
         }
@@ -477,10 +478,9 @@ namespace DallaVex.Booking
                                 }
                                 if (selectedFlight.DepartureDateTime != DateTime.MinValue)
                                 {
-                                    // Edited legs use the "dd MMMM yyyy" format, while newly added
-                                    // legs use "ddd, dd MMM yyyy"; the duplicate check compares
-                                    // these strings.
-                                    item.DepartureDate = selectedFlight.DepartureDateTime.ToString("dd MMMM yyyy", DallaVex.Shared.Resources.Culture);
+                                    // Edited legs use the "ddd, dd MMM yyyy" format of newly added
+                                    // legs, so the duplicate check compares like strings.
+                                    item.DepartureDate = selectedFlight.DepartureDateTime.ToString("ddd, dd MMM yyyy", DallaVex.Shared.Resources.Culture);
                                     item.DepartureDateTime = selectedFlight.DepartureDateTime;
                                     // When the edited leg is the only leg, its new date also
                                     // becomes the minimum date for the next leg added.
