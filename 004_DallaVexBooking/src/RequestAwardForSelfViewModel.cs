@@ -977,7 +977,7 @@ namespace DallaVex.Booking
                     Id = FlightId++,
                     Departure = $"{segment?.DepartureAirport?.AirportShortName} ({segment?.DepartureAirport?.AirportCode})",
                     Arrival = $"{segment?.ArrivalAirport?.AirportShortName} ({segment?.ArrivalAirport?.AirportCode})",
-                    DepartureDate = $"{segment.DepartureDate.ToString("dd MMMM yyyy", CultureInfo.InvariantCulture)}",
+                    DepartureDate = $"{segment.DepartureDate.ToString("ddd, dd MMM yyyy", Resources.Culture)}",
                     DepartureAirport = segment.DepartureAirport,
                     ArrivalAirport = segment.ArrivalAirport,
                     DepartureDateTime = segment.DepartureDate,
