@@ -1083,8 +1083,8 @@ namespace DallaVex.Booking
                             DepartureAirportCode = DepartureAirportCode,
                             ArrivalAirportCode = ArrivalAirportCode,
                             FlightNo = FlightNumber,
-                            ArrivalDate = ReturnDateLong,
-                            DepartureDate = DepartureDateLong,
+                            ArrivalDate = ReturnDateLong == null ? null : ReturnDate.ToString("ddd, dd MMM yyyy"),
+                            DepartureDate = DepartureDate.ToString("ddd, dd MMM yyyy"),
 
                         }},
                             PassengerDetial = new AwardRequestPassengerDetial
@@ -1119,7 +1119,7 @@ namespace DallaVex.Booking
                                 ArrivalAirportCode = ArrivalAirportCode,
                                 DepartureAirportCode = DepartureAirportCode,
                                 FlightNo = FlightNumber,
-                                DepartureDate = DepartureDateLong
+                                DepartureDate = DepartureDate.ToString("ddd, dd MMM yyyy")
                             };
                             AwardRequestFlightDetials.Add(requestAwardFlightDetail);
                         }
