@@ -274,7 +274,7 @@ namespace DallaVex.Booking
 
                             // A confirmed but unticketed booking gets an information alert instead
                             // of the confirmation page.
-                            if (purchaseResponse.pnr.IsTicketed)
+                            if (purchaseResponse.pnr?.IsTicketed ?? false)
                             {
                                 var ticketConfimration = new TicketConfirmationPage(null, false, purchaseResponse.pnr.IsTicketed,IsFromMyReservation,false, false, false)
                                 {
@@ -320,7 +320,7 @@ namespace DallaVex.Booking
                     await myReservation.SaveMyReservationAsync(BookingStatusCode.CONFIRMED, purchaseResponse.pnr?.IsTicketed ?? false);
                 }
 
-                var ticketConfimration = new TicketConfirmationPage(null, false, purchaseResponse.pnr.IsTicketed, IsFromMyReservation, false, IsFromDrareviaPay, false)
+                var ticketConfimration = new TicketConfirmationPage(null, false, purchaseResponse.pnr?.IsTicketed ?? false, IsFromMyReservation, false, IsFromDrareviaPay, false)
                 {
                     BarBackgroundColor = Color.White
                 };
