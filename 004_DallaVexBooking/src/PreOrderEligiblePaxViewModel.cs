@@ -540,11 +540,9 @@ namespace DallaVex.Booking
                                     {
                                        
                                         // One result with ERROR status is enough to report a
-                                        // failure for the whole request. Each status is
-                                        // upper-cased before comparison, so a null status throws
-                                        // and is logged. A null result list also throws, because
-                                        // of the bool cast.
-                                        if ((bool)response?.Operationresults?.Any(status => status.Status.ToUpper() == Enum.GetName(typeof(OperationStatus), OperationStatus.ERROR)))
+                                        // failure for the whole request. A null status or result
+                                        // list counts as no error.
+                                        if (response.Operationresults?.Any(status => status.Status?.ToUpper() == Enum.GetName(typeof(OperationStatus), OperationStatus.ERROR)) == true)
                                             AppUserFreindlyMessage.UnknownErrorMessage();
                                         else
                                         {
