@@ -43,7 +43,7 @@ namespace DallaVex.Booking
                 {
                     this.lastName = lastName.Trim().ToUpper();
                 }
-                ValidateProperty(value);
+                ValidateProperty(lastName);
                 SetPropertyChanged(nameof(LastName));
             }
         }
@@ -60,13 +60,13 @@ namespace DallaVex.Booking
                 pnr = value;
 
                 // A stored value is trimmed and upper-cased, e.g. " abcdef " becomes "ABCDEF".
-                // Validation requires exactly six letters.
+                // Validation checks the stored value and requires exactly six letters.
                 if (pnr != null)
                 {
                     this.pnr = pnr.Trim().ToUpper();
                 }
                 SetPropertyChanged(nameof(PNR));
-                ValidateProperty(value);
+                ValidateProperty(pnr);
             }
         }
 
