@@ -40,9 +40,9 @@ namespace DallaVex
                     pnr = pnr.Trim().ToUpper();
                 }
                 base.SetPropertyChanged(nameof(this.PNR));
-                // Validation runs against the untrimmed value passed in, not the normalised field,
-                // so surrounding spaces can still fail the six-letter length rule.
-                ValidateProperty(value, nameof(this.PNR));
+                // Validation runs against the normalised field, so surrounding spaces do not fail
+                // the six-letter length rule.
+                ValidateProperty(pnr, nameof(this.PNR));
             }
         }
 
