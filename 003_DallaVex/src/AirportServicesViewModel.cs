@@ -35,15 +35,15 @@ namespace DallaVex
             {
                 pnr = value;
 
-                // The value is normalised to trimmed upper case, but validation below receives the
-                // raw value passed in.
+                // The value is normalised to trimmed upper case, and validation below receives the
+                // normalised value.
                 if (pnr != null)
                 {
                     pnr = pnr.Trim().ToUpper();
                 }
 
                 SetPropertyChanged();
-                ValidateProperty(value);
+                ValidateProperty(pnr);
             }
         }
 
