@@ -161,9 +161,8 @@ namespace DallaVex.Shared
 			get { return pnr; }
 			set
 			{
-				// The stored value is trimmed and upper-cased, but ValidateProperty below is given
-				// the raw value, so surrounding spaces still count against the length limit at
-				// that point.
+				// The stored value is trimmed and upper-cased, and ValidateProperty below is given
+				// the stored value, so surrounding spaces do not count against the length limit.
 				pnr = value;
 				if (pnr != null)
 				{
@@ -173,7 +172,7 @@ namespace DallaVex.Shared
 				// confirmed and validation fails.
 				PnrHasError = false;
 				SetPropertyChanged("PNR");
-				ValidateProperty(value);
+				ValidateProperty(pnr);
 			}
 		}
 
