@@ -31,14 +31,13 @@ namespace DallaVex
                 _bagTagNumber = value;
                 if (_bagTagNumber != null)
                 {
-                    // The stored value is trimmed and upper-cased, but validation further down is
-                    // given the raw value that came in. For example, " ab12 " is stored as "AB12"
-                    // while " ab12 " is what gets checked.
+                    // The stored value is trimmed and upper-cased, and validation further down is
+                    // given the stored value. For example, " ab12 " is stored and checked as "AB12".
                     _bagTagNumber = _bagTagNumber.Trim().ToUpper();
                 }
 
                 SetPropertyChanged(nameof(BagTagNumber));
-                ValidateProperty(value, nameof(BagTagNumber));
+                ValidateProperty(_bagTagNumber, nameof(BagTagNumber));
             }
         }
         private string _flightNumber;
