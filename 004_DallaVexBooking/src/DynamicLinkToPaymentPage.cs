@@ -46,8 +46,8 @@ namespace DallaVex.Booking
                                         departure = getPNRBNPLResponse.pnr.itinerary.itineraryParts[0]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0] != null
                                         ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].departure
                                         : DateTime.MinValue,
-                                        arrival = getPNRBNPLResponse.pnr.itinerary.itineraryParts[0]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0] != null
-                                        ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].arrival
+                                        arrival = getPNRBNPLResponse.pnr.itinerary.itineraryParts[0]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count) - 1] != null
+                                        ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[(getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments.Count) - 1].arrival
                                         : DateTime.MinValue,
                                         duration = getPNRBNPLResponse.pnr.itinerary.itineraryParts[0]?.segments?.Count > 0 && getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0] != null
                                         ? getPNRBNPLResponse.pnr.itinerary.itineraryParts[0].segments[0].duration
