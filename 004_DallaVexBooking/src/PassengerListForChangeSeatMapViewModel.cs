@@ -379,9 +379,9 @@ namespace DallaVex.Booking
                     if (InitializeSeatsMTOResponse.pnr.itinerary.itineraryParts[1]?.segments?.Count > 0)
                     {
                         segmentDate = DateTime.MinValue;
-                        // On a round trip, ArrivalDateTime shows the departure time of the last
-                        // segment of the return part, not its arrival time.
-                        DateTime.TryParse(InitializeSeatsMTOResponse.pnr.itinerary.itineraryParts[1].segments[InitializeSeatsMTOResponse.pnr.itinerary.itineraryParts[1].segments.Count - 1]?.departure, CultureInfo.InvariantCulture, DateTimeStyles.None, out segmentDate);
+                        // On a round trip, ArrivalDateTime shows the departure time of the first
+                        // segment of the return part, when the return journey starts.
+                        DateTime.TryParse(InitializeSeatsMTOResponse.pnr.itinerary.itineraryParts[1].segments[0]?.departure, CultureInfo.InvariantCulture, DateTimeStyles.None, out segmentDate);
                         ArrivalDateTime = string.Format("{0} - {1}", segmentDate.Date != DateTime.MinValue.Date ? segmentDate.ToString("ddd, dd MMM yyyy", Shared.Resources.Culture) : "-", segmentDate.Date != DateTime.MinValue.Date ? segmentDate.ToString("HH:mm", CultureInfo.InvariantCulture) : "-");
 
                         if (Settings.Current.ShowDateTimeInEthiopianCalendar)
