@@ -46,6 +46,28 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_fare_filter_is_titled_from_the_departure_airport_chosen()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var (code, name, shortName) = (Settings.Current.TopDestinationAirportCode, Settings.Current.TopDestinationAirportName, Settings.Current.TopDestinationAirportShortName);
+                try
+                {
+                    Assert.Contains("== From Addis Ababa to Heathrow (FiltersPage)", Do(host, "tap Show More", "tap Heathrow", "tap Filters"));
+                    Do(host, "tap Bole International", "pick list Dubai International");
+                    Assert.Contains("== From Dubai to Heathrow (FiltersPage)", Shown(host, "From Dubai"));
+                }
+                finally
+                {
+                    (Settings.Current.TopDestinationAirportCode, Settings.Current.TopDestinationAirportName, Settings.Current.TopDestinationAirportShortName) = (code, name, shortName);
+                    Settings.Current.IsDefaultAirportUpdated = false;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_Home_a_booking_search_link_fills_the_Book_tab()
         {
             using (var app = new StartedApp())
