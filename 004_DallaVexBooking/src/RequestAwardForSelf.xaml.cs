@@ -44,7 +44,7 @@ namespace DallaVex.Booking
                 xAirportOffice.Unfocus();
                 var PopupDataPickerModelList = new System.Collections.Generic.List<PopupDataPickerModel>();
                 // The picker is filled from the offices already loaded; if none are loaded, the
-                // view model is prepared here.
+                // view model is prepared here and the offices it loads are listed.
                 if (ViewModel?.AwardAirportOfficeList?.Count > 0)
                 {
                     PopupDataPickerModelList.AddRange(ViewModel.AwardAirportOfficeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value }));
@@ -52,6 +52,8 @@ namespace DallaVex.Booking
                 else
                 {
                    await ViewModel.PrepareRequestAwardViewModel();
+                   if (ViewModel?.AwardAirportOfficeList?.Count > 0)
+                       PopupDataPickerModelList.AddRange(ViewModel.AwardAirportOfficeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value }));
                 }
                 {
                     var popup = new PopupDataPickerPage(PopupDataPickerModelList, DallaVex.Shared.Resources.RequestAward, (SelectedItem) =>
