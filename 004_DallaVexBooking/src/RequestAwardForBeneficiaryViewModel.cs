@@ -1779,11 +1779,11 @@ namespace DallaVex.Booking
                             if (!string.IsNullOrEmpty(Settings.Current.DefaultAirport))
                             {
                                 // When no arrival has been chosen yet, the arrival is prefilled
-                                // with the default airport if the arrival list for the current
+                                // with the default airport if the arrival list for the chosen
                                 // departure contains it.
                                 if (string.IsNullOrEmpty(ArrivalAirport?.AirportShortName))
                                 {
-                                    AirportsResponse airportList = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, DepartureAirport, "Bearer OAUTH-TOKEN");
+                                    AirportsResponse airportList = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, selectedAirport, "Bearer OAUTH-TOKEN");
                                     if (airportList?.AirportList != null)
                                     {
                                         if (airportList.AirportList.Where(a => a.AirportCode?.ToLower() == Settings.Current.DefaultAirport.Substring(Settings.Current.DefaultAirport.IndexOf('(') + 1, 3)?.ToLower()).FirstOrDefault() != null)
