@@ -167,7 +167,7 @@ namespace DallaVex.CheckInUpgrade
 
                                     // Age of the stored copy in whole minutes, truncated. For
                                     // example, a reservation stored 95.8 minutes ago gives 95.
-                                    var timespan = (int)(DateTime.UtcNow - reservation.StoredDateTime).TotalMinutes;
+                                    var timespan = (int)(DateTime.Now - reservation.StoredDateTime).TotalMinutes;
                                     // Each ticketed reservation overwrites this property, so after
                                     // the loop it holds the age of the last one processed. Each
                                     // item also keeps its own copy below.
