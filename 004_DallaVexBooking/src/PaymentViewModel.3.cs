@@ -43,7 +43,7 @@ namespace DallaVex.Booking
                 IsAutomatedCheckInRequired = flowCashPaymentDetailViewModel.IsAutomatedCheckinRequiredEnabled,
                 Remark = Settings.Current.AgentRemark,
                 IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1,
-                Language = Resources.Culture.ToString(),
+                Language = Resources.Culture?.ToString(),
                 DepartureDate = NotificationDepartureDate,
                 Platform = NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios,
                 DeviceId = NotificationDeviceId,
@@ -254,7 +254,7 @@ namespace DallaVex.Booking
             {
                 paymentRequired = true,
                 IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1,
-                Language = Resources.Culture.ToString(),
+                Language = Resources.Culture?.ToString(),
                 DepartureDate = NotificationDepartureDate,
                 Platform = NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios,
                 DeviceId = NotificationDeviceId,
