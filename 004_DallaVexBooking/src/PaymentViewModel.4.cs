@@ -32,7 +32,7 @@ namespace DallaVex.Booking
             };
 
             purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-            purchaseRequest.Language = Resources.Culture.ToString();
+            purchaseRequest.Language = Resources.Culture?.ToString();
             purchaseRequest.DepartureDate = this.NotificationDepartureDate;
             // Only the exact string "Android" maps to Android; any other value, including null or
             // a different casing, is sent as iOS.
@@ -372,7 +372,7 @@ namespace DallaVex.Booking
             };
 
             purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-            purchaseRequest.Language = Resources.Culture.ToString();
+            purchaseRequest.Language = Resources.Culture?.ToString();
             purchaseRequest.DepartureDate = this.NotificationDepartureDate;
             purchaseRequest.Platform = this.NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios;
             purchaseRequest.DeviceId = this.NotificationDeviceId;
@@ -518,7 +518,7 @@ namespace DallaVex.Booking
                                     SabreCookies = SabreCookieGlobalVariables.SabreCookies
                                 };
                                 purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-                                purchaseRequest.Language = Resources.Culture.ToString();
+                                purchaseRequest.Language = Resources.Culture?.ToString();
                                 purchaseRequest.DepartureDate = this.NotificationDepartureDate;
                                 purchaseRequest.Platform = this.NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios;
                                 purchaseRequest.DeviceId = this.NotificationDeviceId;
@@ -607,7 +607,7 @@ namespace DallaVex.Booking
             {
                 var purchaseRequest = new PurchaseRequest();
                 purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-                purchaseRequest.Language = Resources.Culture.ToString();
+                purchaseRequest.Language = Resources.Culture?.ToString();
                 // The choice to pay in birr is sent only on this path.
                 purchaseRequest.PayInEthiopianBirr = IsUserAgreedToPayInEthiopianBirr;
                 purchaseRequest.DepartureDate = this.NotificationDepartureDate;
@@ -851,7 +851,7 @@ namespace DallaVex.Booking
             };
 
             purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-            purchaseRequest.Language = Resources.Culture.ToString();
+            purchaseRequest.Language = Resources.Culture?.ToString();
             purchaseRequest.DepartureDate = this.NotificationDepartureDate;
             purchaseRequest.Platform = this.NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.Ios;
             purchaseRequest.DeviceId = this.NotificationDeviceId;
