@@ -232,7 +232,7 @@ namespace DallaVex.Booking
 					request.paymentRequired = false;
 					request.payment = null;
 					request.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-					request.Language = Resources.Culture.ToString();
+					request.Language = Resources.Culture?.ToString();
 					request.DepartureDate = NotificationDepartureDate;
 					request.Platform = NotificationPlatform == Device.Android ? AppPlatform.ANDROID : AppPlatform.IOS;
 					request.DeviceId = NotificationDeviceId;
