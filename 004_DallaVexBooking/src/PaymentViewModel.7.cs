@@ -112,7 +112,7 @@ namespace DallaVex.Booking
             purchaseRequest.paymentRequired = true;
             // Notifications are flagged on only when the stored setting is exactly 1.
             purchaseRequest.IsNotificationOn = Settings.Current.IsNotificationNotEnabled == 1;
-            purchaseRequest.Language = Resources.Culture.ToString();
+            purchaseRequest.Language = Resources.Culture?.ToString();
             purchaseRequest.DepartureDate = this.NotificationDepartureDate;
             // Any platform value other than "Android", including null, is sent as iOS.
             purchaseRequest.Platform = this.NotificationPlatform == "Android" ? DallaVex.AppPlatform.Android : DallaVex.AppPlatform.Ios;
