@@ -87,7 +87,7 @@ namespace DallaVex.Booking
                             billingData = billingAddress
                         },
                         PaymentId = SelectedPaymentOption.paymentInfo?.afopDetails?[0]?.fopSubCode,
-                        Language = Resources.Culture.ToString(),
+                        Language = Resources.Culture?.ToString(),
                         DepartureDate = NotificationDepartureDate,
                         Platform = NotificationPlatform == "Android" ? AppPlatform.Android : AppPlatform.iOS,
                         DeviceId = NotificationDeviceId,
