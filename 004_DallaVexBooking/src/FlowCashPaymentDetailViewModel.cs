@@ -717,7 +717,7 @@ namespace DallaVex.Booking
                             PaymentID = SelectedPaymentOption?.paymentInfo?.afopDetails?.Count > 0 && !string.IsNullOrEmpty(SelectedPaymentOption?.paymentInfo?.afopDetails[0].fopSubCode)
                             ? Convert.ToInt32(SelectedPaymentOption?.paymentInfo?.afopDetails[0].fopSubCode) : 0,
                             Remark = Settings.Current.AgentRemark,
-                            Language = Resources.Culture.ToString(),
+                            Language = Resources.Culture?.ToString(),
                             DepartureDate = departureDateTime.ToString(),
                             Platform = devicePlatform == "Android" ? AppPlatform.ANDROID : AppPlatform.IOS,
                             DeviceId = ChannelId,
