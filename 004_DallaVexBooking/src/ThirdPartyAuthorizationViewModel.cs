@@ -150,7 +150,7 @@ namespace DallaVex.Booking
 
 
                 var device = Device.RuntimePlatform;
-                var culture = Resources.Culture.ToString();
+                var culture = Resources.Culture?.ToString();
                 // Formatted with the current culture's default date and time pattern.
                 var depData = depdate.ToString();
                 var airshipCHannelId = string.Empty;
