@@ -119,6 +119,12 @@ namespace DallaVex.Tests
                     if (Do(host, "tap Find flights").Contains("(TravelRestrictionPage)"))
                         Do(host, "tap lblTravelRestrictionInActive", "tap continueButton");
                     var flights = Shown(host, day.ToString("ddd dd MMM") + " ");
+                    // The same trip on the same day of a later month is a search of its own, kept beside the first.
+                    var later = Enumerable.Range(1, 12).Select(m => day.AddMonths(m)).First(d => d.Day == day.Day);
+                    BackHome(host);
+                    Search(host, "Dubai International", later);
+                    BackHome(host);
+                    var both = Do(host, "tap Book", "tap Recent");
 
                     Assert.Contains("- ADD | DXB | " + day.ToString("ddd, dd MMM"), list);
                     Assert.Contains("(FlightBookingPage)", filled);
@@ -127,6 +133,8 @@ namespace DallaVex.Tests
                     Assert.Contains(day.ToString("ddd, dd MMM yyyy") + "    #lblDepartureDate", filled);
                     Assert.Contains("(FlightAvailabilityPage)", flights);
                     Assert.Contains("button: Business", flights);
+                    Assert.Contains("- ADD | DXB | " + later.ToString("ddd, dd MMM"), both);
+                    Assert.Contains("- ADD | DXB | " + day.ToString("ddd, dd MMM"), both);
                 }
                 finally
                 {
@@ -160,6 +168,13 @@ namespace DallaVex.Tests
                     var offered = Shown(host, "Select from existing profile");
                     var profiles = Do(host, "tap Select from existing profile");
                     var filled = Do(host, "tap Bekele");
+                    // The birth date changed and the profile remembered again: next time it fills the new date.
+                    Do(host, "tap entryYear", "alert 1985", "tap entryMonth", "alert March", "tap entryDay", "alert 10", "tap Remember profile", "tap Continue");
+                    BackHome(host);
+                    Search(host, "Jomo Kenyatta International", day);
+                    Do(host, "tap Economy");
+                    Shown(host, "Select from existing profile");
+                    var changed = Do(host, "tap Select from existing profile", "tap Bekele");
 
                     Assert.Contains("entry #etryFirstName [First name]: \n  " + Resources.FirstNameIsRequired, refused);
                     Assert.Contains("entry #etyEmail [Email]: sara@\n  " + Resources.PleaseProvideAValidEmailAddress, refused);
@@ -172,6 +187,7 @@ namespace DallaVex.Tests
                     Assert.Contains("entry #etryFirstName [First name]: Sara", filled);
                     Assert.Contains("entry #entTitle [Title]: Mrs", filled);
                     Assert.Contains("entry #entryYear [Year]: 1990", filled);
+                    Assert.Contains("entry #entryDay [Day]: 10\n  entry #entryMonth [Month]: March\n  entry #entryYear [Year]: 1985", changed);
                 }
                 finally
                 {
