@@ -146,6 +146,11 @@ namespace DallaVex.Tests
                     Assert.Contains("Jomo Kenyatta International    #lblToAirportName", screen);
                     Assert.Contains("2 Adults, 0 Child, 0 Infant", screen);
 
+                    // More infants said than allowed: the form takes the most it allows, three.
+                    Do(host, "tap Voice search", "say From Frankfurt to Nairobi on 3 February, six adults, four infants");
+                    PopupClosed(host);
+                    Assert.Contains("6 Adults, 0 Child, 3 Infants", Do(host, "back"));
+
                     // No place said: the app's code leaves the form as Voice search cleared it.
                     Do(host, "tap Voice search", "say I want to fly tomorrow");
                     screen = PopupClosed(host);
