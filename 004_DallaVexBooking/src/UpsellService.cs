@@ -28,25 +28,25 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<UpsellResponse> searchResponseTask;
+                Func<Task<UpsellResponse>> searchResponseTask;
 
                 // Any priority other than the three named ones falls back to the user-initiated
                 // client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        // The request task is created here, before the connectivity check, so the
-                        // call is already issued even when the device reports no connection.
-                        searchResponseTask = apiUpsellService.Background.SearchForUpsell(searchRequest, authorization);
+                        // Only the call is chosen here; the retry policy below issues it once per
+                        // attempt, and not at all when the device reports no connection.
+                        searchResponseTask = () => apiUpsellService.Background.SearchForUpsell(searchRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        searchResponseTask = apiUpsellService.UserInitiated.SearchForUpsell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.UserInitiated.SearchForUpsell(searchRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        searchResponseTask = apiUpsellService.Speculative.SearchForUpsell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.Speculative.SearchForUpsell(searchRequest, authorization);
                         break;
                     default:
-                        searchResponseTask = apiUpsellService.UserInitiated.SearchForUpsell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.UserInitiated.SearchForUpsell(searchRequest, authorization);
                         break;
                 }
 
@@ -57,7 +57,7 @@ namespace DallaVex.Booking
                     searchResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => //exponential back off
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await searchResponseTask;
+                            return await searchResponseTask();
                         });
                 }
 
@@ -80,21 +80,21 @@ namespace DallaVex.Booking
             var searchResponse = new PostUpSellResponse();
             try
             {
-                Task<PostUpSellResponse> searchResponseTask;
+                Func<Task<PostUpSellResponse>> searchResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        searchResponseTask = apiUpsellService.Background.PostUpSell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.Background.PostUpSell(searchRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        searchResponseTask = apiUpsellService.UserInitiated.PostUpSell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.UserInitiated.PostUpSell(searchRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        searchResponseTask = apiUpsellService.Speculative.PostUpSell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.Speculative.PostUpSell(searchRequest, authorization);
                         break;
                     default:
-                        searchResponseTask = apiUpsellService.UserInitiated.PostUpSell(searchRequest, authorization);
+                        searchResponseTask = () => apiUpsellService.UserInitiated.PostUpSell(searchRequest, authorization);
                         break;
                 }
 
@@ -103,7 +103,7 @@ namespace DallaVex.Booking
                     searchResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => //exponential back off
                         TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await searchResponseTask;
+                            return await searchResponseTask();
                         });
                 }
             }
