@@ -37,7 +37,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<MyTripsWebProfileResponse> GetMyTripDetail(Priority priority,MyTripsWebProfileRequest myTripsWebProfileRequest, string authorization)
         {
-            Task<MyTripsWebProfileResponse> response;
+            Func<Task<MyTripsWebProfileResponse>> response;
             MyTripsWebProfileResponse myTripsWebProfileResponse = new MyTripsWebProfileResponse();
 
             try
@@ -47,19 +47,18 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        // The request task is created here, before the connectivity check, so the
-                        // call has already started even if the device turns out to be offline; its
-                        // result is then simply never awaited.
-                        response = apiMyReservationService.Background.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        // Only the call is chosen here; it is started inside the retry policy below,
+                        // once per attempt, and never when the device is offline.
+                        response = () => apiMyReservationService.Background.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        response = () => apiMyReservationService.Speculative.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
                 }
                 // When offline no message is shown and the empty default response is returned
@@ -67,13 +66,10 @@ namespace DallaVex.Booking
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Retries up to 5 times on WebException, waiting 2^attempt seconds: 2, 4, 8,
-                    // 16, 32, about 62 seconds in all. Each retry awaits the same task created
-                    // above, and an awaited task keeps its first outcome, so a faulted request is
-                    // not sent again; a retry only re-raises the original exception after the
-                    // delay.
+                    // 16, 32, about 62 seconds in all. Each attempt sends the request again.
                     myTripsWebProfileResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
 
@@ -116,7 +112,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<InitializeSeatsMTOResponse> InitializePassengerPNR(Priority priority, InitializeSeatsMTORequest initializeSeatsMTORequest, string authorization)
         {
-            Task<InitializeSeatsMTOResponse> response;
+            Func<Task<InitializeSeatsMTOResponse>> response;
             InitializeSeatsMTOResponse initializeSeatsMTOResponse = new InitializeSeatsMTOResponse();
 
             try
@@ -124,23 +120,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Background.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Speculative.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     initializeSeatsMTOResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
 
@@ -173,7 +169,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<InitializeSeatsMTOResponse> PostSeatInitialization(Priority priority, InitializeSeatsMTORequest initializeSeatsMTORequest, string authorization)
         {
-            Task<InitializeSeatsMTOResponse> response;
+            Func<Task<InitializeSeatsMTOResponse>> response;
             InitializeSeatsMTOResponse initializeSeatsMTOResponse = new InitializeSeatsMTOResponse();
 
             try
@@ -181,23 +177,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.PostSeatInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Background.PostSeatInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.PostSeatInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PostSeatInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.PostSeatInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Speculative.PostSeatInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.PostSeatInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PostSeatInitialization(initializeSeatsMTORequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     initializeSeatsMTOResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
 
@@ -230,7 +226,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<InitializeSeatsMTOResponse> PostAncillaryInitialization(Priority priority, InitializeSeatsMTORequest initializeSeatsMTORequest, string authorization)
         {
-            Task<InitializeSeatsMTOResponse> response;
+            Func<Task<InitializeSeatsMTOResponse>> response;
             InitializeSeatsMTOResponse initializeSeatsMTOResponse = new InitializeSeatsMTOResponse();
 
             try
@@ -238,23 +234,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Background.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.Speculative.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PostAncillaryInitialization(initializeSeatsMTORequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     initializeSeatsMTOResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
 
@@ -287,7 +283,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<PassengerDetailUpdateResponse> PassnegerDetailUpdateMTO(Priority priority, PassengerDetailUpdateRequest passengersRequest, string authorization)
         {
-            Task<PassengerDetailUpdateResponse> response;
+            Func<Task<PassengerDetailUpdateResponse>> response;
             PassengerDetailUpdateResponse myTripUpdatePassengersResponse = new PassengerDetailUpdateResponse();
 
             try
@@ -295,23 +291,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.PassnegerDetailUpdateMTO(passengersRequest, authorization);
+                        response = () => apiMyReservationService.Background.PassnegerDetailUpdateMTO(passengersRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.PassnegerDetailUpdateMTO(passengersRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PassnegerDetailUpdateMTO(passengersRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.PassnegerDetailUpdateMTO(passengersRequest, authorization);
+                        response = () => apiMyReservationService.Speculative.PassnegerDetailUpdateMTO(passengersRequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.PassnegerDetailUpdateMTO(passengersRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.PassnegerDetailUpdateMTO(passengersRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     myTripUpdatePassengersResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
             }
@@ -340,7 +336,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<SeatMapResponse> GetSeatInfoAsync(Priority priority, CookieSabreDataRequest CookieSabreDataRequest, string authorization)
         {
-            Task<SeatMapResponse> response;
+            Func<Task<SeatMapResponse>> response;
             SeatMapResponse seatMapFinalResponse = new SeatMapResponse();
 
             try
@@ -348,23 +344,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.GetSeatInfo(CookieSabreDataRequest, authorization);
+                        response = () => apiMyReservationService.Background.GetSeatInfo(CookieSabreDataRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.GetSeatInfo(CookieSabreDataRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetSeatInfo(CookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.GetSeatInfo(CookieSabreDataRequest, authorization);
+                        response = () => apiMyReservationService.Speculative.GetSeatInfo(CookieSabreDataRequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.GetSeatInfo(CookieSabreDataRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetSeatInfo(CookieSabreDataRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     seatMapFinalResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
             }
@@ -389,12 +385,12 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// A seat reservation task started before an offline check may still reach the server even
-        /// though the caller receives an empty response.
+        /// Reserves the seat. When offline nothing is sent and the caller receives an empty
+        /// response.
         /// </summary>
         public async Task<SelectSeatMTOResponse> ReserveSeatAsync(Priority priority, SeatSelectRequest selectSeatMTORequest, string authorization)
         {
-            Task<SelectSeatMTOResponse> response;
+            Func<Task<SelectSeatMTOResponse>> response;
             SelectSeatMTOResponse seatSelectResponse = new SelectSeatMTOResponse();
 
             try
@@ -402,23 +398,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.ReserveSeat(selectSeatMTORequest,authorization);
+                        response = () => apiMyReservationService.Background.ReserveSeat(selectSeatMTORequest,authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.ReserveSeat(selectSeatMTORequest,authorization);
+                        response = () => apiMyReservationService.UserInitiated.ReserveSeat(selectSeatMTORequest,authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.ReserveSeat(selectSeatMTORequest,authorization);
+                        response = () => apiMyReservationService.Speculative.ReserveSeat(selectSeatMTORequest,authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.ReserveSeat(selectSeatMTORequest,authorization);
+                        response = () => apiMyReservationService.UserInitiated.ReserveSeat(selectSeatMTORequest,authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     seatSelectResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
             }
@@ -503,7 +499,7 @@ namespace DallaVex.Booking
         /// </summary>
         public async Task<PaymentOptionResponse> GetPaymentOptionAsync(Priority priority, PaymentOptionRequest paymentOptionRequest, string authorization)
         {
-            Task<PaymentOptionResponse> response;
+            Func<Task<PaymentOptionResponse>> response;
             var paymentOptionResponse = new PaymentOptionResponse();
 
             try
@@ -512,23 +508,23 @@ namespace DallaVex.Booking
                 switch (priority)
                 {
                     case Priority.Background:
-                        response = apiMyReservationService.Background.GetPaymentOption(paymentOptionRequest, authorization);
+                        response = () => apiMyReservationService.Background.GetPaymentOption(paymentOptionRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        response = apiMyReservationService.UserInitiated.GetPaymentOption(paymentOptionRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetPaymentOption(paymentOptionRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        response = apiMyReservationService.Speculative.GetPaymentOption(paymentOptionRequest, authorization);
+                        response = () => apiMyReservationService.Speculative.GetPaymentOption(paymentOptionRequest, authorization);
                         break;
                     default:
-                        response = apiMyReservationService.UserInitiated.GetPaymentOption(paymentOptionRequest, authorization);
+                        response = () => apiMyReservationService.UserInitiated.GetPaymentOption(paymentOptionRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     paymentOptionResponse = await Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await response;
+                        return await response();
                     });
                 }
             }
