@@ -30,21 +30,21 @@ namespace DallaVex.Booking
             GetUpgradeOfferResponse response = new GetUpgradeOfferResponse();
             try
             {
-                Task<GetUpgradeOfferResponse> responseTask;
+                Func<Task<GetUpgradeOfferResponse>> responseTask;
                 // Any priority other than the three named ones uses the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = apiFlatFreeUpgradeService.Background.GetPNRDetail(pnr, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Background.GetPNRDetail(pnr, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetPNRDetail(pnr, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetPNRDetail(pnr, authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiFlatFreeUpgradeService.Speculative.GetPNRDetail(pnr, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Speculative.GetPNRDetail(pnr, authorization);
                         break;
                     default:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetPNRDetail(pnr, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetPNRDetail(pnr, authorization);
                         break;
                 }
                 // When offline, nothing is awaited and no message is shown. The caller gets the
@@ -57,7 +57,7 @@ namespace DallaVex.Booking
                     response = await Policy.Handle<System.Net.WebException>().
                           WaitAndRetryAsync(5,
                                             retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).
-                          ExecuteAsync(async () => await responseTask);
+                          ExecuteAsync(async () => await responseTask());
                 }
             }
             catch (ApiException ex)
@@ -95,20 +95,20 @@ namespace DallaVex.Booking
             AddUpgradeOfferResponse response = new AddUpgradeOfferResponse();
             try
             {
-                Task<AddUpgradeOfferResponse> responseTask;
+                Func<Task<AddUpgradeOfferResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = apiFlatFreeUpgradeService.Background.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Background.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiFlatFreeUpgradeService.Speculative.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Speculative.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
                         break;
                     default:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.AddUpgradeOffers(addUpgradeOfferRequest, authorization);
                         break;
                 }
                 // When offline, nothing is shown to the user and the empty response is returned.
@@ -119,7 +119,7 @@ namespace DallaVex.Booking
                     response = await Policy.Handle<System.Net.WebException>().
                           WaitAndRetryAsync(5,
                                             retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).
-                          ExecuteAsync(async () => await responseTask);
+                          ExecuteAsync(async () => await responseTask());
                 }
             }
             catch (ApiException ex)
@@ -153,20 +153,20 @@ namespace DallaVex.Booking
             GetAwardOptionResponse response = new GetAwardOptionResponse();
             try
             {
-                Task<GetAwardOptionResponse> responseTask;
+                Func<Task<GetAwardOptionResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = apiFlatFreeUpgradeService.Background.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Background.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiFlatFreeUpgradeService.Speculative.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Speculative.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetAwardOptionDetail(cookieSabreDataRequest, authorization);
                         break;
                 }
                 // When offline, the empty default is returned silently.
@@ -177,7 +177,7 @@ namespace DallaVex.Booking
                     response = await Policy.Handle<System.Net.WebException>().
                           WaitAndRetryAsync(5,
                                             retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).
-                          ExecuteAsync(async () => await responseTask);
+                          ExecuteAsync(async () => await responseTask());
                 }
             }
             catch (ApiException ex)
@@ -211,20 +211,20 @@ namespace DallaVex.Booking
             PaymentOptionResponse response = new PaymentOptionResponse();
             try
             {
-                Task<PaymentOptionResponse> responseTask;
+                Func<Task<PaymentOptionResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = apiFlatFreeUpgradeService.Background.GetPaymentOptions(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Background.GetPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetPaymentOptions(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiFlatFreeUpgradeService.Speculative.GetPaymentOptions(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.Speculative.GetPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        responseTask = apiFlatFreeUpgradeService.UserInitiated.GetPaymentOptions(cookieSabreDataRequest, authorization);
+                        responseTask = () => apiFlatFreeUpgradeService.UserInitiated.GetPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                 }
                 // When offline, an empty PaymentOptionResponse is returned with no message.
@@ -234,7 +234,7 @@ namespace DallaVex.Booking
                     response = await Policy.Handle<System.Net.WebException>().
                           WaitAndRetryAsync(5,
                                             retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).
-                          ExecuteAsync(async () => await responseTask);
+                          ExecuteAsync(async () => await responseTask());
                 }
             }
             catch (ApiException ex)
