@@ -33,22 +33,22 @@ namespace DallaVex.Booking
             GetPNRBNPLResponse getPNRBNPLResponse = new GetPNRBNPLResponse();
             try
             {
-                // The call starts inside the switch, before connectivity is known.
-                Task<GetPNRBNPLResponse> getPNRBNPLResponseTask;
+                // The switch only chooses the call; the retry policy below starts it per attempt.
+                Func<Task<GetPNRBNPLResponse>> getPNRBNPLResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        getPNRBNPLResponseTask = apiBNPLPurchaseService.Background.GetPNRForBNPL(PNR, authorization);
+                        getPNRBNPLResponseTask = () => apiBNPLPurchaseService.Background.GetPNRForBNPL(PNR, authorization);
                         break;
                     case Priority.UserInitiated:
-                        getPNRBNPLResponseTask = apiBNPLPurchaseService.UserInitiated.GetPNRForBNPL(PNR, authorization);
+                        getPNRBNPLResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetPNRForBNPL(PNR, authorization);
                         break;
                     case Priority.Speculative:
-                        getPNRBNPLResponseTask = apiBNPLPurchaseService.Speculative.GetPNRForBNPL(PNR, authorization);
+                        getPNRBNPLResponseTask = () => apiBNPLPurchaseService.Speculative.GetPNRForBNPL(PNR, authorization);
                         break;
                     // Unlisted priorities fall back to UserInitiated.
                     default:
-                        getPNRBNPLResponseTask = apiBNPLPurchaseService.UserInitiated.GetPNRForBNPL(PNR, authorization);
+                        getPNRBNPLResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetPNRForBNPL(PNR, authorization);
                         break;
                 }
                 // When offline, no message is shown and the empty response is returned.
@@ -56,7 +56,7 @@ namespace DallaVex.Booking
                 {
                     // Up to 5 retries on WebException, with delays of 2, 4, 8, 16 and 32 s. The
                     // caller can wait over a minute before an error message appears.
-                    getPNRBNPLResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await getPNRBNPLResponseTask);
+                    getPNRBNPLResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await getPNRBNPLResponseTask());
                 }
             }
             catch (ApiException exception)
@@ -90,21 +90,21 @@ namespace DallaVex.Booking
             PaymentOptionResponse paymentOptionResponse = new PaymentOptionResponse();
             try
             {
-                Task<PaymentOptionResponse> paymentOptionResponseTask;
+                Func<Task<PaymentOptionResponse>> paymentOptionResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        paymentOptionResponseTask = apiBNPLPurchaseService.Background.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => apiBNPLPurchaseService.Background.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        paymentOptionResponseTask = apiBNPLPurchaseService.UserInitiated.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        paymentOptionResponseTask = apiBNPLPurchaseService.Speculative.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => apiBNPLPurchaseService.Speculative.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
                         break;
                     // Unlisted priorities are sent as UserInitiated.
                     default:
-                        paymentOptionResponseTask = apiBNPLPurchaseService.UserInitiated.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetPaymentOptionBNPL(paymentOptionRequest, authorization);
                         break;
                 }
                 // When offline, the empty response is returned without notifying the user.
@@ -112,7 +112,7 @@ namespace DallaVex.Booking
                 {
                     // Same retry schedule as the other calls: 5 attempts on WebException, backing
                     // off 2 to 32 s.
-                    paymentOptionResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await paymentOptionResponseTask);
+                    paymentOptionResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await paymentOptionResponseTask());
                 }
             }
             catch (ApiException exception)
@@ -197,27 +197,27 @@ namespace DallaVex.Booking
             TravelBankResponse paymentResponse = new TravelBankResponse();
             try
             {
-                Task<TravelBankResponse> paymentResponseResponseTask;
+                Func<Task<TravelBankResponse>> paymentResponseResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        paymentResponseResponseTask = apiBNPLPurchaseService.Background.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => apiBNPLPurchaseService.Background.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        paymentResponseResponseTask = apiBNPLPurchaseService.UserInitiated.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        paymentResponseResponseTask = apiBNPLPurchaseService.Speculative.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => apiBNPLPurchaseService.Speculative.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     // Unlisted priorities are sent as UserInitiated.
                     default:
-                        paymentResponseResponseTask = apiBNPLPurchaseService.UserInitiated.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => apiBNPLPurchaseService.UserInitiated.GetTravelBankBNPLPaymentOption(travelBankLoginRequest, authorization);
                         break;
                 }
                 // When offline, the empty response is returned with no message.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    paymentResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await paymentResponseResponseTask);
+                    paymentResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(retryCount: 5, sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await paymentResponseResponseTask());
                 }
             }
             catch (ApiException exception)
