@@ -48,28 +48,28 @@ namespace DallaVex.Booking
             InstallmentsResponse paymentOptionResponse = new InstallmentsResponse();
             try
             {
-                Task<InstallmentsResponse> paymentOptionResponseTask;
-                // The call is started here, before the connectivity check below. Any exception
-                // raised while starting it lands in the catch blocks the same way as a failed
-                // await.
+                Func<Task<InstallmentsResponse>> paymentOptionResponseTask;
+                // The call is only chosen here; the retry policy below starts it once per attempt.
+                // Any exception raised while starting it lands in the catch blocks the same way as
+                // a failed await.
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        paymentOptionResponseTask = paymentService.Background.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.Background.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        paymentOptionResponseTask = paymentService.UserInitiated.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.UserInitiated.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        paymentOptionResponseTask = paymentService.Speculative.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.Speculative.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
                         break;
                     // Any priority other than the three named ones is sent as UserInitiated, so an
                     // unrecognised value still reaches the backend on the interactive queue.
                     default:
-                        paymentOptionResponseTask = paymentService.UserInitiated.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.UserInitiated.SubmitInstallmentPaymentRequests(installmentsRequest, authorization);
                         break;
                 }
-                // When offline the started task is never awaited, and the method returns the empty
+                // When offline the call is never started, and the method returns the empty
                 // response created above without showing any message.
                 if (CrossConnectivity.Current.IsConnected)
                 {
@@ -78,7 +78,7 @@ namespace DallaVex.Booking
                     // before the last failure propagates to the catch blocks.
                     paymentOptionResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                            .ExecuteAsync(async () => await paymentOptionResponseTask);
+                            .ExecuteAsync(async () => await paymentOptionResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -124,20 +124,20 @@ namespace DallaVex.Booking
             PaymentOptionResponse paymentOptionResponse = new PaymentOptionResponse();
             try
             {
-                Task<PaymentOptionResponse> paymentOptionResponseTask;
+                Func<Task<PaymentOptionResponse>> paymentOptionResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        paymentOptionResponseTask = paymentService.Background.GetPaymentOptions(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.Background.GetPaymentOptions(paymentOptionRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        paymentOptionResponseTask = paymentService.UserInitiated.GetPaymentOptions(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.UserInitiated.GetPaymentOptions(paymentOptionRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        paymentOptionResponseTask = paymentService.Speculative.GetPaymentOptions(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.Speculative.GetPaymentOptions(paymentOptionRequest, authorization);
                         break;
                     default:
-                        paymentOptionResponseTask = paymentService.UserInitiated.GetPaymentOptions(paymentOptionRequest, authorization);
+                        paymentOptionResponseTask = () => paymentService.UserInitiated.GetPaymentOptions(paymentOptionRequest, authorization);
                         break;
                 }
                 // Offline is not reported to the user here. The caller receives the empty response
@@ -148,7 +148,7 @@ namespace DallaVex.Booking
                     // attempts, retrying only on WebException.
                     paymentOptionResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                            .ExecuteAsync(async () => await paymentOptionResponseTask);
+                            .ExecuteAsync(async () => await paymentOptionResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -183,29 +183,29 @@ namespace DallaVex.Booking
             PaymentOptionAWARDResponse awardPaymentOptionResponse = new PaymentOptionAWARDResponse();
             try
             {
-                Task<PaymentOptionAWARDResponse> awardPaymentOptionResponseTask;
+                Func<Task<PaymentOptionAWARDResponse>> awardPaymentOptionResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        awardPaymentOptionResponseTask = paymentService.Background.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
+                        awardPaymentOptionResponseTask = () => paymentService.Background.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        awardPaymentOptionResponseTask = paymentService.UserInitiated.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
+                        awardPaymentOptionResponseTask = () => paymentService.UserInitiated.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        awardPaymentOptionResponseTask = paymentService.Speculative.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
+                        awardPaymentOptionResponseTask = () => paymentService.Speculative.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        awardPaymentOptionResponseTask = paymentService.UserInitiated.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
+                        awardPaymentOptionResponseTask = () => paymentService.UserInitiated.GetAwardPaymentOptions(cookieSabreDataRequest, authorization);
                         break;
                 }
-                // When there is no connection the task started above is left unawaited, and the
-                // empty award response is returned.
+                // When there is no connection no call is made, and the empty award response is
+                // returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     awardPaymentOptionResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                            .ExecuteAsync(async () => await awardPaymentOptionResponseTask);
+                            .ExecuteAsync(async () => await awardPaymentOptionResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -243,20 +243,20 @@ namespace DallaVex.Booking
             GetPNPLOptionsResponse getPNPLOptionsResponse = new GetPNPLOptionsResponse();
             try
             {
-                Task<GetPNPLOptionsResponse> getPNPLOptionsResponseTask;
+                Func<Task<GetPNPLOptionsResponse>> getPNPLOptionsResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        getPNPLOptionsResponseTask = paymentService.Background.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
+                        getPNPLOptionsResponseTask = () => paymentService.Background.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        getPNPLOptionsResponseTask = paymentService.UserInitiated.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
+                        getPNPLOptionsResponseTask = () => paymentService.UserInitiated.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        getPNPLOptionsResponseTask = paymentService.Speculative.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
+                        getPNPLOptionsResponseTask = () => paymentService.Speculative.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
                         break;
                     default:
-                        getPNPLOptionsResponseTask = paymentService.UserInitiated.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
+                        getPNPLOptionsResponseTask = () => paymentService.UserInitiated.GetBNPLPaymentOptions(getPNPLOptionsRequest, authorization);
                         break;
                 }
                 // Same connectivity gate and WebException backoff as the other lookups.
@@ -264,7 +264,7 @@ namespace DallaVex.Booking
                 {
                     getPNPLOptionsResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                            .ExecuteAsync(async () => await getPNPLOptionsResponseTask);
+                            .ExecuteAsync(async () => await getPNPLOptionsResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -605,27 +605,27 @@ namespace DallaVex.Booking
             FlocashPaymentOptionsCountriesResponse flocashPaymentOptionsCountriesResponse = new FlocashPaymentOptionsCountriesResponse();
             try
             {
-                Task<FlocashPaymentOptionsCountriesResponse> flocashPaymentOptionsCountriesResponseTask;
+                Func<Task<FlocashPaymentOptionsCountriesResponse>> flocashPaymentOptionsCountriesResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        flocashPaymentOptionsCountriesResponseTask = paymentService.Background.GetFlocashPaymentOptionsCountriesResponse(authorization);
+                        flocashPaymentOptionsCountriesResponseTask = () => paymentService.Background.GetFlocashPaymentOptionsCountriesResponse(authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        flocashPaymentOptionsCountriesResponseTask = paymentService.UserInitiated.GetFlocashPaymentOptionsCountriesResponse(authorization);
+                        flocashPaymentOptionsCountriesResponseTask = () => paymentService.UserInitiated.GetFlocashPaymentOptionsCountriesResponse(authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        flocashPaymentOptionsCountriesResponseTask = paymentService.Speculative.GetFlocashPaymentOptionsCountriesResponse(authorization);
+                        flocashPaymentOptionsCountriesResponseTask = () => paymentService.Speculative.GetFlocashPaymentOptionsCountriesResponse(authorization);
                         break;
                     default:
-                        flocashPaymentOptionsCountriesResponseTask = paymentService.UserInitiated.GetFlocashPaymentOptionsCountriesResponse(authorization);
+                        flocashPaymentOptionsCountriesResponseTask = () => paymentService.UserInitiated.GetFlocashPaymentOptionsCountriesResponse(authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     flocashPaymentOptionsCountriesResponse = await Policy.Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                            .ExecuteAsync(async () => await flocashPaymentOptionsCountriesResponseTask);
+                            .ExecuteAsync(async () => await flocashPaymentOptionsCountriesResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -910,27 +910,27 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<TravelBankResponse> paymentResponseResponseTask;
+                Func<Task<TravelBankResponse>> paymentResponseResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        paymentResponseResponseTask = paymentService.Background.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.Background.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        paymentResponseResponseTask = paymentService.UserInitiated.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.UserInitiated.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        paymentResponseResponseTask = paymentService.Speculative.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.Speculative.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
                         break;
                     default:
-                        paymentResponseResponseTask = paymentService.UserInitiated.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.UserInitiated.GetTravelBankPaymentOption(travelBankLoginRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     paymentResponse = await Policy.Handle<WebException>()
                             .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                .ExecuteAsync(async () => await paymentResponseResponseTask);
+                                .ExecuteAsync(async () => await paymentResponseResponseTask());
                 }
             }
             catch (ApiException ex)
@@ -967,20 +967,20 @@ namespace DallaVex.Booking
 
             try
             {
-                Task<TravelBankLoginResponse> paymentResponseResponseTask;
+                Func<Task<TravelBankLoginResponse>> paymentResponseResponseTask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        paymentResponseResponseTask = paymentService.Background.TravelBankLogin(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.Background.TravelBankLogin(travelBankLoginRequest, authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        paymentResponseResponseTask = paymentService.UserInitiated.TravelBankLogin(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.UserInitiated.TravelBankLogin(travelBankLoginRequest, authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        paymentResponseResponseTask = paymentService.Speculative.TravelBankLogin(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.Speculative.TravelBankLogin(travelBankLoginRequest, authorization);
                         break;
                     default:
-                        paymentResponseResponseTask = paymentService.UserInitiated.TravelBankLogin(travelBankLoginRequest, authorization);
+                        paymentResponseResponseTask = () => paymentService.UserInitiated.TravelBankLogin(travelBankLoginRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -989,7 +989,7 @@ namespace DallaVex.Booking
                     // rejected login surfaces as ApiException and is not retried.
                     paymentResponse = await Policy.Handle<WebException>()
                             .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                .ExecuteAsync(async () => await paymentResponseResponseTask);
+                                .ExecuteAsync(async () => await paymentResponseResponseTask());
                 }
             }
             catch (ApiException ex)
