@@ -35,24 +35,23 @@ namespace DallaVex.CheckIn
             var ancillaryOfferResponse = new AncillaryOfferResponse();
             try
             {
-                Task<AncillaryOfferResponse> AncillaryOfferResponseTask;
+                Func<Task<AncillaryOfferResponse>> AncillaryOfferResponseTask;
                 // Picks the Fusillade-prioritised client. Any priority not listed falls back to
                 // UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        // Calling the Refit method here creates the request task before
-                        // connectivity is checked below.
-                        AncillaryOfferResponseTask = apiAncillaryCheckinService.Background.GetAncillaryOffer(ancillaryOfferRequest, authorization);
+                        // The Refit method is called on each attempt below, only when connected.
+                        AncillaryOfferResponseTask = () => apiAncillaryCheckinService.Background.GetAncillaryOffer(ancillaryOfferRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        AncillaryOfferResponseTask = apiAncillaryCheckinService.UserInitiated.GetAncillaryOffer(ancillaryOfferRequest, authorization);
+                        AncillaryOfferResponseTask = () => apiAncillaryCheckinService.UserInitiated.GetAncillaryOffer(ancillaryOfferRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        AncillaryOfferResponseTask = apiAncillaryCheckinService.Speculative.GetAncillaryOffer(ancillaryOfferRequest, authorization);
+                        AncillaryOfferResponseTask = () => apiAncillaryCheckinService.Speculative.GetAncillaryOffer(ancillaryOfferRequest, authorization);
                         break;
                     default:
-                        AncillaryOfferResponseTask = apiAncillaryCheckinService.UserInitiated.GetAncillaryOffer(ancillaryOfferRequest, authorization);
+                        AncillaryOfferResponseTask = () => apiAncillaryCheckinService.UserInitiated.GetAncillaryOffer(ancillaryOfferRequest, authorization);
                         break;
                 }
                 // When the device reports no connection, the empty response created above is
@@ -66,7 +65,7 @@ namespace DallaVex.CheckIn
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt =>
                           TimeSpan.FromSeconds(System.Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await AncillaryOfferResponseTask);
+                    ).ExecuteAsync(async () => await AncillaryOfferResponseTask());
                 }
 
             }
@@ -104,21 +103,21 @@ namespace DallaVex.CheckIn
             var ancillaryBookResponse = new AncillaryBookResponse();
             try
             {
-                Task<AncillaryBookResponse> AncillaryBookResponseTask;
+                Func<Task<AncillaryBookResponse>> AncillaryBookResponseTask;
                 // Unlisted priorities use the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        AncillaryBookResponseTask = apiAncillaryCheckinService.Background.BookAncillary(ancillaryBookRequest, authorization);
+                        AncillaryBookResponseTask = () => apiAncillaryCheckinService.Background.BookAncillary(ancillaryBookRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        AncillaryBookResponseTask = apiAncillaryCheckinService.UserInitiated.BookAncillary(ancillaryBookRequest, authorization);
+                        AncillaryBookResponseTask = () => apiAncillaryCheckinService.UserInitiated.BookAncillary(ancillaryBookRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        AncillaryBookResponseTask = apiAncillaryCheckinService.Speculative.BookAncillary(ancillaryBookRequest, authorization);
+                        AncillaryBookResponseTask = () => apiAncillaryCheckinService.Speculative.BookAncillary(ancillaryBookRequest, authorization);
                         break;
                     default:
-                        AncillaryBookResponseTask = apiAncillaryCheckinService.UserInitiated.BookAncillary(ancillaryBookRequest, authorization);
+                        AncillaryBookResponseTask = () => apiAncillaryCheckinService.UserInitiated.BookAncillary(ancillaryBookRequest, authorization);
                         break;
                 }
                 // With no connection, no message is shown and the empty response is returned.
@@ -131,7 +130,7 @@ namespace DallaVex.CheckIn
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt =>
                           TimeSpan.FromSeconds(System.Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await AncillaryBookResponseTask);
+                    ).ExecuteAsync(async () => await AncillaryBookResponseTask());
                 }
 
             }
@@ -166,20 +165,20 @@ namespace DallaVex.CheckIn
             var paymentOptionResponseCheckin = new PaymentOptionResponseCheckin();
             try
             {
-                Task<PaymentOptionResponseCheckin> PaymentOptionResponseCheckinTask;
+                Func<Task<PaymentOptionResponseCheckin>> PaymentOptionResponseCheckinTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        PaymentOptionResponseCheckinTask = apiAncillaryCheckinService.Background.GetPaymentOption(authorization);
+                        PaymentOptionResponseCheckinTask = () => apiAncillaryCheckinService.Background.GetPaymentOption(authorization);
                         break;
                     case Priority.UserInitiated:
-                        PaymentOptionResponseCheckinTask = apiAncillaryCheckinService.UserInitiated.GetPaymentOption(authorization);
+                        PaymentOptionResponseCheckinTask = () => apiAncillaryCheckinService.UserInitiated.GetPaymentOption(authorization);
                         break;
                     case Priority.Speculative:
-                        PaymentOptionResponseCheckinTask = apiAncillaryCheckinService.Speculative.GetPaymentOption(authorization);
+                        PaymentOptionResponseCheckinTask = () => apiAncillaryCheckinService.Speculative.GetPaymentOption(authorization);
                         break;
                     default:
-                        PaymentOptionResponseCheckinTask = apiAncillaryCheckinService.UserInitiated.GetPaymentOption(authorization);
+                        PaymentOptionResponseCheckinTask = () => apiAncillaryCheckinService.UserInitiated.GetPaymentOption(authorization);
                         break;
                 }
                 // When offline, an empty PaymentOptionResponseCheckin is returned silently.
@@ -192,7 +191,7 @@ namespace DallaVex.CheckIn
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt =>
                           TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await PaymentOptionResponseCheckinTask);
+                    ).ExecuteAsync(async () => await PaymentOptionResponseCheckinTask());
                 }
 
             }
