@@ -31,21 +31,21 @@ namespace DallaVex.CheckIn
             var checkEmailAddressResponse = new CheckEmailAddressResponse();
             try
             {
-                Task<CheckEmailAddressResponse> checkEmailAddressResponseTask;
+                Func<Task<CheckEmailAddressResponse>> checkEmailAddressResponseTask;
                 // Priorities not listed fall back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        checkEmailAddressResponseTask = _iApiEmailBoardingPass.Background.CheckEmailAddress(emailBoadingPassRequest, authorization);
+                        checkEmailAddressResponseTask = () => _iApiEmailBoardingPass.Background.CheckEmailAddress(emailBoadingPassRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        checkEmailAddressResponseTask = _iApiEmailBoardingPass.UserInitiated.CheckEmailAddress(emailBoadingPassRequest, authorization);
+                        checkEmailAddressResponseTask = () => _iApiEmailBoardingPass.UserInitiated.CheckEmailAddress(emailBoadingPassRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        checkEmailAddressResponseTask = _iApiEmailBoardingPass.Speculative.CheckEmailAddress(emailBoadingPassRequest, authorization);
+                        checkEmailAddressResponseTask = () => _iApiEmailBoardingPass.Speculative.CheckEmailAddress(emailBoadingPassRequest, authorization);
                         break;
                     default:
-                        checkEmailAddressResponseTask = _iApiEmailBoardingPass.UserInitiated.CheckEmailAddress(emailBoadingPassRequest, authorization);
+                        checkEmailAddressResponseTask = () => _iApiEmailBoardingPass.UserInitiated.CheckEmailAddress(emailBoadingPassRequest, authorization);
                         break;
                 }
                 // When offline, the empty CheckEmailAddressResponse is returned with nothing
@@ -58,7 +58,7 @@ namespace DallaVex.CheckIn
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt =>
                           TimeSpan.FromSeconds(System.Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await checkEmailAddressResponseTask);
+                    ).ExecuteAsync(async () => await checkEmailAddressResponseTask());
                 }
             }
             catch (ApiException apiException)
@@ -83,21 +83,21 @@ namespace DallaVex.CheckIn
             var emailBoardingPassResponse = new EmailBoardingPassResponse();
             try
             {
-                Task<EmailBoardingPassResponse> emailBoardingPassResponseTask;
+                Func<Task<EmailBoardingPassResponse>> emailBoardingPassResponseTask;
                 // Unlisted priorities use the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        emailBoardingPassResponseTask = _iApiEmailBoardingPass.Background.SendEmail(emailBoadingPassRequest, authorization);
+                        emailBoardingPassResponseTask = () => _iApiEmailBoardingPass.Background.SendEmail(emailBoadingPassRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        emailBoardingPassResponseTask = _iApiEmailBoardingPass.UserInitiated.SendEmail(emailBoadingPassRequest, authorization);
+                        emailBoardingPassResponseTask = () => _iApiEmailBoardingPass.UserInitiated.SendEmail(emailBoadingPassRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        emailBoardingPassResponseTask = _iApiEmailBoardingPass.Speculative.SendEmail(emailBoadingPassRequest, authorization);
+                        emailBoardingPassResponseTask = () => _iApiEmailBoardingPass.Speculative.SendEmail(emailBoadingPassRequest, authorization);
                         break;
                     default:
-                        emailBoardingPassResponseTask = _iApiEmailBoardingPass.UserInitiated.SendEmail(emailBoadingPassRequest, authorization);
+                        emailBoardingPassResponseTask = () => _iApiEmailBoardingPass.UserInitiated.SendEmail(emailBoadingPassRequest, authorization);
                         break;
                 }
                 // With no connection, nothing is sent or shown and the empty response is returned.
@@ -110,7 +110,7 @@ namespace DallaVex.CheckIn
                     .Handle<WebException>()
                     .WaitAndRetryAsync(5, retryAttempt =>
                           TimeSpan.FromSeconds(System.Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await emailBoardingPassResponseTask);
+                    ).ExecuteAsync(async () => await emailBoardingPassResponseTask());
                 }
             }
             catch (ApiException apiException)
