@@ -48,9 +48,9 @@ namespace DallaVex.CheckInUpgrade
         public async Task<CheckInResponse> Checkin(Priority priority, CheckinRequest checkinRequest, string authorization)
         {
             
-            // The request starts as soon as the client method is called in the switch, so it is
-            // sent before the connectivity check below.
-            System.Threading.Tasks.Task<CheckInResponse> CheckInResTask;
+            // The switch only picks the client; the request is sent on each attempt below,
+            // only when the device is connected.
+            Func<System.Threading.Tasks.Task<CheckInResponse>> CheckInResTask;
             // Starts as an empty response, so callers get a non-null but empty object when the
             // device is offline.
             CheckInResponse checkInResponse = new CheckInResponse();
@@ -61,23 +61,23 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        CheckInResTask = apiCheckInService.Background.Checkin(checkinRequest, authorization);
+                        CheckInResTask = () => apiCheckInService.Background.Checkin(checkinRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        CheckInResTask = apiCheckInService.UserInitiated.Checkin(checkinRequest, authorization);
+                        CheckInResTask = () => apiCheckInService.UserInitiated.Checkin(checkinRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        CheckInResTask = apiCheckInService.Speculative.Checkin(checkinRequest, authorization);
+                        CheckInResTask = () => apiCheckInService.Speculative.Checkin(checkinRequest, authorization);
                         break;
 
                     default:
-                        CheckInResTask = apiCheckInService.UserInitiated.Checkin(checkinRequest, authorization);
+                        CheckInResTask = () => apiCheckInService.UserInitiated.Checkin(checkinRequest, authorization);
                         break;
                 }
 
-                // When offline, the remote call is not awaited and the empty response from the
+                // When offline, the remote call is not made and the empty response from the
                 // start of the method is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
@@ -90,7 +90,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await CheckInResTask
+                            await CheckInResTask()
                         );
                 }
             }
@@ -114,8 +114,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<TimaticVerifyResponse> TimaticVerify(Priority priority, TimaticVerifyRequest timaticAddRequest, string authorization)
         {
-            // Started by the switch before connectivity is checked, as in Checkin.
-            System.Threading.Tasks.Task<TimaticVerifyResponse> TimaticVerifyResponseTask;
+            // Sent on each attempt below, only when connected, as in Checkin.
+            Func<System.Threading.Tasks.Task<TimaticVerifyResponse>> TimaticVerifyResponseTask;
             // Returned unchanged when the device is offline.
             TimaticVerifyResponse timaticVerifyResponse = new TimaticVerifyResponse();
 
@@ -125,19 +125,19 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        TimaticVerifyResponseTask = apiCheckInService.Background.TimaticVerify(timaticAddRequest, authorization);
+                        TimaticVerifyResponseTask = () => apiCheckInService.Background.TimaticVerify(timaticAddRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        TimaticVerifyResponseTask = apiCheckInService.UserInitiated.TimaticVerify(timaticAddRequest, authorization);
+                        TimaticVerifyResponseTask = () => apiCheckInService.UserInitiated.TimaticVerify(timaticAddRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        TimaticVerifyResponseTask = apiCheckInService.Speculative.TimaticVerify(timaticAddRequest, authorization);
+                        TimaticVerifyResponseTask = () => apiCheckInService.Speculative.TimaticVerify(timaticAddRequest, authorization);
                         break;
 
                     default:
-                        TimaticVerifyResponseTask = apiCheckInService.UserInitiated.TimaticVerify(timaticAddRequest, authorization);
+                        TimaticVerifyResponseTask = () => apiCheckInService.UserInitiated.TimaticVerify(timaticAddRequest, authorization);
                         break;
                 }
 
@@ -151,7 +151,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                           await TimaticVerifyResponseTask
+                           await TimaticVerifyResponseTask()
                         );
                 }
             }
@@ -174,9 +174,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<PNRlookupResponse> GetCheckInInformationAsync(Priority priority, PNRLookupRQ pNRLookupRQ, string authorization = "Bearer OAUTH-TOKEN")
         {
-            // The lookup request starts when the client method is called in the switch, before
-            // connectivity is checked.
-            System.Threading.Tasks.Task<PNRlookupResponse> pNRLookupRSTask;
+            // The lookup request is sent on each attempt below, only when connected.
+            Func<System.Threading.Tasks.Task<PNRlookupResponse>> pNRLookupRSTask;
             // Stays empty if the device is offline.
             PNRlookupResponse pnrLookupResponse = new PNRlookupResponse();
             try
@@ -185,16 +184,16 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        pNRLookupRSTask = apiCheckInService.Background.GetCheckInInformation(pNRLookupRQ, authorization);
+                        pNRLookupRSTask = () => apiCheckInService.Background.GetCheckInInformation(pNRLookupRQ, authorization);
                         break;
                     case Priority.UserInitiated:
-                        pNRLookupRSTask = apiCheckInService.UserInitiated.GetCheckInInformation(pNRLookupRQ, authorization);
+                        pNRLookupRSTask = () => apiCheckInService.UserInitiated.GetCheckInInformation(pNRLookupRQ, authorization);
                         break;
                     case Priority.Speculative:
-                        pNRLookupRSTask = apiCheckInService.Speculative.GetCheckInInformation(pNRLookupRQ, authorization);
+                        pNRLookupRSTask = () => apiCheckInService.Speculative.GetCheckInInformation(pNRLookupRQ, authorization);
                         break;
                     default:
-                        pNRLookupRSTask = apiCheckInService.UserInitiated.GetCheckInInformation(pNRLookupRQ, authorization);
+                        pNRLookupRSTask = () => apiCheckInService.UserInitiated.GetCheckInInformation(pNRLookupRQ, authorization);
                         break;
                 }
 
@@ -208,7 +207,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await pNRLookupRSTask
+                            await pNRLookupRSTask()
                         );
                 }
             }
@@ -233,9 +232,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<CheckInResponse> DocumentUpdate(Priority priority, DocumentUpdateRQ documentUpdateRQ, string authorization)
         {
-            // The document update request starts when the client method is called in the switch,
-            // before connectivity is checked.
-            System.Threading.Tasks.Task<CheckInResponse> documentUpdateRSTask;
+            // The document update request is sent on each attempt below, only when connected.
+            Func<System.Threading.Tasks.Task<CheckInResponse>> documentUpdateRSTask;
             // Returned empty when offline.
             CheckInResponse documentUpdateResponse = new CheckInResponse();
             try
@@ -244,19 +242,19 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        documentUpdateRSTask = apiCheckInService.Background.DocumentsUpdate(documentUpdateRQ, authorization);
+                        documentUpdateRSTask = () => apiCheckInService.Background.DocumentsUpdate(documentUpdateRQ, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        documentUpdateRSTask = apiCheckInService.UserInitiated.DocumentsUpdate(documentUpdateRQ, authorization);
+                        documentUpdateRSTask = () => apiCheckInService.UserInitiated.DocumentsUpdate(documentUpdateRQ, authorization);
                         break;
 
                     case Priority.Speculative:
-                        documentUpdateRSTask = apiCheckInService.Speculative.DocumentsUpdate(documentUpdateRQ, authorization);
+                        documentUpdateRSTask = () => apiCheckInService.Speculative.DocumentsUpdate(documentUpdateRQ, authorization);
                         break;
 
                     default:
-                        documentUpdateRSTask = apiCheckInService.UserInitiated.DocumentsUpdate(documentUpdateRQ, authorization);
+                        documentUpdateRSTask = () => apiCheckInService.UserInitiated.DocumentsUpdate(documentUpdateRQ, authorization);
                         break;
 
                 }
@@ -270,7 +268,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await documentUpdateRSTask
+                            await documentUpdateRSTask()
                         );
                 }
             }
@@ -297,8 +295,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<BoardingPassResponse> GetBoardingPass(Priority priority, BoardingPassRequest boardingPassRequest, string authorization = "Bearer OAUTH-TOKEN")
         {
-            // Started by the switch before connectivity is checked.
-            System.Threading.Tasks.Task<BoardingPassResponse> boardingPassResTask;
+            // Sent on each attempt below, only when connected.
+            Func<System.Threading.Tasks.Task<BoardingPassResponse>> boardingPassResTask;
             // Empty unless an online call succeeds.
             BoardingPassResponse boardingPassResponse = new BoardingPassResponse();
             try
@@ -307,19 +305,19 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        boardingPassResTask = apiCheckInService.Background.GetBoardingPass(boardingPassRequest, authorization);
+                        boardingPassResTask = () => apiCheckInService.Background.GetBoardingPass(boardingPassRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        boardingPassResTask = apiCheckInService.UserInitiated.GetBoardingPass(boardingPassRequest, authorization);
+                        boardingPassResTask = () => apiCheckInService.UserInitiated.GetBoardingPass(boardingPassRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        boardingPassResTask = apiCheckInService.Speculative.GetBoardingPass(boardingPassRequest, authorization);
+                        boardingPassResTask = () => apiCheckInService.Speculative.GetBoardingPass(boardingPassRequest, authorization);
                         break;
 
                     default:
-                        boardingPassResTask = apiCheckInService.UserInitiated.GetBoardingPass(boardingPassRequest, authorization);
+                        boardingPassResTask = () => apiCheckInService.UserInitiated.GetBoardingPass(boardingPassRequest, authorization);
                         break;
                 }
 
@@ -333,7 +331,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await boardingPassResTask
+                            await boardingPassResTask()
                         );
                 }
             }
@@ -356,8 +354,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<MyTripsWebProfileResponse> GetMyTripDetail(Priority priority, MyTripsWebProfileRequest myTripsWebProfileRequest, string authorization = "Bearer OAUTH-TOKEN")
         {
-            // Started by the switch before connectivity is checked.
-            System.Threading.Tasks.Task<MyTripsWebProfileResponse> myTripsWebProfileResponseTask;
+            // Sent on each attempt below, only when connected.
+            Func<System.Threading.Tasks.Task<MyTripsWebProfileResponse>> myTripsWebProfileResponseTask;
             // Unlike the other methods, every path here ends at the single return below, so a
             // failure returns this initial empty object.
             MyTripsWebProfileResponse myTripsWebProfileResponse = new MyTripsWebProfileResponse();
@@ -367,19 +365,19 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        myTripsWebProfileResponseTask = apiCheckInService.Background.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        myTripsWebProfileResponseTask = () => apiCheckInService.Background.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        myTripsWebProfileResponseTask = apiCheckInService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        myTripsWebProfileResponseTask = () => apiCheckInService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        myTripsWebProfileResponseTask = apiCheckInService.Speculative.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        myTripsWebProfileResponseTask = () => apiCheckInService.Speculative.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
 
                     default:
-                        myTripsWebProfileResponseTask = apiCheckInService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
+                        myTripsWebProfileResponseTask = () => apiCheckInService.UserInitiated.GetMyTripDetail(myTripsWebProfileRequest, authorization);
                         break;
                 }
 
@@ -393,7 +391,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await myTripsWebProfileResponseTask
+                            await myTripsWebProfileResponseTask()
                         );
                 }
             }
@@ -433,8 +431,8 @@ namespace DallaVex.CheckInUpgrade
         /// <returns></returns>
         public async Task<CheckInPnrFilterResponse> CheckInPnrFilterAsync(Priority priority, CheckInPnrFilterRequest pnrFilterRequest, string authorization)
         {
-            // Started by the switch before connectivity is checked.
-            System.Threading.Tasks.Task<CheckInPnrFilterResponse> filterResponseTask;
+            // Sent on each attempt below, only when connected.
+            Func<System.Threading.Tasks.Task<CheckInPnrFilterResponse>> filterResponseTask;
             // Returned empty when offline.
             CheckInPnrFilterResponse filterResponse = new CheckInPnrFilterResponse();
             try
@@ -443,19 +441,19 @@ namespace DallaVex.CheckInUpgrade
                 switch (priority)
                 {
                     case Priority.Background:
-                        filterResponseTask = apiCheckInService.Background.GetCheckInPnrFilter(pnrFilterRequest, authorization);
+                        filterResponseTask = () => apiCheckInService.Background.GetCheckInPnrFilter(pnrFilterRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        filterResponseTask = apiCheckInService.UserInitiated.GetCheckInPnrFilter(pnrFilterRequest, authorization);
+                        filterResponseTask = () => apiCheckInService.UserInitiated.GetCheckInPnrFilter(pnrFilterRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        filterResponseTask = apiCheckInService.Speculative.GetCheckInPnrFilter(pnrFilterRequest, authorization);
+                        filterResponseTask = () => apiCheckInService.Speculative.GetCheckInPnrFilter(pnrFilterRequest, authorization);
                         break;
 
                     default:
-                        filterResponseTask = apiCheckInService.UserInitiated.GetCheckInPnrFilter(pnrFilterRequest, authorization);
+                        filterResponseTask = () => apiCheckInService.UserInitiated.GetCheckInPnrFilter(pnrFilterRequest, authorization);
                         break;
                 }
 
@@ -469,7 +467,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await filterResponseTask
+                            await filterResponseTask()
                         );
                 }
             }
