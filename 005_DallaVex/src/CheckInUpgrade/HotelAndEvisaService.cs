@@ -33,27 +33,26 @@ namespace DallaVex.CheckInUpgrade
 
             try
             {
-                // The request starts when the client method is called in the switch, before
-                // connectivity is checked.
-                Task<HotelandEvisaResponse> hotelAndEvisaResposeTask;
+                // The request is sent on each attempt below, only when connected.
+                Func<Task<HotelandEvisaResponse>> hotelAndEvisaResposeTask;
                 switch (priority)
                 {
 
                     // An unknown priority falls back to the UserInitiated client.
                     case Priority.Background:
-                        hotelAndEvisaResposeTask = _apiHotelAndEvisa.Background.HotelAndEvisa(hotelAndEvisaRequset, authorization);
+                        hotelAndEvisaResposeTask = () => _apiHotelAndEvisa.Background.HotelAndEvisa(hotelAndEvisaRequset, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        hotelAndEvisaResposeTask = _apiHotelAndEvisa.UserInitiated.HotelAndEvisa(hotelAndEvisaRequset, authorization);
+                        hotelAndEvisaResposeTask = () => _apiHotelAndEvisa.UserInitiated.HotelAndEvisa(hotelAndEvisaRequset, authorization);
                         break;
 
                     case Priority.Speculative:
-                        hotelAndEvisaResposeTask = _apiHotelAndEvisa.Speculative.HotelAndEvisa(hotelAndEvisaRequset, authorization);
+                        hotelAndEvisaResposeTask = () => _apiHotelAndEvisa.Speculative.HotelAndEvisa(hotelAndEvisaRequset, authorization);
                         break;
 
                     default:
-                        hotelAndEvisaResposeTask = _apiHotelAndEvisa.UserInitiated.HotelAndEvisa(hotelAndEvisaRequset, authorization);
+                        hotelAndEvisaResposeTask = () => _apiHotelAndEvisa.UserInitiated.HotelAndEvisa(hotelAndEvisaRequset, authorization);
                         break;
                 }
 
@@ -67,7 +66,7 @@ namespace DallaVex.CheckInUpgrade
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                     ).ExecuteAsync(async () =>
-                            await hotelAndEvisaResposeTask
+                            await hotelAndEvisaResposeTask()
                         );
                 }
             }
