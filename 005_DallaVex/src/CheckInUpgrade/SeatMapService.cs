@@ -26,17 +26,17 @@ namespace DallaVex.CheckInUpgrade
             CheckInSeatMapResponse seatMapResponse = new CheckInSeatMapResponse();
             try
             {
-                Task<CheckInSeatMapResponse> seatMapTask;
+                Func<Task<CheckInSeatMapResponse>> seatMapTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        seatMapTask = apiSeatMapService.Background.GetSeatInfo(cookieSabreDataRequest, authorization);
+                        seatMapTask = () => apiSeatMapService.Background.GetSeatInfo(cookieSabreDataRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        seatMapTask = apiSeatMapService.Speculative.GetSeatInfo(cookieSabreDataRequest, authorization);
+                        seatMapTask = () => apiSeatMapService.Speculative.GetSeatInfo(cookieSabreDataRequest, authorization);
                         break;
                     default:
-                        seatMapTask = apiSeatMapService.UserInitiated.GetSeatInfo(cookieSabreDataRequest, authorization);
+                        seatMapTask = () => apiSeatMapService.UserInitiated.GetSeatInfo(cookieSabreDataRequest, authorization);
                         break;
                 }
 
@@ -47,7 +47,7 @@ namespace DallaVex.CheckInUpgrade
                     (
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await seatMapTask);
+                    ).ExecuteAsync(async () => await seatMapTask());
                 }
             }
             catch (Exception ex)
@@ -63,17 +63,17 @@ namespace DallaVex.CheckInUpgrade
             CheckInSeatSelectResponse seatSelectResponse = new CheckInSeatSelectResponse();
             try
             {
-                Task<CheckInSeatSelectResponse> seatSelectTask;
+                Func<Task<CheckInSeatSelectResponse>> seatSelectTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        seatSelectTask = apiSeatMapService.Background.ReserveSeat(seatSelectRequest, authorization);
+                        seatSelectTask = () => apiSeatMapService.Background.ReserveSeat(seatSelectRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        seatSelectTask = apiSeatMapService.Speculative.ReserveSeat(seatSelectRequest, authorization);
+                        seatSelectTask = () => apiSeatMapService.Speculative.ReserveSeat(seatSelectRequest, authorization);
                         break;
                     default:
-                        seatSelectTask = apiSeatMapService.UserInitiated.ReserveSeat(seatSelectRequest, authorization);
+                        seatSelectTask = () => apiSeatMapService.UserInitiated.ReserveSeat(seatSelectRequest, authorization);
                         break;
                 }
 
@@ -84,7 +84,7 @@ namespace DallaVex.CheckInUpgrade
                     (
                         5,
                         retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
-                    ).ExecuteAsync(async () => await seatSelectTask);
+                    ).ExecuteAsync(async () => await seatSelectTask());
                 }
             }
             catch (Exception ex)
