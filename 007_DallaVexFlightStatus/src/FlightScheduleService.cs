@@ -26,28 +26,27 @@ namespace DallaVex.FlightStatus
             AllFlightScheduleResponse flightStatusRes = new AllFlightScheduleResponse();
             try
             {
-                Task<AllFlightScheduleResponse> flightStatusResTask;
+                Func<Task<AllFlightScheduleResponse>> flightStatusResTask;
                 // Any priority other than the three listed falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        flightStatusResTask = iApiFlightScheduleService.Background.GetFlightSchedule(flightScheduleRequest, authorization);
+                        flightStatusResTask = () => iApiFlightScheduleService.Background.GetFlightSchedule(flightScheduleRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        flightStatusResTask = iApiFlightScheduleService.UserInitiated.GetFlightSchedule(flightScheduleRequest, authorization);
+                        flightStatusResTask = () => iApiFlightScheduleService.UserInitiated.GetFlightSchedule(flightScheduleRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        flightStatusResTask = iApiFlightScheduleService.Speculative.GetFlightSchedule(flightScheduleRequest, authorization);
+                        flightStatusResTask = () => iApiFlightScheduleService.Speculative.GetFlightSchedule(flightScheduleRequest, authorization);
                         break;
                     default:
-                        flightStatusResTask = iApiFlightScheduleService.UserInitiated.GetFlightSchedule(flightScheduleRequest, authorization);
+                        flightStatusResTask = () => iApiFlightScheduleService.UserInitiated.GetFlightSchedule(flightScheduleRequest, authorization);
                         break;
 
                 }
-                // When the device is offline, the call result is not awaited and no message is
-                // shown.
+                // When the device is offline, no call is made and no message is shown.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Only WebException is retried, up to 5 times. Waits are 2, 4, 8, 16 and 32
@@ -55,7 +54,7 @@ namespace DallaVex.FlightStatus
                     flightStatusRes = await Policy.Handle<System.Net.WebException>()
                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await flightStatusResTask;
+                            return await flightStatusResTask();
                         });
                 }
             }
