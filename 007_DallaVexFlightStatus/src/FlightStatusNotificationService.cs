@@ -25,23 +25,23 @@ namespace DallaVex.FlightStatus
             SubscribeFlightResponse NotificationRes = new SubscribeFlightResponse();
             try
             {
-                Task<SubscribeFlightResponse> NotificationResTask;
+                Func<Task<SubscribeFlightResponse>> NotificationResTask;
                 // Any priority other than the three listed falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        NotificationResTask = iApiFlightStatusNotificationService.Background.GetStatusNotification(notificationRequest, authorization);
+                        NotificationResTask = () => iApiFlightStatusNotificationService.Background.GetStatusNotification(notificationRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        NotificationResTask = iApiFlightStatusNotificationService.UserInitiated.GetStatusNotification(notificationRequest, authorization);
+                        NotificationResTask = () => iApiFlightStatusNotificationService.UserInitiated.GetStatusNotification(notificationRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        NotificationResTask = iApiFlightStatusNotificationService.Speculative.GetStatusNotification(notificationRequest, authorization);
+                        NotificationResTask = () => iApiFlightStatusNotificationService.Speculative.GetStatusNotification(notificationRequest, authorization);
                         break;
                     default:
-                        NotificationResTask = iApiFlightStatusNotificationService.UserInitiated.GetStatusNotification(notificationRequest, authorization);
+                        NotificationResTask = () => iApiFlightStatusNotificationService.UserInitiated.GetStatusNotification(notificationRequest, authorization);
                         break;
 
                 }
@@ -54,7 +54,7 @@ namespace DallaVex.FlightStatus
                     NotificationRes = await Policy.Handle<System.Net.WebException>()
                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await NotificationResTask;
+                            return await NotificationResTask();
                         });
                 }
             }
