@@ -25,28 +25,27 @@ namespace DallaVex.FlightStatus
             BulkFlightStatusResponse flightStatusRes = new BulkFlightStatusResponse();
             try
             {
-                Task<BulkFlightStatusResponse> flightStatusResTask;
+                Func<Task<BulkFlightStatusResponse>> flightStatusResTask;
                 // Any priority other than the three listed falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        flightStatusResTask = iApiFlightStatusService.Background.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.Background.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        flightStatusResTask = iApiFlightStatusService.UserInitiated.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.UserInitiated.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
                         break;
 
                     case Priority.Speculative:
-                        flightStatusResTask = iApiFlightStatusService.Speculative.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.Speculative.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
                         break;
                     default:
-                        flightStatusResTask = iApiFlightStatusService.UserInitiated.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.UserInitiated.FlightStatusByFlightNumber(flightStatusByFlightNoReq, authorization);
                         break;
 
                 }
-                // When the device is offline, the call result is not awaited and no message is
-                // shown.
+                // When the device is offline, no call is made and no message is shown.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Only WebException is retried, up to 5 times. Waits are 2, 4, 8, 16 and 32
@@ -54,7 +53,7 @@ namespace DallaVex.FlightStatus
                     flightStatusRes = await Policy.Handle<System.Net.WebException>()
                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await flightStatusResTask;
+                            return await flightStatusResTask();
                         });
                 }
             }
@@ -89,28 +88,27 @@ namespace DallaVex.FlightStatus
             FinalFlightStatusByRouteResponse flightStatusRes = new FinalFlightStatusByRouteResponse();
             try
             {
-                Task<FinalFlightStatusByRouteResponse> flightStatusResTask;
+                Func<Task<FinalFlightStatusByRouteResponse>> flightStatusResTask;
                 // Any priority other than the three listed falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        flightStatusResTask = iApiFlightStatusService.Background.FlightStatusByRoute(flightStatusByRouteReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.Background.FlightStatusByRoute(flightStatusByRouteReq, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        flightStatusResTask = iApiFlightStatusService.UserInitiated.FlightStatusByRoute(flightStatusByRouteReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.UserInitiated.FlightStatusByRoute(flightStatusByRouteReq, authorization);
                         break;
 
                     case Priority.Speculative:
-                        flightStatusResTask = iApiFlightStatusService.Speculative.FlightStatusByRoute(flightStatusByRouteReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.Speculative.FlightStatusByRoute(flightStatusByRouteReq, authorization);
                         break;
                     default:
-                        flightStatusResTask = iApiFlightStatusService.UserInitiated.FlightStatusByRoute(flightStatusByRouteReq, authorization);
+                        flightStatusResTask = () => iApiFlightStatusService.UserInitiated.FlightStatusByRoute(flightStatusByRouteReq, authorization);
                         break;
 
                 }
-                // When the device is offline, the call result is not awaited and no message is
-                // shown.
+                // When the device is offline, no call is made and no message is shown.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Only WebException is retried, up to 5 times. Waits are 2, 4, 8, 16 and 32
@@ -118,7 +116,7 @@ namespace DallaVex.FlightStatus
                     flightStatusRes = await Policy.Handle<System.Net.WebException>()
                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                         {
-                            return await flightStatusResTask;
+                            return await flightStatusResTask();
                         });
                 }
             }
