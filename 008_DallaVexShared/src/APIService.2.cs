@@ -125,10 +125,10 @@ namespace DallaVex.Shared
 
                     // index is per instance and never reset, so at most two re-fetches happen over
                     // the life of this service, not per call; the result of the re-fetch is
-                    // discarded and the empty cities is returned.
+                    // returned.
                     if (index++ < 2)
                     {
-                        await GetCitiesAsync(Priority.UserInitiated, countryCode, stateCode);
+                        cities = await GetCitiesAsync(Priority.UserInitiated, countryCode, stateCode);
                     }
 
                 }
@@ -150,26 +150,25 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<CityByStateCountryRes> citiesTask;
+                Func<Task<CityByStateCountryRes>> citiesTask;
 
                 // Unrecognised priorities fall back to the user-initiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        citiesTask = apiStateService.Background.GetCities(countryCode, stateCode);
+                        citiesTask = () => apiStateService.Background.GetCities(countryCode, stateCode);
                         break;
                     case Priority.UserInitiated:
-                        citiesTask = apiStateService.UserInitiated.GetCities(countryCode, stateCode);
+                        citiesTask = () => apiStateService.UserInitiated.GetCities(countryCode, stateCode);
                         break;
                     case Priority.Speculative:
-                        citiesTask = apiStateService.Speculative.GetCities(countryCode, stateCode);
+                        citiesTask = () => apiStateService.Speculative.GetCities(countryCode, stateCode);
                         break;
                     default:
-                        citiesTask = apiStateService.UserInitiated.GetCities(countryCode, stateCode);
+                        citiesTask = () => apiStateService.UserInitiated.GetCities(countryCode, stateCode);
                         break;
                 }
-                // When offline, no retry runs and the empty result created above is returned,
-                // though the request task has already been started.
+                // When offline, no request is sent and the empty result created above is returned.
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     await Polly.Policy
@@ -178,10 +177,8 @@ namespace DallaVex.Shared
                                 TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))  //retry 2,4,8,16,32 seconds
                     .ExecuteAsync(async () =>
                    {
-                       // The task was started before ExecuteAsync, so every retry awaits the same
-                       // completed or faulted task; a failure is rethrown each time rather than
-                       // sending a new request.
-                       cities = await citiesTask;
+                       // Each attempt calls the API again, so every retry sends a new request.
+                       cities = await citiesTask();
 
                    });
                 }
