@@ -25,22 +25,22 @@ namespace DallaVex.Shared
             AccessTokenResponse accessToken = new AccessTokenResponse();
             try
             {
-                Task<AccessTokenResponse> accessTokenTask;
+                Func<Task<AccessTokenResponse>> accessTokenTask;
                 // Each priority uses its own rate-limited client. Any other value falls back to
                 // UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        accessTokenTask = apiAccessTokenService.Background.GetBookingAccessToken(accessTokenRequest);
+                        accessTokenTask = () => apiAccessTokenService.Background.GetBookingAccessToken(accessTokenRequest);
                         break;
                     case Priority.UserInitiated:
-                        accessTokenTask = apiAccessTokenService.UserInitiated.GetBookingAccessToken(accessTokenRequest);
+                        accessTokenTask = () => apiAccessTokenService.UserInitiated.GetBookingAccessToken(accessTokenRequest);
                         break;
                     case Priority.Speculative:
-                        accessTokenTask = apiAccessTokenService.Speculative.GetBookingAccessToken(accessTokenRequest);
+                        accessTokenTask = () => apiAccessTokenService.Speculative.GetBookingAccessToken(accessTokenRequest);
                         break;
                     default:
-                        accessTokenTask = apiAccessTokenService.UserInitiated.GetBookingAccessToken(accessTokenRequest);
+                        accessTokenTask = () => apiAccessTokenService.UserInitiated.GetBookingAccessToken(accessTokenRequest);
                         break;
                 }
                 // When offline, the empty response is returned and the retry policy is skipped.
@@ -54,7 +54,7 @@ namespace DallaVex.Shared
                                 .WaitAndRetryAsync(
                                    retryCount: 5,
                                    sleepDurationProvider: retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                 .ExecuteAsync(async () => await accessTokenTask);
+                                 .ExecuteAsync(async () => await accessTokenTask());
                 }
             }
             catch (ApiException ex)
