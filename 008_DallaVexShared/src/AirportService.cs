@@ -633,7 +633,7 @@ namespace DallaVex.Shared
                         if (index < 3)
                         {
                             // we try just for 3 times to get airport list from API
-                            await GetAllAirportsAsync(Priority.UserInitiated, authorization);//recursevly calling again API for airport list
+                            airports = await GetAllAirportsAsync(Priority.UserInitiated, authorization);//recursevly calling again API for airport list
                         }
                     }
                     catch (Exception ex)
@@ -657,20 +657,20 @@ namespace DallaVex.Shared
             AirportsResponse airports = new AirportsResponse();
             try
             {
-                Task<AirportsResponse> getAirportsTask;
+                Func<Task<AirportsResponse>> getAirportsTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        getAirportsTask = apiService.Background.GetAirports(authorization);
+                        getAirportsTask = () => apiService.Background.GetAirports(authorization);
                         break;
                     case Priority.UserInitiated:
-                        getAirportsTask = apiService.UserInitiated.GetAirports(authorization);
+                        getAirportsTask = () => apiService.UserInitiated.GetAirports(authorization);
                         break;
                     case Priority.Speculative:
-                        getAirportsTask = apiService.Speculative.GetAirports(authorization);
+                        getAirportsTask = () => apiService.Speculative.GetAirports(authorization);
                         break;
                     default:
-                        getAirportsTask = apiService.UserInitiated.GetAirports(authorization);
+                        getAirportsTask = () => apiService.UserInitiated.GetAirports(authorization);
                         break;
                 }
 
@@ -678,15 +678,14 @@ namespace DallaVex.Shared
                 // GetAllAirportsAsync treats as an empty list and retries.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // The retry policy awaits the same task each attempt, so a task already
-                    // faulted with a WebException is awaited again rather than a new request being
-                    // made; retries wait 2, 4, 8, 16 and 32 seconds after attempts 1 to 5.
+                    // Each attempt sends a new request; retries wait 2, 4, 8, 16 and 32 seconds
+                    // after attempts 1 to 5.
                     airports = await Policy
                                  .Handle<System.Net.WebException>()
                                  .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                                  .ExecuteAsync(async () =>
                                  {
-                                     return await getAirportsTask;
+                                     return await getAirportsTask();
                                  });
                 }
 
