@@ -51,9 +51,8 @@ namespace DallaVex.Shared
                         index++;
                         if (index < 3)
                         {
-                            // The retried result is discarded; this call still returns its own
-                            // titles, possibly empty.
-                            await GetAmaduesTitleAsync(Priority.UserInitiated);
+                            // The retried result replaces this call's own titles.
+                            titles = await GetAmaduesTitleAsync(Priority.UserInitiated);
                         }
                     }
                     catch (Exception ex)
@@ -80,9 +79,8 @@ namespace DallaVex.Shared
             UserEnrollmentGetBO titles = new UserEnrollmentGetBO();
             try
             {
-                // The request starts here, before the connectivity check, so it runs even when
-                // offline.
-                Task<UserEnrollmentGetBO> amaduesTitleTask = priority switch
+                // The request is sent on each attempt below, only when online.
+                Func<Task<UserEnrollmentGetBO>> amaduesTitleTask = () => priority switch
                 {
                     Priority.Background => apiAmaduesTitleService.Background.GetAmaduesTitles(),
 
@@ -95,11 +93,10 @@ namespace DallaVex.Shared
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
-                    // Retries only on WebException, waiting 2, 4, 8, 16 and 32 seconds, and
-                    // re-awaits the same task, so a failed task keeps rethrowing rather than
-                    // sending a new request.
+                    // Retries only on WebException, waiting 2, 4, 8, 16 and 32 seconds; each
+                    // retry sends a new request.
                     titles = await Policy.Handle<WebException>().
-                         WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync((async () => await amaduesTitleTask));
+                         WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync((async () => await amaduesTitleTask()));
                 }
             }
             catch (Refit.ApiException ex)
