@@ -73,9 +73,8 @@ namespace DallaVex.Shared
                         await cache.Invalidate(Utility.GetLocalizedKey(Keys.CountryPhoneCodes));
                         if (index++ < 2)
                         {
-                            // The reloaded result is discarded; this call still returns the empty
-                            // value it already had.
-                            await GetCountryPhoneCodeAsync(Priority.UserInitiated, authorization);
+                            // The reloaded result replaces the empty value held here.
+                            countryPhoneCodes = await GetCountryPhoneCodeAsync(Priority.UserInitiated, authorization);
                         }
                     }
                     catch (Exception exception)
@@ -103,39 +102,38 @@ namespace DallaVex.Shared
             try
             {
 
-                Task<CountryPhoneCodesResponse> countryPhoneCodesTask;
+                Func<Task<CountryPhoneCodesResponse>> countryPhoneCodesTask;
 
                 // Unknown priorities fall back to the user-initiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        countryPhoneCodesTask = iApiCountryPhoneCodeService.Background.GetCountryCodes(authorization);
+                        countryPhoneCodesTask = () => iApiCountryPhoneCodeService.Background.GetCountryCodes(authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        countryPhoneCodesTask = iApiCountryPhoneCodeService.UserInitiated.GetCountryCodes(authorization);
+                        countryPhoneCodesTask = () => iApiCountryPhoneCodeService.UserInitiated.GetCountryCodes(authorization);
                         break;
 
                     case Priority.Speculative:
-                        countryPhoneCodesTask = iApiCountryPhoneCodeService.Speculative.GetCountryCodes(authorization);
+                        countryPhoneCodesTask = () => iApiCountryPhoneCodeService.Speculative.GetCountryCodes(authorization);
                         break;
 
                     default:
-                        countryPhoneCodesTask = iApiCountryPhoneCodeService.UserInitiated.GetCountryCodes(authorization);
+                        countryPhoneCodesTask = () => iApiCountryPhoneCodeService.UserInitiated.GetCountryCodes(authorization);
                         break;
                 }
 
-                // When offline no request is awaited and the empty response is returned.
+                // When offline no request is sent and the empty response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // The same task is awaited on every retry, so a failed task is rethrown as is
-                    // rather than resent; delays would be 2, 4, 8, 16 and 32 seconds.
+                    // Each retry sends the request again; delays are 2, 4, 8, 16 and 32 seconds.
                     countryPhoneCodes = await Policy
                                             .Handle<WebException>()
                                              .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                                                .ExecuteAsync(async () =>
                                                {
-                                                   return await countryPhoneCodesTask;
+                                                   return await countryPhoneCodesTask();
                                                });
                 }
 
