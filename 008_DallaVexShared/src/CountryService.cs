@@ -71,9 +71,8 @@ namespace DallaVex.Shared
                         await cache.Invalidate(Utility.GetLocalizedKey(Keys.Country));
                         if (index++ < 2)
                         {
-                            // The recursive call refreshes the cache, but its result is not
-                            // assigned here.
-                            await GetCountriesAsync(Priority.UserInitiated, authorization);
+                            // The recursive call refreshes the cache and its result is returned.
+                            countries = await GetCountriesAsync(Priority.UserInitiated, authorization);
                         }
                     }
                     catch (Exception exception)
@@ -101,38 +100,37 @@ namespace DallaVex.Shared
             try
             {
 
-                Task<CountriesResponse> countriesTask;
+                Func<Task<CountriesResponse>> countriesTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        countriesTask = apiCountryService.Background.GetCountries(authorization);
+                        countriesTask = () => apiCountryService.Background.GetCountries(authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        countriesTask = apiCountryService.UserInitiated.GetCountries(authorization);
+                        countriesTask = () => apiCountryService.UserInitiated.GetCountries(authorization);
                         break;
 
                     case Priority.Speculative:
-                        countriesTask = apiCountryService.Speculative.GetCountries(authorization);
+                        countriesTask = () => apiCountryService.Speculative.GetCountries(authorization);
                         break;
 
                     default:
-                        countriesTask = apiCountryService.UserInitiated.GetCountries(authorization);
+                        countriesTask = () => apiCountryService.UserInitiated.GetCountries(authorization);
                         break;
                 }
 
                 // Offline skips the request and the empty response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Retries wait 2, 4, 8, 16 and 32 seconds, but reawait the one task created
-                    // above.
+                    // Retries wait 2, 4, 8, 16 and 32 seconds, each sending a new request.
                     countries = await Policy
                                             .Handle<WebException>()
                                              .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                                                .ExecuteAsync(async () =>
                                                {
-                                                   return await countriesTask;
+                                                   return await countriesTask();
                                                });
                 }
 
