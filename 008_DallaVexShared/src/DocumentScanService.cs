@@ -45,39 +45,38 @@ namespace DallaVex.Shared
             try
             {
                 // Scan results are not cached; every call goes to the API.
-                Task<PassportScanResponse> passportScanResponseTask;
+                Func<Task<PassportScanResponse>> passportScanResponseTask;
                 // Unknown priorities use the user-initiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        passportScanResponseTask = iApiDocumentScanService.Background.GetPassportScan(passportScanRequest, authorization);
+                        passportScanResponseTask = () => iApiDocumentScanService.Background.GetPassportScan(passportScanRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        passportScanResponseTask = iApiDocumentScanService.UserInitiated.GetPassportScan(passportScanRequest, authorization);
+                        passportScanResponseTask = () => iApiDocumentScanService.UserInitiated.GetPassportScan(passportScanRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        passportScanResponseTask = iApiDocumentScanService.Speculative.GetPassportScan(passportScanRequest, authorization);
+                        passportScanResponseTask = () => iApiDocumentScanService.Speculative.GetPassportScan(passportScanRequest, authorization);
                         break;
 
                     default:
-                        passportScanResponseTask = iApiDocumentScanService.UserInitiated.GetPassportScan(passportScanRequest, authorization);
+                        passportScanResponseTask = () => iApiDocumentScanService.UserInitiated.GetPassportScan(passportScanRequest, authorization);
                         break;
                 }
 
-                // When offline nothing is awaited, and null is returned without any message to the
+                // When offline nothing is sent, and null is returned without any message to the
                 // user.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Retrying reawaits the same task, so the image is not sent again; waits would
-                    // be 2, 4, 8, 16 and 32 seconds.
+                    // Each retry sends the image again; waits are 2, 4, 8, 16 and 32 seconds.
                     passportScanResponse = await Policy
                                             .Handle<WebException>()
                                              .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
                                                .ExecuteAsync(async () =>
                                                {
-                                                   return await passportScanResponseTask;
+                                                   return await passportScanResponseTask();
                                                });
                 }
             }
