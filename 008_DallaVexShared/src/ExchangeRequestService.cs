@@ -25,24 +25,24 @@ namespace DallaVex.Shared
             ExchangeResponse ExchangeRespose = new ExchangeResponse();
             try
             {
-                // The request is started here, before the connectivity check, so it is sent even
-                // when the device reports no connection.
-                Task<ExchangeResponse> ExchangeResposeTask;
+                // The request is sent on each attempt below, only when the device reports a
+                // connection.
+                Func<Task<ExchangeResponse>> ExchangeResposeTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        ExchangeResposeTask = apiExchangeRequestService.Background.GetExchangeRequest(ExchangeREquest, authorization);
+                        ExchangeResposeTask = () => apiExchangeRequestService.Background.GetExchangeRequest(ExchangeREquest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        ExchangeResposeTask = apiExchangeRequestService.UserInitiated.GetExchangeRequest(ExchangeREquest, authorization);
+                        ExchangeResposeTask = () => apiExchangeRequestService.UserInitiated.GetExchangeRequest(ExchangeREquest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        ExchangeResposeTask = apiExchangeRequestService.Speculative.GetExchangeRequest(ExchangeREquest, authorization);
+                        ExchangeResposeTask = () => apiExchangeRequestService.Speculative.GetExchangeRequest(ExchangeREquest, authorization);
                         break;
                     // Unknown priorities fall back to the user-initiated client.
                     default:
-                        ExchangeResposeTask = apiExchangeRequestService.UserInitiated.GetExchangeRequest(ExchangeREquest, authorization);
+                        ExchangeResposeTask = () => apiExchangeRequestService.UserInitiated.GetExchangeRequest(ExchangeREquest, authorization);
                         break;
 
                 }
@@ -50,13 +50,11 @@ namespace DallaVex.Shared
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Polly retries five times on WebException, waiting 2, 4, 8, 16 and 32 seconds
-                    // (62 seconds in all). Every attempt awaits the same already-started task, so
-                    // a retry sees the original result or fault again instead of sending a fresh
-                    // request.
+                    // (62 seconds in all). Every attempt sends a fresh request.
                     ExchangeRespose = await Policy
                         .Handle<System.Net.WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await ExchangeResposeTask);
+                        .ExecuteAsync(async () => await ExchangeResposeTask());
                 } 
             }
 
