@@ -64,11 +64,10 @@ namespace DallaVex.Shared
                         // entry again.
                         await BlobCache.Invalidate(Utility.GetLocalizedKey(Keys.LoyalityProgram));
                         // The post-increment lets two retries through (index 0 and 1); the retry's
-                        // result is discarded, so this call still returns the empty value while
-                        // the retry refreshes the cache.
+                        // result is returned.
                         if (index++ < 2)
                         {
-                            await GetFrequentFlyerProgramsAsync(Priority.UserInitiated, authorization);
+                            frequentFlyerPrograms = await GetFrequentFlyerProgramsAsync(Priority.UserInitiated, authorization);
                         }
                     }
                     catch (Exception ex)
@@ -98,35 +97,34 @@ namespace DallaVex.Shared
             FrequentFlyerProgramsResponse frequentFlyerPrograms = new FrequentFlyerProgramsResponse();
             try
             {
-                // Started before the connectivity check, so the request is sent even if the device
-                // reports no connection.
-                Task<FrequentFlyerProgramsResponse> frequentFlyerProgramsTask;
+                // Sent on each attempt below, only when the device reports a connection.
+                Func<Task<FrequentFlyerProgramsResponse>> frequentFlyerProgramsTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        frequentFlyerProgramsTask = iApiFrequentFlyerProgramService.Background.GetFrequentFlyerPrograms(authorization);
+                        frequentFlyerProgramsTask = () => iApiFrequentFlyerProgramService.Background.GetFrequentFlyerPrograms(authorization);
                         break;
                     case Priority.UserInitiated:
-                        frequentFlyerProgramsTask = iApiFrequentFlyerProgramService.UserInitiated.GetFrequentFlyerPrograms(authorization);
+                        frequentFlyerProgramsTask = () => iApiFrequentFlyerProgramService.UserInitiated.GetFrequentFlyerPrograms(authorization);
                         break;
 
                     case Priority.Speculative:
-                        frequentFlyerProgramsTask = iApiFrequentFlyerProgramService.Speculative.GetFrequentFlyerPrograms(authorization);
+                        frequentFlyerProgramsTask = () => iApiFrequentFlyerProgramService.Speculative.GetFrequentFlyerPrograms(authorization);
                         break;
                     default:
-                        frequentFlyerProgramsTask = iApiFrequentFlyerProgramService.UserInitiated.GetFrequentFlyerPrograms(authorization);
+                        frequentFlyerProgramsTask = () => iApiFrequentFlyerProgramService.UserInitiated.GetFrequentFlyerPrograms(authorization);
                         break;
 
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
-                    // Five WebException retries with 2, 4, 8, 16 and 32 second waits, all
-                    // re-awaiting the same started task rather than issuing a new request.
+                    // Five WebException retries with 2, 4, 8, 16 and 32 second waits, each
+                    // issuing a new request.
                     frequentFlyerPrograms = await Policy
                         .Handle<System.Net.WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await frequentFlyerProgramsTask);
+                        .ExecuteAsync(async () => await frequentFlyerProgramsTask());
                 }  
             }
 
