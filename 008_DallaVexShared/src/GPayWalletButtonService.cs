@@ -29,22 +29,22 @@ namespace DallaVex.Shared
             GPayWalletResponse gPayWalletResponse = new GPayWalletResponse();
             try
             {
-                Task<GPayWalletResponse> gPayWalletResponseTask;
+                Func<Task<GPayWalletResponse>> gPayWalletResponseTask;
 
                 // Any priority other than the three named ones falls back to UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        gPayWalletResponseTask = apiGPayWalletButtonServices.Background.PrepareGPayAddToWalletButton(isMembershipCard);
+                        gPayWalletResponseTask = () => apiGPayWalletButtonServices.Background.PrepareGPayAddToWalletButton(isMembershipCard);
                         break;
                     case Priority.UserInitiated:
-                        gPayWalletResponseTask = apiGPayWalletButtonServices.UserInitiated.PrepareGPayAddToWalletButton(isMembershipCard);
+                        gPayWalletResponseTask = () => apiGPayWalletButtonServices.UserInitiated.PrepareGPayAddToWalletButton(isMembershipCard);
                         break;
                     case Priority.Speculative:
-                        gPayWalletResponseTask = apiGPayWalletButtonServices.Speculative.PrepareGPayAddToWalletButton(isMembershipCard);
+                        gPayWalletResponseTask = () => apiGPayWalletButtonServices.Speculative.PrepareGPayAddToWalletButton(isMembershipCard);
                         break;
                     default:
-                        gPayWalletResponseTask = apiGPayWalletButtonServices.UserInitiated.PrepareGPayAddToWalletButton(isMembershipCard);
+                        gPayWalletResponseTask = () => apiGPayWalletButtonServices.UserInitiated.PrepareGPayAddToWalletButton(isMembershipCard);
                         break;
                 }
 
@@ -54,7 +54,7 @@ namespace DallaVex.Shared
                     // Only WebException is handled, with one retry after 2^1 = 2 seconds.
                     gPayWalletResponse = await Policy
                      .Handle<System.Net.WebException>()
-                     .WaitAndRetryAsync(1, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await gPayWalletResponseTask);
+                     .WaitAndRetryAsync(1, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await gPayWalletResponseTask());
                 }
             }
             catch (ApiException aex)
