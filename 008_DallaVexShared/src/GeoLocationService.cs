@@ -29,37 +29,35 @@ namespace DallaVex.Shared
             GeoLocationResponse geolocationResponse = new GeoLocationResponse();
             try
             {
-                Task<GeoLocationResponse> geolocationResponsetask;
-                // Choosing the priority client also starts the request here, before the
-                // connectivity check below. Any priority outside the three named ones falls back
-                // to UserInitiated.
+                Func<Task<GeoLocationResponse>> geolocationResponsetask;
+                // Choosing the priority client does not start the request; each attempt below
+                // sends it. Any priority outside the three named ones falls back to
+                // UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        geolocationResponsetask = this.iApiGeoLocationService.Background.GetGeoLocationAsync(authorization);
+                        geolocationResponsetask = () => this.iApiGeoLocationService.Background.GetGeoLocationAsync(authorization);
                         break;
                     case Priority.UserInitiated:
-                        geolocationResponsetask = this.iApiGeoLocationService.UserInitiated.GetGeoLocationAsync(authorization);
+                        geolocationResponsetask = () => this.iApiGeoLocationService.UserInitiated.GetGeoLocationAsync(authorization);
                         break;
                     case Priority.Speculative:
-                        geolocationResponsetask = this.iApiGeoLocationService.Speculative.GetGeoLocationAsync(authorization);
+                        geolocationResponsetask = () => this.iApiGeoLocationService.Speculative.GetGeoLocationAsync(authorization);
                         break;
                     default:
-                        geolocationResponsetask = this.iApiGeoLocationService.UserInitiated.GetGeoLocationAsync(authorization);
+                        geolocationResponsetask = () => this.iApiGeoLocationService.UserInitiated.GetGeoLocationAsync(authorization);
                         break;
                 }
-                // When offline the request task is still running but not awaited, and the empty
-                // default response is returned.
+                // When offline no request is sent, and the empty default response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // The lambda awaits the same task that was already started, so a retry
-                    // re-awaits a finished task instead of sending the request again. The delays
+                    // The lambda calls the API, so each retry sends the request again. The delays
                     // are 2^n seconds: 2, 4, 8, 16 and 32, which is 62 seconds in total before the
                     // exception reaches the catch blocks.
                     geolocationResponse = await Policy
                                                          .Handle<WebException>()
                                                          .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                                         .ExecuteAsync(async () => await geolocationResponsetask);
+                                                         .ExecuteAsync(async () => await geolocationResponsetask());
                 }
             }
             catch (ApiException ex)
@@ -82,20 +80,20 @@ namespace DallaVex.Shared
             CurrentLocationResponse currentlocationResponse = new CurrentLocationResponse();
             try
             {
-                Task<CurrentLocationResponse> currentlocationResponsetask;
+                Func<Task<CurrentLocationResponse>> currentlocationResponsetask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        currentlocationResponsetask = this.iApiGeoLocationService.Background.GetCurrentLocationAsync(currentLocationRequest, authorization);
+                        currentlocationResponsetask = () => this.iApiGeoLocationService.Background.GetCurrentLocationAsync(currentLocationRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        currentlocationResponsetask = this.iApiGeoLocationService.UserInitiated.GetCurrentLocationAsync(currentLocationRequest, authorization);
+                        currentlocationResponsetask = () => this.iApiGeoLocationService.UserInitiated.GetCurrentLocationAsync(currentLocationRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        currentlocationResponsetask = this.iApiGeoLocationService.Speculative.GetCurrentLocationAsync(currentLocationRequest, authorization);
+                        currentlocationResponsetask = () => this.iApiGeoLocationService.Speculative.GetCurrentLocationAsync(currentLocationRequest, authorization);
                         break;
                     default:
-                        currentlocationResponsetask = this.iApiGeoLocationService.UserInitiated.GetCurrentLocationAsync(currentLocationRequest, authorization);
+                        currentlocationResponsetask = () => this.iApiGeoLocationService.UserInitiated.GetCurrentLocationAsync(currentLocationRequest, authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -103,7 +101,7 @@ namespace DallaVex.Shared
                     currentlocationResponse = await Policy
                                                          .Handle<WebException>()
                                                          .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                                         .ExecuteAsync(async () => await currentlocationResponsetask);
+                                                         .ExecuteAsync(async () => await currentlocationResponsetask());
                 }
             }
             catch (ApiException ex)
