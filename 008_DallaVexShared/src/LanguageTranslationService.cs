@@ -58,10 +58,8 @@ namespace DallaVex.Shared
                         index++;
                         if (index < 3)
                         {
-                            // The result of the recursive call is ignored. This method still
-                            // returns the empty value it already holds, and the retry only refills
-                            // the cache for a later call.
-                            await GetUpdatedLanguageAsync(Fusillade.Priority.UserInitiated, authorization);
+                            // The result of the recursive call replaces the empty value held here.
+                            updatedLanguages = await GetUpdatedLanguageAsync(Fusillade.Priority.UserInitiated, authorization);
                         }
 
                     }
@@ -87,30 +85,30 @@ namespace DallaVex.Shared
             LanguageTranslationResponse translatedLanguages = new LanguageTranslationResponse();
             try
             {
-                Task<LanguageTranslationResponse> translatedLanguagesTask;
+                Func<Task<LanguageTranslationResponse>> translatedLanguagesTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        translatedLanguagesTask = this.apiLanguageTranslationService.Background.GetUpdatedLanguage(authorization);
+                        translatedLanguagesTask = () => this.apiLanguageTranslationService.Background.GetUpdatedLanguage(authorization);
                         break;
                     case Priority.UserInitiated:
-                        translatedLanguagesTask = this.apiLanguageTranslationService.UserInitiated.GetUpdatedLanguage(authorization);
+                        translatedLanguagesTask = () => this.apiLanguageTranslationService.UserInitiated.GetUpdatedLanguage(authorization);
                         break;
                     case Priority.Speculative:
-                        translatedLanguagesTask = this.apiLanguageTranslationService.Speculative.GetUpdatedLanguage(authorization);
+                        translatedLanguagesTask = () => this.apiLanguageTranslationService.Speculative.GetUpdatedLanguage(authorization);
                         break;
                     default:
-                        translatedLanguagesTask = this.apiLanguageTranslationService.UserInitiated.GetUpdatedLanguage(authorization);
+                        translatedLanguagesTask = () => this.apiLanguageTranslationService.UserInitiated.GetUpdatedLanguage(authorization);
                         break;
                 }
-                // As in the other services, the request has already started. Offline, the empty
-                // default is returned and then cached, which triggers the empty-list retry above.
+                // Offline, no request is sent; the empty default is returned and then cached,
+                // which triggers the empty-list retry above.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     translatedLanguages = await Policy
                                     .Handle<WebException>()
                                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                    .ExecuteAsync(async () => await translatedLanguagesTask);
+                                    .ExecuteAsync(async () => await translatedLanguagesTask());
                 }
             }
             catch (ApiException ex)
