@@ -26,15 +26,15 @@ namespace DallaVex.Shared
             SelroriaLoginResponse selroriaLoginResponse = null;
             try
             {
-                Task<SelroriaLoginResponse> selroriaLoginResponseTask;
+                Func<Task<SelroriaLoginResponse>> selroriaLoginResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaLoginResponseTask = _logInApiService.Background.WebLogin(selroriaLoginRequest, authorization); break;
+                        selroriaLoginResponseTask = () => _logInApiService.Background.WebLogin(selroriaLoginRequest, authorization); break;
                     case Priority.Speculative:
-                        selroriaLoginResponseTask = _logInApiService.Speculative.WebLogin(selroriaLoginRequest, authorization); break;
+                        selroriaLoginResponseTask = () => _logInApiService.Speculative.WebLogin(selroriaLoginRequest, authorization); break;
                     default:
-                        selroriaLoginResponseTask = _logInApiService.UserInitiated.WebLogin(selroriaLoginRequest, authorization); break;
+                        selroriaLoginResponseTask = () => _logInApiService.UserInitiated.WebLogin(selroriaLoginRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -42,7 +42,7 @@ namespace DallaVex.Shared
                     selroriaLoginResponse = await Policy
                         .Handle<WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await selroriaLoginResponseTask);
+                        .ExecuteAsync(async () => await selroriaLoginResponseTask());
                 }
             }
             catch (ApiException ex)
