@@ -62,9 +62,9 @@ namespace DallaVex.Shared
                         await BlobCache.LocalMachine.Invalidate(Utility.GetLocalizedKey(Keys.Nationality));
                         index++;
                         // At most two forced refetches per instance; the result of that call is
-                        // not assigned, so this call still returns the empty list.
+                        // returned.
                         if (index <= 2)
-                            await GetNationalitiesAsync(Priority.UserInitiated, authorization);
+                            nationalities = await GetNationalitiesAsync(Priority.UserInitiated, authorization);
                     }
                     catch (Exception exc)
                     {
@@ -88,38 +88,37 @@ namespace DallaVex.Shared
             var nationalities = new NationalitiesResponse();
             try
             {
-                // The request is started here, before the connectivity check, so it is sent even
-                // when offline.
-                Task<NationalitiesResponse> nationalitiesTask;
+                // The request is sent on each attempt below, only when online.
+                Func<Task<NationalitiesResponse>> nationalitiesTask;
                 //ApiPriority connected to FusilladeService                
                 switch (priority)
                 {
                     case Priority.Background:
                         nationalitiesTask
-                               = apiNationalityService.Background.GetNationalities(authorization);
+                               = () => apiNationalityService.Background.GetNationalities(authorization);
                         break;
                     case Priority.UserInitiated:
                         nationalitiesTask
-                               = apiNationalityService.UserInitiated.GetNationalities(authorization);
+                               = () => apiNationalityService.UserInitiated.GetNationalities(authorization);
                         break;
                     case Priority.Speculative:
                         nationalitiesTask
-                               = apiNationalityService.Speculative.GetNationalities(authorization);
+                               = () => apiNationalityService.Speculative.GetNationalities(authorization);
                         break;
                     default:
                         nationalitiesTask
-                               = apiNationalityService.UserInitiated.GetNationalities(authorization);
+                               = () => apiNationalityService.UserInitiated.GetNationalities(authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Retries only WebException, waiting 2, 4, 8, 16, 32 seconds. The same task is
-                    // awaited each time, so a faulted task fails again without a new request.
+                    // Retries only WebException, waiting 2, 4, 8, 16, 32 seconds. Each attempt
+                    // sends a new request.
                     nationalities = await Policy
                                     .Handle<System.Net.WebException>()
                                     .WaitAndRetryAsync(5,
                                     retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                                    .ExecuteAsync(async () => await nationalitiesTask);
+                                    .ExecuteAsync(async () => await nationalitiesTask());
                 }
             }
             catch (ApiException apiEx)
