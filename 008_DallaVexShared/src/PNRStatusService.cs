@@ -29,24 +29,23 @@ namespace DallaVex.Shared
             PNRStatusResponse adPNRStatusResponse = new PNRStatusResponse();
             try
             {
-				// The request starts here, when the API method is called, before the connectivity
-				// check below. When offline, the request has already been issued and its result is
-				// never awaited.
-				Task<PNRStatusResponse> PNRStatusResponseTask;				
+				// The API method is called on each attempt below, only when connected; when
+				// offline, no request is issued.
+				Func<Task<PNRStatusResponse>> PNRStatusResponseTask;				
 				switch (priority)
 				{
 					case Priority.Background:
-						PNRStatusResponseTask = apiPNRStatusService.Background.GetPNRStatus(pNRStatusRequest);
+						PNRStatusResponseTask = () => apiPNRStatusService.Background.GetPNRStatus(pNRStatusRequest);
 						break;
 					case Priority.UserInitiated:
-						PNRStatusResponseTask = apiPNRStatusService.UserInitiated.GetPNRStatus(pNRStatusRequest);
+						PNRStatusResponseTask = () => apiPNRStatusService.UserInitiated.GetPNRStatus(pNRStatusRequest);
 						break;
 					case Priority.Speculative:
-						PNRStatusResponseTask = apiPNRStatusService.Speculative.GetPNRStatus(pNRStatusRequest);
+						PNRStatusResponseTask = () => apiPNRStatusService.Speculative.GetPNRStatus(pNRStatusRequest);
 						break;
 					// A priority outside the three listed values uses the user-initiated client.
 					default:
-						PNRStatusResponseTask = apiPNRStatusService.UserInitiated.GetPNRStatus(pNRStatusRequest);
+						PNRStatusResponseTask = () => apiPNRStatusService.UserInitiated.GetPNRStatus(pNRStatusRequest);
 						break;
 				}
 
@@ -54,8 +53,8 @@ namespace DallaVex.Shared
 				{
 					// The policy retries only on WebException, up to 5 times. It waits 2^attempt
 					// seconds between tries: 2, 4, 8, 16, then 32 s, which is 62 s of waiting in
-					// the worst case. The lambda awaits the task that was started above, so every
-					// attempt awaits that same request rather than sending a new one.
+					// the worst case. The lambda calls the API method, so every attempt sends a new
+					// request.
 					adPNRStatusResponse = await Policy
 						.Handle<System.Net.WebException>()
 						.WaitAndRetryAsync(5, retryAttempt =>
@@ -63,7 +62,7 @@ namespace DallaVex.Shared
 						)
 						.ExecuteAsync(async () =>
 						{
-							return await PNRStatusResponseTask;
+							return await PNRStatusResponseTask();
 						});
                 }
             }
