@@ -22,17 +22,17 @@ namespace DallaVex.Shared
             PlusGradeResponse response = null;
             try
             {
-                Task<PlusGradeResponse> responseTask;
+                Func<Task<PlusGradeResponse>> responseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = apiPlusGradeService.Background.GetPlusGrade(request, authorization);
+                        responseTask = () => apiPlusGradeService.Background.GetPlusGrade(request, authorization);
                         break;
                     case Priority.Speculative:
-                        responseTask = apiPlusGradeService.Speculative.GetPlusGrade(request, authorization);
+                        responseTask = () => apiPlusGradeService.Speculative.GetPlusGrade(request, authorization);
                         break;
                     default:
-                        responseTask = apiPlusGradeService.UserInitiated.GetPlusGrade(request, authorization);
+                        responseTask = () => apiPlusGradeService.UserInitiated.GetPlusGrade(request, authorization);
                         break;
                 }
 
@@ -42,7 +42,7 @@ namespace DallaVex.Shared
                     response = await Policy
                         .Handle<System.Net.WebException>()
                         .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await responseTask);
+                        .ExecuteAsync(async () => await responseTask());
                 }
             }
             catch (Refit.ApiException ex)
