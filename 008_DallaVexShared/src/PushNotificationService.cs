@@ -86,37 +86,35 @@ namespace DallaVex.Shared
         /// </summary>
         public async Task<OperationResult> RegisterDeviceForPushNotificationAsync(Priority priority, List<PushNotificationRequest> pushNotificationRequest, string authorization)
         {
-            Task<OperationResult> operationResultStatusResponseTask;
+            Func<Task<OperationResult>> operationResultStatusResponseTask;
             // This stays a new OperationResult when offline or on failure, so callers get an empty
             // result rather than null or an exception.
             OperationResult operationResultStatusResponse = new OperationResult();
 
             try
             {       
-				// The request starts as soon as the API method is called, before the connectivity
-				// check. When offline, its outcome is never observed.
+				// The API method is called on each attempt below, only when connected.
 				switch (priority)
                 {
                     case Priority.Background:
-                        operationResultStatusResponseTask = apiPushNotificationService.Background.RegisterForPushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Background.RegisterForPushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.RegisterForPushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.RegisterForPushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        operationResultStatusResponseTask = apiPushNotificationService.Speculative.RegisterForPushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Speculative.RegisterForPushNotification(pushNotificationRequest, authorization);
                         break;
                     // Any other priority value falls back to the user-initiated client.
                     default:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.RegisterForPushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.RegisterForPushNotification(pushNotificationRequest, authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Retries only on WebException, up to 5 times, after waits of 2, 4, 8, 16 and
-                    // 32 s. The lambda awaits the already-started task, so each attempt awaits the
-                    // same request.
+                    // 32 s. The lambda calls the API method, so each attempt sends a new request.
                     operationResultStatusResponse = await Policy
                         .Handle<System.Net.WebException>()
                         .WaitAndRetryAsync(5, retryAttempt =>
@@ -124,7 +122,7 @@ namespace DallaVex.Shared
                         )
                         .ExecuteAsync(async () =>
                         {
-                            return await operationResultStatusResponseTask;
+                            return await operationResultStatusResponseTask();
                         });
                 }
             }
@@ -158,7 +156,7 @@ namespace DallaVex.Shared
         /// </summary>
         public  async Task<OperationResult> SubscribeDeviceForPushNotificationAsync(Priority priority, PushNotificationRequest pushNotificationRequest, string authorization)
         {
-            Task<OperationResult> operationResultStatusResponseTask;
+            Func<Task<OperationResult>> operationResultStatusResponseTask;
             OperationResult operationResultStatusResponse = new OperationResult();
 
             try
@@ -166,16 +164,16 @@ namespace DallaVex.Shared
                 switch (priority)
                 {
                     case Priority.Background:
-                        operationResultStatusResponseTask = apiPushNotificationService.Background.SubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Background.SubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.SubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.SubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        operationResultStatusResponseTask = apiPushNotificationService.Speculative.SubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Speculative.SubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     default:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.SubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.SubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                 }
 
@@ -188,7 +186,7 @@ namespace DallaVex.Shared
                         )
                         .ExecuteAsync(async () =>
                         {
-                            return await operationResultStatusResponseTask;
+                            return await operationResultStatusResponseTask();
                         });
                 }
             }
@@ -219,7 +217,7 @@ namespace DallaVex.Shared
         /// </summary>
         public async Task<OperationResult> UnsubscribeDeviceForPushNotificationAsync(Priority priority, PushNotificationRequest pushNotificationRequest, string authorization)
         {
-            Task<OperationResult> operationResultStatusResponseTask;
+            Func<Task<OperationResult>> operationResultStatusResponseTask;
             OperationResult operationResultStatusResponse = new OperationResult();
 
             try
@@ -227,16 +225,16 @@ namespace DallaVex.Shared
                 switch (priority)
                 {
                     case Priority.Background:
-                        operationResultStatusResponseTask = apiPushNotificationService.Background.UnsubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Background.UnsubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.UnsubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.UnsubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        operationResultStatusResponseTask = apiPushNotificationService.Speculative.UnsubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Speculative.UnsubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                     default:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.UnsubscribePushNotification(pushNotificationRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.UnsubscribePushNotification(pushNotificationRequest, authorization);
                         break;
                 }
 
@@ -249,7 +247,7 @@ namespace DallaVex.Shared
                         )
                         .ExecuteAsync(async () =>
                         {
-                            return await operationResultStatusResponseTask;
+                            return await operationResultStatusResponseTask();
                         });
                 }
             }
@@ -280,7 +278,7 @@ namespace DallaVex.Shared
         /// </summary>
         public async Task<PushNotificationMessageResponse> GetPushNotificationMessageAsync(Priority priority, PushNotificationMessageRequest pushNotificationMessageRequest, string authorization)
         {
-            Task<PushNotificationMessageResponse> operationResultStatusResponseTask;
+            Func<Task<PushNotificationMessageResponse>> operationResultStatusResponseTask;
             PushNotificationMessageResponse operationResultStatusResponse = new PushNotificationMessageResponse();
 
             try
@@ -288,21 +286,20 @@ namespace DallaVex.Shared
                 switch (priority)
                 {
                     case Priority.Background:
-                        operationResultStatusResponseTask = apiPushNotificationService.Background.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Background.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        operationResultStatusResponseTask = apiPushNotificationService.Speculative.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.Speculative.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
                         break;
                     default:
-                        operationResultStatusResponseTask = apiPushNotificationService.UserInitiated.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
+                        operationResultStatusResponseTask = () => apiPushNotificationService.UserInitiated.GetPushNotificationMessage(pushNotificationMessageRequest, authorization);
                         break;
                 }
 
-                // When disconnected, the request already started above is left unawaited, and the
-                // empty response is returned.
+                // When disconnected, no request is sent, and the empty response is returned.
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     operationResultStatusResponse = await Policy
@@ -312,7 +309,7 @@ namespace DallaVex.Shared
                         )
                         .ExecuteAsync(async () =>
                         {
-                            return await operationResultStatusResponseTask;
+                            return await operationResultStatusResponseTask();
                         });
                 }
             }
