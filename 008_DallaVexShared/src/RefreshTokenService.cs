@@ -85,27 +85,26 @@ namespace DallaVex.Shared
             AccessTokenResponse refreshToken = new AccessTokenResponse();
             try
             {
-                // The request starts when the API method is called below, before the connectivity
-                // check.
-                Task<AccessTokenResponse> refreshTokenTask;
+                // The API method is called on each attempt below, after the connectivity check.
+                Func<Task<AccessTokenResponse>> refreshTokenTask;
 				switch (priority)
 				{
 					case Priority.Background:
-						refreshTokenTask = apiRefreshTokenService.Background.GetBookingRefreshToken(authorization);
+						refreshTokenTask = () => apiRefreshTokenService.Background.GetBookingRefreshToken(authorization);
 						break;
 					case Priority.UserInitiated:
-						refreshTokenTask = apiRefreshTokenService.UserInitiated.GetBookingRefreshToken(authorization);
+						refreshTokenTask = () => apiRefreshTokenService.UserInitiated.GetBookingRefreshToken(authorization);
 						break;
 					case Priority.Speculative:
-						refreshTokenTask = apiRefreshTokenService.Speculative.GetBookingRefreshToken(authorization);
+						refreshTokenTask = () => apiRefreshTokenService.Speculative.GetBookingRefreshToken(authorization);
 						break;
 					default:
-						refreshTokenTask = apiRefreshTokenService.UserInitiated.GetBookingRefreshToken(authorization);
+						refreshTokenTask = () => apiRefreshTokenService.UserInitiated.GetBookingRefreshToken(authorization);
 						break;
 				}
 
 				// Retries only on WebException, up to 5 times, waiting 2, 4, 8, 16 and 32 s. Each
-				// attempt awaits the same started task.
+				// attempt sends a new request.
 				if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
 				{
 					refreshToken = await Policy
@@ -115,7 +114,7 @@ namespace DallaVex.Shared
 						)
 						.ExecuteAsync(async () =>
 						{
-							return await refreshTokenTask;
+							return await refreshTokenTask();
 						});
                 }
             }
