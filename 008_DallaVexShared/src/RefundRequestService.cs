@@ -84,32 +84,30 @@ namespace DallaVex.Shared
 
             try
             {
-                // The request is sent when the API method is called in the switch, regardless of
-                // connectivity.
-                Task<Shared.Models.RefundResponse> RefundResposeTask;
+                // The request is sent on each attempt below, only when connected.
+                Func<Task<Shared.Models.RefundResponse>> RefundResposeTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        RefundResposeTask = apiRefundRequestService.Background.GetRefundRequest(refundREquest, authorization);
+                        RefundResposeTask = () => apiRefundRequestService.Background.GetRefundRequest(refundREquest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        RefundResposeTask = apiRefundRequestService.UserInitiated.GetRefundRequest(refundREquest, authorization);
+                        RefundResposeTask = () => apiRefundRequestService.UserInitiated.GetRefundRequest(refundREquest, authorization);
                         break;
                     case Priority.Speculative:
-                        RefundResposeTask = apiRefundRequestService.Speculative.GetRefundRequest(refundREquest, authorization);
+                        RefundResposeTask = () => apiRefundRequestService.Speculative.GetRefundRequest(refundREquest, authorization);
                         break;
                     // Any other priority value uses the user-initiated client.
                     default:
-                        RefundResposeTask = apiRefundRequestService.UserInitiated.GetRefundRequest(refundREquest, authorization);
+                        RefundResposeTask = () => apiRefundRequestService.UserInitiated.GetRefundRequest(refundREquest, authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Retries only on WebException, up to 5 times, waiting 2, 4, 8, 16 and 32 s,
-                    // which totals 62 s. Every attempt awaits the one task already started, so the
-                    // request is submitted once.
+                    // which totals 62 s. Every attempt submits the request again.
                     RefundRequestRespose = await Policy
                         .Handle<System.Net.WebException>()
                         .WaitAndRetryAsync(5, retryAttempt =>
@@ -117,7 +115,7 @@ namespace DallaVex.Shared
                         )
                         .ExecuteAsync(async () =>
                         {                            
-                            return await RefundResposeTask;
+                            return await RefundResposeTask();
                         });
                 }               
 
