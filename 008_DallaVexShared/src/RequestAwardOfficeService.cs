@@ -60,10 +60,9 @@ namespace DallaVex.Shared
                         // With index starting at 0, this allows at most two recursive attempts, at
                         // index 1 and 2.
                         index++;
-                        // The recursive result is discarded, so this call still returns the empty
-                        // list; the retry only refreshes the cache for later calls.
+                        // The recursive result is returned.
                         if (index < 3)
-                            await GetRequestAwardOfficeAsync(Priority.UserInitiated, authorization);
+                            RequestAwardOffices = await GetRequestAwardOfficeAsync(Priority.UserInitiated, authorization);
                     }
                     catch (Exception e)
                     {
@@ -89,24 +88,23 @@ namespace DallaVex.Shared
             try
             {
                
-                // The Refit call is started here, before the connectivity check, and the task is
-                // awaited at most once.
-                Task<AwardAirportOfficeResponse> RequestAwardOfficesTask;
+                // The Refit call is made on each attempt below, only when connected.
+                Func<Task<AwardAirportOfficeResponse>> RequestAwardOfficesTask;
                 var priortyValue = priority;
 
                 switch (priortyValue)
                 {
                     case Priority.Background:
-                        RequestAwardOfficesTask = iApiRequestAwardOfficeService.Background.GetOfficeList(authorization);
+                        RequestAwardOfficesTask = () => iApiRequestAwardOfficeService.Background.GetOfficeList(authorization);
                         break;
                     case Priority.UserInitiated:
-                        RequestAwardOfficesTask = iApiRequestAwardOfficeService.UserInitiated.GetOfficeList(authorization);
+                        RequestAwardOfficesTask = () => iApiRequestAwardOfficeService.UserInitiated.GetOfficeList(authorization);
                         break;
                     case Priority.Speculative:
-                        RequestAwardOfficesTask = iApiRequestAwardOfficeService.Speculative.GetOfficeList(authorization);
+                        RequestAwardOfficesTask = () => iApiRequestAwardOfficeService.Speculative.GetOfficeList(authorization);
                         break;
                     default:
-                        RequestAwardOfficesTask = iApiRequestAwardOfficeService.UserInitiated.GetOfficeList(authorization);
+                        RequestAwardOfficesTask = () => iApiRequestAwardOfficeService.UserInitiated.GetOfficeList(authorization);
                         break;
                 }
 
@@ -114,10 +112,9 @@ namespace DallaVex.Shared
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Five retries on WebException with waits of 2, 4, 8, 16 and 32 seconds, 62
-                    // seconds in all. Awaiting an already faulted task fails the same way each
-                    // time.
+                    // seconds in all, each sending a new request.
                     RequestAwardOffices = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await RequestAwardOfficesTask);
+                        .ExecuteAsync(async () => await RequestAwardOfficesTask());
                 }
             }
             catch (ApiException ex)
