@@ -35,24 +35,23 @@ namespace DallaVex.Shared
             SeatBlocksResponse seatMapResponse = new SeatBlocksResponse();
             try
             {
-                // The request is sent as soon as the client method is called, even if the device
-                // later turns out to be offline.
-                Task<SeatBlocksResponse> seatMapResponseTask;
+                // The request is sent on each attempt below, only when the device is online.
+                Func<Task<SeatBlocksResponse>> seatMapResponseTask;
                 var priortyValue = priority;
 
                 switch (priortyValue)
                 {
                     case Priority.Background:
-                        seatMapResponseTask = apiSeatBlockService.Background.GetSeatBlock(seatBlockRequest, authorization);
+                        seatMapResponseTask = () => apiSeatBlockService.Background.GetSeatBlock(seatBlockRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        seatMapResponseTask = apiSeatBlockService.UserInitiated.GetSeatBlock(seatBlockRequest, authorization);
+                        seatMapResponseTask = () => apiSeatBlockService.UserInitiated.GetSeatBlock(seatBlockRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        seatMapResponseTask = apiSeatBlockService.Speculative.GetSeatBlock(seatBlockRequest, authorization);
+                        seatMapResponseTask = () => apiSeatBlockService.Speculative.GetSeatBlock(seatBlockRequest, authorization);
                         break;
                     default:
-                        seatMapResponseTask = apiSeatBlockService.UserInitiated.GetSeatBlock(seatBlockRequest, authorization);
+                        seatMapResponseTask = () => apiSeatBlockService.UserInitiated.GetSeatBlock(seatBlockRequest, authorization);
                         break;
                 }
 
@@ -60,10 +59,9 @@ namespace DallaVex.Shared
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Up to five retries on WebException with exponential waits of 2 to 32
-                    // seconds. Retrying awaits the same task, so a failed request is not sent
-                    // again.
+                    // seconds, each sending the request again.
                     seatMapResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                        .ExecuteAsync(async () => await seatMapResponseTask);
+                        .ExecuteAsync(async () => await seatMapResponseTask());
                 }
             }
             catch (ApiException ex)
