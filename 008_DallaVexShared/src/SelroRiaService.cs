@@ -38,22 +38,22 @@ namespace DallaVex.Shared
           
             try
             {
-                Task<SelroriaEnrollmentResponse> selroriaEnrollmentResponseTask;
+                Func<Task<SelroriaEnrollmentResponse>> selroriaEnrollmentResponseTask;
 
-                // The request task is created here, before the connectivity check. Moving the
-                // check above the switch changes when the call is issued.
+                // The call is picked here and issued on each attempt below, after the
+                // connectivity check.
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaEnrollmentResponseTask = _iApiSelroRiaService.Background.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
+                        selroriaEnrollmentResponseTask = () => _iApiSelroRiaService.Background.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaEnrollmentResponseTask = _iApiSelroRiaService.UserInitiated.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
+                        selroriaEnrollmentResponseTask = () => _iApiSelroRiaService.UserInitiated.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
                     case Priority.Speculative:
-                        selroriaEnrollmentResponseTask = _iApiSelroRiaService.Speculative.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
+                        selroriaEnrollmentResponseTask = () => _iApiSelroRiaService.Speculative.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
                     // Any priority value not listed falls back to UserInitiated, so an unknown
                     // priority is never rejected.
                     default:
-                        selroriaEnrollmentResponseTask = _iApiSelroRiaService.UserInitiated.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
+                        selroriaEnrollmentResponseTask = () => _iApiSelroRiaService.UserInitiated.SelroriaRegister(selroriaEnrollmentRequest, authorization); break;
                 }
 
                 // When offline, the await is skipped and the default response built above is
@@ -66,7 +66,7 @@ namespace DallaVex.Shared
                     selroriaEnrollmentResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaEnrollmentResponseTask);
+                   .ExecuteAsync(async () => await selroriaEnrollmentResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -102,18 +102,18 @@ namespace DallaVex.Shared
             var activityResponse = new ActivityRes();
             try
             {
-                Task<ActivityRes> activityResponseTask;
+                Func<Task<ActivityRes>> activityResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        activityResponseTask = _iApiSelroRiaService.Background.GetActivities(activityRequest, authorization); break;
+                        activityResponseTask = () => _iApiSelroRiaService.Background.GetActivities(activityRequest, authorization); break;
                     case Priority.UserInitiated:
-                        activityResponseTask = _iApiSelroRiaService.UserInitiated.GetActivities(activityRequest, authorization); break;
+                        activityResponseTask = () => _iApiSelroRiaService.UserInitiated.GetActivities(activityRequest, authorization); break;
                     case Priority.Speculative:
-                        activityResponseTask = _iApiSelroRiaService.Speculative.GetActivities(activityRequest, authorization); break;
+                        activityResponseTask = () => _iApiSelroRiaService.Speculative.GetActivities(activityRequest, authorization); break;
                     default:
-                        activityResponseTask = _iApiSelroRiaService.UserInitiated.GetActivities(activityRequest, authorization); break;
+                        activityResponseTask = () => _iApiSelroRiaService.UserInitiated.GetActivities(activityRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -121,7 +121,7 @@ namespace DallaVex.Shared
                     activityResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await activityResponseTask);
+                   .ExecuteAsync(async () => await activityResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -143,18 +143,18 @@ namespace DallaVex.Shared
             var myExpiryStatusRes = new MyExpiryStatusRes();
             try
             {
-                Task<MyExpiryStatusRes> myExpiryStatusResTask;
+                Func<Task<MyExpiryStatusRes>> myExpiryStatusResTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        myExpiryStatusResTask = _iApiSelroRiaService.Background.GetMyExpiryStatus(myStatusReq, authorization); break;
+                        myExpiryStatusResTask = () => _iApiSelroRiaService.Background.GetMyExpiryStatus(myStatusReq, authorization); break;
                     case Priority.UserInitiated:
-                        myExpiryStatusResTask = _iApiSelroRiaService.UserInitiated.GetMyExpiryStatus(myStatusReq, authorization); break;
+                        myExpiryStatusResTask = () => _iApiSelroRiaService.UserInitiated.GetMyExpiryStatus(myStatusReq, authorization); break;
                     case Priority.Speculative:
-                        myExpiryStatusResTask = _iApiSelroRiaService.Speculative.GetMyExpiryStatus(myStatusReq, authorization); break;
+                        myExpiryStatusResTask = () => _iApiSelroRiaService.Speculative.GetMyExpiryStatus(myStatusReq, authorization); break;
                     default:
-                        myExpiryStatusResTask = _iApiSelroRiaService.UserInitiated.GetMyExpiryStatus(myStatusReq, authorization); break;
+                        myExpiryStatusResTask = () => _iApiSelroRiaService.UserInitiated.GetMyExpiryStatus(myStatusReq, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -162,7 +162,7 @@ namespace DallaVex.Shared
                     myExpiryStatusRes = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await myExpiryStatusResTask);
+                   .ExecuteAsync(async () => await myExpiryStatusResTask());
                 }
             }
             catch (ApiException ae)
@@ -194,18 +194,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<UserLoginRes> selroriaPasswordResetResponseTask;
+                Func<Task<UserLoginRes>> selroriaPasswordResetResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.Background.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.Background.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.UserInitiated.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.UserInitiated.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
                     case Priority.Speculative:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.Speculative.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.Speculative.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
                     default:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.UserInitiated.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.UserInitiated.ResetPasswordwithMembership(resetPasswordRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -213,7 +213,7 @@ namespace DallaVex.Shared
                     ShebammilesResetPawsswordWithMembership = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaPasswordResetResponseTask);
+                   .ExecuteAsync(async () => await selroriaPasswordResetResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -246,18 +246,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<OperationResultStatus> selroriaPasswordResetResponseTask;
+                Func<Task<OperationResultStatus>> selroriaPasswordResetResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.Background.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.Background.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.UserInitiated.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.UserInitiated.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
                     case Priority.Speculative:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.Speculative.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.Speculative.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
                     default:
-                        selroriaPasswordResetResponseTask = _iApiSelroRiaService.UserInitiated.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
+                        selroriaPasswordResetResponseTask = () => _iApiSelroRiaService.UserInitiated.ResetPasswordwithPassword(resetPasswordRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -265,7 +265,7 @@ namespace DallaVex.Shared
                     selroriaPasswordResetResponsewithPassword = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaPasswordResetResponseTask);
+                   .ExecuteAsync(async () => await selroriaPasswordResetResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -297,18 +297,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<List<RetroactiveMileageClaimBOResponse>> selroriaRetroClaimResponseTask;
+                Func<Task<List<RetroactiveMileageClaimBOResponse>>> selroriaRetroClaimResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.Background.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.Background.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.UserInitiated.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.UserInitiated.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
                     case Priority.Speculative:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.Speculative.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.Speculative.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
                     default:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.UserInitiated.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.UserInitiated.RetroClaimOnEtFlight(retroactiveMilageClaimBOReq, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -316,7 +316,7 @@ namespace DallaVex.Shared
                     selroriaRetroClaimResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaRetroClaimResponseTask);
+                   .ExecuteAsync(async () => await selroriaRetroClaimResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -349,18 +349,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<List<RetroactiveMileageClaimBOResponse>> selroriaRetroClaimResponseTask;
+                Func<Task<List<RetroactiveMileageClaimBOResponse>>> selroriaRetroClaimResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.Background.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.Background.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.UserInitiated.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.UserInitiated.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
                     case Priority.Speculative:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.Speculative.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.Speculative.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
                     default:
-                        selroriaRetroClaimResponseTask = _iApiSelroRiaService.UserInitiated.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
+                        selroriaRetroClaimResponseTask = () => _iApiSelroRiaService.UserInitiated.RetroClaimOnPartnerFlight(partnerRetroactiveMileageClaimBOReq, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -368,7 +368,7 @@ namespace DallaVex.Shared
                     selroriaRetroClaimResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaRetroClaimResponseTask);
+                   .ExecuteAsync(async () => await selroriaRetroClaimResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -403,18 +403,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<ViewMembershipCardResponse> ViewMembershipCardResponseTask;
+                Func<Task<ViewMembershipCardResponse>> ViewMembershipCardResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        ViewMembershipCardResponseTask = _iApiSelroRiaService.Background.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
+                        ViewMembershipCardResponseTask = () => _iApiSelroRiaService.Background.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
                     case Priority.UserInitiated:
-                        ViewMembershipCardResponseTask = _iApiSelroRiaService.UserInitiated.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
+                        ViewMembershipCardResponseTask = () => _iApiSelroRiaService.UserInitiated.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
                     case Priority.Speculative:
-                        ViewMembershipCardResponseTask = _iApiSelroRiaService.Speculative.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
+                        ViewMembershipCardResponseTask = () => _iApiSelroRiaService.Speculative.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
                     default:
-                        ViewMembershipCardResponseTask = _iApiSelroRiaService.UserInitiated.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
+                        ViewMembershipCardResponseTask = () => _iApiSelroRiaService.UserInitiated.OnViewDigitalMembershipCardAsync(viewMembershipCardRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -422,7 +422,7 @@ namespace DallaVex.Shared
                     ViewMembershipCardResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await ViewMembershipCardResponseTask);
+                   .ExecuteAsync(async () => await ViewMembershipCardResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -458,18 +458,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<OperationResultStatus> selroriaChangePasswordResponseTask;
+                Func<Task<OperationResultStatus>> selroriaChangePasswordResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        selroriaChangePasswordResponseTask = _iApiSelroRiaService.Background.ChangePasswordAsync(changePasswordRequest, authorization); break;
+                        selroriaChangePasswordResponseTask = () => _iApiSelroRiaService.Background.ChangePasswordAsync(changePasswordRequest, authorization); break;
                     case Priority.UserInitiated:
-                        selroriaChangePasswordResponseTask = _iApiSelroRiaService.UserInitiated.ChangePasswordAsync(changePasswordRequest, authorization); break;
+                        selroriaChangePasswordResponseTask = () => _iApiSelroRiaService.UserInitiated.ChangePasswordAsync(changePasswordRequest, authorization); break;
                     case Priority.Speculative:
-                        selroriaChangePasswordResponseTask = _iApiSelroRiaService.Speculative.ChangePasswordAsync(changePasswordRequest, authorization); break;
+                        selroriaChangePasswordResponseTask = () => _iApiSelroRiaService.Speculative.ChangePasswordAsync(changePasswordRequest, authorization); break;
                     default:
-                        selroriaChangePasswordResponseTask = _iApiSelroRiaService.UserInitiated.ChangePasswordAsync(changePasswordRequest, authorization); break;
+                        selroriaChangePasswordResponseTask = () => _iApiSelroRiaService.UserInitiated.ChangePasswordAsync(changePasswordRequest, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -477,7 +477,7 @@ namespace DallaVex.Shared
                     ShebammilesChangePawssword = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await selroriaChangePasswordResponseTask);
+                   .ExecuteAsync(async () => await selroriaChangePasswordResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -512,18 +512,18 @@ namespace DallaVex.Shared
 			MemberFetchResponse memberFetchResponse = null;
             try
             {
-                Task<MemberFetchResponse> memberfetchResponseTask;
+                Func<Task<MemberFetchResponse>> memberfetchResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        memberfetchResponseTask = _iApiSelroRiaService.Background.MemberFetchAsync(memberFetchreq, authorization); break;
+                        memberfetchResponseTask = () => _iApiSelroRiaService.Background.MemberFetchAsync(memberFetchreq, authorization); break;
                     case Priority.UserInitiated:
-                        memberfetchResponseTask = _iApiSelroRiaService.UserInitiated.MemberFetchAsync(memberFetchreq, authorization); break;
+                        memberfetchResponseTask = () => _iApiSelroRiaService.UserInitiated.MemberFetchAsync(memberFetchreq, authorization); break;
                     case Priority.Speculative:
-                        memberfetchResponseTask = _iApiSelroRiaService.Speculative.MemberFetchAsync(memberFetchreq, authorization); break;
+                        memberfetchResponseTask = () => _iApiSelroRiaService.Speculative.MemberFetchAsync(memberFetchreq, authorization); break;
                     default:
-                        memberfetchResponseTask = _iApiSelroRiaService.UserInitiated.MemberFetchAsync(memberFetchreq, authorization); break;
+                        memberfetchResponseTask = () => _iApiSelroRiaService.UserInitiated.MemberFetchAsync(memberFetchreq, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -531,7 +531,7 @@ namespace DallaVex.Shared
                     memberFetchResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await memberfetchResponseTask);
+                   .ExecuteAsync(async () => await memberfetchResponseTask());
                 }
             }
             catch (ApiException ae)
@@ -557,18 +557,18 @@ namespace DallaVex.Shared
 
             try
             {
-                Task<ConsentAcceptanceRes> consentAcceptancResponseTask;
+                Func<Task<ConsentAcceptanceRes>> consentAcceptancResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        consentAcceptancResponseTask = _iApiSelroRiaService.Background.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
+                        consentAcceptancResponseTask = () => _iApiSelroRiaService.Background.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
                     case Priority.UserInitiated:
-                        consentAcceptancResponseTask = _iApiSelroRiaService.UserInitiated.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
+                        consentAcceptancResponseTask = () => _iApiSelroRiaService.UserInitiated.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
                     case Priority.Speculative:
-                        consentAcceptancResponseTask = _iApiSelroRiaService.Speculative.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
+                        consentAcceptancResponseTask = () => _iApiSelroRiaService.Speculative.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
                     default:
-                        consentAcceptancResponseTask = _iApiSelroRiaService.UserInitiated.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
+                        consentAcceptancResponseTask = () => _iApiSelroRiaService.UserInitiated.CommunicationPreferenceAsync(communicationPreferenceReq, authorization); break;
                 }
 
                 if (CrossConnectivity.Current.IsConnected)
@@ -576,7 +576,7 @@ namespace DallaVex.Shared
                     consentAcceptancResponse = await Policy
                    .Handle<WebException>()
                    .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                   .ExecuteAsync(async () => await consentAcceptancResponseTask);
+                   .ExecuteAsync(async () => await consentAcceptancResponseTask());
                 }
             }
             catch (ApiException ae)
