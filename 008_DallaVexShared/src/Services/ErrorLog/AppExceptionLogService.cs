@@ -29,30 +29,29 @@ namespace DallaVex.Shared.Services.ErrorLog
 
             try
             {
-                Task<AppExceptionLogRes> responseTask;
+                Func<Task<AppExceptionLogRes>> responseTask;
 
                 // Any priority not listed falls back to the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        responseTask = iApiExceptionLogService.Background.AppExceptionLog(appExceptionLogReq, authorization);
+                        responseTask = () => iApiExceptionLogService.Background.AppExceptionLog(appExceptionLogReq, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        responseTask = iApiExceptionLogService.UserInitiated.AppExceptionLog(appExceptionLogReq, authorization);
+                        responseTask = () => iApiExceptionLogService.UserInitiated.AppExceptionLog(appExceptionLogReq, authorization);
                         break;
 
                     case Priority.Speculative:
-                        responseTask = iApiExceptionLogService.Speculative.AppExceptionLog(appExceptionLogReq, authorization);
+                        responseTask = () => iApiExceptionLogService.Speculative.AppExceptionLog(appExceptionLogReq, authorization);
                         break;
 
                     default:
-                        responseTask = iApiExceptionLogService.UserInitiated.AppExceptionLog(appExceptionLogReq, authorization);
+                        responseTask = () => iApiExceptionLogService.UserInitiated.AppExceptionLog(appExceptionLogReq, authorization);
                         break;
                 }
 
-                // When offline the request task is never awaited, and the empty response is
-                // returned.
+                // When offline no request is sent, and the empty response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Handles only WebException, with waits of 2, 4, 8, 16 and 32 seconds before
@@ -64,7 +63,7 @@ namespace DallaVex.Shared.Services.ErrorLog
                         .ExecuteAsync(async () =>
 
                         {
-                            return await responseTask;
+                            return await responseTask();
                         });
                 }
             }
