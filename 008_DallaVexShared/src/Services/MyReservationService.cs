@@ -23,7 +23,7 @@ namespace DallaVex.Shared.Services
 
         public async Task<InitializeSeatsMTOResponse> InitializePassengerPNR(Priority priority, InitializeSeatsMTORequest initializeSeatsMTORequest, string authorization)
         {
-            Task<InitializeSeatsMTOResponse> initializeSeatsMTOResponseTask;
+            Func<Task<InitializeSeatsMTOResponse>> initializeSeatsMTOResponseTask;
 
             // Starts as an empty response so callers get a non-null object when offline or when
             // any call fails.
@@ -35,20 +35,20 @@ namespace DallaVex.Shared.Services
                 switch (priority)
                 {
                     case Priority.Background:
-                        initializeSeatsMTOResponseTask = apiMyReservationService.Background.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        initializeSeatsMTOResponseTask = () => apiMyReservationService.Background.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        initializeSeatsMTOResponseTask = apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        initializeSeatsMTOResponseTask = () => apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     case Priority.Speculative:
-                        initializeSeatsMTOResponseTask = apiMyReservationService.Speculative.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        initializeSeatsMTOResponseTask = () => apiMyReservationService.Speculative.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                     default:
-                        initializeSeatsMTOResponseTask = apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
+                        initializeSeatsMTOResponseTask = () => apiMyReservationService.UserInitiated.InitializePassengerPNR(initializeSeatsMTORequest, authorization);
                         break;
                 }
 
-                // With no connection the request is not awaited and the empty response is returned
+                // With no connection no request is sent and the empty response is returned
                 // without an error message.
                 if (CrossConnectivity.Current.IsConnected)
                 {
@@ -56,7 +56,7 @@ namespace DallaVex.Shared.Services
                     // 2, 4, 8, 16 and 32 seconds.
                     initializeSeatsMTOResponse = await Policy.Handle<WebException>()
                        .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                       .ExecuteAsync(async () => await initializeSeatsMTOResponseTask);
+                       .ExecuteAsync(async () => await initializeSeatsMTOResponseTask());
                 }
             }
             catch (ApiException wex)
