@@ -34,30 +34,30 @@ namespace DallaVex.Shared.Services.SelroRia
             UserLoginRes userLoginRes = new UserLoginRes();
             try
             {
-                Task<UserLoginRes> userLoginResTask;
+                Func<Task<UserLoginRes>> userLoginResTask;
 
                 // Picks the priority lane; any unlisted priority uses UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        userLoginResTask = apiSelroRiaService.Background.Login(loginRequest);
+                        userLoginResTask = () => apiSelroRiaService.Background.Login(loginRequest);
                         break;
 
                     case Priority.UserInitiated:
-                        userLoginResTask = apiSelroRiaService.UserInitiated.Login(loginRequest);
+                        userLoginResTask = () => apiSelroRiaService.UserInitiated.Login(loginRequest);
                         break;
 
                     case Priority.Speculative:
-                        userLoginResTask = apiSelroRiaService.Speculative.Login(loginRequest);
+                        userLoginResTask = () => apiSelroRiaService.Speculative.Login(loginRequest);
                         break;
 
                     default:
-                        userLoginResTask = apiSelroRiaService.UserInitiated.Login(loginRequest);
+                        userLoginResTask = () => apiSelroRiaService.UserInitiated.Login(loginRequest);
                         break;
                 }
 
-                // The call is awaited only when connected; offline, the task is never awaited and
-                // the empty response is returned.
+                // The call is made only when connected; offline, no request is sent and the
+                // empty response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Handles only WebException, waiting 2^n seconds before attempt n+1: 2, 4, 8,
@@ -69,7 +69,7 @@ namespace DallaVex.Shared.Services.SelroRia
                         .ExecuteAsync(async () =>
 
                         {
-                            return await userLoginResTask;
+                            return await userLoginResTask();
                         });
                 }
             }
