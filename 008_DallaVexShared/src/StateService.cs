@@ -53,7 +53,7 @@ namespace DallaVex.Shared
                         await cache.Invalidate(Utility.GetLocalizedKey(Keys.State + countryCode));
                         index++;
                         if (index < 3)
-                            await GetStatesAsync(priority, countryCode);
+                            states = await GetStatesAsync(priority, countryCode);
                     }
                     catch (Exception ex)
                     {
@@ -79,35 +79,35 @@ namespace DallaVex.Shared
             StateCityByCountryRes states = new StateCityByCountryRes();
             try
             {
-                Task<StateCityByCountryRes> statesTask;
+                Func<Task<StateCityByCountryRes>> statesTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        // The request starts here, before the connectivity check, so it is sent
-                        // even when the device reports no connection.
-                        statesTask = apiStateService.Background.GetStates(countryCode);
+                        // The request is sent on each attempt below, only when the device reports
+                        // a connection.
+                        statesTask = () => apiStateService.Background.GetStates(countryCode);
                         break;
 
                     case Priority.UserInitiated:
-                        statesTask = apiStateService.UserInitiated.GetStates(countryCode);
+                        statesTask = () => apiStateService.UserInitiated.GetStates(countryCode);
                         break;
 
                     case Priority.Speculative:
-                        statesTask = apiStateService.Speculative.GetStates(countryCode);
+                        statesTask = () => apiStateService.Speculative.GetStates(countryCode);
                         break;
 
                     default:
-                        statesTask = apiStateService.UserInitiated.GetStates(countryCode);
+                        statesTask = () => apiStateService.UserInitiated.GetStates(countryCode);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Waits 2, 4, 8, 16 and 32 seconds between up to five retries on WebException.
-                    // Each retry awaits the same task, so a faulted request is not sent again.
+                    // Each retry sends the request again.
                     states = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await statesTask;
+                        return await statesTask();
                     });
                 }
             }
@@ -156,7 +156,7 @@ namespace DallaVex.Shared
                         await cache.Invalidate(Utility.GetLocalizedKey(Keys.StateProvince));
                         index++;
                         if (index < 3)
-                            await GetStateProvinceAsync(priority, authorization);
+                            states = await GetStateProvinceAsync(priority, authorization);
                     }
                     catch (Exception ex)
                     {
@@ -182,34 +182,34 @@ namespace DallaVex.Shared
             StateProvinceResponse states = new StateProvinceResponse();
             try
             {
-                Task<StateProvinceResponse> statesTask;
+                Func<Task<StateProvinceResponse>> statesTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        statesTask = apiStateService.Background.GetStateProvince(authorization);
+                        statesTask = () => apiStateService.Background.GetStateProvince(authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        statesTask = apiStateService.UserInitiated.GetStateProvince(authorization);
+                        statesTask = () => apiStateService.UserInitiated.GetStateProvince(authorization);
                         break;
 
                     case Priority.Speculative:
-                        statesTask = apiStateService.Speculative.GetStateProvince(authorization);
+                        statesTask = () => apiStateService.Speculative.GetStateProvince(authorization);
                         break;
 
                     default:
-                        statesTask = apiStateService.UserInitiated.GetStateProvince(authorization);
+                        statesTask = () => apiStateService.UserInitiated.GetStateProvince(authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
-                    // Same backoff as the country lookup: 2 s up to 32 s, always awaiting the one
-                    // task created above.
+                    // Same backoff as the country lookup: 2 s up to 32 s, each retry sending the
+                    // request again.
                     states = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                     {
-                        return await statesTask;
+                        return await statesTask();
                     });
                 }
             }
