@@ -27,36 +27,35 @@ namespace DallaVex.Shared
             SubscriptionOffersResponse subscriptionOfferResponse = new SubscriptionOffersResponse();
             try
             {
-                Task<SubscriptionOffersResponse> subscriptionOfferResponseTask;
+                Func<Task<SubscriptionOffersResponse>> subscriptionOfferResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        // Calling the API starts the request right away, even if the connectivity
-                        // check below later fails.
-                        subscriptionOfferResponseTask = apiSubscriptionOfferService.Background.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
+                        // The API is called on each attempt below, only when connected.
+                        subscriptionOfferResponseTask = () => apiSubscriptionOfferService.Background.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
                         break;
 
                     case Priority.UserInitiated:
-                        subscriptionOfferResponseTask = apiSubscriptionOfferService.UserInitiated.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
+                        subscriptionOfferResponseTask = () => apiSubscriptionOfferService.UserInitiated.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
                         break;
 
                     case Priority.Speculative:
-                        subscriptionOfferResponseTask = apiSubscriptionOfferService.Speculative.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
+                        subscriptionOfferResponseTask = () => apiSubscriptionOfferService.Speculative.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
                         break;
 
                     // An unrecognised priority falls back to the UserInitiated client.
                     default:
-                        subscriptionOfferResponseTask = apiSubscriptionOfferService.UserInitiated.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
+                        subscriptionOfferResponseTask = () => apiSubscriptionOfferService.UserInitiated.GetSubscriptionOffer(SubscriptionOfferRequest, authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Retries up to five times on WebException, waiting 2^n seconds (2, 4, 8, 16,
-                    // 32). Awaiting the same task again only re-observes the first failure.
+                    // 32), each sending a new request.
                     subscriptionOfferResponse = await Policy.Handle<System.Net.WebException>().WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () =>
                             {
-                                return await subscriptionOfferResponseTask;
+                                return await subscriptionOfferResponseTask();
                             });
                 }
             }
