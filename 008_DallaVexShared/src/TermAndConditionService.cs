@@ -89,36 +89,36 @@ namespace DallaVex.Shared
             TermsAndConditionResponse termsAndConditionResponse = new TermsAndConditionResponse();
             try
             {
-                Task<TermsAndConditionResponse> termsAndConditionResponseTask;
+                Func<Task<TermsAndConditionResponse>> termsAndConditionResponseTask;
                 // Fusillade priority picks which rate-limited client queue the request goes
                 // through; unknown values use UserInitiated.
                 switch (priority)
                 {
                     case Priority.Background:
-                        // Calling the Refit method starts the request at once, before the
-                        // connectivity check and outside the retry policy.
-                        termsAndConditionResponseTask = apiTermAndConditionService.Background.GetTermsAndCondition(authorization);
+                        // The Refit method is called on each attempt of the retry policy, after the
+                        // connectivity check.
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.Background.GetTermsAndCondition(authorization);
                         break;
                     case Priority.UserInitiated:
-                        termsAndConditionResponseTask = apiTermAndConditionService.UserInitiated.GetTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.UserInitiated.GetTermsAndCondition(authorization);
                         break;
                     case Priority.Speculative:
-                        termsAndConditionResponseTask = apiTermAndConditionService.Speculative.GetTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.Speculative.GetTermsAndCondition(authorization);
                         break;
                     default:
-                        termsAndConditionResponseTask = apiTermAndConditionService.UserInitiated.GetTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.UserInitiated.GetTermsAndCondition(authorization);
                         break;
                 }
                 // When offline, the empty response goes back to the caller without a network call
-                // being awaited.
+                // being made.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // Waits 2, 4, 8, 16 and 32 seconds between attempts, up to 62 seconds in all.
-                    // Each attempt awaits the same already-created task.
+                    // Each attempt sends a new request.
                     termsAndConditionResponse = await Policy
                       .Handle<WebException>()
                       .WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                      .ExecuteAsync(async () => await termsAndConditionResponseTask);
+                      .ExecuteAsync(async () => await termsAndConditionResponseTask());
                 }
             }
             catch (ApiException apiException)
@@ -191,20 +191,20 @@ namespace DallaVex.Shared
             DrareviaMileTermsAndConditionResponse termsAndConditionResponse = new DrareviaMileTermsAndConditionResponse();
             try
             {
-                Task<DrareviaMileTermsAndConditionResponse> termsAndConditionResponseTask;
+                Func<Task<DrareviaMileTermsAndConditionResponse>> termsAndConditionResponseTask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        termsAndConditionResponseTask = apiTermAndConditionService.Background.GetSelroriaTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.Background.GetSelroriaTermsAndCondition(authorization);
                         break;
                     case Priority.UserInitiated:
-                        termsAndConditionResponseTask = apiTermAndConditionService.UserInitiated.GetSelroriaTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.UserInitiated.GetSelroriaTermsAndCondition(authorization);
                         break;
                     case Priority.Speculative:
-                        termsAndConditionResponseTask = apiTermAndConditionService.Speculative.GetSelroriaTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.Speculative.GetSelroriaTermsAndCondition(authorization);
                         break;
                     default:
-                        termsAndConditionResponseTask = apiTermAndConditionService.UserInitiated.GetSelroriaTermsAndCondition(authorization);
+                        termsAndConditionResponseTask = () => apiTermAndConditionService.UserInitiated.GetSelroriaTermsAndCondition(authorization);
                         break;
                 }
                 if (CrossConnectivity.Current.IsConnected)
@@ -212,7 +212,7 @@ namespace DallaVex.Shared
                     termsAndConditionResponse = await Policy
                       .Handle<WebException>()
                       .WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                      .ExecuteAsync(async () => await termsAndConditionResponseTask);
+                      .ExecuteAsync(async () => await termsAndConditionResponseTask());
                 }
             }
             catch (ApiException apiException)
