@@ -28,32 +28,30 @@ namespace DallaVex.Shared
            
             try
             {
-                Task<TravelRestrictionResponse> TravelRestrictionResponsetask;
+                Func<Task<TravelRestrictionResponse>> TravelRestrictionResponsetask;
                 switch (priority)
                 {
                     case Priority.Background:
-                        TravelRestrictionResponsetask = iApiTravelRestrictionService.Background.GetTravelRestrictionAsync(authorization);
+                        TravelRestrictionResponsetask = () => iApiTravelRestrictionService.Background.GetTravelRestrictionAsync(authorization);
                         break;
                     case Priority.UserInitiated:
-                        TravelRestrictionResponsetask = iApiTravelRestrictionService.UserInitiated.GetTravelRestrictionAsync(authorization);
+                        TravelRestrictionResponsetask = () => iApiTravelRestrictionService.UserInitiated.GetTravelRestrictionAsync(authorization);
                         break;
                     case Priority.Speculative:
-                        TravelRestrictionResponsetask = iApiTravelRestrictionService.Speculative.GetTravelRestrictionAsync(authorization);
+                        TravelRestrictionResponsetask = () => iApiTravelRestrictionService.Speculative.GetTravelRestrictionAsync(authorization);
                         break;
                     default:
-                        TravelRestrictionResponsetask = iApiTravelRestrictionService.UserInitiated.GetTravelRestrictionAsync(authorization);
+                        TravelRestrictionResponsetask = () => iApiTravelRestrictionService.UserInitiated.GetTravelRestrictionAsync(authorization);
                         break;
                 }
-                // When offline, the request may already have been sent, but its result is never
-                // awaited and an empty response is returned.
+                // When offline, no request is sent and an empty response is returned.
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    // Backoff of 2, 4, 8, 16 and 32 seconds. The retries re-await the same task,
-                    // so no new HTTP request is made.
+                    // Backoff of 2, 4, 8, 16 and 32 seconds. Each retry makes a new HTTP request.
                     travelRestrictionResponse = await Policy
                       .Handle<WebException>()
                       .WaitAndRetryAsync(retryCount: 5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
-                      .ExecuteAsync(async () => await TravelRestrictionResponsetask);
+                      .ExecuteAsync(async () => await TravelRestrictionResponsetask());
                 }
             }
             catch (ApiException apiException)
