@@ -21,39 +21,39 @@ namespace DallaVex.Shared
             SchemeListResponse UrlSchemeResponse = new SchemeListResponse();
             try
             {
-                // The request starts here, before the connectivity check, so it is sent even when
-                // the device reports offline; its result is then ignored.
-                Task<SchemeListResponse> UrlSchemeResponsetask;
+                // The request is sent on each attempt below, only when the device reports a
+                // connection.
+                Func<Task<SchemeListResponse>> UrlSchemeResponsetask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        UrlSchemeResponsetask = iApiUrlSchemeService.Background.GetUrlSchemeAsync(authorization);
+                        UrlSchemeResponsetask = () => iApiUrlSchemeService.Background.GetUrlSchemeAsync(authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        UrlSchemeResponsetask = iApiUrlSchemeService.UserInitiated.GetUrlSchemeAsync(authorization);
+                        UrlSchemeResponsetask = () => iApiUrlSchemeService.UserInitiated.GetUrlSchemeAsync(authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        UrlSchemeResponsetask = iApiUrlSchemeService.Speculative.GetUrlSchemeAsync(authorization);
+                        UrlSchemeResponsetask = () => iApiUrlSchemeService.Speculative.GetUrlSchemeAsync(authorization);
                         break;
                     // Any priority other than the three listed is served on the UserInitiated
                     // client.
                     default:
-                        UrlSchemeResponsetask = iApiUrlSchemeService.UserInitiated.GetUrlSchemeAsync(authorization);
+                        UrlSchemeResponsetask = () => iApiUrlSchemeService.UserInitiated.GetUrlSchemeAsync(authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Waits 2, 4, 8, 16, then 32 seconds between up to five retries (62 seconds of
-                    // waiting at most), and only for WebException. Each retry awaits the same
-                    // task, so a failed task is re-awaited rather than re-sent.
+                    // waiting at most), and only for WebException. Each retry sends the request
+                    // again.
                     UrlSchemeResponse = await Policy
                                 .Handle<System.Net.WebException>()
                                 .WaitAndRetryAsync(
                                     5,
                                     retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                                 )
-                                .ExecuteAsync(async () => await UrlSchemeResponsetask);
+                                .ExecuteAsync(async () => await UrlSchemeResponsetask());
                 }
             }
             catch (Refit.ApiException ex)
