@@ -24,38 +24,36 @@ namespace DallaVex.Shared
             VoiceConfigResponse VoiceConfigResponse = new VoiceConfigResponse();
             try
             {
-                // Created before the connectivity check, so the request is issued even when
-                // offline.
-                Task<VoiceConfigResponse> VoiceConfigResponsetask;
+                // Issued on each attempt below, only when online.
+                Func<Task<VoiceConfigResponse>> VoiceConfigResponsetask;
                 switch (priority)
                 {
                     case Fusillade.Priority.Background:
-                        VoiceConfigResponsetask = iApiVoiceConfigService.Background.GetVoiceConfigAsync(authorization);
+                        VoiceConfigResponsetask = () => iApiVoiceConfigService.Background.GetVoiceConfigAsync(authorization);
                         break;
                     case Fusillade.Priority.UserInitiated:
-                        VoiceConfigResponsetask = iApiVoiceConfigService.UserInitiated.GetVoiceConfigAsync(authorization);
+                        VoiceConfigResponsetask = () => iApiVoiceConfigService.UserInitiated.GetVoiceConfigAsync(authorization);
                         break;
                     case Fusillade.Priority.Speculative:
-                        VoiceConfigResponsetask = iApiVoiceConfigService.Speculative.GetVoiceConfigAsync(authorization);
+                        VoiceConfigResponsetask = () => iApiVoiceConfigService.Speculative.GetVoiceConfigAsync(authorization);
                         break;
                     // Unknown priorities fall back to the UserInitiated client.
                     default:
-                        VoiceConfigResponsetask = iApiVoiceConfigService.UserInitiated.GetVoiceConfigAsync(authorization);
+                        VoiceConfigResponsetask = () => iApiVoiceConfigService.UserInitiated.GetVoiceConfigAsync(authorization);
                         break;
                 }
 
                 if (Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
                 {
                     // Retries up to five times on WebException, waiting 2, 4, 8, 16 and 32
-                    // seconds. All attempts await the same already-started task, so the request is
-                    // not re-issued.
+                    // seconds. Each attempt issues the request again.
                     VoiceConfigResponse = await Policy
                                 .Handle<System.Net.WebException>()
                                 .WaitAndRetryAsync(
                                     5,
                                     retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))
                                 )
-                                .ExecuteAsync(async () => await VoiceConfigResponsetask);
+                                .ExecuteAsync(async () => await VoiceConfigResponsetask());
                 }
             }
             catch (Refit.ApiException ex)
