@@ -31,22 +31,22 @@ namespace DallaVex.Shared
             BoardingPassCardDownloadRespones boardingPassCardDownloadRespones = new BoardingPassCardDownloadRespones();
             try
             {
-                Task<BoardingPassCardDownloadRespones> BoardingPassWalletCardDownloadTask;
+                Func<Task<BoardingPassCardDownloadRespones>> BoardingPassWalletCardDownloadTask;
 
                 // Unrecognised priorities use the UserInitiated client.
                 switch (priority)
                 {
                     case Priority.Background:
-                        BoardingPassWalletCardDownloadTask = apiBoardingPassWalletCardDownloadService.Background.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletCardDownloadTask = () => apiBoardingPassWalletCardDownloadService.Background.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        BoardingPassWalletCardDownloadTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletCardDownloadTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        BoardingPassWalletCardDownloadTask = apiBoardingPassWalletCardDownloadService.Speculative.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletCardDownloadTask = () => apiBoardingPassWalletCardDownloadService.Speculative.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     default:
-                        BoardingPassWalletCardDownloadTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletCardDownloadTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileWalletPassFileAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                 }
 
@@ -58,7 +58,7 @@ namespace DallaVex.Shared
                     // reaches the catch blocks.
                     boardingPassCardDownloadRespones = await Policy
                      .Handle<System.Net.WebException>()
-                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await BoardingPassWalletCardDownloadTask);
+                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await BoardingPassWalletCardDownloadTask());
                 }
             }
             catch (ApiException aex)
@@ -97,21 +97,21 @@ namespace DallaVex.Shared
             MembershipCardResponse membershipCardResponse = new MembershipCardResponse();
             try
              {
-                Task<MembershipCardResponse> membershipCardResponseTask;
+                Func<Task<MembershipCardResponse>> membershipCardResponseTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        membershipCardResponseTask = apiBoardingPassWalletCardDownloadService.Background.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
+                        membershipCardResponseTask = () => apiBoardingPassWalletCardDownloadService.Background.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        membershipCardResponseTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
+                        membershipCardResponseTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        membershipCardResponseTask = apiBoardingPassWalletCardDownloadService.Speculative.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
+                        membershipCardResponseTask = () => apiBoardingPassWalletCardDownloadService.Speculative.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
                         break;
                     default:
-                        membershipCardResponseTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
+                        membershipCardResponseTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddToMembershipCardMobileWalletPassFileAsync(membershipRequest, authorization);
                         break;
                 }
 
@@ -119,7 +119,7 @@ namespace DallaVex.Shared
                 {
                     membershipCardResponse = await Policy
                      .Handle<System.Net.WebException>()
-                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await membershipCardResponseTask);
+                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await membershipCardResponseTask());
                 }
             }
             catch (ApiException aex)
@@ -154,21 +154,21 @@ namespace DallaVex.Shared
             BoardingPassImageResopnse boardingPassCardDownloadRespones = new BoardingPassImageResopnse();
             try
             {
-                Task<BoardingPassImageResopnse> BoardingPassWalletImageTask;
+                Func<Task<BoardingPassImageResopnse>> BoardingPassWalletImageTask;
 
                 switch (priority)
                 {
                     case Priority.Background:
-                        BoardingPassWalletImageTask = apiBoardingPassWalletCardDownloadService.Background.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletImageTask = () => apiBoardingPassWalletCardDownloadService.Background.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     case Priority.UserInitiated:
-                        BoardingPassWalletImageTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletImageTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     case Priority.Speculative:
-                        BoardingPassWalletImageTask = apiBoardingPassWalletCardDownloadService.Speculative.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletImageTask = () => apiBoardingPassWalletCardDownloadService.Speculative.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                     default:
-                        BoardingPassWalletImageTask = apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
+                        BoardingPassWalletImageTask = () => apiBoardingPassWalletCardDownloadService.UserInitiated.AddBoardingPassToMobileImageAsync(boardingPassCardDownloadRequest, authorization);
                         break;
                 }
 
@@ -176,7 +176,7 @@ namespace DallaVex.Shared
                 {
                     boardingPassCardDownloadRespones = await Policy
                      .Handle<System.Net.WebException>()
-                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await BoardingPassWalletImageTask);
+                     .WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt))).ExecuteAsync(async () => await BoardingPassWalletImageTask());
                 }
             }
             catch (ApiException aex)
