@@ -74,9 +74,13 @@ namespace DallaVex.Tests
                     Assert.Contains(Resources.SurNameIsRequired, screen);
 
                     Do(host, "tap etyPartnerAirlines", "tap Lufthansa", "type \"Flight number\" 590", "tap From", "tap Bole International", "tap To", "tap Frankfurt am Main",
-                        "tap etyFlightDate", "alert " + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), "tap cabin", "alert Economy", "tap bookingclass", "alert Y",
+                        "tap cabin", "alert Economy", "tap bookingclass", "alert Y",
                         "type \"Ticket number\" 0712000000001", "type \"Booking reference\" LHREF1", "type \"Seat number\" 21A", "type \"Surname on the ticket\" Kebede", "type \"Name on the ticket\" Abebe");
-                    Do(host, "tap Submit claim");
+                    // No flight date picked: the claim is not sent.
+                    screen = Do(host, "tap Submit claim");
+                    Assert.Contains("<toast> " + Resources.DateIsRequired, screen);
+                    Assert.DoesNotContain("Your claim has been registered.", screen);
+                    Do(host, "tap etyFlightDate", "alert " + DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd"), "tap Submit claim");
                     Assert.Contains("Your claim has been registered.", Shown(host, "Your claim has been registered."));
                 }
                 finally
