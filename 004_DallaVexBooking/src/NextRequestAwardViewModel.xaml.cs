@@ -326,7 +326,7 @@ namespace DallaVex.Booking
                                 ArrivalAirport = ArrivalAirportObj,
                                 DepartureDateTime = eTCalendarResoponseModel.DepartureDateTime,
                                 FlightNumber = FlightNumber
-                            }, true);
+                            }, false);
                             IsViewModelInitialed = false;
                         }
                         DepartureDateFormated = eTCalendarResoponseModel.DepartureDateTime.ToString("dd MMMM yyyy", Resources.Culture);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using DallaVex.Booking;
 using DallaVex.Shared;
 using Xunit;
 using static DallaVex.Tests.ManageTripTests;
@@ -55,6 +56,32 @@ namespace DallaVex.Tests
                 finally
                 {
                     File.Delete(passport);
+                    SignOut(host);
+                }
+            }
+        }
+
+        [Fact]
+        public void From_the_start_another_leg_of_a_multi_city_award_request_takes_its_flight_number_and_date_and_is_listed()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(25);
+                try
+                {
+                    LogIn(host);
+                    var screen = Do(host, "tap btnAward", "tap Multi-city", "tap Add another flight", "tap Departure airport", "tap Jomo Kenyatta International", "tap Arrival airport", "tap Bole International");
+                    Assert.Contains("entry [Flight number]", screen);
+                    screen = Do(host, "type \"Flight number\" ET307", "tap departureDateLabel", "alert " + day.ToString("yyyy-MM-dd"));
+                    Assert.Contains("(RequestAwardForSelf)", screen);
+                    Assert.Contains("- Nairobi (NBO) | Addis Ababa (ADD) | " + day.ToString("ddd, dd MMM yyyy", Resources.Culture), screen);
+                }
+                finally
+                {
+                    IRecentSearchedFlight recent = new RecentSearchedFlight();
+                    foreach (var old in recent.GetRecentFlightAsync().Result ?? new System.Collections.Generic.List<RecentSearchedFlight>())
+                        recent.Delete(old.Id).Wait();
                     SignOut(host);
                 }
             }
