@@ -386,6 +386,35 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_Update_passenger_details_with_a_birth_date_on_the_booking_sends_the_passport_typed()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // A booking made with the passenger's birth date (1990-05-05), which the form shows by its day, month and year.
+                    HoldNewBooking(host, DateTime.Today.AddDays(23), "Hana", "Desta", "hana@example.com");
+                    var pnr = Booking.BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
+                    BackHome(host);
+                    var form = Do(host, "tap My Trips", "tap Upcoming", "pick MyReservationListView " + pnr, "tap Passenger details", "tap Update passenger details");
+                    Assert.Contains("entry [Year of birth]: 1990", form);
+
+                    Do(host, "type Email hana.desta@example.com", "type \"Country code\" +251", "type \"Document type\" P", "type \"Document number\" EP1234567",
+                        "type \"Issuing country\" ET", "type Nationality ET", "type \"Expiry day\" 15", "type \"Expiry month\" December",
+                        "type \"Expiry year\" " + DateTime.Today.AddYears(5).Year, "tap SAVE");
+                    var updated = "<toast> " + DallaVex.Shared.Resources.PassengerDetailsSucessfullyUpdated;
+                    Assert.Contains(updated, Shown(host, updated));
+                    Assert.Equal("hana.desta@example.com", Backend.Store.Bookings[pnr].Lead.Email);
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_Change_seat_on_a_partner_operated_flight_takes_the_partners_booking_reference_and_reserves_the_seat()
         {
             using (var app = new StartedApp())
