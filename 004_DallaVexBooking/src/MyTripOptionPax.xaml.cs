@@ -1,5 +1,8 @@
 using DallaVex.Shared;
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace DallaVex.Booking
@@ -29,6 +32,47 @@ namespace DallaVex.Booking
             }
 
             Initialize();
+
+            // Focusing one of these entries opens its picker, as the meal request does. The choice
+            // shows its label and sets the object the update writes back.
+            OpenPickerOnFocus(etyCountryCode, ViewModel.PopupCountryCodePicker, DallaVex.Shared.Resources.CountryCode, (selected) =>
+            {
+                ViewModel.CountryCodeObj = ViewModel.CountryCodeList?.FirstOrDefault(item => item.Value == selected.Value);
+                ViewModel.CountryCode = selected.Label;
+            });
+            OpenPickerOnFocus(etyDocumentType, ViewModel.PopupDocumentTypePicker, DallaVex.Shared.Resources.DocumentType, (selected) =>
+            {
+                ViewModel.DocumentTypeObj = ViewModel.DocumentTypeList?.FirstOrDefault(item => item.Value == selected.Value);
+                ViewModel.DocumentType = selected.Label;
+            });
+            OpenPickerOnFocus(etyIssuingCountry, ViewModel.PopupIssuingCountryPicker, DallaVex.Shared.Resources.IssuingCountry, (selected) =>
+            {
+                ViewModel.IssuingCountryObj = ViewModel.IssuingCountryList?.FirstOrDefault(item => item.Value == selected.Value);
+                ViewModel.IssuingCountry = selected.Label;
+            });
+            OpenPickerOnFocus(etyNationality, ViewModel.PopupNationalityPicker, DallaVex.Shared.Resources.Nationality, (selected) =>
+            {
+                ViewModel.NationalityObj = ViewModel.NationalityList?.FirstOrDefault(item => item.Value == selected.Value);
+                ViewModel.Nationality = selected.Label;
+            });
+        }
+
+        void OpenPickerOnFocus(Entry entry, List<PopupDataPickerModel> pickerList, string title, Action<PopupDataPickerModel> onSelected)
+        {
+            entry.Focused += async (object sender, FocusEventArgs e) =>
+            {
+                entry.Unfocus();
+                PopupDataPickerPage changePrompt = new PopupDataPickerPage(pickerList, title, (selected) =>
+                {
+                    if (selected != null)
+                    {
+                        onSelected(selected);
+                    }
+                });
+
+                changePrompt.BarBackgroundColor = Color.White;
+                await PageService.GetPageServiceInstance.OnPushModalAsync(changePrompt);
+            };
         }
 
         protected override async void Initialize()

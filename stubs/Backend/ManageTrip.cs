@@ -61,7 +61,7 @@ namespace Backend
                 return Op("SUCCESS", new { trips, cookieSabreDataRequest = new { SabreCookies = new[] { new { Key = "MEMBER", Value = member } } } });
             });
             // PassengerDetailUpdateRequest: PassengersDetail.passengers[] (id, passengerInfo emails, preferences' meal and
-            // frequent flyer); each passenger sent updates the stored one of that id (or, without ids, the first).
+            // frequent flyer, documentInfo's number and nationality); each passenger sent updates the stored one of that id (or, without ids, the first).
             Post(app, MT + "/passenger/DetailUpdate", (b, r) =>
             {
                 var s = Sabre.Session(b); if (s == null) return BookingArea.NoSession();
@@ -76,9 +76,11 @@ namespace Backend
                     var programme = Find(Get(x, "preferences", "frequentFlyer"), "airline");
                     var meal = Find(Get(x, "preferences", "specialPreferences"), "mealPreference") ?? Find(x, "mealPreference");
                     var email = (Get(x, "passengerInfo", "emails") as JArray)?.FirstOrDefault()?.ToString();
+                    var document = Find(Get(x, "documentInfo"), "documentNumber"); var nationality = Find(Get(x, "documentInfo"), "nationality");
                     if (ff != null && (ff != p.FrequentFlyer || programme != p.FrequentFlyerAirline)) { p.FrequentFlyer = ff; p.FrequentFlyerAirline = programme; changed = true; }
                     if (meal != null && meal != p.Meal) { p.Meal = meal; changed = true; }
                     if (!string.IsNullOrEmpty(email) && email != p.Email) { p.Email = email; changed = true; }
+                    if (!string.IsNullOrEmpty(document) && (document != p.DocumentNumber || nationality != p.Nationality)) { p.DocumentNumber = document; p.Nationality = nationality ?? p.Nationality; changed = true; }
                 }
                 return Op("SUCCESS", new { anyUserChange = changed, pnr = Sabre.Pnr(s), cookieSabreDataRequest = Sabre.Cookies(s.SessionId ?? s.Pnr, s.Pnr) });
             });

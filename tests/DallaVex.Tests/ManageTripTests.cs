@@ -400,12 +400,17 @@ namespace DallaVex.Tests
                     var form = Do(host, "tap My Trips", "tap Upcoming", "pick MyReservationListView " + pnr, "tap Passenger details", "tap Update passenger details");
                     Assert.Contains("entry [Year of birth]: 1990", form);
 
-                    Do(host, "type Email hana.desta@example.com", "type \"Country code\" +251", "type \"Document type\" P", "type \"Document number\" EP1234567",
-                        "type \"Issuing country\" ET", "type Nationality ET", "type \"Expiry day\" 15", "type \"Expiry month\" December",
-                        "type \"Expiry year\" " + DateTime.Today.AddYears(5).Year, "tap SAVE");
+                    // The booking's contact phone carries no country code: SAVE shows the field's message.
+                    Assert.Contains(DallaVex.Shared.Resources.CountryCodeIsRequired, Do(host, "tap SAVE"));
+
+                    // Country code, document type, issuing country and nationality are chosen from their pickers.
+                    Do(host, "type Email hana.desta@example.com", "tap \"Country code\"", "pick Kenya", "tap \"Document type\"", "pick " + DallaVex.Shared.Resources.Passport,
+                        "type \"Document number\" EP1234567", "tap \"Issuing country\"", "pick Ethiopia", "tap Nationality", "pick Kenyan",
+                        "type \"Expiry day\" 15", "type \"Expiry month\" December", "type \"Expiry year\" " + DateTime.Today.AddYears(5).Year, "tap SAVE");
                     var updated = "<toast> " + DallaVex.Shared.Resources.PassengerDetailsSucessfullyUpdated;
                     Assert.Contains(updated, Shown(host, updated));
                     Assert.Equal("hana.desta@example.com", Backend.Store.Bookings[pnr].Lead.Email);
+                    Assert.Equal("KE", Backend.Store.Bookings[pnr].Lead.Nationality);
                 }
                 finally
                 {
