@@ -322,17 +322,18 @@ namespace DallaVex.Booking
                 {
                     bookingReservation.MyReservationSegmentList = new List<MyReservationSegmentList>();
                     // rphCount is the 1-based position of the itinerary part in the first selected
-                    // flight. Part 1 supplies the airports and part 2 supplies the return date and
-                    // time.
+                    // flight, or of the selected flight when each carries one leg as its itineraryPart.
+                    // Part 1 supplies the airports and part 2 supplies the return date and time.
                     int rphCount = 0;
                     if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList?.Count > 0)
                     {
                         var brandedList = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.FirstOrDefault();
+                        var itineraryParts = brandedList?.itineraryParts ?? BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Select(item => item?.itineraryPart).ToList();
                         if (brandedList != null)
                         {
-                            if (brandedList.itineraryParts?.Count > 0)
+                            if (itineraryParts?.Count > 0)
                             {
-                                foreach (var itineraryPart in brandedList?.itineraryParts)
+                                foreach (var itineraryPart in itineraryParts)
                                 {
                                     rphCount++;
                                     if (itineraryPart != null)

@@ -485,6 +485,36 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_a_multi_city_booking_held_to_pay_later_is_listed_in_My_Trips_with_its_airports()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var day = DateTime.Today.AddDays(28);
+                try
+                {
+                    Do(host, "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"),
+                        "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International",
+                        "tap departureDateLabel", "alert " + day.AddDays(3).ToString("yyyy-MM-dd"), "tap Continue");
+                    PaymentPageTests.OpenPaymentPage(host, day, day.AddDays(3), multiCity: true);
+                    Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
+                    var pnr = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;
+                    ManageTripTests.BackHome(host);
+                    var trips = Do(host, "tap My Trips", "tap Upcoming");
+
+                    // The row shows the first leg's airports.
+                    Assert.Contains(" | ADD | NBO | " + day.ToString("ddd, dd MMM yyyy"), trips.Split('\n').Single(l => l.Contains(pnr)));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                    Do(host, "tap Book", "tap lblRoundTrip");
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_passenger_entered_goes_through_the_extras_and_the_price_breakdown_to_the_payment_page()
         {
             using (var app = new StartedApp())

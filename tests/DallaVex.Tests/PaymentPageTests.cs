@@ -16,7 +16,7 @@ namespace DallaVex.Tests
         static string Do(AndroidHost.Host host, params string[] actions) => ManageTripTests.Do(host, actions);
 
         /// <summary>ADD-NBO from the Book tab (a round trip when returnDay is given; multiCity: the legs' search already made), the first flight of each day, one passenger, to the payment page.</summary>
-        static string OpenPaymentPage(AndroidHost.Host host, DateTime day, DateTime? returnDay = null, bool multiCity = false)
+        internal static string OpenPaymentPage(AndroidHost.Host host, DateTime day, DateTime? returnDay = null, bool multiCity = false)
         {
             if (!multiCity)
                 Do(host, "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
