@@ -493,9 +493,6 @@ namespace DallaVex.Tests
                 var day = DateTime.Today.AddDays(28);
                 try
                 {
-                    Do(host, "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"),
-                        "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International",
-                        "tap departureDateLabel", "alert " + day.AddDays(3).ToString("yyyy-MM-dd"), "tap Continue");
                     PaymentPageTests.OpenPaymentPage(host, day, day.AddDays(3), multiCity: true);
                     Do(host, "tap checkbox", "tap Select payment options", "tap Book now pay later", "tap Continue");
                     var pnr = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.PNR;

@@ -15,10 +15,14 @@ namespace DallaVex.Tests
     {
         static string Do(AndroidHost.Host host, params string[] actions) => ManageTripTests.Do(host, actions);
 
-        /// <summary>ADD-NBO from the Book tab (a round trip when returnDay is given; multiCity: the legs' search already made), the first flight of each day, one passenger, to the payment page.</summary>
+        /// <summary>ADD-NBO from the Book tab (a round trip when returnDay is given; multiCity: ADD-NBO then NBO-ADD on returnDay, searched from the Book tab's Multi-city), the first flight of each day, one passenger, to the payment page.</summary>
         internal static string OpenPaymentPage(AndroidHost.Host host, DateTime day, DateTime? returnDay = null, bool multiCity = false)
         {
-            if (!multiCity)
+            if (multiCity)
+                Do(host, "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"),
+                    "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International",
+                    "tap departureDateLabel", "alert " + returnDay?.ToString("yyyy-MM-dd"), "tap Continue");
+            else
                 Do(host, "tap Book", returnDay == null ? "tap lblOneWay" : "tap lblRoundTrip", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
                     "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd") + returnDay?.ToString(" yyyy-MM-dd"), "tap Find flights");
             foreach (var leg in returnDay == null ? new[] { day } : new[] { day, returnDay.Value })
@@ -89,9 +93,6 @@ namespace DallaVex.Tests
                 var day = DateTime.Today.AddDays(26);
                 try
                 {
-                    Do(host, "tap Book", "tap Multi-city", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International", "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"),
-                        "tap Add another flight", "tap Add another flight", "tap departureAirportLabel", "tap Jomo Kenyatta International", "tap arrivalAirportLabel", "tap Bole International",
-                        "tap departureDateLabel", "alert " + day.AddDays(3).ToString("yyyy-MM-dd"), "tap Continue");
                     var payment = OpenPaymentPage(host, day, day.AddDays(3), multiCity: true);
 
                     Assert.Equal(2, BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.SelectedFlightList.Count);
