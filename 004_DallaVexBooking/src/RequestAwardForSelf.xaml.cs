@@ -45,15 +45,13 @@ namespace DallaVex.Booking
                 var PopupDataPickerModelList = new System.Collections.Generic.List<PopupDataPickerModel>();
                 // The picker is filled from the offices already loaded; if none are loaded, the
                 // view model is prepared here and the offices it loads are listed.
+                if (!(ViewModel?.AwardAirportOfficeList?.Count > 0))
+                {
+                   await ViewModel.PrepareRequestAwardViewModel();
+                }
                 if (ViewModel?.AwardAirportOfficeList?.Count > 0)
                 {
                     PopupDataPickerModelList.AddRange(ViewModel.AwardAirportOfficeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value }));
-                }
-                else
-                {
-                   await ViewModel.PrepareRequestAwardViewModel();
-                   if (ViewModel?.AwardAirportOfficeList?.Count > 0)
-                       PopupDataPickerModelList.AddRange(ViewModel.AwardAirportOfficeList.Select(item => new PopupDataPickerModel { Id = item.Id, Name = item.Name, Value = item.Value }));
                 }
                 {
                     var popup = new PopupDataPickerPage(PopupDataPickerModelList, DallaVex.Shared.Resources.RequestAward, (SelectedItem) =>

@@ -24,17 +24,15 @@ namespace DallaVex.Shared
                     // button that opens a picker.
                     entTitle.Unfocus();
                     var PopupDataPickerModelList = new System.Collections.Generic.List<PopupDataPickerModel>();
-                    if (ViewModel?.TitleList?.Count > 0)
-                    {
-                        PopupDataPickerModelList.AddRange(ViewModel.TitleList.Select(item => new PopupDataPickerModel() { Id = item.Id, Name = item.Name, Value = item.Value }));
-                    }
-                    else
+                    if (!(ViewModel?.TitleList?.Count > 0))
                     {
                         // When no titles are loaded yet they are fetched here and then added to
                         // the list the picker opens with.
                         await ViewModel.GetSubscriptionTitle_Clicked();
-                        if (ViewModel?.TitleList?.Count > 0)
-                            PopupDataPickerModelList.AddRange(ViewModel.TitleList.Select(item => new PopupDataPickerModel() { Id = item.Id, Name = item.Name, Value = item.Value }));
+                    }
+                    if (ViewModel?.TitleList?.Count > 0)
+                    {
+                        PopupDataPickerModelList.AddRange(ViewModel.TitleList.Select(item => new PopupDataPickerModel() { Id = item.Id, Name = item.Name, Value = item.Value }));
                     }
 
                     var popupDataPickerPage = new PopupDataPickerPage(PopupDataPickerModelList, DallaVex.Shared.Resources.Title_Star, (SelectedItem) =>
