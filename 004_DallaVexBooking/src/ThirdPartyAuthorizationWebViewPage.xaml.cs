@@ -21,9 +21,8 @@ namespace DallaVex.Booking
         /// </summary>
         string PaymentName = "";
 
-        // Built from the most recently fetched scheme list so navigations can be checked before
-        // any await.
-        Func<string, bool> isWalletSchemeUrl;
+        // The most recently fetched scheme list, so navigations can be checked before any await.
+        System.Collections.Generic.List<SchemeLists> lastSchemeList;
 
         public ThirdPartyAuthorizationWebViewPage(RedirectInfo redirectInfo, PurchaseRequest _purchaseRequest, bool isFromMyReservation, string PaymentType = null, PurchaseResponse purchaseResponse = null, bool isDrareviaPay = false, string paymentName = null)
         {
@@ -91,7 +90,7 @@ namespace DallaVex.Booking
                 ViewModel.IsBusy = true;
                 ViewModel.IsNotBusy = false;
             }
-            if (isWalletSchemeUrl?.Invoke(e.Url) == true)
+            if (lastSchemeList?.Any(item => e.Url != null && e.Url.Contains(item.scheme) && item.BrowserEnabled == false) == true)
                 e.Cancel = true;
             // Fetched on every navigation, so each page load inside the web view waits on this
             // call.
@@ -103,8 +102,7 @@ namespace DallaVex.Booking
                 {
                     if (schemeListRequest.schemeList?.Count > 0)
                     {
-                        var fetchedSchemeList = schemeListRequest.schemeList;
-                        isWalletSchemeUrl = url => fetchedSchemeList.Any(item => url != null && url.Contains(item.scheme) && item.BrowserEnabled == false);
+                        lastSchemeList = schemeListRequest.schemeList;
                         // The cast of e.Url?.Contains throws when e.Url is null, because a null
                         // bool? cannot be cast to bool.
                         if (schemeListRequest.schemeList.Any(item => (bool)e.Url?.Contains(item.scheme) && item.BrowserEnabled == true) && PaymentName == "Kakaopay")
