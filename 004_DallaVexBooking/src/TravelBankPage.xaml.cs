@@ -28,6 +28,8 @@ namespace DallaVex.Booking
         /// <value>The height of the flight summary stack layout.</value>
         public double FlightSummaryStackLayoutHeight { get; set; }
 
+        private bool isPageBelowRemoved;
+
         // The menu's TravelBankPage route creates the page without arguments.
         public TravelBankPage() : this(false) { }
 
@@ -175,8 +177,12 @@ namespace DallaVex.Booking
         {
             OnTravelBankPageAppearing();
 
-            // The page below is removed so that back navigation does not return to it.
-            await Navigation.RemovePageBelow(this);
+            // The page below is removed at most once, so that back navigation does not return to it; appearing again (back from a page opened here) removes nothing more.
+            if (!isPageBelowRemoved)
+            {
+                isPageBelowRemoved = true;
+                await Navigation.RemovePageBelow(this);
+            }
 
             if (ViewModel is TravelBankPageViewModel travelBankPageViewModel)
             {
