@@ -234,7 +234,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                         {
                             // Only the first price alternative is read, and only when it has at
                             // least one entry; elements without a price are skipped.
-                            if (subElements.price?.alternatives?[0]?.Count > 0)
+                            if (subElements.price?.alternatives?.Count > 0 && subElements.price.alternatives[0]?.Count > 0)
                             {
                                 // PriceCurrency is overwritten for each priced element, so if no
                                 // REFUND_SUMMARY element exists it holds the currency of the last
