@@ -190,6 +190,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                 if (response.StatusAPI != Enum.GetName(typeof(OperationStatus), OperationStatus.Success))
                 {
                     IsNotCancelSuccess = true; IsCancelSuccess = false;
+                    return true;
                 }
 
                     //Success
