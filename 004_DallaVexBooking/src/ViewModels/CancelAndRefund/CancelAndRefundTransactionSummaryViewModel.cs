@@ -278,7 +278,7 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                     AppUserFreindlyMessage.NetworErrorMessage();
                     return new CancelAndRefundInitResponse();
                 }
-                var response = await cancelAndRefundService.InitializationAsync(Priority.UserInitiated, Reloc, "Bearer OAUTH-TOKEN");
+                var response = await cancelAndRefundService.InitializationAsync(Priority.UserInitiated, Reloc, Authentication);
                 RefundIsApplicable = response?.RefundIsApplicable ?? false;
                 // Status is compared against the enum member's name as text, so any status other
                 // than exactly that name is a failure. A null response also counts as a failure
@@ -402,9 +402,8 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                 foreach (var subElements in cancelAndRefundCancelResponse?.totalRefund?.subElements ?? new List<Models.CancelAndRefund.Cancellation.SubElement>())
                 {
                     // Only elements with at least one price in the first alternative are read.
-                    // Indexing [0] still throws when alternatives exists but is empty, and the
-                    // catch below handles that.
-                    if (subElements.price?.alternatives?[0]?.Count > 0)
+                    // An empty alternatives list is skipped.
+                    if (subElements.price?.alternatives?.FirstOrDefault()?.Count > 0)
                     {
                         // The currency is overwritten by every qualifying element, so the last one
                         // wins. The currency of mixed elements is never checked.
