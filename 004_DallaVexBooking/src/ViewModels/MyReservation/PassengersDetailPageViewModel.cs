@@ -103,7 +103,7 @@ namespace DallaVex.Booking.ViewModels.MyReservation
                                                 // document type get the first VCR ticket number of
                                                 // the same doc, so they can pair with that ticket
                                                 // below. If the doc has no VCR entry they stay null.
-                                                var removeUneticketNumber = paxItem.paxDetails.Where(uneticketNumber => uneticketNumber.eticketNumber == null && uneticketNumber.DocumentType == null);
+                                                var removeUneticketNumber = paxItem.paxDetails?.Where(uneticketNumber => uneticketNumber.eticketNumber == null && uneticketNumber.DocumentType == null);
                                                 if (removeUneticketNumber == null)
                                                     continue;
                                                 removeUneticketNumber.ForEach(items =>
@@ -140,9 +140,9 @@ namespace DallaVex.Booking.ViewModels.MyReservation
                                                             {
                                                                 // VCR ticket entries without a seat are skipped
                                                                 // because the ticket number already appears on the
-                                                                // seat rows. A null DocumentType here throws and
-                                                                // aborts the whole build.
-                                                                if (paxDetail.DocumentType.Equals("VCR"))
+                                                                // seat rows. Entries with a null DocumentType are
+                                                                // kept with an empty first column.
+                                                                if (paxDetail.DocumentType == "VCR")
                                                                     continue;
                                                                 docDetail.FirstCol = paxDetail.DocumentType;
                                                                 docDetail.ThirdCol = Resources.eTicketNumber + ": " + paxDetail.eticketNumber;
