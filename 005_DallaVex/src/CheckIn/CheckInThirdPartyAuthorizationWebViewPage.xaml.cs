@@ -112,12 +112,12 @@ namespace DallaVex.CheckIn
                             }
                         }
 
-                        MerchantId = MerchantId.Replace("\"", string.Empty);
-                        SupplierId = SupplierId.Replace("\"", string.Empty);
-                        PaymentRef = PaymentRef.Replace("\"", string.Empty);
-                        Mac = Mac.Replace("\"", string.Empty);
-                        ResponseCode = ResponseCode.Replace("\"", string.Empty);
-                        ResultCode = ResultCode.Replace("\"", string.Empty);
+                        MerchantId = MerchantId?.Replace("\"", string.Empty);
+                        SupplierId = SupplierId?.Replace("\"", string.Empty);
+                        PaymentRef = PaymentRef?.Replace("\"", string.Empty);
+                        Mac = Mac?.Replace("\"", string.Empty);
+                        ResponseCode = ResponseCode?.Replace("\"", string.Empty);
+                        ResultCode = ResultCode?.Replace("\"", string.Empty);
 
                         using (var hud = new HUD())
                         {
