@@ -23,10 +23,10 @@ namespace DallaVex.CheckIn
             ViewModel.AncillaryOfferResponse = ancillaryOfferResponse;
             var apiService = new ApiService(Keys.MicroServiceUrl);
             _iAirportService = new AirportService(apiService);
-            ContinueToPaymentButton.Animate(new FadeToAnimation());
             AncillaryOfferResponse = ancillaryOfferResponse;
 
             InitializeComponent();
+            ContinueToPaymentButton.Animate(new FadeToAnimation());
             try
             {
                 #region TermsAndConditionsCode
@@ -310,8 +310,8 @@ namespace DallaVex.CheckIn
                                     isAncillaryPreviouslyAdded = false;
 
                                     // Each passenger-to-portion entry of the offer is rendered by
-                                    // its travel portion type. SEGMENT gives one section per
-                                    // itinerary part, "Itinerary" gives one section for the whole
+                                    // its travel portion type. SEGMENT gives one section for the
+                                    // itinerary part holding its segments, "Itinerary" gives one section for the whole
                                     // trip, and "ItineraryPart" gives one section per itinerary
                                     // part. Type matching ignores case.
                                     if (ao != null)
@@ -333,8 +333,7 @@ namespace DallaVex.CheckIn
                                                     {
                                                         // The departure name comes from the segment matching
                                                         // the first segment ref. An itinerary part holding
-                                                        // no such segment yields null, and the label then
-                                                        // starts with " > ".
+                                                        // no such segment yields null and is skipped below.
                                                         var airportDepartureName =
                                                             eachFlightSegment?.Segment
                                                                 ?.Where(sg =>
@@ -357,7 +356,9 @@ namespace DallaVex.CheckIn
                                                                 ?.FlightDetail?.LastOrDefault()
                                                                 ?.arrivalAirportName;
 
-                                                        if (offer.travelPortion?.SegmentRefs != null)
+                                                        if (offer.travelPortion?.SegmentRefs != null &&
+                                                            eachFlightSegment?.Segment?.Any(sg =>
+                                                                sg.Id == offer.travelPortion.SegmentRefs.FirstOrDefault()) == true)
                                                         {
                                                             var travelPortionLabel =
                                                                 $"{airportDepartureName} > {airportArrivalName}";
