@@ -15,13 +15,13 @@ namespace DallaVex.CheckIn
         public CheckinGroupedAncillaryListPage(AncillaryOfferResponse ancillaryOfferResponse)
         {
             ViewModel.AncillaryResponse = ancillaryOfferResponse;
-            ViewModel.AncillaryGroups = ancillaryOfferResponse?.ancillaryGroups;
+            ViewModel.AncillaryGroups = ancillaryOfferResponse?.ancillaryGroups ?? new List<AncillaryGroup>();
             // Drops any "Others" group built by an earlier visit, so opening the page again does
-            // not add a second one. If the response or its group list is null, this line throws.
+            // not add a second one. If the response or its group list is null, an empty list is used.
             ViewModel.AncillaryGroups.RemoveAll(group => group.isAddedFromFrontEnd);
 
             // this "if" part is added to add "others" group with remaining services which are not in any groups from BL
-            if (ViewModel.AncillaryResponse.ancillaries != null && ViewModel.AncillaryResponse.ancillaries.Count() > 0)
+            if (ViewModel.AncillaryResponse?.ancillaries != null && ViewModel.AncillaryResponse.ancillaries.Count() > 0)
             {
                 List<string> others = new List<string>();
                 foreach(var ancillary in ancillaryOfferResponse.ancillaries)
