@@ -1154,13 +1154,13 @@ public void PrepareDataForDisplay(string SelectedPaxId)
                             LastName = BoardingPassList.FirstOrDefault().LastName;
                             FrequentFlyerMember = BoardingPassList.FirstOrDefault().FrequentFlyerNumber;
                             HasFrequentFlyerDetial = BoardingPassList.FirstOrDefault().HasFrequentFlyerDetial;
+                            IsPriorityVisible = false;
                             if (!string.IsNullOrEmpty(BoardingPassList?.FirstOrDefault()?.TierLevel))
                             {
                                 if (!string.IsNullOrWhiteSpace(BoardingPassList?.FirstOrDefault()?.TierLevel))
                                 {
-                                    // This only ever sets the flag to true. When the shown
-                                    // passenger meets neither rule, IsPriorityVisible keeps
-                                    // whatever value it already held.
+                                    // The flag is cleared above, so it ends true only when the
+                                    // shown passenger meets one of the rules.
                                     if (BoardingPassList?.FirstOrDefault()?.TierLevel?.ToUpper() == "GLD" || BoardingPassList?.FirstOrDefault()?.TierLevel?.ToUpper() == "PLT")
                                     {
                                         IsPriorityVisible = true;
