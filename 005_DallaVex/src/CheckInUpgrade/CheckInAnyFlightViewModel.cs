@@ -258,8 +258,8 @@ namespace DallaVex.CheckInUpgrade
                 CheckInType = CheckInType.PNR;
                 IsBookingReferenceNoVisible = true;
                 IsTicketNumberVisible = false;
-                // Last name stays hidden in this initial state until a toggle button is pressed.
-                IsLastNameVisible = false;
+                // Last name is shown in this initial state because PNR mode requires it.
+                IsLastNameVisible = true;
             }
 
             // Without a network connection a message is shown, but the screen still prepares.
