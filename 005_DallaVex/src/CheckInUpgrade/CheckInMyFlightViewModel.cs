@@ -152,7 +152,7 @@ namespace DallaVex.CheckInUpgrade
                     // reservation exists. The result is used only to turn airport codes into short
                     // names. A null response leaves those names null instead of failing.
                     AirportsResponse? airpsl = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-                    foreach (MyReservation reservation in reslist)
+                    foreach (MyReservation reservation in reslist.OrderBy(r => r?.DepartureDate))
                     {
                         if (reservation != null)
                         {
@@ -245,13 +245,12 @@ namespace DallaVex.CheckInUpgrade
                         }
                     }
                 }
-                // Sorting happens after all items are added. It compares the DepartureDate string
-                // stored on each item, which is the Ethiopian-formatted text when that setting is
-                // on.
+                // Items are already in departure order, because stored reservations are visited
+                // sorted by their departure date before the items are built.
                 if (MyReservationFutureList?.Count > 0)
                 {
                     NoReservation = false;
-                    MyReservationFutureList = new ObservableCollection<MyReservationBO>(MyReservationFutureList.OrderBy(r => r.DepartureDate).ToList());
+                    MyReservationFutureList = new ObservableCollection<MyReservationBO>(MyReservationFutureList.ToList());
                 }
                 else
                 {
