@@ -292,7 +292,7 @@ namespace DallaVex.CheckInUpgrade
                 {
 
                     Utility.ErrorLog(ex, this.GetType().FullName + "." + this.GetType().Name);
-                    
+                    return;
 
                 }
 
@@ -507,7 +507,7 @@ namespace DallaVex.CheckInUpgrade
                         passengerSegements = new List<PassengerSegment>();
                         // The new list assigned on the line above is replaced at once by the
                         // passenger's own segment list.
-                        passengerSegements = paxWithFeatures?.PassengerSegments.PassengerSegment;
+                        passengerSegements = paxWithFeatures?.PassengerSegments?.PassengerSegment;
 
                         //********** Populate Request Model. => passengerDetailList *******************
                         if (paxWithFeatures != null)
@@ -707,10 +707,10 @@ namespace DallaVex.CheckInUpgrade
                             {
                                 var list = pax.Eligibilities.Eligibility;
                                 // Only check-in eligibilities whose reason is a missing visa
-                                // trigger the visa flow. Each such eligibility must have a
-                                // non-null reason list.
+                                // trigger the visa flow. Eligibilities with a null reason list
+                                // are skipped.
                                 if (list?.Where(e => (e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))).ToList().Count > 0)
+                                e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))).ToList().Count > 0)
                                 {
                                     needs_ui_update = true;
                                     break;
