@@ -195,7 +195,7 @@ namespace DallaVex.CheckInUpgrade
                     if (HotelVoucherFlightDetail != null) {
                         BookingReferenceNo = HotelVoucherFlightDetail?.PNR;
                         ArrivalAirportCode = HotelVoucherFlightDetail?.ArrivalAirportcode;
-                        ArrivalAirportName = HotelVoucherFlightDetail?.DepartureAirportName;
+                        ArrivalAirportName = HotelVoucherFlightDetail?.ArrivalAirportName;
                         DepartureAirportCode = HotelVoucherFlightDetail?.DepartureAirportCode;
                         DepartureAirportName = HotelVoucherFlightDetail?.DepartureAirportName;
                         DepartureDate = HotelVoucherFlightDetail?.DepartureDate;
