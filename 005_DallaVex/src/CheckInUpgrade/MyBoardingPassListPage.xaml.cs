@@ -59,7 +59,7 @@ namespace DallaVex.CheckInUpgrade
 
                         var checkInRQ = new PNRLookupRQ()
                         {
-                            pnr = boardingPass.PNR.ToUpper() != null ? boardingPass.PNR : "",
+                            pnr = boardingPass.PNR != null ? boardingPass.PNR.ToUpper() : "",
                             CheckInType = CheckInType.PNR,
                             lastname = boardingPass.LastName,
                             EnablePlusGrade = false
