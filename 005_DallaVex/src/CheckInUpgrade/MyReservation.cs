@@ -402,8 +402,8 @@ namespace DallaVex.CheckInUpgrade
                     }
 
                     // The list is written back with a fresh one-year expiry. This is the list
-                    // after the removal, or null when the earlier read failed.
-                    await Akavache.BlobCache.LocalMachine.GetOrCreateObject(Keys.SavedPNRS, () => mySavedPnrsList, DateTime.UtcNow.AddYears(1)).GetAwaiter();
+                    // after the removal, or an empty list when the earlier read failed.
+                    await Akavache.BlobCache.LocalMachine.GetOrCreateObject(Keys.SavedPNRS, () => mySavedPnrsList ?? new List<SavedPnrs>(), DateTime.UtcNow.AddYears(1)).GetAwaiter();
                 }
             }
             catch (Exception ex)
