@@ -228,7 +228,7 @@ namespace DallaVex.CheckInUpgrade
                     {
                         // Infants are left out since they get no seat; selection is looked up by
                         // matching passenger id in the other passenger list.
-                        var isPaxSelected = CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.PassengerInformationList.Where(p => p.passengerID == pax.PassengerID).FirstOrDefault().IsPassengerSelectedForCheckin;
+                        var isPaxSelected = CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.PassengerInformationList.Where(p => p.passengerID == pax.PassengerID).FirstOrDefault()?.IsPassengerSelectedForCheckin == true;
                         if (!string.Equals(pax.PassengerType, "Infant", StringComparison.OrdinalIgnoreCase) && isPaxSelected)
                         {
                             checkInSeatMapRequest.passengers.Add(new PassengerSeatMap()
