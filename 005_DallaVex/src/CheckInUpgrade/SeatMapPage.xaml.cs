@@ -289,7 +289,7 @@ namespace DallaVex.CheckInUpgrade
                                             IsCurrentlySelected = false,
                                             SeatNumber = slot.seat.number,
                                             Characterstics = row.characteristic,
-                                            amount = Convert.ToDouble(strDecimal),
+                                            amount = Convert.ToDouble(strDecimal, System.Globalization.CultureInfo.InvariantCulture),
                                             currency = currency,
                                             Price = strDecimal + " " + currency,
                                             HasPrice = true
@@ -448,11 +448,11 @@ namespace DallaVex.CheckInUpgrade
                         {
                             foreach (var col in SeatColumnsList)
                             {
-                                // Slots are matched to columns by id. A column with no slot, which
+                                // Slots are matched to columns by id. A column with no slot or no seat in it, which
                                 // includes the synthetic aisle, gets a Blank filler tagged with
                                 // that column id.
                                 var emptyslot = row.slot?.Where(item => item.columnRef == col.id)?.FirstOrDefault();
-                                if (emptyslot != null)
+                                if (emptyslot?.seat != null)
                                 {
                                     // The seat status string is mapped to the enum. Any value
                                     // other than AVAILABLE, OCCUPIED or BLOCKED is treated as
