@@ -376,7 +376,8 @@ protected override void OnActivityResult(int requestCode, Result resultCode, Int
             {
                 // Only toolbar action items are created here; every other view, and any failure,
                 // falls back to the default inflation.
-                if (name.Equals("android.support.v7.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase))
+                if (name.Equals("android.support.v7.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase)
+                    || name.Equals("androidx.appcompat.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase))
                 {
                     View action = CreateCustomToolbarItem(name, context, attrs);
                     if (action != null)
@@ -396,7 +397,8 @@ protected override void OnActivityResult(int requestCode, Result resultCode, Int
         {
             try
             {
-                if (name.Equals("android.support.v7.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase))
+                if (name.Equals("android.support.v7.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase)
+                    || name.Equals("androidx.appcompat.view.menu.ActionMenuItemView", StringComparison.InvariantCultureIgnoreCase))
                 {
                     View action = CreateCustomToolbarItem(name, context, attrs);
                     if (action != null)
