@@ -100,7 +100,7 @@ namespace DallaVex.Droid.Providers
                     if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
                     {
                         var fileName = DallaVex.Shared.Settings.Current.FlyerID + "-SelroRia-CARD.png";
-                        FileDownload(pathToNewFolder, url, fileName);
+                        await FileDownload(pathToNewFolder, url, fileName);
                     }
                     else
                     {
@@ -188,6 +188,7 @@ namespace DallaVex.Droid.Providers
                 // below API 29.
                 if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
                 {
+                    var data = await new WebClient().DownloadDataTaskAsync(new Uri(url));
                     ContentResolver resolver = Android.App.Application.Context.ContentResolver;
                     ContentValues contentValues = new ContentValues();
                     contentValues.Put(MediaStore.MediaColumns.Title, filename);
@@ -199,7 +200,6 @@ namespace DallaVex.Droid.Providers
                     // shows.
                     using (var os = ((Android.App.Activity)MainActivity.Instance).ContentResolver.OpenOutputStream(imageUri))
                     {
-                        var data = await new WebClient().DownloadDataTaskAsync(new Uri(url));
                         os?.Write(data);
                         os?.Close();
                         Extensions.ToToast(DallaVex.Shared.Resources.SuccessfullySavedin, ToastNotificationType.Success, null);
