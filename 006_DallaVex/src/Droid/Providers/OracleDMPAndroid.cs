@@ -523,7 +523,7 @@ namespace DallaVex.Droid.Providers
                             var num = 1;
                             for (int i = 0; i < passengerDetailDMPModel?.DepartureDate.Count; i++)
                             {
-                                eventData.Add("date", passengerDetailDMPModel?.DepartureDate[i]);
+                                eventData.Add($"date{num}", passengerDetailDMPModel?.DepartureDate[i]);
                                 num++;
                                 eventData.Add($"date{num}", passengerDetailDMPModel?.ReturnDate[i]);
                                 num++;
@@ -557,7 +557,10 @@ namespace DallaVex.Droid.Providers
                         passengerDetailDMPModel?.ReturnDate?.ForEach(element => {
                             if (counter == 0)
                             {
-                                eventData.Add("date1", element);
+                                if (!eventData.ContainsKey("date1"))
+                                {
+                                    eventData.Add("date1", element);
+                                }
                             }
                             else
                             {
