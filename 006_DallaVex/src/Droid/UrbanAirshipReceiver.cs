@@ -79,7 +79,7 @@ namespace DallaVex.Droid
             // Only the first action is used; its string value is read as a URI whose query holds
             // the unfinished-booking search fields.
             var actions = message?.Actions?.FirstOrDefault().Value;
-            if (actions != null)
+            if (actions?.String != null)
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse(message.Actions.FirstOrDefault().Value.String);
                 var customEventNotification = new CustomEventRequest
