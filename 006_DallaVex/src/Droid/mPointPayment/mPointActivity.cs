@@ -54,7 +54,7 @@ namespace DallaVex.Droid.mPointPayment
                 float amount = float.Parse(mPointAppConstant.TotalAmount, CultureInfo.InvariantCulture);
 
                 string hmac = DroidOperations.generateHMAC(new Java.Lang.String(mPointAppConstant.ClientID.ToString() + customerReferenceId +
-                    amount.ToString() + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Mobile +
+                    amount.ToString(CultureInfo.InvariantCulture) + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Mobile +
                     mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Email +
                     deviceId));
                 string token = "<MPOINT-AUTH-TOKEN>";
@@ -74,6 +74,11 @@ namespace DallaVex.Droid.mPointPayment
             catch (Exception ex)
             {
                 Utility.ErrorLog(ex, $"{GetType().FullName}.{GetType().Name}", _MPoint + "-mPoint-" + mPointAppConstant.PNR);
+                RunOnUiThread(async () =>
+                {
+                    mPointMessageDisplay mPointMessageDisplay = new mPointMessageDisplay(Model.MPointSDKStatus.HandleError, mPointAppConstant);
+                    await PageService.GetPageServiceInstance.OnPushAsync(mPointMessageDisplay);
+                });
             }
         }
 
