@@ -23,6 +23,9 @@ namespace DallaVex
                 Control.SetBackgroundColor(Android.Graphics.Color.Transparent);
             }
 
+            if (e.NewElement == null)
+                return;
+
             var view = (SportEntry)Element;
             SetFont(view);
             SetTextAlignment(view);
