@@ -15,10 +15,12 @@ namespace DallaVex
             {
                 var context1 = CrossCurrentActivity.Current?.Activity; 
                 Android.Widget.Toast.MakeText(context1, description, Android.Widget.ToastLength.Short).Show();
+                tcs.TrySetResult(true);
             }
             catch (Exception ex)
             {
                 Utility.ErrorLog(ex, $"{GetType().FullName}.{GetType().Name}");
+                tcs.TrySetResult(false);
             }
             return tcs.Task;
         }
