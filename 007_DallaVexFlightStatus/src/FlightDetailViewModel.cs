@@ -504,12 +504,12 @@ namespace DallaVex.FlightStatus
         }
 
         /// <summary>
-        /// This concatenates the operating airline, the flight number and the route. Note that
+        /// This concatenates the flight number and the route. Note that
         /// flightNumber already contains the airline code in leg records.
         /// </summary>
         public string FlightNumberOriginDestinationPair
         {
-            get { return OperatingAirlines + flightNumber + " / " + origin + " - " + destination; }
+            get { return flightNumber + " / " + origin + " - " + destination; }
         }
 
         /// <summary>
@@ -967,7 +967,7 @@ namespace DallaVex.FlightStatus
                 // the first leg and destination values from the last leg.
                 FlightDetailViewModel FlightStatusSummery = new FlightDetailViewModel();
 
-                FlightStatusSummery.flightNumber = string.Format("{0}{1}", flightStatusObservableCollection[0].OperatingAirlines, flightStatusObservableCollection[0].flightNumber);
+                FlightStatusSummery.flightNumber = flightStatusObservableCollection[0].flightNumber;
                 FlightStatusSummery.airlineCode = flightStatusObservableCollection?.FirstOrDefault()?.airlineCode;
                 FlightStatusSummery.origin = flightStatusObservableCollection[0]?.origin;
                 FlightStatusSummery.destination = flightStatusObservableCollection[flightStatusObservableCollection.Count - 1]?.destination;
@@ -1002,10 +1002,10 @@ namespace DallaVex.FlightStatus
                 foreach (FlightDetailViewModel flight in flightStatusObservableCollection)
                 {
                     flight.FlightDescription = FlightDescription;
-                    // The city and flight date assigned in this loop overwrite the values set
+                    // The arrival city and flight date assigned in this loop overwrite the values set
                     // above, so the last leg's values are the ones that remain.
                     FlightStatusSummery.ArrivalAirportCity = flight?.ArrivalAirportCity;
-                    FlightStatusSummery.DepartureAirportCity = flight?.DepartureAirportCity;
+                    FlightStatusSummery.DepartureAirportCity = flightStatusObservableCollection[0]?.DepartureAirportCity;
                     FlightStatusSummery.flightDate = flight?.flightDate;
 
                     if (flight.FlightStatusSummery == null)
