@@ -285,7 +285,7 @@ namespace DallaVex.FlightStatus
                         if (isDepartureDisplaying)
                         {
                             var selectedDepartureDate = dateLabel + "/" + month + "/" + year;
-                            departureDateBooking = DateTime.ParseExact (selectedDepartureDate, "dd/MM/yyyy", null);
+                            departureDateBooking = DateTime.ParseExact (selectedDepartureDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                             // The return date defaults to seven days after the outbound date. This
                             // value is used when the return leg is never chosen.
                             arrivalDateBooking = departureDateBooking.AddDays (7);
@@ -302,7 +302,7 @@ namespace DallaVex.FlightStatus
                             }
 
                             var selectedArrivalDate = dateLabel + "/" + month + "/" + year;
-                            arrivalDateBooking = DateTime.ParseExact (selectedArrivalDate, "dd/MM/yyyy", null);
+                            arrivalDateBooking = DateTime.ParseExact (selectedArrivalDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                             isArrivalDateSelected = true;
                         }
                         // Checks the outbound date even on a return tap, so an outbound choice
@@ -859,16 +859,16 @@ namespace DallaVex.FlightStatus
             if (isDepartureDisplaying)
             {
                 flightSchedule = await ViewModel.FlightScheduleButton_Clicked (DepartureAirport, ArrivalAirport, SelectedDepartureDate.AddDays (-7), null, false);
-                FlightSchedules = flightSchedule;
+                FlightSchedules = flightSchedule ?? FlightSchedules;
             }
             else
             {
                 flightSchedule = await ViewModel.FlightScheduleButton_Clicked (DepartureAirport, ArrivalAirport, SelectedDepartureDate, SelectedReturnDate.AddDays (-7).ToString (), true);
-                FlightSchedules = flightSchedule;
+                FlightSchedules = flightSchedule ?? FlightSchedules;
             }
             // The anchor moves only on a non-null result, so a failed request leaves paging where
             // it was. The returned list replaces FlightSchedules for both legs.
-            if (FlightSchedules != null)
+            if (flightSchedule != null)
             {
                 if (isDepartureDisplaying)
                 {
@@ -891,14 +891,14 @@ namespace DallaVex.FlightStatus
             if (isDepartureDisplaying)
             {
                 flightSchedule = await ViewModel.FlightScheduleButton_Clicked (DepartureAirport, ArrivalAirport, SelectedDepartureDate.AddDays (7), null, false);
-                FlightSchedules = flightSchedule;
+                FlightSchedules = flightSchedule ?? FlightSchedules;
             }
             else
             {
                 flightSchedule = await ViewModel.FlightScheduleButton_Clicked (DepartureAirport, ArrivalAirport, SelectedDepartureDate, SelectedReturnDate.AddDays (7).ToString (), true);
-                FlightSchedules = flightSchedule;
+                FlightSchedules = flightSchedule ?? FlightSchedules;
             }
-            if (FlightSchedules != null)
+            if (flightSchedule != null)
             {
                 if (isDepartureDisplaying)
                 {
