@@ -48,6 +48,8 @@ namespace DallaVex.FlightStatus
         /// </summary>
         public async void InitilalizeFlightStatusViewModelByRoute(DayRouteFlightStatusResponse RoutetListYesterday, string destination)
         {
+            try
+            {
             FlightDetailViewModel FDVM = new FlightDetailViewModel();
             this.ViewModel.FlightDetailViewModelListByRoute = new List<FlightDetailViewModel>();
             // Starts as true so the empty message shows until at least one summary row has been
@@ -215,6 +217,12 @@ namespace DallaVex.FlightStatus
             {
                 this.ViewModel.NoRouteInfoAvaiable = false;
                 this.ViewModel.FlightStatusSummaryList = new ObservableCollection<FlightDetailViewModel>(flights);
+            }
+            }
+            catch (Exception ex)
+            {
+                ex.ErrorLog(this.GetType().FullName);
+
             }
         }
         /// <summary>
