@@ -105,8 +105,8 @@ namespace DallaVex.FlightStatus
                             // Only the first segment of the first route response gives the date
                             // for that day; a null anywhere in the chain leaves the date null, and
                             // it then matches no saved date.
-                            SelectdTappedFlightDate = finalFlightStatusByRouteResponse?.TodayFlightStatusResponse?.RouteFlightStatusResponses?.FirstOrDefault()?.SegmentFlightStatusResponses?.FirstOrDefault().date;
-                            TomorrowFlightDate = finalFlightStatusByRouteResponse?.TomorrowFlightStatusResponse?.RouteFlightStatusResponses?.FirstOrDefault()?.SegmentFlightStatusResponses?.FirstOrDefault().date;
+                            SelectdTappedFlightDate = finalFlightStatusByRouteResponse?.TodayFlightStatusResponse?.RouteFlightStatusResponses?.FirstOrDefault()?.SegmentFlightStatusResponses?.FirstOrDefault()?.date;
+                            TomorrowFlightDate = finalFlightStatusByRouteResponse?.TomorrowFlightStatusResponse?.RouteFlightStatusResponses?.FirstOrDefault()?.SegmentFlightStatusResponses?.FirstOrDefault()?.date;
                         }
                         else
                         {
