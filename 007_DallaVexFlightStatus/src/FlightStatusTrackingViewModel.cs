@@ -641,9 +641,9 @@ namespace DallaVex.FlightStatus
                                 // "HH:mm". A null date becomes an empty string. Convert.ToDateTime
                                 // of a null time yields DateTime.MinValue, which shows as "00:00".
                                 flightStatusTrackingSummary.flightDate = flightStatusTrackingSummary.FlightDateUtc != null ? Convert.ToDateTime(flightStatusTrackingSummary.FlightDateUtc, CultureInfo.InvariantCulture).ToString("ddd, dd MMM", Resources.Culture) : "";
-                                flightStatusTrackingSummary.departurTime = Convert.ToDateTime(flightStatusTrackingSummary.DepartureDateTimeUtc).ToString("HH:mm", CultureInfo.InvariantCulture);
+                                flightStatusTrackingSummary.departurTime = Convert.ToDateTime(flightStatusTrackingSummary.DepartureDateTimeUtc, CultureInfo.InvariantCulture).ToString("HH:mm", CultureInfo.InvariantCulture);
                                 flightStatusTrackingSummary.FlightDateScheduleArrival = flightStatusTrackingSummary.FlightDateScheduleArrivalDateTimeUtc != null ? Convert.ToDateTime(flightStatusTrackingSummary.FlightDateScheduleArrivalDateTimeUtc, CultureInfo.InvariantCulture).ToString("ddd, dd MMM", Resources.Culture) : "";
-                                flightStatusTrackingSummary.arrivalTime = Convert.ToDateTime(flightStatusTrackingSummary.ArrivalDateTimeUtc).ToString("HH:mm", CultureInfo.InvariantCulture);
+                                flightStatusTrackingSummary.arrivalTime = Convert.ToDateTime(flightStatusTrackingSummary.ArrivalDateTimeUtc, CultureInfo.InvariantCulture).ToString("HH:mm", CultureInfo.InvariantCulture);
                             }
 
                             // If the last leg has arrived, the whole trip shows ARRIVED.
@@ -897,10 +897,9 @@ namespace DallaVex.FlightStatus
                                                         if (FlightDetailViewModelListsByRoute?.Count > 0)
                                                         {
 
-                                                            // If no itinerary matched, groupID is empty and
-                                                            // FirstOrDefault yields 0. That selects group 0, the
-                                                            // first itinerary in the response.
-                                                            flightStatus = FlightDetailViewModelListsByRoute?.Where(FD => FD.flightGroupId == groupID.FirstOrDefault()).ToList();
+                                                            // If no itinerary matched, groupID is empty and no
+                                                            // legs are selected.
+                                                            flightStatus = FlightDetailViewModelListsByRoute?.Where(FD => groupID.Take(1).Contains(FD.flightGroupId)).ToList();
                                                         }
 
                                                     }
@@ -912,13 +911,14 @@ namespace DallaVex.FlightStatus
                                                 {
                                                     if (FlightDetailViewModelListByFlightNumber?.Count > 0)
                                                     {
-                                                        // For flight-number searches, the legs are matched
+                                                        // For flight-number searches, the first leg is matched
                                                         // on flight number, date and scheduled departure
                                                         // time. These are the same keys used when the flight
-                                                        // was saved.
-                                                        flightStatus = FlightDetailViewModelListByFlightNumber?.Where(FD => FD.flightNumber == status?.FirstOrDefault()?.flightNumber
+                                                        // was saved. Its group id then selects all legs.
+                                                        groupID = FlightDetailViewModelListByFlightNumber?.Where(FD => FD.flightNumber == status?.FirstOrDefault()?.flightNumber
                                                                                                                                    && FD.flightDate == status?.FirstOrDefault()?.flightDate
-                                                                                                                                   && FD.OriginScheduleTime == status?.FirstOrDefault()?.OriginScheduleTime).ToList();
+                                                                                                                                   && FD.OriginScheduleTime == status?.FirstOrDefault()?.OriginScheduleTime).Select(FD => FD.flightGroupId).ToList();
+                                                        flightStatus = FlightDetailViewModelListByFlightNumber?.Where(FD => groupID.Take(1).Contains(FD.flightGroupId)).ToList();
 
                                                     }
                                                 }
