@@ -158,9 +158,10 @@ namespace DallaVex.FlightStatus
                 catch (Exception exception)
                 {
                     Utility.ErrorLog(exception, this.GetType().FullName);
+                    hasMyReservationCacheList = false;
                 }
-                // This flag is never cleared in this method, so the invalidate-and-rewrite step
-                // always runs.
+                // This flag is cleared only when the read fails, so the invalidate-and-rewrite step
+                // runs whenever the read succeeded.
                 if (hasMyReservationCacheList)
                 {
                     if (myFlightStatusList != null)
@@ -190,8 +191,8 @@ namespace DallaVex.FlightStatus
                     {
                         Utility.ErrorLog<List<List<FlightDetailViewModel>>>(exception, $"{this.GetType().FullName}.{this.GetType().Name}", myFlightStatusList);
                     }
-                    // If the read failed, the list is null and null is what gets written back
-                    // under the key.
+                    // The list that was read, less any matching entry, is written back under the
+                    // key.
                     await blobCache.GetOrCreateObject(Keys.FlightStatus, () => myFlightStatusList, DateTimeOffset.Now.AddYears(1));
                 }
                 // Returns true even when no entry matched.
