@@ -181,8 +181,8 @@ namespace DallaVex.Shared
                 AppUserFreindlyMessage.NetworErrorMessage();
             }
 
-            IsBusy = true;
-            IsNotBusy = false;
+            IsBusy = false;
+            IsNotBusy = true;
         }
         public async Task LoadAirportList(IAZArrivalAirport aZArrivalAirport)
         {
@@ -253,8 +253,8 @@ namespace DallaVex.Shared
                 AppUserFreindlyMessage.NetworErrorMessage();
             }
 
-            IsBusy = true;
-            IsNotBusy = false;
+            IsBusy = false;
+            IsNotBusy = true;
         }
         public async Task OnSearchTextChanged()
         {
@@ -379,7 +379,7 @@ namespace DallaVex.Shared
                         // Clearing the search shows the full filtered list again, with no search
                         // ranking.
                         IsSearching = false;
-                        AirportList = new TrulyObservableCollection<Airport>(airportList);
+                        AirportList = new TrulyObservableCollection<Airport>(airportList.Where(a => AirportExcludeOptions == null || !AirportExcludeOptions.Contains(a.AirportCode)));
                     }
                 }
                 // Search groups do not drop recents by AirportName the way the load methods do.
@@ -404,10 +404,10 @@ namespace DallaVex.Shared
                     }
                     if (recentlySelected.Count > 0)
                     {
-                        // Header and icon are already set above. Reassigning them here leaves the
-                        // group unchanged.
-                        allAirports.Name = Resources.AllAirports;
-                        allAirports.Icon = FontAwesome.FACaretDown;
+                        // The filtered group is a new collection, so its header and icon are set
+                        // again here.
+                        recentlySelected.Name = Resources.RecentlySelected;
+                        recentlySelected.Icon = FontAwesome.FACaretDown;
                         GrpAirportList.Add(recentlySelected);
                     }
 
@@ -604,11 +604,11 @@ namespace DallaVex.Shared
                 await _iAirportService.ClearCacheRecentAirportsAsync(airport);
                 if (IsAZDepartureAirport)
                 {
-                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (IsAZArrivalAirport)
                 {
-                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
 
                 // With neither direction flag set, the response is an empty new object. Its list
@@ -689,12 +689,12 @@ namespace DallaVex.Shared
                     // The favourite is cached before the list is fetched, so the refreshed list
                     // reflects the new state.
                     await _iAirportService.CacheFavoriteDepartureAirportsAsync(favoriteAirport);
-                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (IsAZArrivalAirport)
                 {
                     await _iAirportService.CacheFavoriteArrivalAirportsAsync(favoriteAirport);
-                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
 
                 // Only the flat list is replaced. The grouped list and its backup keep the airport
@@ -732,11 +732,11 @@ namespace DallaVex.Shared
             {
                 if (IsAZDepartureAirport)
                 {
-                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (IsAZArrivalAirport)
                 {
-                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    airportsResponse = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
 
                 airportList = airportsResponse?.AirportList;
