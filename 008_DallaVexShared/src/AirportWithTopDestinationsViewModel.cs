@@ -19,16 +19,11 @@ namespace DallaVex.Shared
         private IAirportService _iAirportService;
         #region Constructor
         /// <summary>
-        /// Chains to the service constructor first, so the default service exists before the
-        /// commands are built. The commands are created only here, not when a service is passed in
-        /// directly.
+        /// Chains to the service constructor, which sets up the default service and builds the
+        /// commands.
         /// </summary>
         public AirportWithTopDestinationsViewModel() : this(null)
         {
-            this.OnFavoriteClickedCommand = new Command<Airport>(async (vm) => await this.OnFavorite_Clicked(vm));
-            this.OnRefreshingCommand = new Command<string>(async (vm) => await this.OnRefreshing());
-            this.OnAirportSelectedCommand = new Command<Airport>(
-                async (airport) => await this.OnAirport_Selected(airport));
         }
 
         private TrulyObservableCollection<Airport> _airportList = new TrulyObservableCollection<Airport>();
@@ -37,6 +32,10 @@ namespace DallaVex.Shared
         {
             // With no service given, a default AirportService on Keys.MicroServiceUrl is used.
             _iAirportService = iAirportService ?? new AirportService(new ApiService(Keys.MicroServiceUrl));
+            this.OnFavoriteClickedCommand = new Command<Airport>(async (vm) => await this.OnFavorite_Clicked(vm));
+            this.OnRefreshingCommand = new Command<string>(async (vm) => await this.OnRefreshing());
+            this.OnAirportSelectedCommand = new Command<Airport>(
+                async (airport) => await this.OnAirport_Selected(airport));
         }
 
         #endregion
@@ -179,8 +178,8 @@ namespace DallaVex.Shared
                 Utility.ErrorLog(ex, this.GetType().FullName + "." + this.GetType().Name);
             }
 
-            this.IsBusy = true;
-            this.IsNotBusy = false;
+            this.IsBusy = false;
+            this.IsNotBusy = true;
         }
 
         /// <summary>
@@ -198,12 +197,12 @@ namespace DallaVex.Shared
                 if (this.IsAZDepartureAirport)
                 {
                     await _iAirportService.CacheFavoriteDepartureAirportsAsync(favoriteAirport);
-                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (this.IsAZArrivalAirport)
                 {
                     await _iAirportService.CacheFavoriteArrivalAirportsAsync(favoriteAirport);
-                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
                 else
                 {
@@ -417,11 +416,11 @@ namespace DallaVex.Shared
             {
                 if (this.IsAZDepartureAirport)
                 {
-                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (this.IsAZArrivalAirport)
                 {
-                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, this._aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
                 else
                 {
@@ -434,12 +433,14 @@ namespace DallaVex.Shared
                 {
                     if (this.SelectedAirport?.CountryCode != "" && this.SelectedAirport?.CountryCode != null)
                     {
-                        airportList = airportList.Where(a => a.TopDestinations != null).ToList();
+                        airportList = airportList.Where(a =>
+                            string.Equals(a.CountryCode, this.SelectedAirport?.CountryCode, StringComparison.OrdinalIgnoreCase) &&
+                            !string.Equals(a.AirportCode, this.SelectedAirport?.AirportCode, StringComparison.OrdinalIgnoreCase)).ToList();
                     }
 
                     if (this.AirportCode != "" && this.AirportCode != null)
                     {
-                        airportList = airportList.Where(a => a.TopDestinations != null).ToList();
+                        airportList = airportList.Where(a => a.AirportCode.ToLower() != this.AirportCode.ToLower()).ToList();
                     }
 
                     this.AirportList = new TrulyObservableCollection<Airport>(airportList);
