@@ -265,10 +265,9 @@ namespace DallaVex.Shared
                 {
                     // From passed starting date to last ending date
 
-                    month.Weeks = ViewModel.BuildMonth(new DateTime(ViewModel.StartDate.Year, ViewModel.StartDate.Month, 1), ViewModel.SelectedDateMonth);
-                    // The first month is labelled with SelectedDateMonth, but its days are built
-                    // from the month of StartDate, so the two can differ when the minimum date and
-                    // the reference date fall in different months.
+                    month.Weeks = ViewModel.BuildMonth(new DateTime(ViewModel.SelectedDateMonth.Year, ViewModel.SelectedDateMonth.Month, 1), ViewModel.SelectedDateMonth);
+                    // The first month is built and labelled from SelectedDateMonth, so its days
+                    // match its title and the months that follow.
                     month.MonthName = ViewModel.SelectedDateMonth.ToString("MMMM yyyy", currentCalture);
 
                     months.Add(month);
