@@ -165,7 +165,7 @@ namespace DallaVex.Shared
                         Name = monthStartDate.ToString("ddd", CultureInfo.InvariantCulture),
                         Number = new EthiopianDate(monthStartDate).Day.ToString(),
                         IsCurrentMonth = true,
-                        IsToday = monthStartDate.Date == monthStartDate.Date,
+                        IsToday = monthStartDate.Date == DateTime.Today,
                         Disabled = monthStartDate.Date < startDate.Date,
                         Date = monthStartDate
                     };
@@ -238,7 +238,7 @@ namespace DallaVex.Shared
                     // diff is zero only when DateOfTheMonth falls at exactly midnight one year
                     // after StartingReferenceDate. That day is disabled, capping selection at one
                     // year ahead.
-                    var diff = (DateOfTheMonth - new DateTime(StartingReferenceDate.Year + 1, StartingReferenceDate.Month, StartingReferenceDate.Day, 0, 0, 0, 0)).TotalDays;
+                    var diff = (DateOfTheMonth - StartingReferenceDate.Date.AddYears(1)).TotalDays;
                     if (0 == diff)
                     {
                         IsDisable = true;
