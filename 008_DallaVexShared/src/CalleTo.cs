@@ -85,11 +85,11 @@ namespace DallaVex.Shared
                 // This counts the calendar months from the minimum to the maximum inclusive.
                 // Example: from 2024-03 to 2025-03 it is 12 + 0 + 1 = 13.
                 var numberOfMonths = (maximumDate.Year - calendarMinDate.Year) * 12 + (maximumDate.Month - calendarMinDate.Month) + 1;
-                // When isReverseOrder is set, the count turns negative. The loop condition i <
-                // numberOfMonths is then false at once, so no months are generated.
+                // When isReverseOrder is set, the months run backwards, so the count is taken from
+                // the size of the month gap in either direction.
                 if (isReverseOrder)
                 {
-                    numberOfMonths = -1 * numberOfMonths;
+                    numberOfMonths = Math.Abs(numberOfMonths - 1) + 1;
                 }
                 for (int i = 0; i < numberOfMonths; i++)
                 {
@@ -219,7 +219,7 @@ namespace DallaVex.Shared
                 var numberOfMonths = (maximumDate.Year - calendarMinDate.Year) * 13 + (maximumDate.Month - calendarMinDate.Month) + 1;
                 if (isReverseOrder)
                 {
-                    numberOfMonths = -1 * numberOfMonths;
+                    numberOfMonths = Math.Abs(numberOfMonths - 1) + 1;
                 }
                 for (int i = 0; i < numberOfMonths; i++)
                 {
