@@ -114,10 +114,11 @@ public class ExchangeAndRefundPageViewModel : BaseViewModel
 	{
 		ShowFlightAdvisorys = !ShowFlightAdvisorys;
 		ShowFlightAdvisorysForRefund = !ShowFlightAdvisorysForRefund;
-		// Mirrors the exchange toggle, closing the exchange advisories and updating the refund
-		// arrow from the shared flag.
+		// Closes the exchange advisories and resets their arrow, then updates the refund
+		// arrow from the refund flag.
 		ShowFlightAdvisorysForExchange = false;
-		if (ShowFlightAdvisorys)
+		ShowHideExchangeIcon = FontAwesome.FAAngleDown;
+		if (ShowFlightAdvisorysForRefund)
 			ShowHideFlightAdvisoryIcon = FontAwesome.FAAngleUp;
 		else
 			ShowHideFlightAdvisoryIcon = FontAwesome.FAAngleDown;
