@@ -204,9 +204,9 @@ namespace DallaVex.Shared
                     await CalleTo.OpenDateTimePicker((eTCalendarResoponseModel) =>
 
                     {
-                        // Android branch reads ReturnDateTime while single selection is used; the
-                        // iOS branch takes the first date instead.
-                        ViewModel.ReturnTravelDate = eTCalendarResoponseModel.ReturnDateTime;
+                        // Single selection returns the chosen date as the first date, as the iOS
+                        // branch does.
+                        ViewModel.ReturnTravelDate = eTCalendarResoponseModel.DepartureDateTime;
                         ViewModel.RetrunTravelrHasError = false;
                         ViewModel.RetrunTravelErrorMessage = null;
                     }, DateSelectionMode.SingleSelection, minDate: DateTime.Now, maxDate: DateTime.Now.AddMonths(12));
