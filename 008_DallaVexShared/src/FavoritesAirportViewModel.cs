@@ -143,6 +143,7 @@ namespace DallaVex.Shared
         {
             NoAirportFound = false;
             ObservableCollection<Airport> airportList = new ObservableCollection<Airport>();
+            _aZDepartureAirport = aZDepartureAirport;
             AirportsResponse response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Priority.UserInitiated, aZDepartureAirport.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
             if (response != null)
             {
@@ -239,7 +240,7 @@ namespace DallaVex.Shared
             AirportsResponse response = null;
             if (IsAZDepartureAirport)
             {
-                response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Priority.UserInitiated,_aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
             }
             else if (IsAZArrivalAirport)
             {
