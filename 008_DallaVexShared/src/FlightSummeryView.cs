@@ -10,7 +10,7 @@ namespace DallaVex.Shared
         /// This command runs when the flight summary is tapped.
         /// </summary>
         public static readonly BindableProperty OnTabCommandProperty =
-          BindableProperty.Create("DeleteCommand", typeof(ICommand), typeof(FlightSummeryView), default(ICommand), BindingMode.OneWay);
+          BindableProperty.Create(nameof(OnTabCommand), typeof(ICommand), typeof(FlightSummeryView), default(ICommand), BindingMode.OneWay);
 
         public ICommand OnTabCommand
         {
@@ -21,9 +21,8 @@ namespace DallaVex.Shared
         {
             InitializeComponent();
             var tapGestureRecognizer = new TapGestureRecognizer();
-            // The path resolves against the inherited BindingContext, so the bound item has to
-            // expose OnTabCommand.
-            tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, "OnTabCommand", BindingMode.Default, null, null);
+            // The path resolves against this view, so the view's own OnTabCommand is used.
+            tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(OnTabCommand), BindingMode.Default, source: this));
             flightSummeryStackLayout.GestureRecognizers.Add(tapGestureRecognizer);
         }
     }
