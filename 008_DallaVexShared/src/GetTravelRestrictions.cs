@@ -69,6 +69,7 @@ namespace DallaVex.Shared
                             {
                                 foreach(var item in response)
                                 {
+                                    var start = TravelRestrictionList.Count;
                                     foreach (var x in item?.TravelRestrictionList)
                                     {
                                         // Because && binds tighter than ||, this reads as (x not
@@ -77,16 +78,15 @@ namespace DallaVex.Shared
                                         // a null entry.
                                         if (x!=null && x.Flow == travelRestrictionFlow || x?.Flow==TravelRestrictionFlow.Both)
                                         {
-                                            // TravelRestrictionList is never cleared between
-                                            // responses, so with two matching responses the second
-                                            // receives the restrictions of the first as well as
-                                            // its own.
+                                            // TravelRestrictionList collects the restrictions of
+                                            // every response; only the entries added after start
+                                            // belong to the current one.
                                             TravelRestrictionList.Add(x);
                                         }
                                     }
                                     if (TravelRestrictionList != null)
                                     {
-                                        if (TravelRestrictionList?.Count > 0)
+                                        if (TravelRestrictionList?.Count > start)
                                         {
                                             if (item != null)
                                             {
@@ -95,7 +95,7 @@ namespace DallaVex.Shared
                                                 // restrictions for the other flow are dropped from
                                                 // it.
                                                 item.TravelRestrictionList = new List<TravelRestriction>();
-                                                foreach (var x in TravelRestrictionList)
+                                                foreach (var x in TravelRestrictionList.Skip(start))
                                                 {
                                                     item?.TravelRestrictionList.Add(x);
                                                 }
