@@ -242,7 +242,7 @@ namespace DallaVex.Shared
 
     public class DocumentInitializeSeats
     {
-        [JsonProperty("@ref")]
+        [JsonProperty("@id")]
         public string id { get; set; }
         public DocumentDetailsInitializeSeats documentDetails { get; set; }
         public Passenger2InitializeSeats passenger { get; set; }
