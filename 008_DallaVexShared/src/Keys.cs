@@ -53,10 +53,9 @@ namespace DallaVex.Shared
         public static readonly string TopDestinations = "topDestinations";
         public static readonly string PushNotificationMessage = "pushNotificationMessage";
         /// <summary>
-        /// Same string as PushNotificationMessage, so a cache read or write under either name
-        /// touches the same entry.
+        /// Distinct from PushNotificationMessage, so each name has its own cache entry.
         /// </summary>
-        public static readonly string ConsentAcceptance = "pushNotificationMessage";
+        public static readonly string ConsentAcceptance = "consentAcceptance";
         public static readonly string TravelRestriction = "travelRestriction";
 
         #region ------------------- Airport Location -------------------
