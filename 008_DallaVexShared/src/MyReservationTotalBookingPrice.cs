@@ -115,6 +115,9 @@ namespace DallaVex.Shared
                     Utility.ErrorLog(ex, $"{this.GetType().FullName}.{this.GetType().Name}", PNR);
                 }
 
+                if (bookingPriceList == null)
+                    return true;
+
                 try
                 {
                     // The key must be invalidated first: GetOrCreateObject below only writes when
@@ -156,6 +159,8 @@ namespace DallaVex.Shared
                             // step below is skipped.
                             return new List<MyReservationTotalBookingPrice> { bookingPrice };
                         }, DateTime.UtcNow.AddYears(1));
+                    if (bookingPriceList == null)
+                        bookingPriceList = new List<MyReservationTotalBookingPrice>();
                     
                     if (hasBookingPriceCacheList)
                     {
