@@ -176,10 +176,9 @@ namespace DallaVex.Shared
                 AppUserFreindlyMessage.NetworErrorMessage();
             }
 
-            // This leaves the view model busy after loading. IsBusy is cleared only by
-            // OnRefreshing.
-            IsBusy = true;
-            IsNotBusy = false;
+            // This clears the busy state after loading.
+            IsBusy = false;
+            IsNotBusy = true;
         }
 
         /// <summary>
@@ -221,8 +220,8 @@ namespace DallaVex.Shared
                 AppUserFreindlyMessage.NetworErrorMessage();
             }
 
-            IsBusy = true;
-            IsNotBusy = false;
+            IsBusy = false;
+            IsNotBusy = true;
         }
 
         /// <summary>
@@ -255,12 +254,12 @@ namespace DallaVex.Shared
                 if (IsAZDepartureAirport)
                 {
                     await _iAirportService.CacheFavoriteDepartureAirportsAsync(favoriteAirport);
-                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (IsAZArrivalAirport)
                 {
                     await _iAirportService.CacheFavoriteArrivalAirportsAsync(favoriteAirport);
-                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
              
                 if (response?.AirportList != null)
@@ -333,11 +332,11 @@ namespace DallaVex.Shared
             {
                 if (IsAZDepartureAirport)
                 {
-                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetDepartureAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
                 }
                 else if (IsAZArrivalAirport)
                 {
-                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                    response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Fusillade.Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
                 }
 
                 airportList = response?.AirportList;
