@@ -139,6 +139,10 @@ namespace DallaVex.Shared
             {
                 ex.ErrorLog("DeleteMyPushNotificationAsync()");
             }
+            if (myPushNotificationList == null)
+            {
+                return true;
+            }
             // Loop stops right after Remove, since continuing to enumerate a modified list would
             // throw.
             if (myPushNotificationList != null && myPushNotificationList.Count > 0)
@@ -161,7 +165,7 @@ namespace DallaVex.Shared
             {
                 ex.ErrorLog(GetType().FullName + "." + GetType().Name, myPushNotificationList);
             }           
-           // If the read failed the list is null and null is what gets stored.
+           // Only reached after a successful read, so a list is always what gets stored.
            await cache.GetOrCreateObject(Keys.PushNotificationMessage, () => myPushNotificationList, new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddYears(1), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
             return true;
             }
