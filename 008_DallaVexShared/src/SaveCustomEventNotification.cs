@@ -115,8 +115,9 @@ namespace DallaVex.Shared
                     catch (Exception ex)
                     {
                         Utility.ErrorLog(ex, "DeleteSeatBlockAsync()");
+                        return false;
                     }
-                    // If the read failed, the list stays null and the key is still cleared and
+                    // If the stored value is null, the list stays null and the key is still cleared and
                     // rewritten below.
                     if (customEventList != null)
                     {
