@@ -40,7 +40,7 @@ namespace DallaVex.Shared
                 {
                     seatBlockWebView.Source = new Uri(redirectInfo?.modifyUrl);
                 }
-                else
+                else if (redirectInfo?.offerUrl != null)
                 {
                     seatBlockWebView.Source = new Uri(redirectInfo?.offerUrl);
                 }
