@@ -1127,7 +1127,7 @@ namespace DallaVex.Shared {
             }
         }
 
-        public string _drareviaMilsAccessToken { get; set; }
+        public string _drareviaMilsAccessToken { get; set; } = "_drareviaMilsAccessToken";
 
         public string DrareviaMilsAccessToken {
             get {
