@@ -231,7 +231,7 @@ namespace DallaVex.Shared
                             SaveToAlbum = false,
                              PhotoSize= PhotoSize.Medium,
                              Directory = "Document",
-                            Name = $"IMAGE{DateTime.UtcNow}.jpg",
+                            Name = $"IMAGE{DateTime.UtcNow.ToString("yyyyMMddHHmmssfff", System.Globalization.CultureInfo.InvariantCulture)}.jpg",
                             CompressionQuality=92,
                             MaxWidthHeight = 2000,
                             DefaultCamera = CameraDevice.Rear,
