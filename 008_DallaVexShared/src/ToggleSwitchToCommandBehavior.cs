@@ -47,7 +47,7 @@ namespace DallaVex.Shared
         private void Switch_Toggled(object sender, EventArgs args)
         {
             // The new toggle state is not passed, so the command must read it from its bound data.
-            Command.Execute(null);
+            Command?.Execute(null);
         }
     }
 }
