@@ -51,6 +51,13 @@ namespace DallaVex.Shared
 			}
 		}
 
+		protected override void ClearItems()
+		{
+			foreach (T item in this)
+				item.PropertyChanged -= ItemPropertyChanged;
+			base.ClearItems();
+		}
+
 		private void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The item is passed as both new and old value at its current index, so listeners
