@@ -73,7 +73,7 @@ namespace DallaVex.Shared
                 var _dependentser = validationContext.ObjectInstance.GetType()
                                           .GetProperty(_dependentPropertyName)
                                           .GetValue(validationContext.ObjectInstance, null);
-                if (ValidateDependentProperty(_dependentser))
+                if (_dependentser != null && ValidateDependentProperty(value))
                 {
                     // The message may contain {0}, which is filled with the member name.
                     return new ValidationResult(string.Format(ErrorMessage, validationContext.MemberName), new[] { validationContext.MemberName });
