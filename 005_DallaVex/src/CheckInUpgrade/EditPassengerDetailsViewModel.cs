@@ -479,7 +479,7 @@ namespace DallaVex.CheckInUpgrade
             // word re-applied. This lets the weight category follow the new gender.
             if (this.IsWeightCategoryRequired)
             {
-                var tempArr = this.CurrentPassengerDetails.PassengerType.Split(' ');
+                var tempArr = this.CurrentPassenger.PassengerType.Split(' ');
                 if (tempArr.Length == 3)
                 {
                   var tempPassengerType = tempArr[2].ToUpper().Trim();
@@ -881,10 +881,9 @@ namespace DallaVex.CheckInUpgrade
                             if (CurrentPassengerDetails.PassportInfoProp.IssuingCountry != null && CountryList != null)
                             {
                                 // The match runs on Name, Label or Value. When no country matches,
-                                // IssuingCountryObj is null and reading .Name throws. The outer
-                                // catch then stops the rest of the preparation.
+                                // IssuingCountryObj is null and IssuingCountry is left empty.
                                 IssuingCountryObj = CountryList.Where(c => c.Name.Equals(CurrentPassengerDetails.PassportInfoProp.IssuingCountry, StringComparison.OrdinalIgnoreCase) || c.Label.Equals(CurrentPassengerDetails.PassportInfoProp.IssuingCountry, StringComparison.OrdinalIgnoreCase) || c.Value.Equals(CurrentPassengerDetails.PassportInfoProp.IssuingCountry, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                                IssuingCountry = IssuingCountryObj.Name;
+                                IssuingCountry = IssuingCountryObj?.Name;
                             }
 
                             if (CurrentPassengerDetails.PassportInfoProp.ExpiryDate != null)
@@ -949,7 +948,7 @@ namespace DallaVex.CheckInUpgrade
                             {
 
                                 NationalityObj = NationalityList.Where(c => c.Name.Equals(CurrentPassengerDetails.PassportInfoProp.Nationality, StringComparison.OrdinalIgnoreCase) || c.Label.Equals(CurrentPassengerDetails.PassportInfoProp.Nationality, StringComparison.OrdinalIgnoreCase) || c.Value.Equals(CurrentPassengerDetails.PassportInfoProp.Nationality, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                                Nationality = NationalityObj.Name;
+                                Nationality = NationalityObj?.Name;
                             }
 
                         }
