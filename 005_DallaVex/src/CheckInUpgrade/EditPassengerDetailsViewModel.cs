@@ -984,7 +984,7 @@ namespace DallaVex.CheckInUpgrade
                             if (CurrentPassengerDetails.AddressInfoProp.ResidenceCountry != null && CountryList != null)
                             {
                                 ResidenceCountryObj = CountryList.Where(c => c.Name.Equals(CurrentPassengerDetails.AddressInfoProp.ResidenceCountry, StringComparison.OrdinalIgnoreCase) || c.Label.Equals(CurrentPassengerDetails.AddressInfoProp.ResidenceCountry, StringComparison.OrdinalIgnoreCase) || c.Value.Equals(CurrentPassengerDetails.AddressInfoProp.ResidenceCountry, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                                ResidenceCountry = ResidenceCountryObj.Name;
+                                ResidenceCountry = ResidenceCountryObj?.Name;
                             }
                         }
 
@@ -1015,7 +1015,7 @@ namespace DallaVex.CheckInUpgrade
                             if (CurrentPassengerDetails.AddressInfoProp.DestinationCountry != null && CountryList != null)
                             {
                                 DestinationCountryObj = CountryList.Where(c => c.Name.Equals(CurrentPassengerDetails.AddressInfoProp.DestinationCountry, StringComparison.OrdinalIgnoreCase) || c.Label.Equals(CurrentPassengerDetails.AddressInfoProp.DestinationCountry, StringComparison.OrdinalIgnoreCase) || c.Value.Equals(CurrentPassengerDetails.AddressInfoProp.DestinationCountry, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                                DestinationCountry = DestinationCountryObj.Name;
+                                DestinationCountry = DestinationCountryObj?.Name;
                             }
                         }
                     }
@@ -1050,7 +1050,7 @@ namespace DallaVex.CheckInUpgrade
                             if (CurrentPassengerDetails.EmergencyContactProp.ContactCountry != null && CountryList != null)
                             {
                                 ContactCountryObj = CountryList.Where(c => c.Name.Equals(CurrentPassengerDetails.EmergencyContactProp.ContactCountry, StringComparison.OrdinalIgnoreCase) || c.Label.Equals(CurrentPassengerDetails.EmergencyContactProp.ContactCountry, StringComparison.OrdinalIgnoreCase) || c.Value.Equals(CurrentPassengerDetails.EmergencyContactProp.ContactCountry, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                                ContactCountry = ContactCountryObj.Name;
+                                ContactCountry = ContactCountryObj?.Name;
                             }
                         }
                     }
