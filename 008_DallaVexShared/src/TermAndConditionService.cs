@@ -64,9 +64,8 @@ namespace DallaVex.Shared
                     // call skips the retry.
                     if (this.index++ < 2)
                     {
-                        // The retry's result is discarded; this call still returns the empty
-                        // response it already holds.
-                        await this.GetTermsAndConditionAsync(Priority.UserInitiated, authorization);
+                        // The retry's result is returned in place of the empty response.
+                        termsAndConditionResponse = await this.GetTermsAndConditionAsync(Priority.UserInitiated, authorization);
                     }
                 }
                 catch (System.Exception exception)
@@ -166,7 +165,7 @@ namespace DallaVex.Shared
                     // used here count against that method too.
                     if (this.index++ < 2)
                     {
-                        await this.GetSelroRiaTermsAndConditionAsync(Priority.UserInitiated, authorization);
+                        termsAndConditionResponse = await this.GetSelroRiaTermsAndConditionAsync(Priority.UserInitiated, authorization);
                     }
                 }
                 catch (System.Exception exception)
