@@ -68,10 +68,8 @@ namespace DallaVex.Booking.Services.Booking
                     index++;
                     if (index <= 2)
                     {
-                        // The retry's result is discarded; this call still returns the empty
-                        // response read above, and the retry only refills the cache for later
-                        // callers.
-                        await InformativeMessageByContryCodeAsync(Priority.UserInitiated, authorization, contryCodes);
+                        // The retry's result is returned in place of the empty response.
+                        informativeMessageResponse = await InformativeMessageByContryCodeAsync(Priority.UserInitiated, authorization, contryCodes);
                     }
                 }
                 catch (Exception exception)
@@ -164,8 +162,8 @@ namespace DallaVex.Booking.Services.Booking
                     index++;
                     if (index <= 2)
                     {
-                        // As above, the retry only refills the cache; its result is not returned.
-                        await InformativeMessageListAsync(Priority.UserInitiated, authorization);
+                        // As above, the retry's result is returned.
+                        informativeMessageResponse = await InformativeMessageListAsync(Priority.UserInitiated, authorization);
                     }
                 }
                 catch (Exception exception)
