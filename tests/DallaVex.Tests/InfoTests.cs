@@ -238,6 +238,26 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_the_terms_show_when_a_failed_refresh_left_them_empty_in_the_cache()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    Menu(host, null, null, "About");
+                    // What a refresh that failed stores: the service's empty response.
+                    Akavache.JsonSerializationMixin.InsertObject(Akavache.BlobCache.LocalMachine, Utility.GetLocalizedKey(Keys.TermsAndConditions), new TermsAndConditionResponse()).Wait();
+                    Assert.Contains("Tickets are subject to the fare rules of the fare bought.", Do(host, "tap Terms and conditions"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_feedback_shows_the_apps_message_when_empty_and_is_sent_when_filled()
         {
             using (var app = new StartedApp())
