@@ -214,6 +214,19 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void A_passenger_asked_for_a_weight_category_gets_it_from_the_gender_tapped()
+        {
+            // The passenger form as the passenger list opens it for an adult whose weight category is missing.
+            var form = new DallaVex.CheckInUpgrade.EditPassengerDetailsViewModel
+            {
+                CurrentPassenger = new DallaVex.CheckInUpgrade.PassengerDetailsModel { PassengerType = $"{DallaVex.Shared.Resources.PassengerType} ADULT" },
+                IsWeightCategoryRequired = true,
+            };
+            form.FemaleToggleButtonClickedCommand.Execute(null);
+            Assert.Equal(DallaVex.CheckInUpgrade.WeightCategory.ADULT_FEMALE, form.WeightCategory);
+        }
+
+        [Fact]
         public void From_the_start_a_checked_in_transit_passenger_gets_the_hotel_voucher()
         {
             using (var app = Started())
