@@ -328,12 +328,51 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public void From_the_start_the_travel_bank_page_shown_again_after_its_card_page_keeps_the_booking_pages_below_it()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // A new booking from the Book tab (USD 580) with the travel bank (500 USD): its card
+                    // page opened for the rest and closed; back from the travel bank page then leaves
+                    // it for the booking's pages, not for a second travel bank page.
+                    BookToPaymentOptions(host, DateTime.Today.AddDays(10));
+                    ManageTripTests.Do(host, "tap Travel bank", "tap Continue", "type \"User name\" selam.travel", "type Password Secret#1", "tap Login");
+                    Assert.Contains("(PaymentDetailPage)", ManageTripTests.Do(host, "tap Visa", "tap Pay"));
+                    Assert.Contains("(TravelBankPage)", host.Screen.Do("back"));
+                    host.Screen.Do("back");
+                    Assert.Contains(CurrentPage(), new[] { "PaymentPage", "PassengerInfoPage" });
+                }
+                finally
+                {
+                    DependencyService.RegisterSingleton<IToastNotifier>(Toasts);
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
+
         /// <summary>
         /// From Home: a one-way trip searched, its first flight and a passenger entered, on to the
         /// payment page; then the terms ticked and the method chosen from the payment options list
         /// (which must offer holding the booking), and Continue; returns the screen it ends on.
         /// </summary>
         static string BookAndChoose(AndroidHost.Host host, DateTime day, string method)
+        {
+            var list = BookToPaymentOptions(host, day);
+            Assert.Contains("- Book now pay later", list);
+            Assert.Contains("- Pay at agent", list);
+            ManageTripTests.Do(host, "tap " + method, "tap Continue");
+            return Shown(host, "(TicketConfirmationPage)");
+        }
+
+        /// <summary>
+        /// From Home: a one-way trip searched, its first flight and a passenger entered, on to the
+        /// payment page; the terms ticked and the payment options list opened, which is returned.
+        /// </summary>
+        static string BookToPaymentOptions(AndroidHost.Host host, DateTime day)
         {
             ManageTripTests.Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Bole International", "tap lblToAirportName", "tap Jomo Kenyatta International",
                 "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
@@ -343,11 +382,7 @@ namespace DallaVex.Tests
             ManageTripTests.Do(host, "tap Male", "type etryFirstName Sara", "type etrLastName Bekele", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
                 "type etyEmail sara@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue", "tap Continue to payment");
             Shown(host, "Master card");
-            var list = ManageTripTests.Do(host, "tap checkbox", "tap Select payment options");
-            Assert.Contains("- Book now pay later", list);
-            Assert.Contains("- Pay at agent", list);
-            ManageTripTests.Do(host, "tap " + method, "tap Continue");
-            return Shown(host, "(TicketConfirmationPage)");
+            return ManageTripTests.Do(host, "tap checkbox", "tap Select payment options");
         }
 
         [Fact]
