@@ -270,7 +270,7 @@ namespace DallaVex.CheckInUpgrade
 
                                 pax.eligibilities?.Where(e =>
                                         e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                        e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_REQUIRED_IDENTITY_DOCUMENTS))).ToList().Count > 0
+                                        e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_REQUIRED_IDENTITY_DOCUMENTS))).ToList().Count > 0
                                     ? true
                                     : false
                                 },
@@ -290,14 +290,14 @@ namespace DallaVex.CheckInUpgrade
                                     IsResidenceAddressRequired =
                                     pax.eligibilities?.Where(e =>
                                         e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                        e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_RESIDENCE_ADDRESS_DATA) || r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_RESIDENCE_COUNTRY))).ToList().Count > 0
+                                        e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_RESIDENCE_ADDRESS_DATA) || r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_RESIDENCE_COUNTRY))).ToList().Count > 0
                                     ? true
                                     : false,
 
                                     IsDestinationAddressRequired =
                                     pax.eligibilities?.Where(e =>
                                         e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                        e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_DESTINATION_ADDRESS_DATA))).ToList().Count > 0
+                                        e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_DESTINATION_ADDRESS_DATA))).ToList().Count > 0
                                     ? true
                                     : false
                                 },
@@ -314,7 +314,7 @@ namespace DallaVex.CheckInUpgrade
                                     IsEmergencyContactRequired =
                                     pax.eligibilities?.Where(e =>
                                         e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                        e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_REQUIRED_EMERGENCY_CONTACT))).ToList().Count > 0
+                                        e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_REQUIRED_EMERGENCY_CONTACT))).ToList().Count > 0
                                     ? true
                                     : false
                                 },
@@ -325,7 +325,7 @@ namespace DallaVex.CheckInUpgrade
                                     IsWeightCategoryRequired =
                                         pax.eligibilities?.Where(e =>
                                        e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) && e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                       e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.MISSING_PASSENGER_WEIGHT_CATEGORY))).ToList().Count > 0 &&
+                                       e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.MISSING_PASSENGER_WEIGHT_CATEGORY))).ToList().Count > 0 &&
                                        (weightCategory == WeightCategory.NotSelected || weightCategory == null)
                                        ? true
                                        : false
@@ -334,7 +334,7 @@ namespace DallaVex.CheckInUpgrade
                                 {
                                     IsAdditionalVerificationRequired = pax?.eligibilities?.Where(e =>
                                      e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                     e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))?.ToList().Count > 0
+                                     e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))?.ToList().Count > 0
                                      ? true
                                      : false,
 
@@ -343,7 +343,7 @@ namespace DallaVex.CheckInUpgrade
                                     VisaNumber = pax.documentUpdateRQ?.documentsPassportRequest?.passengerVisa?.Number,
                                     CountryCode = pax?.eligibilities?.Where(e =>
                                      e.Type == Enum.GetName(typeof(EligibilityType), EligibilityType.CHECK_IN) &&
-                                     e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))?.FirstOrDefault()?.Reason?.FirstOrDefault()?.Property?.FirstOrDefault()?.Value,
+                                     e.Reason != null && e.Reason.Any(r => r.Category == Enum.GetName(typeof(EligibilityReasonCode), EligibilityReasonCode.PASSENGER_DOES_NOT_HAVE_VISA)))?.FirstOrDefault()?.Reason?.FirstOrDefault()?.Property?.FirstOrDefault()?.Value,
                                 },
                                 // This is to make the view editable.
                                 IsPassengerInfoEntered = false,
