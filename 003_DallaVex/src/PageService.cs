@@ -577,7 +577,7 @@ namespace DallaVex
                                             // This replaces the empty list made on the line above.
                                             // If the passenger has no segments, the field becomes
                                             // null rather than empty.
-                                            segmentList = item?.PassengerSegments.PassengerSegment;
+                                            segmentList = item?.PassengerSegments?.PassengerSegment;
                                             if (item != null)
                                             {
                                                 if (item.EmergencyContact != null)

@@ -111,7 +111,7 @@ namespace DallaVex.Booking
                                                 pass.Id == null ? null : pass.Id;
 
                                             ps = new List<CheckInUpgrade.PassengerSegment>();
-                                            ps = pass?.PassengerSegments.PassengerSegment;
+                                            ps = pass?.PassengerSegments?.PassengerSegment;
 
                                             if (pass is not null)
                                             {

@@ -455,7 +455,7 @@ namespace DallaVex.CheckInUpgrade
                                         passengerSegmentList = new List<PassengerSegment>();
                                         // The passenger's own segment list is stored directly, so
                                         // the empty list created above is discarded.
-                                        passengerSegmentList = passenger?.PassengerSegments.PassengerSegment;
+                                        passengerSegmentList = passenger?.PassengerSegments?.PassengerSegment;
                                         if (passenger != null)
                                         {
                                             if (passenger.EmergencyContact != null)

@@ -239,7 +239,7 @@ namespace DallaVex.CheckInUpgrade
                                                         passengersegmentList = new List<PassengerSegment>();
                                                         // Replaces the empty list just created with the
                                                         // passenger's own segment list from the response.
-                                                        passengersegmentList = item?.PassengerSegments.PassengerSegment;
+                                                        passengersegmentList = item?.PassengerSegments?.PassengerSegment;
 
                                                         if (item != null)
                                                         {

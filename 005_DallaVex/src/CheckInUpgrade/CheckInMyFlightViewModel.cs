@@ -354,9 +354,8 @@ namespace DallaVex.CheckInUpgrade
                                             documentsAddressRQ.passengerId = passenger.Id != null ? passenger.Id : null;
                                             passengerSegments = new List<PassengerSegment>();
                                             // This is the passenger's own segment list, not a
-                                            // copy. A null PassengerSegments container throws here
-                                            // and ends the lookup in the inner catch.
-                                            passengerSegments = passenger?.PassengerSegments.PassengerSegment;
+                                            // copy, or null without a PassengerSegments container.
+                                            passengerSegments = passenger?.PassengerSegments?.PassengerSegment;
                                             if (passenger != null)
                                             {
                                                 if (passenger.EmergencyContact != null)
