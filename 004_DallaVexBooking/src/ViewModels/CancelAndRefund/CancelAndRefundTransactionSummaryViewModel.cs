@@ -433,16 +433,16 @@ namespace DallaVex.Booking.ViewModels.CancelAndRefund
                             switch (subElements2.label)
                             {
                                 case "ORIGINAL_FARE_AMOUNT":
-                                    OriginalFareAmount = subElements2.price?.alternatives?[0][0]?.amount ?? 0;
+                                    OriginalFareAmount = subElements2.price?.alternatives?.FirstOrDefault()?.FirstOrDefault()?.amount ?? 0;
                                     break;
                                 case "ORIGINAL_FARE_TAX_AMOUNT":
-                                    OriginalFareTaxAmount = subElements2.price?.alternatives?[0][0]?.amount ?? 0;
+                                    OriginalFareTaxAmount = subElements2.price?.alternatives?.FirstOrDefault()?.FirstOrDefault()?.amount ?? 0;
                                     break;
                                 case "CANCELLATION_FEE_BASE":
-                                    BaseCancellationFee = subElements2.price?.alternatives?[0][0]?.amount ?? 0;
+                                    BaseCancellationFee = subElements2.price?.alternatives?.FirstOrDefault()?.FirstOrDefault()?.amount ?? 0;
                                     break;
                                 case "CANCELLATION_FEE_TAX":
-                                    CancellationFeeTax = subElements2.price?.alternatives?[0][0]?.amount ?? 0;
+                                    CancellationFeeTax = subElements2.price?.alternatives?.FirstOrDefault()?.FirstOrDefault()?.amount ?? 0;
                                     break;
                             }
                         }
