@@ -1068,13 +1068,13 @@ namespace DallaVex
             // boarding pass response on it.
             CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo = new CheckInInfo
             {
-                PNR = SelectedBoardingPass.PNR.ToUpper() != null ? SelectedBoardingPass.PNR : "",
+                PNR = SelectedBoardingPass.PNR != null ? SelectedBoardingPass.PNR : "",
                 IsFromMyBoardingPass = true
             };
 
             var pnrLookupRQ = new PNRLookupRQ
             {
-                pnr = SelectedBoardingPass.PNR.ToUpper() != null ? SelectedBoardingPass.PNR : "",
+                pnr = SelectedBoardingPass.PNR != null ? SelectedBoardingPass.PNR.ToUpper() : "",
                 CheckInType = CheckInType.OnlineCheckIn,
                 lastname = SelectedBoardingPass.LastName,
                 EnablePlusGrade = false
