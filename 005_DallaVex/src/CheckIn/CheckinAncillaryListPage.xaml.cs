@@ -196,7 +196,7 @@ namespace DallaVex.CheckIn
 
                                 // Zero-priced or unpriced ancillaries are left out of the list
                                 // entirely.
-                                if (Convert.ToDouble(price) != 0)
+                                if (Convert.ToDouble(price, CultureInfo.InvariantCulture) != 0)
                                 {
                                     var currency = pricedAncillary?.AncillaryFee?.Base?.EquivAmount?.Currency;
 
@@ -206,7 +206,7 @@ namespace DallaVex.CheckIn
                                     {
                                         FontSize = 12,
                                         Text =
-                                            $"{string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int) Math.Ceiling(Convert.ToDouble(price)))} {currency}/{Shared.Resources.PerItem}" +
+                                            $"{string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int) Math.Ceiling(Convert.ToDouble(price, CultureInfo.InvariantCulture)))} {currency}/{Shared.Resources.PerItem}" +
                                             " - " + Shared.Resources.MaxQuantityPerPassenger +
                                             " " + ancillary.AncillaryRules?.CustomRules
                                                 ?.MaxQuantityPerPassenger,
@@ -487,7 +487,7 @@ namespace DallaVex.CheckIn
                                                                                 ancillaryPreviouslyQuanlity *
                                                                                 Convert.ToDouble(pricedAncillary
                                                                                     ?.AncillaryFee
-                                                                                    ?.Base?.EquivAmount?.Value);
+                                                                                    ?.Base?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                             var priceLabel =
                                                                                 new Label
                                                                                 {
@@ -529,7 +529,7 @@ namespace DallaVex.CheckIn
                                                                                 ancillaryPreviouslyQuanlity *
                                                                                 Convert.ToDouble(pricedAncillary
                                                                                     ?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value);
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
 
                                                                             var quantityLabel = new Label
                                                                             {
@@ -564,7 +564,7 @@ namespace DallaVex.CheckIn
                                                                                             pricedAncillary
                                                                                                 ?.AncillaryFee
                                                                                                 ?.Base?.EquivAmount
-                                                                                                ?.Value),
+                                                                                                ?.Value, CultureInfo.InvariantCulture),
                                                                                         pricedAncillary
                                                                                             ?.AncillaryFee?.Base
                                                                                             ?.EquivAmount
@@ -583,7 +583,7 @@ namespace DallaVex.CheckIn
                                                                                                 pricedAncillary
                                                                                                     ?.AncillaryFee
                                                                                                     ?.Base?.EquivAmount
-                                                                                                    ?.Value);
+                                                                                                    ?.Value, CultureInfo.InvariantCulture);
                                                                                         ViewModel
                                                                                                 .TotalAncillaryPrice =
                                                                                             ViewModel
@@ -592,7 +592,7 @@ namespace DallaVex.CheckIn
                                                                                                 pricedAncillary
                                                                                                     ?.AncillaryFee
                                                                                                     ?.Base?.EquivAmount
-                                                                                                    ?.Value);
+                                                                                                    ?.Value, CultureInfo.InvariantCulture);
 
                                                                                         totalNumberOfItemsPurchased
                                                                                             =
@@ -611,7 +611,7 @@ namespace DallaVex.CheckIn
                                                                                                 pricedAncillary
                                                                                                     ?.AncillaryFee
                                                                                                     ?.Base?.EquivAmount
-                                                                                                    ?.Value);
+                                                                                                    ?.Value, CultureInfo.InvariantCulture);
                                                                                         ViewModel
                                                                                                 .TotalAncillaryPrice =
                                                                                             ViewModel
@@ -620,7 +620,7 @@ namespace DallaVex.CheckIn
                                                                                                 pricedAncillary
                                                                                                     ?.AncillaryFee
                                                                                                     ?.Base?.EquivAmount
-                                                                                                    ?.Value);
+                                                                                                    ?.Value, CultureInfo.InvariantCulture);
                                                                                         totalNumberOfItemsPurchased
                                                                                             =
                                                                                             totalNumberOfItemsPurchased
@@ -934,7 +934,7 @@ namespace DallaVex.CheckIn
                                                                 var multiplyBaseValue =
                                                                     ancillaryPreviouslyQuanlity *
                                                                     Convert.ToDouble(pricedAncillary
-                                                                        ?.AncillaryFee?.Base?.EquivAmount?.Value);
+                                                                        ?.AncillaryFee?.Base?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                 var priceLabel =
                                                                     new Label {Text = $"{multiplyBaseValue} {currency}"};
 
@@ -959,7 +959,7 @@ namespace DallaVex.CheckIn
                                                                 // in the segment branch.
                                                                 totalPrice = totalPrice + ancillaryPreviouslyQuanlity *
                                                                     Convert.ToDouble(pricedAncillary?.AncillaryFee
-                                                                        ?.Base?.EquivAmount?.Value);
+                                                                        ?.Base?.EquivAmount?.Value, CultureInfo.InvariantCulture);
 
                                                                 var quantityLabel = new Label
                                                                 {
@@ -986,7 +986,7 @@ namespace DallaVex.CheckIn
                                                                     priceLabel.Text = string.Format("{0} {1}",
                                                                         stepper.Value * Convert.ToDouble(
                                                                             pricedAncillary?.AncillaryFee?.Base
-                                                                                ?.EquivAmount?.Value),
+                                                                                ?.EquivAmount?.Value, CultureInfo.InvariantCulture),
                                                                         pricedAncillary?.AncillaryFee?.Base
                                                                             ?.EquivAmount?.Currency);
 
@@ -994,12 +994,12 @@ namespace DallaVex.CheckIn
                                                                     {
                                                                         totalPrice = totalPrice + Convert.ToDouble(
                                                                             pricedAncillary?.AncillaryFee?.Base
-                                                                                ?.EquivAmount?.Value);
+                                                                                ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                         ViewModel.TotalAncillaryPrice =
                                                                             ViewModel.TotalAncillaryPrice +
                                                                             Convert.ToDouble(pricedAncillary
                                                                                 ?.AncillaryFee?.Base?.EquivAmount
-                                                                                ?.Value);
+                                                                                ?.Value, CultureInfo.InvariantCulture);
 
                                                                         totalNumberOfItemsPurchased =
                                                                             totalNumberOfItemsPurchased +
@@ -1012,12 +1012,12 @@ namespace DallaVex.CheckIn
                                                                         totalPrice = totalPrice -
                                                                             Convert.ToDouble(pricedAncillary
                                                                                 ?.AncillaryFee?.Base?.EquivAmount
-                                                                                ?.Value);
+                                                                                ?.Value, CultureInfo.InvariantCulture);
                                                                         ViewModel.TotalAncillaryPrice =
                                                                             ViewModel.TotalAncillaryPrice -
                                                                             Convert.ToDouble(pricedAncillary
                                                                                 ?.AncillaryFee?.Base?.EquivAmount
-                                                                                ?.Value);
+                                                                                ?.Value, CultureInfo.InvariantCulture);
                                                                         totalNumberOfItemsPurchased =
                                                                             totalNumberOfItemsPurchased -
                                                                             (int) stepper.Increment;
@@ -1271,7 +1271,7 @@ namespace DallaVex.CheckIn
                                                                         ancillaryPreviouslyQuanlity *
                                                                         Convert.ToDouble(pricedAncillary
                                                                             ?.AncillaryFee?.Base?.EquivAmount
-                                                                            ?.Value);
+                                                                            ?.Value, CultureInfo.InvariantCulture);
                                                                     var priceLabel =
                                                                         new Label
                                                                         {
@@ -1304,7 +1304,7 @@ namespace DallaVex.CheckIn
                                                                                  ancillaryPreviouslyQuanlity *
                                                                                  Convert.ToDouble(pricedAncillary
                                                                                      ?.AncillaryFee?.Base
-                                                                                     ?.EquivAmount?.Value);
+                                                                                     ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
 
                                                                     var quantityLabel = new Label
                                                                     {
@@ -1328,7 +1328,7 @@ namespace DallaVex.CheckIn
                                                                         priceLabel.Text = string.Format("{0} {1}",
                                                                             stepper.Value * Convert.ToDouble(
                                                                                 pricedAncillary?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value),
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture),
                                                                             pricedAncillary?.AncillaryFee?.Base
                                                                                 ?.EquivAmount?.Currency);
 
@@ -1336,12 +1336,12 @@ namespace DallaVex.CheckIn
                                                                         {
                                                                             totalPrice = totalPrice + Convert.ToDouble(
                                                                                 pricedAncillary?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value);
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                             ViewModel.TotalAncillaryPrice =
                                                                                 ViewModel.TotalAncillaryPrice +
                                                                                 Convert.ToDouble(pricedAncillary
                                                                                     ?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value);
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
 
                                                                             totalNumberOfItemsPurchased =
                                                                                 totalNumberOfItemsPurchased +
@@ -1354,12 +1354,12 @@ namespace DallaVex.CheckIn
                                                                             totalPrice = totalPrice -
                                                                                 Convert.ToDouble(pricedAncillary
                                                                                     ?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value);
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                             ViewModel.TotalAncillaryPrice =
                                                                                 ViewModel.TotalAncillaryPrice -
                                                                                 Convert.ToDouble(pricedAncillary
                                                                                     ?.AncillaryFee?.Base
-                                                                                    ?.EquivAmount?.Value);
+                                                                                    ?.EquivAmount?.Value, CultureInfo.InvariantCulture);
                                                                             totalNumberOfItemsPurchased =
                                                                                 totalNumberOfItemsPurchased -
                                                                                 (int) stepper.Increment;

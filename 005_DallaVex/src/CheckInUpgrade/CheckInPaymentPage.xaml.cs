@@ -37,12 +37,12 @@ namespace DallaVex.CheckInUpgrade
                             {
                                 // The equivalent amount wins over the plain amount when both are
                                 // present.
-                                TotalAmount = TotalAmount +  Convert.ToDouble(ancillary?.TotalFee?.Total?.EquivAmount?.Value);
+                                TotalAmount = TotalAmount +  Convert.ToDouble(ancillary?.TotalFee?.Total?.EquivAmount?.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.Amount.Currency = ancillary?.TotalFee?.Total?.EquivAmount?.Currency;
                             }
                             else if (ancillary?.TotalFee?.Total?.Amount != null)
                             {
-                                TotalAmount = TotalAmount + Convert.ToDouble(ancillary?.TotalFee?.Total?.Amount?.Value);
+                                TotalAmount = TotalAmount + Convert.ToDouble(ancillary?.TotalFee?.Total?.Amount?.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 CheckInGlobalVariables.GetGlobalVariablesInstance.CheckInInfo.Amount.Currency = ancillary?.TotalFee?.Total?.Amount?.Currency;
                             }
                             else
