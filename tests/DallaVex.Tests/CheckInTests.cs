@@ -106,6 +106,41 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_Any_flight_takes_the_last_name_without_a_toggle_and_finds_the_booking()
+        {
+            using (var app = Started())
+            {
+                var b = Booked("Tessema", 418);
+                var host = app.Host;
+                // Booking reference is the form's first mode: its last name is there before either toggle is tapped.
+                var passengers = Do(host, "tap checkInButton", "tap Any flight", "type entryRefNumber " + b.Pnr, "type entyLastName Tessema", "tap Check in [2]");
+                Assert.Contains("(CheckInPassengerListPage)", passengers);
+                Assert.Contains("TESSEMA/HANA", passengers);
+                BackHome(host);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_a_two_flight_bookings_extra_bag_is_offered_once_on_each_flight()
+        {
+            using (var app = Started())
+            {
+                var b = Booked("Abera", 419);
+                var back = b.Segments[0].Departure.AddHours(6);
+                b.Segments.Add(new Backend.BookedSegment { Origin = "NBO", Destination = "ADD", FlightNumber = 420, Departure = back, Arrival = back.AddHours(2) });
+                var host = app.Host;
+                ToHazardousMaterials(host, b);
+                var bag = Do(host, "tap Seats and extras", "tap Extra services", "pick Extra bag 23kg", "tap Extra bag 23kg").Replace("\r", "");
+                // One stepper per flight, each under its own route (CK Ancillary/Offer: one SEGMENT portion per flight).
+                Assert.Equal(2, bag.Split('\n').Count(l => l.Trim().StartsWith("stepper:")));
+                Assert.Contains("Bole International > Jomo Kenyatta International\n", bag);
+                Assert.Contains("Jomo Kenyatta International > Bole International\n", bag);
+                Assert.DoesNotContain(bag.Split('\n'), l => l.Trim() == ">");
+                BackHome(host);
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_passenger_without_a_travel_document_enters_one_and_is_checked_in()
         {
             using (var app = Started())
@@ -189,6 +224,35 @@ namespace DallaVex.Tests
                 var web = Do(host, "alert Yes");
                 Assert.Contains("(GroupCheckinWebViewPage)", web);
                 Assert.Contains("/groupcheckin/" + group.Pnr, web);
+                BackHome(host);
+            }
+        }
+
+        [Fact]
+        public void From_the_start_my_flights_lists_the_trips_added_in_my_trips_by_their_departure_day()
+        {
+            using (var app = Started())
+            {
+                var host = app.Host;
+                // A Wednesday and the Friday after it, the Friday's trip added first: by the day's text ("Fri, ..." before "Wed, ...") it would come first.
+                var wednesday = DateTime.Today.AddDays(2);
+                while (wednesday.DayOfWeek != DayOfWeek.Wednesday)
+                    wednesday = wednesday.AddDays(1);
+                var friday = Booked("Gebre", 421);
+                var sooner = Booked("Gebre", 422);
+                friday.Segments[0].Departure = wednesday.AddDays(2).AddHours(9);
+                friday.Segments[0].Arrival = friday.Segments[0].Departure.AddHours(2);
+                sooner.Segments[0].Departure = wednesday.AddHours(9);
+                sooner.Segments[0].Arrival = sooner.Segments[0].Departure.AddHours(2);
+                foreach (var trip in new[] { friday, sooner })
+                {
+                    Do(host, "tap My trips", "tap Add trip", "type \"Booking reference\" " + trip.Pnr, "type \"Last name\" Gebre", "tap Continue");
+                    BackHome(host);
+                }
+                var flights = Do(host, "tap checkInButton", "tap My flights");
+                Assert.Contains(friday.Pnr + " | GEBRE/HANA", flights);
+                Assert.Contains(sooner.Pnr + " | GEBRE/HANA", flights);
+                Assert.True(flights.IndexOf(sooner.Pnr + " | GEBRE/HANA") < flights.IndexOf(friday.Pnr + " | GEBRE/HANA"), flights);
                 BackHome(host);
             }
         }
