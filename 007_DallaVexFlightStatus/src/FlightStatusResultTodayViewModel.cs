@@ -155,9 +155,8 @@ namespace DallaVex.FlightStatus
                                                                     // Passing false cancels the notification
                                                                     // registration. Only when cancellation succeeds are
                                                                     // the row labels reset and the stored entry deleted;
-                                                                    // if it fails, the loop goes on and the flow can
-                                                                    // fall through to the limit check and the register
-                                                                    // path below.
+                                                                    // if it fails, the method returns without registering
+                                                                    // the flight again.
                                                                     if (await FlightStatusTracking.FlightStatusNotificationRegister(selectedFlightDetails, false))
                                                                     {
                                                                         // Every row sharing the group id is relabelled,
@@ -178,6 +177,7 @@ namespace DallaVex.FlightStatus
                                                                         return;
                                                                     }
 
+                                                                    return;
                                                                 }
                                                             }
                                                         }

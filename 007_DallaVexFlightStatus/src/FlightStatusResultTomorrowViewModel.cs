@@ -193,9 +193,8 @@ namespace DallaVex.FlightStatus
                                                             {
                                                                 // Passing false unregisters notifications. The local
                                                                 // entry is deleted only after unregistering
-                                                                // succeeds; if it fails, the loop keeps checking
-                                                                // further saved entries and may fall through to the
-                                                                // tracking branch.
+                                                                // succeeds; if it fails, the method returns without
+                                                                // tracking the journey again.
                                                                 if (await FlightStatusTracking.FlightStatusNotificationRegister(selectedFlightDetails, false))
                                                                 {
                                                                     foreach (FlightDetailViewModel FD in FlightStatusSummaryList)
@@ -216,6 +215,8 @@ namespace DallaVex.FlightStatus
                                                                     // untracked.
                                                                     return;
                                                                 }
+
+                                                                return;
                                                             }
                                                         }
                                                     }
