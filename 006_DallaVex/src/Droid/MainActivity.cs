@@ -582,7 +582,7 @@ protected override void OnActivityResult(int requestCode, Result resultCode, Int
                 // mobile, country code again and email, then device id, in that order; the HMAC
                 // only matches if this exact concatenation and order are kept, so any change here
                 // must be made on the signing side too.
-                var cs =  mPointAppConstant.ClientID.ToString() + customerReferenceId + totalAmount.ToString() + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Mobile + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Email + currentDeviceId;
+                var cs =  mPointAppConstant.ClientID.ToString() + customerReferenceId + totalAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Mobile + mPointAppConstant.CountryCode.ToString() + mPointAppConstant.Email + currentDeviceId;
                 string signature = DallaVex.Droid.mPoint.DroidOperations.generateHMAC(new Java.Lang.String(cs));
                 string tokn = "<MPOINT_AUTH_TOKEN>";
                 // long.Parse throws on an empty or non-numeric mobile number, which ends
@@ -600,6 +600,11 @@ protected override void OnActivityResult(int requestCode, Result resultCode, Int
             catch (Exception e)
             {
                 Utility.ErrorLog(e, GetType().FullName + "." + GetType().Name, _MPoint?.ToString() + "-mPoint-" + mPointAppConstant.PNR);
+                RunOnUiThread(async () =>
+                {
+                    mPointMessageDisplay messageDisplayPage = new mPointMessageDisplay(MPointSDKStatus.HandleError, mPointAppConstant);
+                    await PageService.GetPageServiceInstance.OnPushAsync(messageDisplayPage);
+                });
             }
         }
 
