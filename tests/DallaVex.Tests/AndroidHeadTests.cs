@@ -45,6 +45,26 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_push_whose_action_is_not_a_link_shows_in_the_inbox()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    // A push that tags the device: its first action's value is a list, not a link.
+                    host.Broadcast(UrbanAirship.AirshipReceiver.CreatePushIntent(UrbanAirship.AirshipReceiver.ActionPushReceived,
+                        "Fares to Dubai from USD 299", "Deals", "{\"add_tags_action\":[\"deals\"]}", null, 1900));
+                    Assert.Contains("Fares to Dubai from USD 299", host.Screen.Do("tap Notifications"));
+                }
+                finally
+                {
+                    ManageTripTests.BackHome(host);
+                }
+            }
+        }
     }
 
     /// <summary>
