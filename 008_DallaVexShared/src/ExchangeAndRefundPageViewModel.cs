@@ -103,9 +103,10 @@ public class ExchangeAndRefundPageViewModel : BaseViewModel
 		ShowFlightAdvisorysForExchange = !ShowFlightAdvisorysForExchange;
         // Only one section's advisories may be open at a time, so the other is closed.
         ShowFlightAdvisorysForRefund = false;
-        // The arrow follows the shared flag, not the exchange flag, so it can point up while the
-        // exchange section is closed.
-        if (ShowFlightAdvisorys)
+        ShowHideFlightAdvisoryIcon = FontAwesome.FAAngleDown;
+        // The arrow follows the exchange flag, so it points up only while the exchange section
+        // is open.
+        if (ShowFlightAdvisorysForExchange)
 			ShowHideExchangeIcon = FontAwesome.FAAngleUp;
 		else
 			ShowHideExchangeIcon = FontAwesome.FAAngleDown;
