@@ -93,6 +93,7 @@ namespace DallaVex.Shared
         {
             NoAirportFound = false;
             ObservableCollection<Airport> airportList = new ObservableCollection<Airport>();
+            _aZArrivalAirport = aZArrivalAirport;
             AirportsResponse response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, aZArrivalAirport.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
             if (response != null)
             {
@@ -244,7 +245,7 @@ namespace DallaVex.Shared
             }
             else if (IsAZArrivalAirport)
             {
-                response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, _aZDepartureAirport?.SelectedArrivalAirport, "Bearer OAUTH-TOKEN");
+                response = await _iAirportService.GetArrivalAirportListWithFavoriteAsync(Priority.UserInitiated, _aZArrivalAirport?.SelectedDepartureAirport, "Bearer OAUTH-TOKEN");
             }
             else
             {
