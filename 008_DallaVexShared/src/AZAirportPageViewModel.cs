@@ -17,18 +17,11 @@ namespace DallaVex.Shared
     {
         IAirportService _iAirportService;
         /// <summary>
-        /// The default constructor chains to the service constructor first, so the service exists
-        /// before the commands are created.
+        /// The default constructor chains to the service constructor, which sets up the service
+        /// and then creates the commands.
         /// </summary>
         public AZAirportPageViewModel() : this(null)
         {
-            // Each command wraps an async handler. The returned task is not awaited by Command, so
-            // errors not caught inside a handler are not observed here.
-            OnRemoveRecentClickedCommand = new Command<Airport>(async (Airport vm) => await OnRemoveRecent_Clicked(vm));
-            HeaderClickedCommand = new Command<string>(async (string vm) => await OnHeader_Clicked(vm));
-            OnFavoriteClickedCommand = new Command<Airport>(async (Airport vm) => await OnFavorite_Clicked(vm));
-            OnRefreshingCommand = new Command<string>(async (string vm) => await OnRefreshing());
-            OnAirportSelectedCommand = new Command<Airport>(async (Airport airport) => await OnAirport_Selected(airport));
         }
 
         /// <summary>
@@ -60,6 +53,13 @@ namespace DallaVex.Shared
         {
             // With no service passed in, one is built against the configured microservice URL.
             _iAirportService = iAirportService ?? new AirportService(new ApiService(Keys.MicroServiceUrl));
+            // Each command wraps an async handler. The returned task is not awaited by Command, so
+            // errors not caught inside a handler are not observed here.
+            OnRemoveRecentClickedCommand = new Command<Airport>(async (Airport vm) => await OnRemoveRecent_Clicked(vm));
+            HeaderClickedCommand = new Command<string>(async (string vm) => await OnHeader_Clicked(vm));
+            OnFavoriteClickedCommand = new Command<Airport>(async (Airport vm) => await OnFavorite_Clicked(vm));
+            OnRefreshingCommand = new Command<string>(async (string vm) => await OnRefreshing());
+            OnAirportSelectedCommand = new Command<Airport>(async (Airport airport) => await OnAirport_Selected(airport));
         }
 
         public bool IsViewModelInitialized { get; set; }

@@ -26,15 +26,10 @@ namespace DallaVex.Shared
 
         /// <summary>
         /// The parameterless path passes null, so the service falls back to the default
-        /// AirportService. Commands are wired only here, so an instance built directly with a
-        /// service has no commands.
+        /// AirportService. The service constructor wires the commands.
         /// </summary>
         public NearByAirportPageViewModel() : this(null)
         {
-            OnFavoriteClickedCommand = new Command<Airport>(async (vm) => await OnFavorite_Clicked(vm));
-            OnRefreshingCommand = new Command<string>(async (vm) => await OnRefreshing());
-
-            OnAirportSelectedCommand = new Command<Airport>(async (airport) => await OnAirport_Selected(airport));
         }
 
         #region Properties
@@ -117,6 +112,10 @@ namespace DallaVex.Shared
             // A null argument is replaced by a service bound to Keys.MicroServiceUrl. Tests can
             // inject their own service and never reach the network.
             _iAirportService = iAirportService ?? new AirportService(new ApiService(Keys.MicroServiceUrl));
+            OnFavoriteClickedCommand = new Command<Airport>(async (vm) => await OnFavorite_Clicked(vm));
+            OnRefreshingCommand = new Command<string>(async (vm) => await OnRefreshing());
+
+            OnAirportSelectedCommand = new Command<Airport>(async (airport) => await OnAirport_Selected(airport));
         }
 
         #endregion
