@@ -238,6 +238,9 @@ namespace DallaVex.Tests
 
                     var no = FlightOn("ADD", "JNB");
                     var screens = new[] { "type etrBagTagNumber 4071234567", "type etrFlightNumber " + no, "tap FlightDateSelectionStack" }.Select(host.Screen.Do).ToList();
+                    // The calendar runs back over the year a bag is tracked for, down to the month a year ago.
+                    var calendar = Newtonsoft.Json.JsonConvert.DeserializeObject<List<DallaVex.Shared.Models.ETCalendarRequestModel>>(host.Activities.OfType<Calleto.CalleToActivity>().Last().RequestDate);
+                    Assert.Contains(calendar[0].CalendarRequestModels, m => m.Months.MonthYear == DateTime.Today.AddYears(-1).Year && m.Months.MonthValue == DateTime.Today.Month);
                     // Yesterday's flight, landed by now.
                     PickDay(host, DateTime.Today.AddDays(-1));
                     screens.Add(host.Screen.Do("tap Track"));
