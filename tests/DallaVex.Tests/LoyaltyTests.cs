@@ -133,9 +133,18 @@ namespace DallaVex.Tests
                     screen = Do(host, "tap AndroidBtnCommunicationPreference", "tap IsConsent_SMS", "tap Subscribe");
                     Assert.Contains(Resources.YourSubscriptionHasBeenConfirmed, screen);
                     Assert.True(Settings.Current.Consent_SMS);
+
+                    // A notification's message fetched and kept by the inbox leaves the choice saved.
+                    ManageTripTests.BackHome(host);
+                    host.Push("Flight information updated", "ET500", new System.Collections.Generic.Dictionary<string, string> { ["Id"] = "78" });
+                    Do(host, "tap Notifications", "pick PushNotificationsList ET500", "alert OK");
+                    ManageTripTests.BackHome(host);
+                    Menu(host, "selroRiaLabel");
+                    Assert.Contains("switch #IsConsent_SMS: on", Do(host, "tap AndroidBtnCommunicationPreference"));
                 }
                 finally
                 {
+                    new CommunicationPreferenceCatch().DeleteConsentAcceptanceAsync(Member).Wait();
                     Backend.Store.Members[Member].Password = Pin;
                     Settings.Current.Consent_SMS = false;
                     SignOut(host);
