@@ -53,6 +53,24 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public async Task A_trip_removed_before_any_price_was_kept_leaves_the_next_trips_price_saved()
+        {
+            var url = TestBackend.FreeUrl();
+            using (Backend.BackendHost.Start(url.TrimEnd('/')))
+            {
+                Keys.MicroServiceUrl = url;
+                await BlobCache.LocalMachine.Invalidate(Utility.GetLocalizedKey(Keys.TotalBookingPrice));
+                // My Trips' remove of a trip whose price was never kept.
+                await new DallaVex.Booking.MyReservationListViewModel().DeleteSelectedMyTripInfoAsync("NOPRCE", isTripPast: false);
+                var booking = Booked("Girma");
+
+                Assert.Equal("OK", (await new SaveMyTripReservation().SaveMyReservation(booking.Pnr, "GIRMA")).Item1);
+                var prices = await new MyReservationTotalBookingPrice().GetBookingPriceAsync();
+                Assert.Contains(prices, p => p.PNR == booking.Pnr);
+            }
+        }
+
+        [Fact]
         public void From_the_start_the_My_Trips_tab_adds_a_seeded_booking_and_opens_its_trip_summary()
         {
             using (var app = new StartedApp())
