@@ -157,6 +157,9 @@ namespace DallaVex
                         DallaVex.Shared.Utility.ErrorLog(ex, $"{GetType().FullName}");
                     }
 
+                    if (myBagTrackingList == null)
+                        return true;
+
                     if (hasMyReservationCacheList == true && myBagTrackingList != null)
                     {
                         var removedOldCheckIn = myBagTrackingList.ToArray();
