@@ -303,7 +303,7 @@ namespace AndroidHost
             foreach (var child in tabbed.Children)
             {
                 var target = child;
-                nodes.Add(new Node { Kind = "tab", Text = child.Title, Element = child, Tap = () => tabbed.CurrentPage = target });
+                nodes.Add(new Node { Kind = "tab", Text = child.Title, Name = child.GetType().Name, Element = child, Tap = () => tabbed.CurrentPage = target });
             }
         }
 

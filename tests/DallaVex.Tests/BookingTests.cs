@@ -576,6 +576,9 @@ namespace DallaVex.Tests
                     var allOpen = Do(host, "tap All airports");
                     // Its own Delete button: each recent airport listed before it has one.
                     var removed = Do(host, "tap Delete [" + picker.Substring(0, picker.IndexOf("- Bole International")).Split("button: Delete").Length + "]");
+                    // Its star marks Bahir Dar a favourite: the favourites tab lists it, and its star there takes it off.
+                    var favourites = Do(host, "tap ★ [" + removed.Substring(0, removed.IndexOf("- Bahir Dar")).Split("button: ★").Length + "]", "tap FavoritesAirportPage");
+                    var noFavourite = Do(host, "tap ★", "tap AZAirportPage", "tap FavoritesAirportPage");
 
                     Assert.Contains("Bole International    #lblFromAirportName", picked);
                     Assert.Contains("- Recently selected | " + FontAwesome.FACaretDown, picker);
@@ -590,6 +593,9 @@ namespace DallaVex.Tests
                     // Removed from the recent ones, it is listed with all airports.
                     Assert.DoesNotContain("- Bole International | ADD | ★ | Delete", removed);
                     Assert.True(removed.IndexOf("- Bole International | ADD | ★") > removed.IndexOf("- All airports"), removed);
+                    Assert.Contains("- Bahir Dar | BJR | ★", favourites);
+                    Assert.DoesNotContain("- Bole International", favourites);
+                    Assert.Contains("No favorite airport found", noFavourite);
                 }
                 finally
                 {
