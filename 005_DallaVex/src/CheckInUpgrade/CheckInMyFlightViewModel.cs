@@ -250,7 +250,6 @@ namespace DallaVex.CheckInUpgrade
                 if (MyReservationFutureList?.Count > 0)
                 {
                     NoReservation = false;
-                    MyReservationFutureList = new ObservableCollection<MyReservationBO>(MyReservationFutureList.ToList());
                 }
                 else
                 {

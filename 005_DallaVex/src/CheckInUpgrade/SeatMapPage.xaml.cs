@@ -474,18 +474,15 @@ namespace DallaVex.CheckInUpgrade
                                     }
                                     else
                                         status = SeatMapStatus.Blank;
-                                    if(emptyslot.seat != null)
+                                    seatrow.slot.Add(new Slot
                                     {
-                                        seatrow.slot.Add(new Slot
+                                        seat = new Seat
                                         {
-                                            seat = new Seat
-                                            {
-                                                number = emptyslot.seat?.number,
-                                                statusEnum = status,
-                                                Chargeable = emptyslot.seat.Chargeable
-                                            }
-                                        });
-                                    }
+                                            number = emptyslot.seat?.number,
+                                            statusEnum = status,
+                                            Chargeable = emptyslot.seat.Chargeable
+                                        }
+                                    });
                                 }
                                 else
                                 {
