@@ -89,7 +89,7 @@ namespace Backend
             new SeedCountry { Code = "CN", Code3 = "CHN", Name = "China", Nationality = "Chinese", PhoneCode = "86" },
         };
 
-        /// <summary>The languages the app ships resources for (008's Resources.resx and Resources.fr.resx), by the app's language codes.</summary>
+        /// <summary>The languages the app ships resources for (DallaVex.Shared's Resources.resx and Resources.fr.resx), by the app's language codes.</summary>
         public static readonly (string Code, string Name)[] Languages = { ("EN", "English"), ("FR", "Français") };
 
         /// <summary>Translations: key -> (language -> text).</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Java library of the mPoint payment SDK (com.garralin.sdk), the code the
-// Com.Garralin.Sdk binding (009) calls through JNI: there is no Java here, so it answers those calls
+// Com.Garralin.Sdk binding calls through JNI: there is no Java here, so it answers those calls
 // through Java.Interop's JavaCode. An mPoint made with the server's address, the client's account
 // and the transaction (username) asks the server for the wallets open to it on initialize and shows
 // them through the delegate (DisplayCards); initWallet has the server authorize the chosen wallet and

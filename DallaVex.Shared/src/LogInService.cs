@@ -10,7 +10,6 @@ namespace DallaVex.Shared
 {
     /// <summary>
     /// Loyalty web login through the client of the requested Fusillade priority.
-    /// Belongs with Account.cs in DallaVex.Shared (008); kept here until it moves there.
     /// </summary>
     public class LogInService : ILogInService
     {

@@ -8,7 +8,6 @@ namespace DallaVex.Shared
     /// <summary>
     /// Refit clients for the loyalty web login (POST /loyality-profileapi/V1.0/api/DrareviaMile/Login
     /// on Keys.MicroServiceUrl), one per Fusillade priority.
-    /// Belongs with Account.cs in DallaVex.Shared (008); kept here until it moves there.
     /// </summary>
     public class LogInApiService : ILogInApiService
     {
