@@ -5,7 +5,7 @@ using Java.Interop;
 
 namespace Com.Garralin.Sdk {
 
-	// The parts of mPoint no other piece holds: its nested enums and the payment calls the app makes.
+	// The member table and callback fields of mPoint, its nested enums and the payment calls the app makes.
 	public partial class MPoint {
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/garralin/sdk/mPoint", typeof (MPoint));
 

@@ -517,7 +517,7 @@ namespace Com.Garralin.Sdk
             return cb_authorize_Lcom_garralin_sdk_dao_mPointCardInfo_JIII;
         }
 
-#if MPOINT_AUTHORIZE_REPEAT // the same authorize(mPointCardInfo, long, int, int, int) stands in MPoint.4.cs
+#if MPOINT_AUTHORIZE_REPEAT // the same authorize(mPointCardInfo, long, int, int, int) stands in MPoint.AuthorizeWithCardNumber.cs
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.garralin.sdk']/class[@name='mPoint']/method[@name='authorize' and count(parameter)=5 and parameter[1][@type='com.garralin.sdk.dao.mPointCardInfo'] and parameter[2][@type='long'] and parameter[3][@type='int'] and parameter[4][@type='int'] and parameter[5][@type='int']]"
         [global::Android.Runtime.Register("authorize", "(Lcom/garralin/sdk/dao/mPointCardInfo;JIII)V", "GetAuthorize_Lcom_garralin_sdk_dao_mPointCardInfo_JIIIHandler")]
         public virtual unsafe void Authorize (global::Com.Garralin.Sdk.Dao.MPointCardInfo card, long isoCurrencyCode, int amount, int tax, int shippingAmount)
