@@ -4,7 +4,7 @@ using Java.Interop;
 
 namespace Com.Garralin.Sdk.Dao
 {
-	// The peer plumbing of CountryConfig.CURRENCIES, whose constants stand in CountryConfig.4.cs.
+	// The peer plumbing of CountryConfig.CURRENCIES, whose constants stand in CountryConfig.CurrenciesAToK.cs.
 	public partial class CountryConfig
 	{
 		public sealed partial class CURRENCIES
