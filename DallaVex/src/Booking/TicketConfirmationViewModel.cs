@@ -734,7 +734,7 @@ namespace DallaVex.Booking
 
 
                 // The confirmation rows of the reservation are built by GetNavigationParameter
-                // (TicketConfirmationViewModel.3.cs) from the same reservation list.
+                // (TicketConfirmationViewModel.ConfirmationDetails.cs) from the same reservation list.
             }
         }
 
