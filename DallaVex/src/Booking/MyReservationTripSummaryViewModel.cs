@@ -918,8 +918,8 @@ namespace DallaVex.Booking
                         // list page opens, and later check-in calls read them from there. A
                         // ServiceResult that is not null but holds a null Response throws on this
                         // line and is only logged.
-                        SabreCookieGlobalVariables.CheckInConversationCookies = ((PNRlookupResponse)pnrlookupResponse.Response).checkInSabreDataRequest?.SabreCookies;
-                        await PageService.GetPageServiceInstance.OnPushAsync(new DallaVex.CheckInUpgrade.CheckInPassengerListPage((PNRlookupResponse)pnrlookupResponse.Response, LastName));
+                        SabreCookieGlobalVariables.CheckInConversationCookies = pnrlookupResponse.Response.checkInSabreDataRequest?.SabreCookies;
+                        await PageService.GetPageServiceInstance.OnPushAsync(new DallaVex.CheckInUpgrade.CheckInPassengerListPage(pnrlookupResponse.Response, LastName));
                         return;
                     }
                     else

@@ -63,7 +63,7 @@ namespace DallaVex.Booking
             {
                 // Errors while wiring the pickers are logged with the current view model for
                 // context.
-                Utility.ErrorLog<PassengerDetailsViewModel>(ex, GetType().FullName + "." + GetType().Name, (PassengerDetailsViewModel)ViewModel);
+                Utility.ErrorLog<PassengerDetailsViewModel>(ex, GetType().FullName + "." + GetType().Name, ViewModel);
             }
         }
 
@@ -84,7 +84,6 @@ namespace DallaVex.Booking
         // preset date without changing it, which raises no DateSelected.
         private void DateOfBirth_Focused(object s, FocusEventArgs e)
         {
-            var date = ViewModel.DateOfBirthDate;
             if (ViewModel.DateOfBirthDate == DateTime.MinValue)
                 DateOfBirthChanged(dtpkDateOfBirth.Date);
         }
@@ -393,9 +392,8 @@ namespace DallaVex.Booking
             using (new BaseViewModel.Busy(ViewModel))
             {
                 entryDay.Unfocus();
-                List<string> days = new List<string>();
 
-                days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                List<string> days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
 
                 // An empty day list means no day in the chosen month fits the passenger's date
                 // range. The user is asked to pick another month instead of getting an empty
@@ -461,10 +459,8 @@ namespace DallaVex.Booking
                     // birth-date pickers, and they use the same generators.
                     entryolderdatePassportYear.Unfocus();
 
-                    List<string> years = new List<string>();
-
                     // Unlike day and month, the year list takes no passenger or departure limits.
-                    years = GenerateYears();
+                    List<string> years = GenerateYears();
 
                     var action = await PageService.GetPageServiceInstance.OnDisplayActionSheet(DallaVex.Shared.Resources.Year, DallaVex.Shared.Resources.Cancel, null, years.ToArray());
 
@@ -488,11 +484,10 @@ namespace DallaVex.Booking
                 using (new BaseViewModel.Busy(ViewModel))
                 {
                     entryolderdatePassportDay.Unfocus();
-                    List<string> days = new List<string>();
 
                     // Uses the same passenger-type and departure limits as the birth-date day
                     // list.
-                    days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                    List<string> days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
 
                     if (days.Count > 0)
                     {

@@ -69,8 +69,7 @@ namespace DallaVex.Booking
                             // new month stays selected.
                             try
                             {
-                                List<string> days = new List<string>();
-                                days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                                List<string> days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
                                 if (days.Count > 0)
                                 {
                                     if (!days.Any(p => p == ViewModel.Day))
@@ -130,8 +129,7 @@ namespace DallaVex.Booking
                         {
                             try
                             {
-                                List<string> months = new List<string>();
-                                months = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                                List<string> months = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
                                 // An empty month list is taken as nothing to check against, so the
                                 // chosen month is kept rather than cleared.
                                 if (months.Count > 0)
@@ -197,8 +195,7 @@ namespace DallaVex.Booking
                         {
                             try
                             {
-                                List<string> days = new List<string>();
-                                days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                                List<string> days = GenerateDays(InfantDateTime, childDateTime, adultDateTime, departureDate);
                                 if (days.Count > 0)
                                 {
                                     if (!days.Any(p => p == ViewModel.Day))
@@ -279,8 +276,7 @@ namespace DallaVex.Booking
                         {
                             try
                             {
-                                List<string> months = new List<string>();
-                                months = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
+                                List<string> months = GenerateMonths(InfantDateTime, childDateTime, adultDateTime, departureDate);
                                 if (months.Count > 0)
                                 {
                                     if (!months.Any(p => p == ViewModel.Month))

@@ -209,7 +209,6 @@ namespace DallaVex.Booking
                         // The animation is not awaited, so the Busy scope ends before the 500 ms
                         // layout finishes.
                         this.flightSummeryStackLayout.LayoutTo(hideloaction, 500, Easing.SpringOut);
-                        var safe = On<Xamarin.Forms.PlatformConfiguration.iOS>().SafeAreaInsets();
                     }
                 }
                 catch (Exception ex)

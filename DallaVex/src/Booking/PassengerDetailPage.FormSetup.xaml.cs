@@ -308,7 +308,6 @@ namespace DallaVex.Booking
                 {
                     ex.ErrorLog(GetType().FullName + "." + GetType().Name + "meal prepare");
                 }
-                var titleList = ViewModel.TitleList;
 
                 try
                 {
@@ -390,9 +389,6 @@ namespace DallaVex.Booking
                     // 2024-06-15 it is 2012-06-15, so the Gregorian adult year list starts at
                     // 2012.
                     var adultDateTime = departureDate.AddYears(-12);
-                    List<string> days = new List<string>();
-                    List<string> actionList = new List<string>();
-                    List<string> years = new List<string>();
 
 
                     entryDay.Focused += EntryDay_Focused;
