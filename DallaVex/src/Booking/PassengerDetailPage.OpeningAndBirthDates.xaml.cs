@@ -8,8 +8,8 @@ using Xamarin.Forms;
 namespace DallaVex.Booking
 {
     /// <summary>
-    /// The part of PassengerDetailPage the other parts name but none declares: the constructor the
-    /// passenger list opens it with, the departure-based birth-date limits, the day/month/year
+    /// The constructors the passenger list and a payment link from the web open the page with,
+    /// the departure-based birth-date limits, the day/month/year
     /// lists, the recent-profile check and the handlers InitializePassengerDetialPage wires (each
     /// hands on to the matching handler of the other parts).
     /// </summary>
