@@ -124,8 +124,8 @@ namespace DallaVex
                         {
                             // Stored globally as well as passed to the page, so screens further
                             // along the flow can read the same response.
-                            PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse = (MealResponse)response;
-                            PreOrderEligiblePaxPage preOrderEligiblePaxPage = new PreOrderEligiblePaxPage((MealResponse)response, PNR);
+                            PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse = response;
+                            PreOrderEligiblePaxPage preOrderEligiblePaxPage = new PreOrderEligiblePaxPage(response, PNR);
                             await PageService.GetPageServiceInstance.OnPushAsync(preOrderEligiblePaxPage);
                         }
                         else

@@ -582,7 +582,7 @@ namespace DallaVex
             DocumentGroup = DocumentGroup.Normal;
             TransitAirportList = new ObservableCollection<Airport>();
             NationalityList = new List<Nationality>();
-            IApiNationalityService apiNationalityService = new ApiNationalityService((string)null);
+            IApiNationalityService apiNationalityService = new ApiNationalityService(null);
             nationalityService = new NationalityService(apiNationalityService);
             countryService = new CountryService(new ApiCountryService(Keys.MicroServiceUrl));
             CountryList = new List<Country>();

@@ -211,7 +211,7 @@ namespace DallaVex.Booking
                     SelectFlightResponse selectFlightResponse = new SelectFlightResponse();
                     // The flow is ADVANCE_EXCHANGE for an exchange and AEMR otherwise. It never
                     // sends NORMAL, unlike the purchase request below.
-                    selectFlightResponse = await ((IBookingService)new BookingService(new ApiBookingService()))
+                    selectFlightResponse = await new BookingService(new ApiBookingService())
                                .GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest
                                {
                                    CookieSabreDataRequest = new CookieSabreDataRequest

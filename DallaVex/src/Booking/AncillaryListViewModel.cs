@@ -168,7 +168,7 @@ namespace DallaVex.Booking
                     SelectFlightResponse selectFlightResponse = new SelectFlightResponse();
                     using (HUD hud = new HUD())
                     {
-                        selectFlightResponse = await ((IBookingService)new BookingService(new ApiBookingService()))
+                        selectFlightResponse = await new BookingService(new ApiBookingService())
                                 .GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest
                                 {
                                     CookieSabreDataRequest = new CookieSabreDataRequest

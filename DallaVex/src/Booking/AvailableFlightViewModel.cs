@@ -159,7 +159,7 @@ namespace DallaVex.Booking
                 if ((RPHFlag == 1 && FlightDetails.TripType == TripType.RoundTrip) || (multiCity && RPHFlag < FlightDetails.MultiCitySegments.Count))
                 {
                     FlightDetails.SelectedFlightList = chosen;
-                    await PageService.GetPageServiceInstance.OnPushAsync(multiCity ? (Page)new MultiCityFlightAvailabilityPage(RPHFlag + 1, offer.shoppingBasketHashCode, RPHFlag) : new FlightAvailabilityPage(2, offer.shoppingBasketHashCode, PNR));
+                    await PageService.GetPageServiceInstance.OnPushAsync(multiCity ? new MultiCityFlightAvailabilityPage(RPHFlag + 1, offer.shoppingBasketHashCode, RPHFlag) : new FlightAvailabilityPage(2, offer.shoppingBasketHashCode, PNR));
                     return;
                 }
                 using (new Busy(this))
@@ -167,7 +167,7 @@ namespace DallaVex.Booking
                     var response = await bookingService.SelectFlightAsync(Fusillade.Priority.UserInitiated, new SelectFlightRequest
                     {
                         OutGoingShoppingBasketHashCode = RPHFlag == 1 ? offer.shoppingBasketHashCode : SelectedOutboundBrandedFareHashCode ?? offer.shoppingBasketHashCode,
-                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? (int?)null : offer.shoppingBasketHashCode,
+                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? null : offer.shoppingBasketHashCode,
                         CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
                         itineraryParts = !multiCity ? new List<SelectedItineraryPart>() : chosen.Select(f => new SelectedItineraryPart { from = new From { code = f.itineraryPart.segments.First().origin }, to = new To { code = f.itineraryPart.segments.Last().destination },
                             when = new When { date = f.departure.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, selectedOfferRef = f.brandOffers.First(o => !o.soldout).shoppingBasketHashCode }).ToList(),

@@ -121,7 +121,7 @@ namespace DallaVex.Booking
                     var request = new SelectFlightRequest
                     {
                         OutGoingShoppingBasketHashCode = RPHFlag == 1 ? offer.shoppingBasketHashCode : SelectedOutboundBrandedFareHashCode ?? offer.shoppingBasketHashCode,
-                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? (int?)null : offer.shoppingBasketHashCode,
+                        ReturnShoppingBasketHashCode = RPHFlag == 1 ? null : offer.shoppingBasketHashCode,
                         CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
                     };
                     var response = await exchangeService.SelectExchangeFlightsAsync(Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");

@@ -139,7 +139,7 @@ namespace DallaVex.Booking
         {
             try
             {
-                AirportsResponse AirportResponse = await ((IAirportService)new AirportService(new ApiService(Keys.MicroServiceUrl))).GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                AirportsResponse AirportResponse = await new AirportService(new ApiService(Keys.MicroServiceUrl)).GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
 
                 FlatFreeUpgradeList = new ObservableCollection<FlatFreeUpgradeItem>();
                 // Tracks travel parts already listed, so duplicate successful results for the same
@@ -306,7 +306,7 @@ namespace DallaVex.Booking
                                         // awaited, so its result and errors never reach this flow.
                                         Task.Run(() =>
                                         {
-                                            if (CrossConnectivity.Current.IsConnected) { ((IAccount)new Account()).RefreshUserProfile_IfUserLoggedInAsync(); }
+                                            if (CrossConnectivity.Current.IsConnected) { new Account().RefreshUserProfile_IfUserLoggedInAsync(); }
                                         });
 
                                         // Seting sabre cookies that are returned from the service to the global variable
@@ -323,7 +323,7 @@ namespace DallaVex.Booking
                                             await myReservation.DeleteMyReservationAsync(purchaseResponse.pnr.reloc);
 
                                             IReservarion reservation = new MyReservationList();
-                                            var allPnrDetails = await ((IReservarion)new MyReservationList()).GetReservationValuesAsync() ?? null;
+                                            var allPnrDetails = await new MyReservationList().GetReservationValuesAsync() ?? null;
 
                                             if (allPnrDetails != null)
                                             {

@@ -93,7 +93,7 @@ namespace DallaVex.Booking
 
                             // Collapsed view sits at the bottom of the grid at its recorded
                             // height: grid 800 and height 120 give a top of 680.
-                            collapsedRectangle = new Rectangle(0, ((Grid)fullScreenGrid).Height - ViewModel.FlightSummaryStackLayoutHeight, ((Grid)fullScreenGrid).Width, ViewModel.FlightSummaryStackLayoutHeight);
+                            collapsedRectangle = new Rectangle(0, fullScreenGrid.Height - ViewModel.FlightSummaryStackLayoutHeight, fullScreenGrid.Width, ViewModel.FlightSummaryStackLayoutHeight);
 
                             int index = 0;
                             foreach (var stack in flightSummeryStackLayout.Children)

@@ -752,7 +752,7 @@ namespace DallaVex.Booking
                                 {
                                     using (HUD hudPayment = new HUD())
                                     {
-                                        selectFlightResponse = await ((IBookingService)new BookingService(new ApiBookingService())).GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest
+                                        selectFlightResponse = await new BookingService(new ApiBookingService()).GetLatestPriceBreakDownAsync(Priority.UserInitiated, new GetCurrentPriceRequest
                                         {
                                             CookieSabreDataRequest = new Shared.CookieSabreDataRequest
                                             {

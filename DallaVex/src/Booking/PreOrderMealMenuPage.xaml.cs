@@ -217,7 +217,7 @@ namespace DallaVex.Booking
                                 // text length.
                                 var card = new CardView
                                 {
-                                    CornerRadius = (float)6,
+                                    CornerRadius = 6,
                                     Content = stackLayout,
                                     Padding = new Thickness(0, 0, 0, 5),
                                     Margin = 0,

@@ -258,7 +258,7 @@ namespace DallaVex.Booking
                         {
                             if (CrossConnectivity.Current.IsConnected)
                             {
-                                ((IAccount)new Account()).RefreshUserProfile_IfUserLoggedInAsync();
+                                new Account().RefreshUserProfile_IfUserLoggedInAsync();
                             }
                         });
                         // The HUD stays up through the save and the navigation and is disposed
@@ -309,7 +309,7 @@ namespace DallaVex.Booking
             {
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    ((IAccount)new Account()).RefreshUserProfile_IfUserLoggedInAsync();
+                    new Account().RefreshUserProfile_IfUserLoggedInAsync();
                 }
             });
             using (new DallaVex.Shared.HUD())

@@ -771,9 +771,9 @@ namespace DallaVex.Booking
 
                     await PageService.GetPageServiceInstance.OnPushAsync(pachedPage);
                 }
-                else if (((OperationResult)PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse) != null)
+                else if (PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse != null)
                 {
-                    AppUserFreindlyMessage.Message($@"{((OperationResult)PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse)?.MessageAPI} {(((OperationResult)PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse).ErrorList?.Count > 0 ? string.Join(",", ((OperationResult)PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse).ErrorList) : "")}");
+                    AppUserFreindlyMessage.Message($@"{PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse?.MessageAPI} {(PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse.ErrorList?.Count > 0 ? string.Join(",", PreOrderMealGlobalVariables.GetGlobalVariables.EligiblePreOrderMealResponse.ErrorList) : "")}");
                 }
                 else
                 {
@@ -813,7 +813,7 @@ namespace DallaVex.Booking
                         {
                             if (!string.Equals(initializeSeatsMTOResponse.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.OK), StringComparison.OrdinalIgnoreCase))
                             {
-                                AppUserFreindlyMessage.StatusNotOkMessage($"{((OperationResult)initializeSeatsMTOResponse)?.MessageAPI} {(((OperationResult)initializeSeatsMTOResponse).ErrorList?.Count > 0 ? string.Join(",", ((OperationResult)initializeSeatsMTOResponse).ErrorList) : "")}");
+                                AppUserFreindlyMessage.StatusNotOkMessage($"{initializeSeatsMTOResponse?.MessageAPI} {(initializeSeatsMTOResponse.ErrorList?.Count > 0 ? string.Join(",", initializeSeatsMTOResponse.ErrorList) : "")}");
 
                             }
                             else
@@ -886,7 +886,7 @@ namespace DallaVex.Booking
                         {
                             if (!string.Equals(initializeSeats.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.OK), StringComparison.OrdinalIgnoreCase))
                             {
-                                AppUserFreindlyMessage.StatusNotOkMessage($"{((OperationResult)initializeSeats)?.MessageAPI} {(((OperationResult)initializeSeats).ErrorList?.Count > 0 ? string.Join(",", ((OperationResult)initializeSeats).ErrorList) : "")}");
+                                AppUserFreindlyMessage.StatusNotOkMessage($"{initializeSeats?.MessageAPI} {(initializeSeats.ErrorList?.Count > 0 ? string.Join(",", initializeSeats.ErrorList) : "")}");
                             }
                             else
                             {

@@ -423,7 +423,7 @@ namespace DallaVex.CheckIn
                                                                                     {
                                                                                         isPassengerAncillaryAdded = true;
                                                                                         ancillaryPreviouslyQuanlity =
-                                                                                            (int) previousAncillary
+                                                                                            previousAncillary
                                                                                                 .Quantity;
                                                                                     }
                                                                         }
@@ -891,7 +891,7 @@ namespace DallaVex.CheckIn
                                                                         {
                                                                             isPassengerAncillaryAdded = true;
                                                                             ancillaryPreviouslyQuanlity =
-                                                                                (int) previousAncillary.Quantity;
+                                                                                previousAncillary.Quantity;
                                                                         }
                                                             }
                                                             catch (Exception ex)
@@ -1226,7 +1226,7 @@ namespace DallaVex.CheckIn
                                                                             {
                                                                                 isPassengerAncillaryAdded = true;
                                                                                 ancillaryPreviouslyQuanlity =
-                                                                                    (int) previousAncillary.Quantity;
+                                                                                    previousAncillary.Quantity;
                                                                             }
                                                                 }
                                                                 catch (Exception ex)

@@ -80,8 +80,8 @@ namespace DallaVex.FlightStatus
                         this.ViewModel.ArrivalAirportObj?.AirportName,
                         true,
                         false,
-                        (Airport)null,
-                        (List<string>)null);
+                        null,
+                        null);
 
                     await PageService.GetPageServiceInstance.OnPushModalAsync(DepartureAirportPickerPageContent);
                 }
@@ -116,7 +116,7 @@ namespace DallaVex.FlightStatus
                         this.ViewModel.DepartureAirportObj?.AirportName,
                         true,
                         false,
-                        (Airport)null);
+                        null);
 
                     await PageService.GetPageServiceInstance.OnPushModalAsync(ArrivalAirportPickerPageContent);
                 }

@@ -206,7 +206,7 @@ namespace DallaVex.Shared
 
             // The cast picks the string constructor overload, since a bare null could match more
             // than one.
-            var subscriptionOfferApiService = new ApiSubscriptionOfferService((string)null);
+            var subscriptionOfferApiService = new ApiSubscriptionOfferService(null);
             subscriptionOfferService = new SubscriptionOfferService(subscriptionOfferApiService);
             OnSubscriptionOfferCommand = new Command<string>((offerSubscription) => OnSubscriptionOffer_Clicked(offerSubscription));
             SuscribeOffersCommand = new Command(async () => await SuscribeOffers_Clicked());
