@@ -303,7 +303,7 @@ namespace DallaVex.Booking
                     {
                         CookieSabreDataRequest = new CookieSabreDataRequest { SabreCookies = SabreCookieGlobalVariables.SabreCookies },
                         Flow = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.IsExchangeFlight ? Flow.ADVANCE_EXCHANGE : (IsFromMyReservation ? Flow.AEMR : Flow.NORMAL),
-                        Storefront = 0
+                        Storefront = Storefront.Any
                     };
                     // The request shares the ancillaryOperationList instance, so the RemoveAll
                     // calls below also trim the view model's list.
