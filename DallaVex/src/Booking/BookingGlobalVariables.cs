@@ -10,8 +10,7 @@ namespace DallaVex.Booking
     {
         private static readonly Lazy<BookingGlobalVariables> globalVariables = new Lazy<BookingGlobalVariables>(() =>
         {
-            var createObj = new BookingGlobalVariables();
-            return createObj;
+            return new BookingGlobalVariables();
         });
 
         public static BookingGlobalVariables GetGlobalVariablesInstance

@@ -11,8 +11,7 @@ namespace DallaVex.Booking
     {
         private static readonly Lazy<FlightInformationGlobalVariables> globalVariables = new Lazy<FlightInformationGlobalVariables>(() =>
         {
-            var createObj = new FlightInformationGlobalVariables();
-            return createObj;
+            return new FlightInformationGlobalVariables();
         });
 
         public static FlightInformationGlobalVariables GetGlobalVariablesInstance

@@ -20,8 +20,7 @@ namespace DallaVex.Booking
             Func<List<PnrInitializeSeats>> createReservation = () =>
             {
                 hasReservationCacheList = false;
-                List<PnrInitializeSeats> reservation = new List<PnrInitializeSeats>();
-                return reservation;
+                return new List<PnrInitializeSeats>();
             };
 
             // The expiry takes the UTC time 30 days ahead and labels it with the local offset, so
@@ -46,8 +45,7 @@ namespace DallaVex.Booking
             Func<List<PnrInitializeSeats>> createReservation = () =>
             {
                 hasReservationCacheList = false;
-                List<PnrInitializeSeats> newReservation = new List<PnrInitializeSeats>() { reservation };
-                return newReservation;
+                return new List<PnrInitializeSeats>() { reservation };
             };
             List<PnrInitializeSeats> myReservation = await cache.GetOrCreateObject(Keys.ReservationValue, () => createReservation(), new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddDays(30), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
 

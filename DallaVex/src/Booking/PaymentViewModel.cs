@@ -687,7 +687,7 @@ namespace DallaVex.Booking
                         var afopDetail = AwardBookingAFOPDetails?.Where(a => a.fopCode == paymentCode)?.FirstOrDefault();
                         if (afopDetail?.LogoURI != null)
                         {
-                            Image boaAwardimage = new Image
+                            return new Image
                             {
                                 Aspect = Aspect.AspectFit,
                                 HeightRequest = 50,
@@ -701,7 +701,6 @@ namespace DallaVex.Booking
                                     CacheValidity = new TimeSpan(5, 0, 0, 0)
                                 }
                             };
-                            return boaAwardimage;
                         }
                     }
                 }
@@ -725,7 +724,7 @@ namespace DallaVex.Booking
                 // On iOS the source comes from the IImageUtilities service, which is null if none
                 // is registered. On other platforms the file name string is converted to an
                 // ImageSource.
-                var image1 = new Image
+                return new Image
                 {
                     Source = Device.RuntimePlatform == Device.iOS ? DependencyService.Get<IImageUtilities>()?.GetImage(paymentImage) : paymentImage,
                     Aspect = Aspect.AspectFit,
@@ -734,7 +733,6 @@ namespace DallaVex.Booking
                     VerticalOptions = LayoutOptions.FillAndExpand,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                 };
-                return image1;
             }
             return new Image();
         }

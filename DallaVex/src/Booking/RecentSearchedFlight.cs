@@ -67,8 +67,7 @@ namespace DallaVex.Booking
             var myRecentSearchFlightList = await cache.GetOrCreateObject<List<RecentSearchedFlight>>(Keys.RecentSearchedFlight, () =>
             {
                 hasRecentSearchedFlightCacheList = false;
-                var searcchedFlight = new List<RecentSearchedFlight> { recentFlightSearch };
-                return searcchedFlight;
+                return new List<RecentSearchedFlight> { recentFlightSearch };
 
             }, new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddDays(30), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
 
@@ -122,8 +121,7 @@ namespace DallaVex.Booking
             var response = await cache.GetOrCreateObject<List<RecentSearchedFlight>>(Keys.RecentSearchedFlight, () =>
             {
                 hasRecentFlightCacheList = false;
-                var searcchedFlight = new List<RecentSearchedFlight>();
-                return searcchedFlight;
+                return new List<RecentSearchedFlight>();
 
             }, new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddDays(30), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
 
@@ -149,8 +147,7 @@ namespace DallaVex.Booking
                 var recentFlightList = await cache.GetOrCreateObject<List<RecentSearchedFlight>>(Keys.RecentSearchedFlight, () =>
                 {
                     hasRecentFlightCacheList = false;
-                    var searcchedFlight = new List<RecentSearchedFlight>();
-                    return searcchedFlight;
+                    return new List<RecentSearchedFlight>();
 
                 }, new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.AddDays(30), DateTimeKind.Unspecified), TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow)));
 

@@ -1058,11 +1058,10 @@ namespace DallaVex.Booking
 
         public Button GetPaymentOptionsImageButton(string paymentCode)
         {
-            var paymentOptionsIconButton = new Button()
+            return new Button()
             {
                 Image = (FileImageSource)ImageSource.FromFile("visa.png")
             };
-            return paymentOptionsIconButton;
         }
 
         public Image GetPaymentOptionsIcon(PaymentProduct paymentOption, string paymentCode)

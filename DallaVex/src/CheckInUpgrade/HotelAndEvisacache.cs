@@ -124,8 +124,7 @@ namespace DallaVex.CheckInUpgrade
             catch (Exception ex)
             {
                 Utility.ErrorLog(ex, $"{this.GetType().FullName}.{this.GetType().Name}");
-                var myHotelVisaList = new List<HotelandEvisaResponse>();
-                return myHotelVisaList;
+                return new List<HotelandEvisaResponse>();
             }
         }
         

@@ -1066,8 +1066,7 @@ namespace DallaVex.FlightStatus
                 // Only the digits of the flight number are sent. For example, "XY123" becomes
                 // "123". A null flight throws, and the catch below logs it and returns null.
                 flightNumber = String.Join("", flight.ToCharArray().Where(Char.IsDigit));
-                var bulkFlightStatusResult = await flightStatusService.FlightStatusByFlightNumberAsync(Fusillade.Priority.UserInitiated, new FlightStatusByFlightNoReq() { FlightNo = flightNumber }, "Bearer OAUTH-TOKEN");
-                return bulkFlightStatusResult;
+                return await flightStatusService.FlightStatusByFlightNumberAsync(Fusillade.Priority.UserInitiated, new FlightStatusByFlightNoReq() { FlightNo = flightNumber }, "Bearer OAUTH-TOKEN");
             }
             catch (Exception ex)
             {
@@ -1080,8 +1079,7 @@ namespace DallaVex.FlightStatus
         {
             try
             {
-                var bulkFlightStatusResult = await flightStatusService.FlightStatusByRouteAsync(Fusillade.Priority.UserInitiated, new FlightStatusByRouteReq { OrigCode = origin, DestCode = destination }, "Bearer OAUTH-TOKEN");
-                return bulkFlightStatusResult;
+                return await flightStatusService.FlightStatusByRouteAsync(Fusillade.Priority.UserInitiated, new FlightStatusByRouteReq { OrigCode = origin, DestCode = destination }, "Bearer OAUTH-TOKEN");
             }
             catch (Exception ex)
             {

@@ -1046,12 +1046,11 @@ namespace DallaVex.ViewModels
                     id = (segmentSeatMaps?.seatMap?.id == null ? null : segmentSeatMaps?.seatMap?.id),
                     rowsDisabledCauses = (segmentSeatMaps?.seatMap?.rowsDisabledCauses == null ? null : segmentSeatMaps?.seatMap?.rowsDisabledCauses)
                 };
-                Shared.SegmentSeatMap segmentSeatMap = new Shared.SegmentSeatMap
+                return new Shared.SegmentSeatMap
                 {
                     segment = segment,
                     seatMap = seatMap
                 };
-                return segmentSeatMap;
             }
             catch (Exception ex)
             {

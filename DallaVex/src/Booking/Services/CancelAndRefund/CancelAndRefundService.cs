@@ -66,8 +66,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // Other exception types go straight to the catch blocks below.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     cancelAndRefundInitResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
@@ -127,8 +126,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // 5 retries after the first attempt.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     cancelAndRefundCancelResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
@@ -188,8 +186,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // only.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     cancelAndRefundConfirmResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
@@ -247,8 +244,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // The wait grows from 2 seconds to 32 seconds across the 5 retries.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     cancelAndRefundFareRulesResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
@@ -305,8 +301,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // Up to 5 retries on WebException, waiting 2, 4, 8, 16 and 32 seconds.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     refundLogResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
@@ -364,8 +359,7 @@ namespace DallaVex.Booking.Services.CancelAndRefund
                     // Retries WebException 5 times with a doubling wait that starts at 2 seconds.
                     var requestsResiliencyPolicy = Policy.Handle<WebException>().WaitAndRetryAsync(5, retryAttempt =>
                     {
-                        var backOff = TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
-                        return backOff;
+                        return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
                     });
                     refundPaxContactResponse = await requestsResiliencyPolicy.ExecuteAsync(async () => { return await responsTask(); });
                 }
