@@ -124,9 +124,9 @@ namespace DallaVex
                 return;
             }
 
-            // A MainPage that is not PrinoTro makes the cast null and throws here, since this
+            // A MainPage that is not AppNavigationPage makes the cast null and throws here, since this
             // method has no catch.
-            if (!((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack != null && (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0 && (((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.FirstOrDefault()).GetType() == typeof(RootPageiOS))))
+            if (!((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack != null && (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 0 && (((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.FirstOrDefault()).GetType() == typeof(RootPageiOS))))
             {
                 return;
             }
@@ -138,7 +138,7 @@ namespace DallaVex
 
                     // In the sign-in branch a null root page or current page throws, unlike the
                     // null-checked sign-out branch below.
-                    var rootPageiOS = ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.FirstOrDefault()) as RootPageiOS;
+                    var rootPageiOS = ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.FirstOrDefault()) as RootPageiOS;
                     if (rootPageiOS.CurrentPage.GetType() == typeof(Home))
                     {
                         ((rootPageiOS.CurrentPage as Home).BindingContext as HomeViewModel).WelcomeTitle = string.Format("Welcome {0} {1}", Utility.FirstLetterToUpper(Settings.Current.Title), Utility.FirstLetterToUpper(Settings.Current.LastName));
@@ -148,7 +148,7 @@ namespace DallaVex
             }
             else
             {
-                var rootPageiOS = ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.FirstOrDefault()) as RootPageiOS;
+                var rootPageiOS = ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.FirstOrDefault()) as RootPageiOS;
                 if (rootPageiOS?.CurrentPage?.GetType() == typeof(Home))
                 {
                     ((rootPageiOS.CurrentPage as Home).BindingContext as HomeViewModel).WelcomeTitle = "Welcome";

@@ -44,11 +44,11 @@ namespace DallaVex
         {
 
             // On Android the root page is a SelroriaHomePage and on iOS it is an
-            // PrinoTro. Every other platform is treated like Android.
+            // AppNavigationPage. Every other platform is treated like Android.
             if (Device.RuntimePlatform == Device.Android)
                 return await (App.Instance.MainPage as SelroriaHomePage).DisplayAlert(title, message, ok, cancel);
             else if (Device.RuntimePlatform == Device.iOS)
-                return await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).DisplayAlert(title, message, ok, cancel);
+                return await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).DisplayAlert(title, message, ok, cancel);
             else
                 return await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).DisplayAlert(title, message, ok, cancel);
         }
@@ -71,7 +71,7 @@ namespace DallaVex
                 if (Device.RuntimePlatform == Device.Android)
                     await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
                 else if (Device.RuntimePlatform == Device.iOS)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushAsync(page, true);
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PushAsync(page, true);
                 else
                     await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
             }
@@ -117,8 +117,8 @@ namespace DallaVex
                 else if (Device.RuntimePlatform == Device.iOS)
                 {
                     // On iOS a pop is attempted even when only the root page is on the stack.
-                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
-                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
+                    if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopAsync();
 
                 }
                 else
@@ -163,8 +163,8 @@ namespace DallaVex
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 1)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopToRootAsync();
+                if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 1)
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopToRootAsync();
 
             }
             else
@@ -211,8 +211,8 @@ namespace DallaVex
 
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 1)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopToRootAsync();
+                if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 1)
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopToRootAsync();
 
             }
             else
@@ -249,8 +249,8 @@ namespace DallaVex
 
                 else if (Device.RuntimePlatform == Device.iOS)
                 {
-                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 0)
-                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopAsync();
+                    if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopAsync();
 
                 }
                 else
@@ -287,8 +287,8 @@ namespace DallaVex
 
                 else if (Device.RuntimePlatform == Device.iOS)
                 {
-                    if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.ModalStack.Count > 0)
-                        await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopModalAsync();
+                    if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.ModalStack.Count > 0)
+                        await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopModalAsync();
                 }
                 else
                 {
@@ -327,7 +327,7 @@ namespace DallaVex
                     // On iOS the back button title is set from the resources before the push, so
                     // it does not show the previous page's title.
                     NavigationPage.SetBackButtonTitle(eventArgs.page, Resources.Back);
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushAsync(eventArgs.page, true);
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PushAsync(eventArgs.page, true);
                 }
 
                 else
@@ -360,7 +360,7 @@ namespace DallaVex
                 if (Device.RuntimePlatform == Device.Android)
                     await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
                 else if (Device.RuntimePlatform == Device.iOS)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
                 else
                     await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushModalAsync(new NavigationPage(eventArgs.page), true);
             }
@@ -391,11 +391,11 @@ namespace DallaVex
             {
                 if (string.IsNullOrEmpty(eventArgs.Cancel))
                 {
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).DisplayAlert(eventArgs.Title, eventArgs.Message, eventArgs.Ok);
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).DisplayAlert(eventArgs.Title, eventArgs.Message, eventArgs.Ok);
                     return true;
                 }
                 else
-                    return await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).DisplayAlert(eventArgs.Title, eventArgs.Message, eventArgs.Ok, eventArgs.Cancel);
+                    return await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).DisplayAlert(eventArgs.Title, eventArgs.Message, eventArgs.Ok, eventArgs.Cancel);
             }
 
 
@@ -441,8 +441,8 @@ namespace DallaVex
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                if ((Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.NavigationStack.Count > 1)
-                    await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PopToRootAsync();
+                if ((Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.NavigationStack.Count > 1)
+                    await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PopToRootAsync();
             }
             else
             {
@@ -457,7 +457,7 @@ namespace DallaVex
             if (Device.RuntimePlatform == Device.Android)
                 return await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).DisplayActionSheet(eventArgs.Title, eventArgs.Cancel, null, eventArgs.Buttons);
             else if (Device.RuntimePlatform == Device.iOS)
-                return await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).DisplayActionSheet(eventArgs.Title, eventArgs.Cancel, null, eventArgs.Buttons);
+                return await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).DisplayActionSheet(eventArgs.Title, eventArgs.Cancel, null, eventArgs.Buttons);
             else
                 return await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).DisplayActionSheet(eventArgs.Title, eventArgs.Cancel, null, eventArgs.Buttons);
         }
@@ -477,7 +477,7 @@ namespace DallaVex
             if (Device.RuntimePlatform == Device.Android)
                 await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
             else if (Device.RuntimePlatform == Device.iOS)
-                await (Xamarin.Forms.Application.Current.MainPage as PrinoTro).Navigation.PushAsync(page, true);
+                await (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage).Navigation.PushAsync(page, true);
             else
                 await (Xamarin.Forms.Application.Current.MainPage as SelroriaHomePage).Navigation.PushAsync(page, true);
 
@@ -812,7 +812,7 @@ namespace DallaVex
                     }
                     else if (Device.RuntimePlatform == Device.iOS)
                     {
-                        var list = (Xamarin.Forms.Application.Current.MainPage as PrinoTro)?.Navigation.NavigationStack;
+                        var list = (Xamarin.Forms.Application.Current.MainPage as AppNavigationPage)?.Navigation.NavigationStack;
                         if (list?.ToList()?.Count > 0)
                         {
                             var lastPage = list?.ToList()?.LastOrDefault();

@@ -26,22 +26,22 @@ namespace DallaVex
                 // otherwise Home sits at index 4 so it still appears on the reading-start side.
                 if (Settings.Current?.LanguageFlowDirection == Enum.GetName(typeof(LanguageFlowDirction), LanguageFlowDirction.RightToLeft))
                 {
-                    Children.Add(new PrinoTro(new Home()));
+                    Children.Add(new AppNavigationPage(new Home()));
                     // This assigns bookEn to this page's own Title and passes it as the second
                     // argument; it is not a named argument.
-                    Children.Add(new PrinoTro(new FlightBookingPage(), Title = bookEn));
-                    Children.Add(new PrinoTro(new MyReservationListPage()));
-                    Children.Add(new PrinoTro(new CheckInTabbedPage(true)));
-                    Children.Add(new PrinoTro(new MoreMenuPage()));
+                    Children.Add(new AppNavigationPage(new FlightBookingPage(), Title = bookEn));
+                    Children.Add(new AppNavigationPage(new MyReservationListPage()));
+                    Children.Add(new AppNavigationPage(new CheckInTabbedPage(true)));
+                    Children.Add(new AppNavigationPage(new MoreMenuPage()));
                     this.CurrentPage = Children[0];
                 }
                 else
                 {
-                    Children.Add(new PrinoTro(new MoreMenuPage()));
-                    Children.Add(new PrinoTro(new CheckInTabbedPage(true)));
-                    Children.Add(new PrinoTro(new MyReservationListPage()));
-                    Children.Add(new PrinoTro(new FlightBookingPage(), Title = bookEn));
-                    Children.Add(new PrinoTro(new Home()));
+                    Children.Add(new AppNavigationPage(new MoreMenuPage()));
+                    Children.Add(new AppNavigationPage(new CheckInTabbedPage(true)));
+                    Children.Add(new AppNavigationPage(new MyReservationListPage()));
+                    Children.Add(new AppNavigationPage(new FlightBookingPage(), Title = bookEn));
+                    Children.Add(new AppNavigationPage(new Home()));
                     // Home is index 4 in this order, so it is selected first, matching Children[0]
                     // in the other branch.
                     this.CurrentPage = Children[4];

@@ -451,7 +451,7 @@ namespace DallaVex
                                         {
                                             App.Instance.iOSMoreMenuViewModel = new MoreMenuViewModel();
                                             var rootPage = new RootPageiOS();
-                                            Application.Current.MainPage = new PrinoTro(rootPage);
+                                            Application.Current.MainPage = new AppNavigationPage(rootPage);
                                             var navigationPage = Application.Current.MainPage as NavigationPage;
                                             var homePage = navigationPage.RootPage as RootPageiOS;
                                             // The iOS root is expected to have five tabs, with the

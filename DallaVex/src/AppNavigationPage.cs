@@ -5,9 +5,9 @@ using Xamarin.Forms;
 
 namespace DallaVex
 {
-    public class PrinoTro : NavigationPage
+    public class AppNavigationPage : NavigationPage
     {
-        public PrinoTro(Page root, string title = null) : base(root)
+        public AppNavigationPage(Page root, string title = null) : base(root)
         {
             Init();
 
@@ -18,7 +18,7 @@ namespace DallaVex
             NavigationPage.SetBackButtonTitle(root, Shared.Resources.Back);
         }
 
-        public PrinoTro()
+        public AppNavigationPage()
         {
             Init();
         }
