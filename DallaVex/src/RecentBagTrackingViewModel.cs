@@ -121,9 +121,9 @@ namespace DallaVex
         {
             try
             {
-                var Desider = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSure, Resources.AreYouSureYouWantToDeleteThisFlight, Resources.Yes, Resources.No);
+                var deleteConfirmed = await PageService.GetPageServiceInstance.OnDisplayAlertAsync(Resources.AreYouSure, Resources.AreYouSureYouWantToDeleteThisFlight, Resources.Yes, Resources.No);
 
-                if (Desider)
+                if (deleteConfirmed)
                 {
                     var cache = new BagTrackingCache();
                     // The match is on bag tag number only. If the same tag is saved more than

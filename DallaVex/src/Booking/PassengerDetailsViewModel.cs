@@ -1178,11 +1178,11 @@ namespace DallaVex.Booking
                                  // each.
                                  if (recentProfile.DateOfBirth.Date != DateTime.MinValue.Date)
                                  {
-                                     var temp = DateTime.MinValue;
-                                     DateTime.TryParse(recentProfile.DateOfBirthStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out temp);
-                                     if (temp.Date != DateTime.MinValue.Date)
+                                     var parsedDateOfBirth = DateTime.MinValue;
+                                     DateTime.TryParse(recentProfile.DateOfBirthStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDateOfBirth);
+                                     if (parsedDateOfBirth.Date != DateTime.MinValue.Date)
                                      {
-                                         DateOfBirthDate = temp;
+                                         DateOfBirthDate = parsedDateOfBirth;
                                          DateOfBirth = DateOfBirthDate.ToString("ddd, dd MMM yyyy", CultureInfo.InvariantCulture);
                                          recentProfile.DateOfBirth = DateOfBirthDate;
 
@@ -1205,11 +1205,11 @@ namespace DallaVex.Booking
                          {
                              if (recentProfile.DateOfBirth.Date != DateTime.MinValue.Date)
                              {
-                                 var temp = DateTime.MinValue;
-                                 DateTime.TryParse(recentProfile.DateOfBirthStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out temp);
-                                 if (temp.Date != DateTime.MinValue.Date)
+                                 var parsedDateOfBirth = DateTime.MinValue;
+                                 DateTime.TryParse(recentProfile.DateOfBirthStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDateOfBirth);
+                                 if (parsedDateOfBirth.Date != DateTime.MinValue.Date)
                                  {
-                                     DateOfBirthDate = temp;
+                                     DateOfBirthDate = parsedDateOfBirth;
                                      DateOfBirth = DateOfBirthDate.ToString("ddd, dd MMM yyyy", CultureInfo.InvariantCulture);
                                      recentProfile.DateOfBirth = DateOfBirthDate;
                                      string monthName = string.Empty;

@@ -747,15 +747,15 @@ namespace DallaVex.Booking
                                         {
                                             if (item != null)
                                             {
-                                                item.paxDetails?.ForEach(intern =>
+                                                item.paxDetails?.ForEach(paxDetail =>
                                                     {
-                                                        if (intern != null)
+                                                        if (paxDetail != null)
                                                         {
-                                                            intern.seat = intern.seat ?? new SeatInitInitializeSeats();
+                                                            paxDetail.seat = paxDetail.seat ?? new SeatInitInitializeSeats();
                                                             // Seats are matched by passenger index and exact
                                                             // route. Passengers with no pick on a route get a
                                                             // null seat code.
-                                                            intern.seat.seatCode = SeatMapInfoList?.Where(x => x.PassengerIndex == intern.passengerIndex && x.Origin == item.Origin && x.Destination == item.Destination)?.FirstOrDefault()?.SeatNumber;
+                                                            paxDetail.seat.seatCode = SeatMapInfoList?.Where(x => x.PassengerIndex == paxDetail.passengerIndex && x.Origin == item.Origin && x.Destination == item.Destination)?.FirstOrDefault()?.SeatNumber;
                                                         }
                                                     });
                                             }
@@ -835,12 +835,12 @@ namespace DallaVex.Booking
                                                     {
                                                         if (item != null)
                                                         {
-                                                            item.paxDetails?.ForEach(intern =>
+                                                            item.paxDetails?.ForEach(paxDetail =>
                                                                 {
-                                                                    if (intern != null)
+                                                                    if (paxDetail != null)
                                                                     {
-                                                                        intern.seat = intern.seat ?? new SeatInitInitializeSeats();
-                                                                        intern.seat.seatCode = reservedSeat.seatOperationResults?.Where(x => x.seatOperation?.passengerIndex == intern.passengerIndex && x.seatOperation?.selectedSegment?.origin == item.Origin && x.seatOperation?.selectedSegment?.destination == item.Destination)?.FirstOrDefault()?.seatOperation?.seatCode;
+                                                                        paxDetail.seat = paxDetail.seat ?? new SeatInitInitializeSeats();
+                                                                        paxDetail.seat.seatCode = reservedSeat.seatOperationResults?.Where(x => x.seatOperation?.passengerIndex == paxDetail.passengerIndex && x.seatOperation?.selectedSegment?.origin == item.Origin && x.seatOperation?.selectedSegment?.destination == item.Destination)?.FirstOrDefault()?.seatOperation?.seatCode;
                                                                     }
                                                                 });
                                                         }

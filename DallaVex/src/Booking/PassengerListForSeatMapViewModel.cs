@@ -352,15 +352,15 @@ namespace DallaVex.Booking
                         && seatSelectResponse.seatOperationResults != null && seatSelectResponse.seatOperationResults.Count > 0)
                     {
                         // A single failed operation marks the whole reservation as not assigned.
-                        bool flag = true;
+                        bool allSeatsAssigned = true;
                         foreach (var t in seatSelectResponse.seatOperationResults)
                         {
                             if (!t.successful)
                             {
-                                flag = false;
+                                allSeatsAssigned = false;
                             }
                         }
-                        if (flag)
+                        if (allSeatsAssigned)
                         {
                             // Set SeatReserved property true
                             Resources.YourSeatHasBeenReserved.ToToast();

@@ -151,7 +151,7 @@ namespace DallaVex.CheckInUpgrade
                     // Airports are loaded once per call and only when at least one stored
                     // reservation exists. The result is used only to turn airport codes into short
                     // names. A null response leaves those names null instead of failing.
-                    AirportsResponse? airpsl = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                    AirportsResponse? allAirports = await _iAirportService.GetAllAirportsAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
                     foreach (MyReservation reservation in reslist.OrderBy(r => r?.DepartureDate))
                     {
                         if (reservation != null)
@@ -188,10 +188,10 @@ namespace DallaVex.CheckInUpgrade
                                     {
                                         FullName = string.Format("{0}/{1}", reservation.LastName?.ToUpper(), reservation.FirstName?.ToUpper()),
                                         Origin = reservation.DepartureAirport,
-                                        DepartureAirport = airpsl?.AirportList?.Where(a => a.AirportCode?.ToUpper() == reservation.DepartureAirport?.ToUpper()).FirstOrDefault()?.AirportShortName,
+                                        DepartureAirport = allAirports?.AirportList?.Where(a => a.AirportCode?.ToUpper() == reservation.DepartureAirport?.ToUpper()).FirstOrDefault()?.AirportShortName,
                                         LastName = reservation.LastName?.ToUpper(),
                                         Destination = reservation.ArrivalAirport,
-                                        ArrivalAiport = airpsl?.AirportList?.Where(a => a.AirportCode?.ToUpper() == reservation.ArrivalAirport?.ToUpper()).FirstOrDefault()?.AirportShortName,
+                                        ArrivalAiport = allAirports?.AirportList?.Where(a => a.AirportCode?.ToUpper() == reservation.ArrivalAirport?.ToUpper()).FirstOrDefault()?.AirportShortName,
                                         DepartureDate = reservation.DepartureDate.ToString("ddd, dd MMM yyyy", Resources.Culture),
                                         PNR = reservation.PNR,
                                         ReturnDate = reservation.TripType == TripType.Return ? reservation.ReturnDate.ToString("ddd, dd MMM yyyy",Resources.Culture) : "",

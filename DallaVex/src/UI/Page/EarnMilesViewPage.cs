@@ -210,7 +210,7 @@ namespace DallaVex.UI.Page
                                     }
                                 };
 
-                                var handlebagc = new StackLayout()
+                                var bookingClassRow = new StackLayout()
                                 {
                                     Orientation = StackOrientation.Horizontal
                                 };
@@ -218,7 +218,7 @@ namespace DallaVex.UI.Page
                                 // out in a single horizontal row.
                                 foreach (var className in item.BookingClass)
                                 {
-                                    handlebagc.Children.Add(new StackLayout()
+                                    bookingClassRow.Children.Add(new StackLayout()
                                     {
                                         Orientation = StackOrientation.Horizontal,
                                         Children =
@@ -229,7 +229,7 @@ namespace DallaVex.UI.Page
                                     });
                                 }
 
-                                earnMain.Children.Add(handlebagc);
+                                earnMain.Children.Add(bookingClassRow);
 
                                 stackBottom.Children.Add(group);
                                 stackBottom.Children.Add(earnMain);
@@ -245,7 +245,7 @@ namespace DallaVex.UI.Page
                                 // Fresh containers are created for the next group because a view
                                 // can have only one parent. Reusing the old ones would pull the
                                 // previous group's content into the next card.
-                                handlebagc = new StackLayout();
+                                bookingClassRow = new StackLayout();
                                 stackBottom = new StackLayout();
                                 earnMain = new StackLayout();
                                 stackTop = new StackLayout();
