@@ -7,11 +7,11 @@ namespace DallaVex.Droid.Providers
     /// An ILogger whose methods all return without recording anything, whether or not the flag is
     /// set.
     /// </summary>
-    public class ZenviNo: ILogger
+    public class HockeyAppLogger: ILogger
     {
         bool enableHockeyApp = true;
 
-        public ZenviNo()
+        public HockeyAppLogger()
         {
         }
 
