@@ -1,5 +1,5 @@
-// Stand-in for ZXing.Net.Mobile.Forms' Android Platform.Init (namespace as the app names it).
-namespace ZXing.NvelvaTia.Forms.Android
+// Stand-in for ZXing.Net.Mobile.Forms' Android Platform.Init.
+namespace ZXing.Net.Mobile.Forms.Android
 {
     public static class Platform
     {

@@ -85,7 +85,7 @@ Rg.Plugins.Popup.Popup.Init(this, bundle);
                 DallaVex.Droid.Providers.JalteLinSdk.Configure(MainApplication.getInstance());
                 _calleTo = new CalleTo();
                 Plugin.CurrentActivity.CrossCurrentActivity.Current.Init(this, bundle);
-                ZXing.NvelvaTia.Forms.Android.Platform.Init();
+                ZXing.Net.Mobile.Forms.Android.Platform.Init();
                 global::Xamarin.Essentials.Platform.Init(this, bundle);
 
                 Microblink.Forms.Droid.MicroblinkScannerFactoryImplementation.AndroidHostActivity = this;
