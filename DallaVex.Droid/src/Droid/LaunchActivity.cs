@@ -27,8 +27,8 @@ namespace DallaVex.Droid
             lottieAnimationView = FindViewById<LottieAnimationView>(Resource.Id.navaidlogo_transition);
 
             /*When launch image is loaded app freezes if hardware acceleration is enabled. Currently setting it to software mode on Nougat only. */
-            if ((int)Android.OS.Build.VERSION.SdkInt == (int)Android.OS.BuildVersionCodes.N ||
-                (int)Android.OS.Build.VERSION.SdkInt == (int)Android.OS.BuildVersionCodes.NMr1)
+            if (Android.OS.Build.VERSION.SdkInt == Android.OS.BuildVersionCodes.N ||
+                Android.OS.Build.VERSION.SdkInt == Android.OS.BuildVersionCodes.NMr1)
             {
                 lottieAnimationView.SetRenderMode(RenderMode.Software);
             }

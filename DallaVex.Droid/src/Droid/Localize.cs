@@ -20,7 +20,7 @@ namespace DallaVex.Droid
                 Thread.CurrentThread.CurrentCulture = ci;
                 Thread.CurrentThread.CurrentUICulture = ci;
 
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 20)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.KitkatWatch)
                 {
                     Locale.Default = Locale.ForLanguageTag(ci.TwoLetterISOLanguageName);
                 }

@@ -124,7 +124,7 @@ Rg.Plugins.Popup.Popup.Init(this, bundle);
 
 				Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
 				System.Net.ServicePointManager.DnsRefreshTimeout = 0;
-				if ((int)Build.VERSION.SdkInt < 23)
+				if (Build.VERSION.SdkInt < BuildVersionCodes.M)
 				{
 					Window.SetStatusBarColor(Android.Graphics.Color.LightGray);
 				}
@@ -241,7 +241,7 @@ Rg.Plugins.Popup.Popup.Init(this, bundle);
                 if (makeTranslucent)
                 {
                     SetStatusBarColor(Android.Graphics.Color.Transparent);
-                    if ((int)Build.VERSION.SdkInt >= 21)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                         Window.DecorView.SystemUiVisibility =
                             (StatusBarVisibility)SystemUiFlags.LayoutFullscreen | (StatusBarVisibility)SystemUiFlags.LayoutStable;
                 }
@@ -258,7 +258,7 @@ Rg.Plugins.Popup.Popup.Init(this, bundle);
 
                         }
                     }
-                    if ((int)Build.VERSION.SdkInt >= 21)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                         Window.DecorView.SystemUiVisibility =
                             StatusBarVisibility.Visible;
                 }

@@ -97,7 +97,7 @@ namespace DallaVex.Droid.Providers
                 {
                     // API 29 and up go through MediaStore into Downloads, so pathToNewFolder is
                     // neither created nor used on that branch.
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Q)
                     {
                         var fileName = DallaVex.Shared.Settings.Current.FlyerID + "-SelroRia-CARD.png";
                         await FileDownload(pathToNewFolder, url, fileName);
@@ -186,7 +186,7 @@ namespace DallaVex.Droid.Providers
             {
                 // On this branch filename names the MediaStore entry; pathToNewFolder is used only
                 // below API 29.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Q)
                 {
                     var data = await new WebClient().DownloadDataTaskAsync(new Uri(url));
                     ContentResolver resolver = Android.App.Application.Context.ContentResolver;
@@ -313,7 +313,7 @@ namespace DallaVex.Droid.Providers
                             {
                                 if (fileType != null || !string.IsNullOrEmpty(fileType) || !string.IsNullOrWhiteSpace(fileType))
                                 {
-                                    if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Q)
                                     {
                                         ContentResolver resolver = Android.App.Application.Context.ContentResolver;
                                         int count = 0;
