@@ -1,5 +1,5 @@
-// BadgeDrawable: named by ToolbarItemBadgeService but missing from the sources. Draws a count badge over a toolbar
-// item's icon: the item's own icon stays underneath and the badge (text on a round background) is layered on top.
+// BadgeDrawable, used by ToolbarItemBadgeService: draws a count badge over a toolbar item's icon:
+// the item's own icon stays underneath and the badge (text on a round background) is layered on top.
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;

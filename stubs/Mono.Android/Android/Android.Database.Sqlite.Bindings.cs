@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Database / Android.Database.Sqlite as the bindings use them
-// (SQLiteOpenHelper subclassed by the analytics SDK's DB manager). Written by the bindings' helper.
+// (SQLiteOpenHelper subclassed by the analytics SDK's DB manager).
 // No SQLite engine is behind it: an open helper hands out one database object and calls OnCreate once.
 using System;
 using Android.Runtime;

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android namespaces the bindings name in using lines (Android.Telephony, Android.Annotation,
-// Android.Database): the few types those namespaces hold that a binding could reach. Written by the bindings' helper.
+// Android.Database): the few types those namespaces hold that a binding could reach.
 using System;
 using Android.Runtime;
 

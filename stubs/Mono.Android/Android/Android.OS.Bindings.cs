@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.OS parcel types the bindings name (Parcel, IParcelableCreator, ParcelableWriteFlags).
-// Written by the bindings' helper; a Parcel keeps written values in order and reads them back in the same order.
+// A Parcel keeps written values in order and reads them back in the same order.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;

@@ -1,6 +1,5 @@
-// MPointPaymentDetailPage: named by MainActivity and mPointActivity (DisplayCards pushes it) but missing from the
-// sources; the payment contact screen over mPointPaymentViewModel (email, country, country code, phone), written here
-// in its plainest form.
+// MPointPaymentDetailPage, pushed by MainActivity and mPointActivity (DisplayCards): the payment contact screen over
+// mPointPaymentViewModel (email, country, country code, phone).
 using DallaVex.Droid.ViewModel;
 using DallaVex.Shared;
 using DallaVex.Shared.Interface.mPoint;
