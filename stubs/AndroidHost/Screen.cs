@@ -378,10 +378,10 @@ namespace AndroidHost
                         Add(link, depth, owner, inPopup);
                     return;
                 case Button button:
-                    Add(new Node { Kind = button.IsEnabled ? "button" : "button (disabled)", Name = name, Text = button.Text, Element = button, Tap = button.IsEnabled ? (Action)button.SendClicked : null }, depth, owner, inPopup);
+                    Add(new Node { Kind = button.IsEnabled ? "button" : "button (disabled)", Name = name, Text = button.Text, Element = button, Tap = button.IsEnabled ? button.SendClicked : null }, depth, owner, inPopup);
                     return;
                 case ImageButton imageButton:
-                    Add(new Node { Kind = "image button", Name = name, Text = imageButton.Source?.ToString(), Element = imageButton, Tap = imageButton.IsEnabled ? (Action)imageButton.SendClicked : null }, depth, owner, inPopup);
+                    Add(new Node { Kind = "image button", Name = name, Text = imageButton.Source?.ToString(), Element = imageButton, Tap = imageButton.IsEnabled ? imageButton.SendClicked : null }, depth, owner, inPopup);
                     return;
                 case RadioButton radio:
                     Add(new Node { Kind = "radio", Name = name, Text = (radio.IsChecked ? "(x) " : "( ) ") + radio.Content, Element = radio, Tap = () => radio.IsChecked = true }, depth, owner, inPopup);
@@ -839,7 +839,7 @@ namespace AndroidHost
                     {
                         // open <url>: the shown page's web view follows a link to the address, as the
                         // phone does: Navigating, the page loaded, Navigated; its scripts read that page.
-                        var web = WebViewIn(nodes[0].Element as Element) ?? throw new ScreenException("no web view is showing");
+                        var web = WebViewIn(nodes[0].Element) ?? throw new ScreenException("no web view is showing");
                         var url = string.Join(" ", args);
                         var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, url);
                         ((IWebViewController)web).SendNavigating(navigating);

@@ -53,7 +53,7 @@ namespace DallaVex.Tests
                 "tap entryYear", "alert 1980", "tap entryMonth", "alert May", "tap entryDay", "alert 5", "type etyEmail abebe@example.com", "tap etyCountryCode", "tap Ethiopia", "type etyPhoneNumber 911234567", "tap Continue");
             Shown(host, "(PassengerInfoPage)");
             host.Screen.Do("tap Continue");
-            for (int i = 0; i < 100 && !(CurrentPage() == "PaymentPage" && ((PaymentViewModel)((Page)((Shell)Application.Current.MainPage).CurrentPage).BindingContext).IsPaymentOptionLoadSuccessfully); i++)
+            for (int i = 0; i < 100 && !(CurrentPage() == "PaymentPage" && ((PaymentViewModel)((Shell)Application.Current.MainPage).CurrentPage.BindingContext).IsPaymentOptionLoadSuccessfully); i++)
                 Thread.Sleep(100);
             return host.Screen.Render();
         }
@@ -69,7 +69,7 @@ namespace DallaVex.Tests
             BackHome(host);
             // The Book tab keeps its "Pay with miles" choice for the next search: turn it off.
             Do(host, "tap Book");
-            if (((FlightBookingPageViewModel)((Page)((Shell)Application.Current.MainPage).CurrentPage).BindingContext).AwardBooking)
+            if (((FlightBookingPageViewModel)((Shell)Application.Current.MainPage).CurrentPage.BindingContext).AwardBooking)
                 Do(host, "tap Pay with miles");
             BackHome(host);
         }

@@ -43,7 +43,7 @@ namespace DallaVex.Droid
                 return;
             }
             var badge = new BadgeDrawable(context, text, backgroundColor, textColor);
-            menuItem.SetIcon(icon != null ? new LayerDrawable(new Drawable[] { icon, badge }) : (Drawable)badge);
+            menuItem.SetIcon(icon != null ? new LayerDrawable(new Drawable[] { icon, badge }) : badge);
         }
     }
 }

@@ -198,7 +198,7 @@ namespace DallaVex.Droid.Providers
                     // Insert can return null, and OpenOutputStream can also give null; the
                     // null-conditional calls then skip the write, yet the success toast still
                     // shows.
-                    using (var os = ((Android.App.Activity)MainActivity.Instance).ContentResolver.OpenOutputStream(imageUri))
+                    using (var os = MainActivity.Instance.ContentResolver.OpenOutputStream(imageUri))
                     {
                         os?.Write(data);
                         os?.Close();
@@ -330,7 +330,7 @@ namespace DallaVex.Droid.Providers
                                                 contentValues.Put(MediaStore.MediaColumns.DisplayName, imagenameCount);
                                                 contentValues.Put(MediaStore.MediaColumns.MimeType, "Image/png");
                                                 var imageUri = resolver.Insert(MediaStore.Downloads.ExternalContentUri, contentValues);
-                                                using (var os = ((Android.App.Activity)MainActivity.Instance).ContentResolver.OpenOutputStream(imageUri))
+                                                using (var os = MainActivity.Instance.ContentResolver.OpenOutputStream(imageUri))
                                                 {
                                                     os?.Write(data);
                                                     os?.Close();

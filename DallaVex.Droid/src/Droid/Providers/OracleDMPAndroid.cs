@@ -39,7 +39,7 @@ namespace DallaVex.Droid.Providers
                 Appversion = DependencyService.Get<IAppVersionProvider>()?.AppVersion;
                 // This activity is passed as the listener, so BlueKai results arrive in
                 // OnDataPosted.
-                bk = BlueKai.GetInstance((Android.App.Activity)this, Plugin.CurrentActivity.CrossCurrentActivity.Current.AppContext, false, true, Keys.BlueKaiAndroidSiteId, Appversion, this, Handler, false);
+                bk = BlueKai.GetInstance(this, Plugin.CurrentActivity.CrossCurrentActivity.Current.AppContext, false, true, Keys.BlueKaiAndroidSiteId, Appversion, this, Handler, false);
                 // The starting opt-in follows the user's analytics setting.
                 // EnableAndDisableAnalytics reapplies it when the setting changes.
                 bk.SetOptIn(Settings.Current.IsAnalyticsEnabled);

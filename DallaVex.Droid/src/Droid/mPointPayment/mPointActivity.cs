@@ -60,7 +60,7 @@ namespace DallaVex.Droid.mPointPayment
                 string token = "<MPOINT-AUTH-TOKEN>";
                 var intMobile = long.Parse(mPointAppConstant.Mobile);
 
-                var mPointClientInfo = new MPointClientInfo(1, (double)1, (long)mPointAppConstant.CountryCode,
+                var mPointClientInfo = new MPointClientInfo(1, 1.0, mPointAppConstant.CountryCode,
                     intMobile, mPointAppConstant.Email, _MPoint.DeviceID, MPoint.LANGUAGES.Da, customerReferenceId, ClientInfo.IPAddress);
                 var countryCode = (CountryConfig.COUNTRIES)CountryConfig.COUNTRIES.Values.Get(mPointAppConstant.CountryCode);
 
