@@ -33,35 +33,35 @@ namespace DallaVex.Booking
             {
                 // The match ignores case. When no airport matches, DepartureAirport still holds
                 // the code, but its names and country stay empty.
-                var arrivalAirport = airports.AirportList.Where(a => a.AirportCode?.ToUpper() == DepartureAirportCode?.ToUpper()).FirstOrDefault();
+                var listedDepartureAirport = airports.AirportList.Where(a => a.AirportCode?.ToUpper() == DepartureAirportCode?.ToUpper()).FirstOrDefault();
                 DepartureAirportCodeColor = Color.Black;
                 DepartureAirportNameColor = Color.Black;
                 DepartureAirport = new Airport();
                 DepartureAirport.AirportCode = DepartureAirportCode;
-                if (arrivalAirport != null)
+                if (listedDepartureAirport != null)
                 {
-                    DepartureAirport.AirportShortName = arrivalAirport.AirportShortName;
-                    DepartureAirport.AirportName = arrivalAirport.AirportName;
-                    DepartureAirport.IsArrivalAirportOnly = arrivalAirport.IsArrivalAirportOnly;
-                    DepartureAirport.IsDepartureAirportOnly = arrivalAirport.IsDepartureAirportOnly;
-                    DepartureAirportName = arrivalAirport.AirportShortName;
-                    DepartureAirportFullName = arrivalAirport.AirportName;
-                    DepartureAirport.CountryCode = arrivalAirport.CountryCode;
+                    DepartureAirport.AirportShortName = listedDepartureAirport.AirportShortName;
+                    DepartureAirport.AirportName = listedDepartureAirport.AirportName;
+                    DepartureAirport.IsArrivalAirportOnly = listedDepartureAirport.IsArrivalAirportOnly;
+                    DepartureAirport.IsDepartureAirportOnly = listedDepartureAirport.IsDepartureAirportOnly;
+                    DepartureAirportName = listedDepartureAirport.AirportShortName;
+                    DepartureAirportFullName = listedDepartureAirport.AirportName;
+                    DepartureAirport.CountryCode = listedDepartureAirport.CountryCode;
                 }
 
                 // arrival airport code
                 ArrivalAirport = new Airport();
                 ArrivalAirport.AirportCode = ArrivalAirportCode;
-                var departureAirport = airports.AirportList.Where(a => a.AirportCode?.ToUpper() == ArrivalAirportCode?.ToUpper()).FirstOrDefault();
+                var listedArrivalAirport = airports.AirportList.Where(a => a.AirportCode?.ToUpper() == ArrivalAirportCode?.ToUpper()).FirstOrDefault();
 
-                if (departureAirport != null)
+                if (listedArrivalAirport != null)
                 {
                     // A matching list entry replaces the new placeholder object, so the arrival
                     // fields come from the shared airport list entry.
-                    ArrivalAirport = departureAirport;
-                    ArrivalAirportName = departureAirport.AirportShortName;
-                    ArrivalAirportFullName = departureAirport.AirportName;
-                    ArrivalAirport.CountryCode = departureAirport.CountryCode;
+                    ArrivalAirport = listedArrivalAirport;
+                    ArrivalAirportName = listedArrivalAirport.AirportShortName;
+                    ArrivalAirportFullName = listedArrivalAirport.AirportName;
+                    ArrivalAirport.CountryCode = listedArrivalAirport.CountryCode;
                 }
             }
         }
@@ -419,7 +419,7 @@ namespace DallaVex.Booking
                         IsMultiCitySegment = false
                     };
                     
-                    ((IRecentSearchedFlight)recentSearchedFlight).SaveRecentFlightAsync(newRecentSearchedFlight);
+                    recentSearchedFlight.SaveRecentFlightAsync(newRecentSearchedFlight);
                 });
             }
             else
