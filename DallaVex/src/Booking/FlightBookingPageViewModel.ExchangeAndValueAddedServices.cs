@@ -467,7 +467,7 @@ namespace DallaVex.Booking
                     ArrivalDateLong = !String.IsNullOrEmpty(dynamicLinkModel?.ReturnDate) ? Convert.ToDateTime(dynamicLinkModel.ReturnDate).ToString("ddd, dd MMM yyyy", Shared.Resources.Culture) : tomorrowDateLongDescription;
 
                     DepartureDate = !String.IsNullOrEmpty(dynamicLinkModel?.TravelDate) ? Convert.ToDateTime(dynamicLinkModel.TravelDate) : todayDate;
-                    ReturnDate = !String.IsNullOrEmpty(dynamicLinkModel?.ReturnDate) ? Convert.ToDateTime(dynamicLinkModel.ReturnDate) : tomorrowDate;
+                    ReturnDate = !String.IsNullOrEmpty(dynamicLinkModel?.ReturnDate) ? Convert.ToDateTime(dynamicLinkModel.ReturnDate) : tommorowDate;
                     // Writes through to the shared selection, which must already exist.
                     BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.DepartureDate = DepartureDate;
                     BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.ReturnDate = ReturnDate;

@@ -455,11 +455,11 @@ namespace DallaVex.Booking
         {
             try
             {
-                var customEventRequest = new CustomEventRequest
+                return new CustomEventRequest
                 {
                     DepartureAirportName = DepartureAirport?.AirportName,
                     DepartureAirportCode = DepartureAirport?.AirportCode,
-                    DepartureDate = DepartureDateLong != null ? DepartureDateLong : null,
+                    DepartureDate = DepartureDateLong,
 
                     ArrivalAirportCode = ArrivalAirport?.AirportCode,
                     ArrivalAirportName = ArrivalAirport.AirportName,
@@ -471,7 +471,6 @@ namespace DallaVex.Booking
                     TripType = TripType.ToString(),
                     BookingClass = BookingClass
                 };
-                return customEventRequest;
             }
             catch (Exception ex) //Crashlog
             {

@@ -29,9 +29,8 @@ namespace DallaVex.Booking
 		public FlightBookingPage flightBookingPage;
 
 		/// <summary>
-		/// Same instants as tommorowDate and todayDate, under the names the deep-link part uses.
+		/// todayDate and tommorowDate in the long form the date labels show.
 		/// </summary>
-		DateTime tomorrowDate => tommorowDate;
 		string todayDateLongDescription => todayDate.ToString("ddd, dd MMM yyyy", Resources.Culture);
 		string tomorrowDateLongDescription => tommorowDate.ToString("ddd, dd MMM yyyy", Resources.Culture);
 

@@ -13,7 +13,8 @@ namespace DallaVex.Booking
     {
         #region Declaration
 		/// <summary>
-		/// Grey used for airport placeholders that are not yet filled in.
+		/// Grey used for airport and date placeholders that are not yet filled in and for the
+		/// classes not chosen.
 		/// </summary>
 		public readonly Color inactiveFontColor = Color.FromHex("#9E9E9E");
 		/// <summary>
@@ -214,8 +215,8 @@ namespace DallaVex.Booking
 		public void EconomyClassClicked()
 		{
 			EconomyClassColor = Color.FromHex("#212121");
-			BothClassColor = Color.FromHex("#9E9E9E");
-			BusinessClassColor = Color.FromHex("#9E9E9E");
+			BothClassColor = inactiveFontColor;
+			BusinessClassColor = inactiveFontColor;
 
 			EconomyClassFontSize = 18;
 			BothClassFontSize = 16;
@@ -227,8 +228,8 @@ namespace DallaVex.Booking
 		public void BusinessClassClicked()
 		{
 			BusinessClassColor = Color.FromHex("#212121");
-			BothClassColor = Color.FromHex("#9E9E9E");
-			EconomyClassColor = Color.FromHex("#9E9E9E");
+			BothClassColor = inactiveFontColor;
+			EconomyClassColor = inactiveFontColor;
 
 			EconomyClassFontSize = 16;
 			BothClassFontSize = 16;
@@ -240,8 +241,8 @@ namespace DallaVex.Booking
 		public void BothClassClicked()
 		{
 			BothClassColor = Color.FromHex("#212121");
-			BusinessClassColor = Color.FromHex("#9E9E9E");
-			EconomyClassColor = Color.FromHex("#9E9E9E");
+			BusinessClassColor = inactiveFontColor;
+			EconomyClassColor = inactiveFontColor;
 
 			EconomyClassFontSize = 16;
 			BothClassFontSize = 18;
