@@ -945,7 +945,6 @@ namespace DallaVex.Booking
                     {
                         // On success the page is built from the response itself; this path does
                         // not check for redirect info.
-                        // The provider's redirect page is this version's third-party authorization web view.
                         var redirectPaymentRequest = new ThirdPartyAuthorizationWebViewPage(response.redirectInfo, purchaseRequest, IsFromMyReservation, PaymentType, response, true, null);
                         redirectPaymentRequest.Title = Resources.PeYs;
                         await PageService.GetPageServiceInstance.OnPushAsync(redirectPaymentRequest);

@@ -322,7 +322,7 @@ namespace DallaVex.Booking
 							  {
 								  if (CrossConnectivity.Current.IsConnected)
 								  {
-									  ((IAccount)new Account()).RefreshUserProfile_IfUserLoggedInAsync();
+									  new Account().RefreshUserProfile_IfUserLoggedInAsync();
 								  }
 							  });
 

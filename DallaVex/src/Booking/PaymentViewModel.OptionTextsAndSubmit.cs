@@ -20,7 +20,7 @@ namespace DallaVex.Booking
             if (paymentOption != null && paymentCode != null)
             {
                 string icon = GetPaymentOptionIcon(paymentCode, paymentOption.paymentInfo?.afopDetails);
-                var lbl = new Label
+                return new Label
                 {
                     FontSize = 50,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -34,7 +34,6 @@ namespace DallaVex.Booking
                     Text = icon,
                     AutomationId = paymentOption.paymentInfo?.paymentType,
                 };
-                return lbl;
             }
             return new Label();
         }
@@ -46,7 +45,7 @@ namespace DallaVex.Booking
                 // used only when the option is null. A null paymentInfo throws here.
                 paymentCode = paymentOption.paymentInfo.paymentCode;
             }
-            var lblPaymentOption = new Label
+            return new Label
             {
                 FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)),
                 HorizontalTextAlignment = TextAlignment.Center,
@@ -55,7 +54,6 @@ namespace DallaVex.Booking
                 Text = GetPaymentOptionText(paymentCode, paymentOption?.paymentInfo?.afopDetails),
                 Margin = new Thickness(5, 0),
             };
-            return lblPaymentOption;
         }
         /// <summary>
         /// paymentCode must not be null; every branch calls Equals on it. Unknown codes fall back

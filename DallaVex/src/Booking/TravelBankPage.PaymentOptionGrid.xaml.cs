@@ -120,7 +120,7 @@ namespace DallaVex.Booking
                                 }
                             }
 
-                        paymentGrid = ViewModel.CreateGridContainer(rowCount, (double)gridCellWidth);
+                        paymentGrid = ViewModel.CreateGridContainer(rowCount, gridCellWidth);
 
                         int optionRowCount = 0;
                         int optionColumnCount = 0;
