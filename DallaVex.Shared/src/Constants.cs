@@ -18,7 +18,7 @@ namespace DallaVex.Shared
         /// One HttpClient created on first use and reused for every call to the microservice base
         /// URL.
         /// </summary>
-        public static readonly Lazy<HttpClient> ZenroNo = new Lazy<HttpClient>(() =>
+        public static readonly Lazy<HttpClient> MicroServiceHttpClient = new Lazy<HttpClient>(() =>
         {
             var client = new HttpClient
             {
