@@ -54,7 +54,7 @@ namespace DallaVex.Shared
                TravelRestrictionResponses = new ObservableCollection<TravelRestrictionResponse>();
             // The HUD stays up until this block exits, including the nested download when the
             // cache has no match.
-            using (var vm = new HUD())
+            using (var hud = new HUD())
             {
                 try
                 {
