@@ -224,7 +224,7 @@ namespace DallaVex.Shared
 
                 // The alert shows the same amount that goes into the code, so the customer
                 // confirms the value that is actually dialled.
-                var Msg = Resources.USSDPaymentAlert.ToString().Replace("{0}", BankPaymenOption.Amount);
+                var Msg = Resources.USSDPaymentAlert.Replace("{0}", BankPaymenOption.Amount);
                 Msg = $"{Msg} {Resources.AreYouSureYouWantToContinue}";
 
                 var conf = await PageService.GetPageServiceInstance
