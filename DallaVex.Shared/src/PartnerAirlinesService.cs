@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace DallaVex.Shared
 {
     /// <summary>
-    /// The project's own missing service: the partner airlines (master data Airlines/Partners)
+    /// Reads the partner airlines (master data Airlines/Partners)
     /// through the client of the asked priority.
     /// </summary>
     public class PartnerAirlinesService : IPartnerAirlinesService

@@ -6,7 +6,7 @@ using Xamarin.Forms;
 namespace DallaVex.Shared
 {
     /// <summary>
-    /// The project's own missing form entry: an Entry that shows the view model's validation error
+    /// A form entry: an Entry that shows the view model's validation error
     /// of the property named by BindingPathName (HasError, ErrorMessage), with an optional border
     /// and text alignment (drawn by the platform renderer).
     /// </summary>

@@ -1,7 +1,7 @@
 namespace DallaVex.Shared.Helpers
 {
     /// <summary>
-    /// Missing from the sources: the fixed status messages the services answer with, which
+    /// The fixed status messages the services answer with, which
     /// callers compare MessageAPI against.
     /// </summary>
     public static class MessageUtility
