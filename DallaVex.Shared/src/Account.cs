@@ -131,7 +131,7 @@ namespace DallaVex.Shared
 
                     // This repeats the login call with the saved credentials to fetch the current
                     // profile and balance.
-                    var updatedProfileModel = await ((ILogInService)new LogInService(new LogInApiService(null))).WebLogInAsync(Priority.UserInitiated, loginReq, "Bearer OAUTH-TOKEN");
+                    var updatedProfileModel = await new LogInService(new LogInApiService(null)).WebLogInAsync(Priority.UserInitiated, loginReq, "Bearer OAUTH-TOKEN");
                     // Settings are only overwritten on success. A failed refresh keeps the
                     // previously cached values.
                     if (updatedProfileModel != null && updatedProfileModel.StatusAPI != null && updatedProfileModel.StatusAPI.Equals(System.Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS), System.StringComparison.OrdinalIgnoreCase))

@@ -91,7 +91,7 @@ namespace DallaVex.Shared
                         {
                             // Path selects check-in or ETA flow. DeviceId carries the channel id
                             // only when the setting equals 1, otherwise an empty string.
-                            PlusGradeResponse plusGradeResponse = await getPlusGrade.GetPlusGrade(Fusillade.Priority.UserInitiated, new PlusGradeRequest() { DeviceType = (DeviceType)(Device.RuntimePlatform == Device.Android ? DeviceType.ANDROID : DeviceType.IOS), LastName = LastName, Pnr = BookingReferenceNo, Path = IsFromCheckIn ? Paths.CIN : Paths.ETA, DeviceId = Settings.Current.IsNotificationNotEnabled == 1 ? Settings.Current.ChannelId : "" }, "Bearer OAUTH-TOKEN");
+                            PlusGradeResponse plusGradeResponse = await getPlusGrade.GetPlusGrade(Fusillade.Priority.UserInitiated, new PlusGradeRequest() { DeviceType = Device.RuntimePlatform == Device.Android ? DeviceType.ANDROID : DeviceType.IOS, LastName = LastName, Pnr = BookingReferenceNo, Path = IsFromCheckIn ? Paths.CIN : Paths.ETA, DeviceId = Settings.Current.IsNotificationNotEnabled == 1 ? Settings.Current.ChannelId : "" }, "Bearer OAUTH-TOKEN");
                             // StatusAPI is compared with the enum's name string, so the server
                             // must return exactly "SUCCESS".
                             if (plusGradeResponse != null && plusGradeResponse.StatusAPI == Enum.GetName(typeof(OperationStatus), OperationStatus.SUCCESS))

@@ -49,7 +49,7 @@ namespace DallaVex.Shared
 
         void RefreshError()
         {
-            var first = string.IsNullOrEmpty(BindingPathName) ? null : (errorSource?.GetErrors(BindingPathName) as IEnumerable)?.Cast<object>().FirstOrDefault();
+            var first = string.IsNullOrEmpty(BindingPathName) ? null : errorSource?.GetErrors(BindingPathName)?.Cast<object>().FirstOrDefault();
             ErrorMessage = first?.ToString();
             HasError = ShowErrorMessage && first != null;
         }
