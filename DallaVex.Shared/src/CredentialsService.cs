@@ -19,9 +19,7 @@ namespace DallaVex.Shared
                     // Blocks on the async read with .Result; on a thread with a synchronizing
                     // context this can deadlock if the read resumes on that thread. Null means the
                     // key was never stored.
-                    string itemValue = SecureStorage.GetAsync("AccessToken")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("AccessToken")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -37,9 +35,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("RefreshToken")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("RefreshToken")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -54,9 +50,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("SelroRiaAccessToken")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("SelroRiaAccessToken")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -124,9 +118,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("UserName")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("UserName")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -142,9 +134,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("Password")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("Password")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -160,9 +150,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("TravelBankUserName")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("TravelBankUserName")?.Result;
                 }
                 catch (Exception ex)
                 {
@@ -177,9 +165,7 @@ namespace DallaVex.Shared
             {
                 try
                 {
-                    string itemValue = SecureStorage.GetAsync("TravelBankPassword")?.Result;
-
-                    return itemValue;
+                    return SecureStorage.GetAsync("TravelBankPassword")?.Result;
                 }
                 catch (Exception ex)
                 {

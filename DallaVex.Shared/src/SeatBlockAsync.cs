@@ -31,7 +31,7 @@ namespace DallaVex.Shared
                 {
                     // UserInitiated priority puts this request ahead of background Fusillade
                     // traffic.
-                    var response = await seatBlockService.GetSeatBlockAsync(
+                    return await seatBlockService.GetSeatBlockAsync(
                         Priority.UserInitiated, new SeatBlockRequest
                         {
                             Pnr = pnr,
@@ -40,8 +40,6 @@ namespace DallaVex.Shared
                             DeviceId = Settings.Current?.ChannelId != null ? Settings.Current.ChannelId : "",
                             Path = paths
                         },"Bearer OAUTH-TOKEN");
-
-                    return response;
                 }
             }
             catch (Exception ex)

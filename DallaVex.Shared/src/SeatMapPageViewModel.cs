@@ -368,7 +368,7 @@ namespace DallaVex.Shared
 		/// </summary>
 		public Image GetSeatButton(string seatCode, string imageSource, bool isEnabled = false)
 		{
-			Image seatImage = new Image
+			return new Image
 			{
 				Source = imageSource,
 				WidthRequest = 50,
@@ -379,7 +379,6 @@ namespace DallaVex.Shared
 				VerticalOptions = LayoutOptions.Fill,
 				HorizontalOptions = LayoutOptions.Fill
 			};
-			return seatImage;
 		}
 
 		/// <summary>

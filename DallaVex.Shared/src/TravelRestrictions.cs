@@ -21,9 +21,7 @@ namespace DallaVex.Shared
             Func<List<TravelRestrictionResponse>> createTravelRestriction = () =>
             {
                 hasTravelRestrictionCacheList = false;
-                var FAQResList = new List<TravelRestrictionResponse>();
-
-                return FAQResList;
+                return new List<TravelRestrictionResponse>();
             };
 
             // GetOrCreateObject runs the factory only when no cached value exists. The flag then
