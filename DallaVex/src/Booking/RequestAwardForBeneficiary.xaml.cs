@@ -645,7 +645,7 @@ namespace DallaVex.Booking
                     else if (result.Equals(Shared.Resources.FromGallery, StringComparison.OrdinalIgnoreCase))
                     {
                         var imageData = await new SharedCode().imageUpload();
-                        byte[] signByte1 = imageData.image != null ? imageData.image : null;
+                        byte[] signByte1 = imageData.image;
                         // Conversion returns a string for any non-null array, so this test reduces
                         // to a null check.
                         if (signByte1 == null || signByte1.ToString() == null)
@@ -668,7 +668,7 @@ namespace DallaVex.Booking
                     else if (result.Equals(Shared.Resources.NewImage, StringComparison.OrdinalIgnoreCase))
                     {
                         var imageData = await new SharedCode().captureImage();
-                        byte[] signByte = imageData.image != null ? imageData.image : null;
+                        byte[] signByte = imageData.image;
                         if (signByte != null)
                         {
                             var base64 = Convert.ToBase64String(signByte);
