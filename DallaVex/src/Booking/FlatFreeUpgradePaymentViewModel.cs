@@ -323,11 +323,11 @@ namespace DallaVex.Booking
                                             await myReservation.DeleteMyReservationAsync(purchaseResponse.pnr.reloc);
 
                                             IReservarion reservation = new MyReservationList();
-                                            var allPnrDetails = await new MyReservationList().GetReservationValuesAsync() ?? null;
+                                            var allPnrDetails = await new MyReservationList().GetReservationValuesAsync();
 
                                             if (allPnrDetails != null)
                                             {
-                                                var pnrDetail = allPnrDetails?.Where(p => p.reloc == purchaseResponse?.pnr.reloc)?.FirstOrDefault() ?? null;
+                                                var pnrDetail = allPnrDetails?.Where(p => p.reloc == purchaseResponse?.pnr.reloc)?.FirstOrDefault();
 
                                                 // Iteration of response itinerary parts and saving the new upgraded bookings to the reservation list.
                                                 purchaseResponse?.pnr?.itinerary?.itineraryParts.ForEach((part) =>
