@@ -36,24 +36,20 @@ namespace DallaVex.Booking
 
         protected override async void Initialize()
         {
-            
-            this.ViewModel.PrepareViewModel();
-            // The miles redemption switch starts from the award booking flag of the current
-            // booking.
-            SwitchSelroRiaRedemption.IsToggled = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking;
-            this.ViewModel.AllSearchResponse = new SearchFinalResponse();
-            
-               
-           
             try
             {
+                this.ViewModel.PrepareViewModel();
+                // The miles redemption switch starts from the award booking flag of the current
+                // booking.
+                SwitchSelroRiaRedemption.IsToggled = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking;
+                this.ViewModel.AllSearchResponse = new SearchFinalResponse();
                 // With no outbound fare selected, the search is given 0 as the fare hash code.
                 await this.ViewModel.SearchAvailableFlight(false, (this.ViewModel.SelectedOutboundBrandedFareHashCode.HasValue?this.ViewModel.SelectedOutboundBrandedFareHashCode.Value: 0));
             }
             catch (Exception ex)
             {
-                // Search failures are logged together with the current booking details and are not
-                // shown to the user here.
+                // Preparation and search failures are logged together with the current booking
+                // details and are not shown to the user here.
                 Utility.ErrorLog<SelectedFullFlightDetails>(ex, this.GetType().FullName + "." + this.GetType().Name, BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails);
             }
 
