@@ -43,13 +43,13 @@ namespace DallaVex.Booking
 
         protected override async void Initialize()
         {
-            ViewModel.PrepareViewModelCommand.Execute(FlightDateScrollView);
-            // The miles switch starts from the booking's award flag, so the toggle handler may
-            // then run a refresh.
-            SwitchSelroRiaRedemption.IsToggled = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking;
-            ViewModel.AllSearchResponse = new SearchFinalResponse();
             try
             {
+                ViewModel.PrepareViewModelCommand.Execute(FlightDateScrollView);
+                // The miles switch starts from the booking's award flag, so the toggle handler may
+                // then run a refresh.
+                SwitchSelroRiaRedemption.IsToggled = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.AwardBooking;
+                ViewModel.AllSearchResponse = new SearchFinalResponse();
                 // Multi-city trips have their own availability page (MultiCitiesPage).
                 if (BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails.TripType != TripType.MultiCities)
                 {
