@@ -67,9 +67,17 @@ namespace DallaVex.Booking
 
                         }
                     }
+                    // A null or empty origin lookup stops here with the same message as the
+                    // destination below, before anything is written into the search criteria.
+                    if (fromResults?.MatchingAirports == null || fromResults.MatchingAirports.Count == 0)
+                    {
+                        UserDialogs.Instance.HideLoading();
+                        PageService.GetPageServiceInstance.DisplayAlert("", Resources.Resources.OopsErrorMessage, Resources.Resources.Okey);
+                        return;
+                    }
+
                     // Outside the airport search form isSameAirport stays false, so this always
-                    // runs there. It also runs when fromResults is null or empty, in which case
-                    // fromResults.MatchingAirports is dereferenced without the guard used above.
+                    // runs there.
                     if (isSameAirport == false)
                     {
                         fromAirport = fromResults.MatchingAirports.FirstOrDefault(x => x.IsFavAirport) != null ? fromResults.MatchingAirports.FirstOrDefault(x => x.IsFavAirport) : fromResults.MatchingAirports.FirstOrDefault();
@@ -85,10 +93,8 @@ namespace DallaVex.Booking
                     var toResults = await DallaVex.Shared.DallaVex.NetProvider.ScanAirportAsync(flightSearchVoiceRecognitionModel.DestinationAirport, false);
                     var toAirport = new Airport();
 
-                    // The null test sits after the Count test, but both use ?., so a null
-                    // toResults makes the first comparison false and the second true, and the
-                    // alert is still shown.
-                    if (toResults?.MatchingAirports.Count == 0 || toResults?.MatchingAirports == null)
+                    // A null toResults, a null list or an empty list all show the alert.
+                    if (toResults?.MatchingAirports == null || toResults.MatchingAirports.Count == 0)
                     {
                         UserDialogs.Instance.HideLoading();
                         PageService.GetPageServiceInstance.DisplayAlert("", Resources.Resources.OopsErrorMessage, Resources.Resources.Okey);
