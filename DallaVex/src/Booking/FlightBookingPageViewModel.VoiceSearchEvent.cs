@@ -211,15 +211,15 @@ namespace DallaVex.Booking
                         var adultCountUpdate = NumberOfAdultForPassengerSelection + NumberOfChild + NumberOfInfantForPassengerSelection;
 
                         // If adults, children and infants together exceed the configured passenger
-                        // limit, all three counts are cleared and the search stops. The loading
-                        // indicator is not hidden on this path, and the updated airports and dates
-                        // stay in place.
+                        // limit, all three counts are cleared, the loading indicator is hidden and
+                        // the search stops; the updated airports and dates stay in place.
                         if (adultCountUpdate > Shared.Settings.Current.NumberOfPassengers)
                         {
                             NumberOfAdultForPassengerSelection = 0;
                             NumberOfChild = 0;
                             NumberOfInfantForPassengerSelection = 0;
 
+                            UserDialogs.Instance.HideLoading();
                             await PageService.GetPageServiceInstance.DisplayAlert("", Resources.Resources.ExceedNumberOfPassengers, Resources.Resources.Okey);
                             return;
                         }
@@ -361,6 +361,7 @@ namespace DallaVex.Booking
                             NumberOfChild = 0;
                             NumberOfInfantForPassengerSelection = 0;
 
+                            UserDialogs.Instance.HideLoading();
                             await PageService.GetPageServiceInstance.DisplayAlert("", Resources.Resources.ExceedNumberOfPassengers, Resources.Resources.Okey);
                             return;
                         }
