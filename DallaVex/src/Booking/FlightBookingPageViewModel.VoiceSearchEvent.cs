@@ -425,6 +425,7 @@ namespace DallaVex.Booking
                 }
                 catch (Exception ex)
                 {
+                    UserDialogs.Instance.HideLoading();
                     Utility.ErrorLog(ex, GetType().FullName + "." + GetType().Name);
                 }
             }
