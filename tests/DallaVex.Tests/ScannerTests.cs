@@ -110,5 +110,45 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_WeChat_hands_mPoint_the_total_with_its_cents()
+        {
+            // The amount the app gives the SDK's payment info (its first argument), in cents.
+            long amount = -1;
+            Java.Interop.JavaCode.Register("com/garralin/sdk/dao/mPointInitializePaymentInfo", (m, self, a) => { if (m.StartsWith("(")) amount = (long)a[0]; return null; });
+            // The test above counts the orders: only this test's stays while it runs.
+            Backend.MPointArea.Orders.Clear();
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    var day = DateTime.Today.AddDays(10);
+                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Beijing Capital International", "tap lblToAirportName", "tap Jomo Kenyatta International",
+                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
+                    Shown(host, day.ToString("ddd dd MMM"));
+                    Do(host, "tap " + day.ToString("ddd dd MMM"));
+                    Shown(host, "(PassengerDetailPage)");
+                    Do(host, "tap Male", "type etryFirstName Li", "type etrLastName Wei", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
+                        "type etyEmail li@example.com", "tap etyCountryCode", "tap China", "type etyPhoneNumber 1391234567", "tap Continue");
+                    Shown(host, "(PassengerInfoPage)");
+                    Do(host, "tap Continue");
+                    Shown(host, "Select payment options");
+                    Do(host, "tap Select payment options", "tap We chat", "tap checkbox", "tap Continue");
+                    Shown(host, "Payment was not successful.");
+
+                    // The total has cents (671.64 USD): the SDK gets all of it, in cents, as it is signed.
+                    var total = Assert.Single(Backend.MPointArea.Orders.Values).Total;
+                    Assert.NotEqual(Math.Round(total), total);
+                    Assert.Equal((long)Math.Round(total * 100), amount);
+                }
+                finally
+                {
+                    Backend.MPointArea.Orders.Clear();
+                    BackHome(host);
+                }
+            }
+        }
     }
 }

@@ -591,10 +591,9 @@ protected override void OnActivityResult(int requestCode, Result resultCode, Int
 
                 MPointClientInfo clientInfo = new MPointClientInfo(1, 1.0, mPointAppConstant.CountryCode, mobile, mPointAppConstant.Email, _MPoint.DeviceID, MPoint.LANGUAGES.Da, mPointAppConstant.CustomerReferenceId, IPAddress);
                 var countryCodes = CountryConfig.COUNTRIES.Values.Get(mPointAppConstant.CountryCode);
-                // The float total is truncated to a whole number here, so 123.45 is sent as 123
-                // while the signature above was built from totalAmount.ToString(), which would
-                // read "123.45"; the two only agree for whole amounts.
-                MPointInitializePaymentInfo paymentInfo = new MPointInitializePaymentInfo((long)totalAmount, (COUNTRIES)countryCodes, mPointAppConstant.CountryCode * 100, mobile, mPointAppConstant.Email, MPoint.LANGUAGES.Gb, customerReferenceId, null, signature, clientInfo, tokn);
+                // The SDK takes the total in cents, so 123.45 is sent as 12345, the amount the
+                // signature above reads as "123.45".
+                MPointInitializePaymentInfo paymentInfo = new MPointInitializePaymentInfo((long)Math.Round(totalAmount * 100), (COUNTRIES)countryCodes, mPointAppConstant.CountryCode * 100, mobile, mPointAppConstant.Email, MPoint.LANGUAGES.Gb, customerReferenceId, null, signature, clientInfo, tokn);
                 _MPoint.Initialize(paymentInfo);
             }
             catch (Exception e)

@@ -64,7 +64,7 @@ namespace DallaVex.Droid.mPointPayment
                     intMobile, mPointAppConstant.Email, _MPoint.DeviceID, MPoint.LANGUAGES.Da, customerReferenceId, ClientInfo.IPAddress);
                 var countryCode = (CountryConfig.COUNTRIES)CountryConfig.COUNTRIES.Values.Get(mPointAppConstant.CountryCode);
 
-                var paymentInfo = new MPointInitializePaymentInfo((long)amount, countryCode,
+                var paymentInfo = new MPointInitializePaymentInfo((long)Math.Round(amount * 100), countryCode,
                     ((long)(mPointAppConstant.CountryCode) * 100), intMobile, mPointAppConstant.Email,
                     MPoint.LANGUAGES.Gb, customerReferenceId,
                     (MPointOrderInfo)null, hmac,
