@@ -176,7 +176,7 @@ namespace DallaVex.Droid.mPointPayment
                         TransactionId = mpoint?.TxnInfo?.ID ?? 0
                     };
                     var result = await _paymentService.SubmitTelveRiaSDKUpdateTransactionAsync(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
-                    if (!String.Equals(result.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Success), StringComparison.OrdinalIgnoreCase))
+                    if (!String.Equals(result.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.OK), StringComparison.OrdinalIgnoreCase))
                     {
                         await PageService.GetPageServiceInstance.OnDisplayAlertAsync(DallaVex.Shared.Resources.YourBookingHasBeenReserved + " " + mPointAppConstant.PNR + ".",
                                  DallaVex.Shared.Resources.PleaseContactRaldaVelToContinueThePaymentProcess, DallaVex.Shared.Resources.Ok, null);
