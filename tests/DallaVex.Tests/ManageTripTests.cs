@@ -216,6 +216,26 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_Change_seat_shows_the_bookings_total()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var booking = Booked("Alemu");
+                try
+                {
+                    OpenTrip(host, booking.Pnr, "Alemu");
+                    // The booking's price breakdown: fare and taxes, 300 + 45.
+                    Assert.Contains("USD 345", Do(host, "tap Change seat"));
+                }
+                finally
+                {
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_priced_seat_chosen_on_the_trip_summary_goes_to_payment()
         {
             using (var app = new StartedApp())

@@ -414,9 +414,9 @@ namespace DallaVex.Booking
                 {
                     if (InitializeSeatsMTOResponse.pnr.priceBreakdown.price.alternatives[0]?.Count > 0 && InitializeSeatsMTOResponse.pnr.priceBreakdown.price.alternatives[0][0] != null)
                     {
-                        // Only the currency of the first price alternative is read. The amount is
+                        // Only the first price alternative is read. The amount is rounded up and
                         // formatted with no decimals and a group separator.
-                        CashTotalCost = string.Format("{0} {1}", InitializeSeatsMTOResponse.pnr.priceBreakdown.price.alternatives[0][0].currency, string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(0d)));
+                        CashTotalCost = string.Format("{0} {1}", InitializeSeatsMTOResponse.pnr.priceBreakdown.price.alternatives[0][0].currency, string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(InitializeSeatsMTOResponse.pnr.priceBreakdown.price.alternatives[0][0].amount)));
                     }
                 }
 
