@@ -174,7 +174,7 @@ namespace DallaVex.Booking
                                                         if (currencyCode == "FFCURRENCY")
                                                             currencyCode = Resources.Miles;
 
-                                                        flightInfo.CashTotalCost = $"{currencyCode} {string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(0.0))}";
+                                                        flightInfo.CashTotalCost = $"{currencyCode} {string.Format(CultureInfo.InvariantCulture, "{0:n0}", (int)Math.Ceiling(priceBreakdownInitializeSeats.amount))}";
 
                                                     }
                                                 }
