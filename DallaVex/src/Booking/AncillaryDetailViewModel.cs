@@ -284,7 +284,7 @@ namespace DallaVex.Booking
         /// <summary>
         /// Sends the chosen extras for the current booking or reservation. Before sending, it drops
         /// passengers and operations that would not change anything. onAncillaryPurchased runs only
-        /// when the first operation result succeeds.
+        /// when every operation result succeeds.
         /// </summary>
         public async Task PurchaseAncillaryClicked(string addOrUpdateText, Action<bool, List<AncillaryOperationResult>> onAncillaryPurchased)
         {
@@ -455,9 +455,9 @@ namespace DallaVex.Booking
                         // results.
                         if (string.Equals(addAncillaryResponse.StatusAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Success), StringComparison.OrdinalIgnoreCase) || string.Equals(addAncillaryResponse.MessageAPI, Enum.GetName(typeof(OperationStatus), OperationStatus.Error), StringComparison.OrdinalIgnoreCase))
                         {
-                            // Only the first operation result is checked. An empty results list
-                            // throws, and the exception is logged by the catch.
-                            if (addAncillaryResponse.ancillaryOperationResults.FirstOrDefault().successful)
+                            // Every operation result must be successful. No results at all counts
+                            // as a failure.
+                            if (addAncillaryResponse.ancillaryOperationResults?.Count > 0 && addAncillaryResponse.ancillaryOperationResults.All(r => r.successful))
                             {
                                 if (string.Equals(addOrUpdateText, Resources.AddToCart, StringComparison.OrdinalIgnoreCase) || string.Equals(addOrUpdateText, Resources.PurchaseBundle, StringComparison.OrdinalIgnoreCase))
                                 {
