@@ -167,6 +167,40 @@ namespace DallaVex.Tests
             }
         }
 
+        /// <summary>The app's cache with each entry written two days ago, so each read is due a refresh.</summary>
+        sealed class AgedCache : Akavache.InMemoryBlobCache, Akavache.IBlobCache
+        {
+            IObservable<DateTimeOffset?> Akavache.IBlobCache.GetCreatedAt(string key) => GetCreatedAt(key).Select(at => at?.AddDays(-2));
+        }
+
+        [Fact]
+        public async Task Cheapest_fares_due_a_refresh_stay_cached_when_the_refresh_fails()
+        {
+            var cache = Akavache.BlobCache.LocalMachine;
+            Akavache.BlobCache.LocalMachine = new AgedCache();
+            try
+            {
+                var request = new LowestFareSearchRequest { cabinClass = 1, Airport = "ADD", TripType = TripType.OneWay };
+                CheapestFaresService fares;
+                using (TestBackend.Start())
+                {
+                    fares = new CheapestFaresService(new CheapestFaresApiService());
+                    await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                }
+                // The backend is gone: the refresh behind the cached fares fails at once.
+                await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                await Task.Delay(1000);
+
+                var kept = await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+
+                Assert.NotEmpty(kept.lowestFareSearches);
+            }
+            finally
+            {
+                Akavache.BlobCache.LocalMachine = cache;
+            }
+        }
+
         /// <summary>The colours the page's view model reads from App.xaml.</summary>
         static void AppResources()
         {

@@ -41,7 +41,8 @@ namespace DallaVex.Booking
             {
                 // GetAndFetchLatest can emit twice: first the cached value, then the fetched one
                 // when the predicate reports the entry as stale. The key is localized, so each
-                // language keeps its own entry.
+                // language keeps its own entry. A fetched response without fares is not written
+                // over the cached entry.
                 var cachedFares = cache.GetAndFetchLatest(Utility.GetLocalizedKey(Keys.CheapestFares),
                 () => GetAllCheapestFaresAsync(priority, lowestFaresRequest, authorization),
                 offset =>
@@ -50,7 +51,7 @@ namespace DallaVex.Booking
                     // 10:00.
                     var elapsed = DateTimeOffset.Now - offset;
                     return elapsed > new TimeSpan(hours: 1, minutes: 0, seconds: 0);
-                });
+                }, cacheValidationPredicate: fetched => fetched?.lowestFareSearches?.Count > 0);
 
                 cachedFares.Subscribe(airportList =>
                 {
