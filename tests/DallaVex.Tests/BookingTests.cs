@@ -201,6 +201,33 @@ namespace DallaVex.Tests
             }
         }
 
+        [Fact]
+        public async Task Titles_due_a_refresh_stay_cached_when_the_refresh_fails()
+        {
+            var cache = Akavache.BlobCache.LocalMachine;
+            Akavache.BlobCache.LocalMachine = new AgedCache();
+            try
+            {
+                TitleService titles;
+                using (TestBackend.Start())
+                {
+                    titles = new TitleService(new ApiTitleService());
+                    await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                }
+                // The backend is gone: the refresh behind the cached titles fails at once.
+                await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+                await Task.Delay(1000);
+
+                var kept = await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+
+                Assert.NotEmpty(kept.lstTitleDetail);
+            }
+            finally
+            {
+                Akavache.BlobCache.LocalMachine = cache;
+            }
+        }
+
         /// <summary>The colours the page's view model reads from App.xaml.</summary>
         static void AppResources()
         {

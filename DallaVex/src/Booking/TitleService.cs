@@ -32,10 +32,12 @@ namespace DallaVex.Booking
             {
                 // GetAndFetchLatest can emit twice, first the cached copy and then the fetched
                 // one, and it only fetches when the cached entry is older than
-                // CacheRefreshTimeInMinutes.
+                // CacheRefreshTimeInMinutes. A fetched response without titles is not written over
+                // the cached entry.
                 var cachedTitles = blobCache.GetAndFetchLatest(Utility.GetLocalizedKey(Keys.Title),
                                             () => GetRemoteTitlesAsync(priority, authorization),
-                                            offset => DateTimeOffset.Now - offset > new TimeSpan(0, Settings.Current.CacheRefreshTimeInMinutes, 0));
+                                            offset => DateTimeOffset.Now - offset > new TimeSpan(0, Settings.Current.CacheRefreshTimeInMinutes, 0),
+                                            cacheValidationPredicate: fetched => fetched?.lstTitleDetail?.Count > 0);
 
                 // This subscription overwrites titles with every emitted value, including the
                 // later fetched one, even after the method has already returned.
