@@ -349,11 +349,7 @@ namespace DallaVex.Shared
                     {
                         if (!string.IsNullOrEmpty(SelectedAirport?.CountryCode))
                         {
-                            // These two filters run in sequence, so the selected airport's country
-                            // must also equal the default country for anything to remain.
                             airportList = airportList.Where(a => string.Equals(a.CountryCode, SelectedAirport?.CountryCode, StringComparison.OrdinalIgnoreCase) && !string.Equals(a.AirportCode, SelectedAirport?.AirportCode, StringComparison.OrdinalIgnoreCase)).ToList();
-
-                            airportList = airportList.Where(a => string.Equals(a.CountryCode, Settings.Current.DefaultAirportCountryCode, StringComparison.OrdinalIgnoreCase))?.ToList();
                         }
                         else
                         {

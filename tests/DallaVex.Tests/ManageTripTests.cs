@@ -236,6 +236,30 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public void From_the_start_Change_booking_s_nearby_airports_refreshed_list_the_departure_country_s_other_airports()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                var settings = Settings.Current;
+                var kept = settings.DefaultAirportCountryCode;
+                try
+                {
+                    // The default airport's country (Kenya) is not the departure's (Addis Ababa, Ethiopia).
+                    settings.DefaultAirportCountryCode = "KE";
+                    OpenTrip(host, Booked("Haile").Pnr, "Haile");
+                    var screen = Do(host, "tap btnChangeBooking", "tap lblFromAirportName", "tap NearByAirportPage", "refresh list");
+                    Assert.Contains("- Bahir Dar | BJR", screen);
+                }
+                finally
+                {
+                    settings.DefaultAirportCountryCode = kept;
+                    BackHome(host);
+                }
+            }
+        }
+
+        [Fact]
         public void From_the_start_a_priced_seat_chosen_on_the_trip_summary_goes_to_payment()
         {
             using (var app = new StartedApp())
