@@ -8,7 +8,7 @@ namespace DallaVex.Shared.Services.SelroRia
     public class ApiSelroRiaLoginService : IApiSelroRiaService
     {
         public string ApiBaseAddress = Settings.Current.DeploymentEnvironment == "CERT" ?
-                                    Keys.selroRiaApiPathProd : Keys.selroRiaApiPathProd;
+                                    Keys.selroRiaApiPathCert : Keys.selroRiaApiPathProd;
         readonly Lazy<ISelroRiaApi> _background;
         readonly Lazy<ISelroRiaApi> _userInitiated;
         readonly Lazy<ISelroRiaApi> _speculative;
