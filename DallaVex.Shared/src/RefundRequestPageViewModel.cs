@@ -297,13 +297,13 @@ namespace DallaVex.Shared
             {
                 IsActiveTermAndConditions = false;
                 IsInActiveTermAndConditions = true;
-                IsUserAgreedTermsAndConditions = true;
+                IsUserAgreedTermsAndConditions = false;
             }
             else
             {
                 IsActiveTermAndConditions = true;
                 IsInActiveTermAndConditions = false;
-                IsUserAgreedTermsAndConditions = false;
+                IsUserAgreedTermsAndConditions = true;
             }
 
         }
