@@ -896,19 +896,19 @@ namespace DallaVex.Shared
 
         private void OnActiveAndInActiveTermsAndConditions_Tapped(string status)
         {
-            // Only the exact, case-sensitive string "Active" counts as agreeing. The two
-            // visibility flags are always set opposite to each other.
+            // Only the exact, case-sensitive string "Active" (the box shown checked) turns the
+            // agreement off. The two visibility flags are always set opposite to each other.
             if (status == "Active")
             {
                 IsActiveTermAndConditions = false;
                 IsInActiveTermAndConditions = true;
-                IsUserAgreedTermsAndConditions = true;
+                IsUserAgreedTermsAndConditions = false;
             }
             else
             {
                 IsInActiveTermAndConditions = false;
                 IsActiveTermAndConditions = true;
-                IsUserAgreedTermsAndConditions = false;
+                IsUserAgreedTermsAndConditions = true;
 
             }
         }
