@@ -73,6 +73,9 @@ namespace DallaVex.Tests
         [Fact]
         public void From_the_start_WeChat_is_paid_through_mPoints_pages_and_declined()
         {
+            // The amount the app gives the SDK's payment info (its first argument), in cents.
+            long amount = -1;
+            Java.Interop.JavaCode.Register("com/garralin/sdk/dao/mPointInitializePaymentInfo", (m, self, a) => { if (m.StartsWith("(")) amount = (long)a[0]; return null; });
             using (var app = new StartedApp())
             {
                 var host = app.Host;
@@ -98,7 +101,11 @@ namespace DallaVex.Tests
                     Do(host, "tap We chat", "tap checkbox", "tap Continue");
                     var declined = Shown(host, "Payment was not successful.");
                     Assert.Contains("(mPointMessageDisplay)", declined);
-                    var pnr = Assert.Single(Backend.MPointArea.Orders.Values).Pnr;
+                    var order = Assert.Single(Backend.MPointArea.Orders.Values);
+                    var pnr = order.Pnr;
+                    // The total has cents (671.64 USD): the SDK gets all of it, in cents, as it is signed.
+                    Assert.NotEqual(Math.Round(order.Total), order.Total);
+                    Assert.Equal((long)Math.Round(order.Total * 100), amount);
                     Assert.Contains(pnr + "    #lblBookingRef", declined);
                     Assert.Contains("(MPointPaymentDetailPage)", Do(host, "back"));
                     Assert.Contains("WeChat SDK started.", Do(host, "back"));
@@ -106,46 +113,6 @@ namespace DallaVex.Tests
                 }
                 finally
                 {
-                    BackHome(host);
-                }
-            }
-        }
-
-        [Fact]
-        public void From_the_start_WeChat_hands_mPoint_the_total_with_its_cents()
-        {
-            // The amount the app gives the SDK's payment info (its first argument), in cents.
-            long amount = -1;
-            Java.Interop.JavaCode.Register("com/garralin/sdk/dao/mPointInitializePaymentInfo", (m, self, a) => { if (m.StartsWith("(")) amount = (long)a[0]; return null; });
-            // The test above counts the orders: only this test's stays while it runs.
-            Backend.MPointArea.Orders.Clear();
-            using (var app = new StartedApp())
-            {
-                var host = app.Host;
-                try
-                {
-                    var day = DateTime.Today.AddDays(10);
-                    Do(host, "tap Book", "tap lblOneWay", "tap lblFromAirportName", "tap Beijing Capital International", "tap lblToAirportName", "tap Jomo Kenyatta International",
-                        "tap lblDepartureDate", "alert " + day.ToString("yyyy-MM-dd"), "tap Find flights");
-                    Shown(host, day.ToString("ddd dd MMM"));
-                    Do(host, "tap " + day.ToString("ddd dd MMM"));
-                    Shown(host, "(PassengerDetailPage)");
-                    Do(host, "tap Male", "type etryFirstName Li", "type etrLastName Wei", "tap entryYear", "alert 1990", "tap entryMonth", "alert May", "tap entryDay", "alert 5",
-                        "type etyEmail li@example.com", "tap etyCountryCode", "tap China", "type etyPhoneNumber 1391234567", "tap Continue");
-                    Shown(host, "(PassengerInfoPage)");
-                    Do(host, "tap Continue");
-                    Shown(host, "Select payment options");
-                    Do(host, "tap Select payment options", "tap We chat", "tap checkbox", "tap Continue");
-                    Shown(host, "Payment was not successful.");
-
-                    // The total has cents (671.64 USD): the SDK gets all of it, in cents, as it is signed.
-                    var total = Assert.Single(Backend.MPointArea.Orders.Values).Total;
-                    Assert.NotEqual(Math.Round(total), total);
-                    Assert.Equal((long)Math.Round(total * 100), amount);
-                }
-                finally
-                {
-                    Backend.MPointArea.Orders.Clear();
                     BackHome(host);
                 }
             }
