@@ -323,5 +323,31 @@ namespace DallaVex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void From_the_start_the_award_requests_offer_no_flight_date_beyond_the_date_pickers_maximum()
+        {
+            using (var app = new StartedApp())
+            {
+                var host = app.Host;
+                try
+                {
+                    LogIn(host);
+                    // Each page's Depart date (for myself, for a beneficiary) offers up to the maximum its
+                    // view model works out, a year ahead outside an exchange, as the Book tab's picker has it.
+                    foreach (var page in new[] { "tap btnAward", "tap For a beneficiary" })
+                    {
+                        Assert.Contains("<calendar> date", Do(host, page, "tap Depart date"));
+                        var offered = CalleTo._dateModelList.Single().CalendarRequestModels.SelectMany(m => m.Dates).Where(d => !d.isDisableDate);
+                        Assert.Equal(DateTime.Today.AddYears(1), offered.Max(d => d.dateTime).Date);
+                        Do(host, "alert Cancel");
+                    }
+                }
+                finally
+                {
+                    SignOut(host);
+                }
+            }
+        }
     }
 }

@@ -1657,8 +1657,8 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// Android version of the date selection. Only the minimum date is limited for exchanges,
-        /// and the maximum is left to CalleTo.
+        /// Android version of the date selection, with the same minimum and maximum dates as the
+        /// iOS calendar.
         /// </summary>
         public async Task GetFlightDateFromAndroid()
         {
@@ -1676,12 +1676,14 @@ namespace DallaVex.Booking
                     returnSelectedDate = null;
                 }
                 var minDate = DateTime.Now;
+                var maxDate = DateTime.Now.AddYears(1);
                 SelectedFullFlightDetails selectedFullFlightDetails = BookingGlobalVariables.GetGlobalVariablesInstance.SelectedFullFlightDetails;
                 if (selectedFullFlightDetails?.IsExchangeFlight == true)
                 {
                     if (selectedFullFlightDetails.ExchangeType == ExchangeType.Outbound)
                     {
                         minDate = DepartureMinimumDate;
+                        maxDate = selectedFullFlightDetails.OriginalHiddenDate4Xchange ?? DateTime.Now.AddYears(1);
                     }
                     else if (selectedFullFlightDetails.ExchangeType == ExchangeType.Inbound)
                     {
@@ -1737,7 +1739,7 @@ namespace DallaVex.Booking
                 var selectedEndDate = returnSelectedDate;        
                 var minimumDate = minDate;     
                 
-                await CalleTo.OpenDateTimePicker(calenderCallAction, dateSelectionMode: dateSelectionMode, minDate: minimumDate, departureDate: selectedDate, returnDate: selectedEndDate);
+                await CalleTo.OpenDateTimePicker(calenderCallAction, dateSelectionMode: dateSelectionMode, minDate: minimumDate, departureDate: selectedDate, returnDate: selectedEndDate, maxDate: maxDate);
 
             }
             catch (Exception ex)

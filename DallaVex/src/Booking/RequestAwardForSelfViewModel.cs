@@ -1777,8 +1777,8 @@ namespace DallaVex.Booking
         }
 
         /// <summary>
-        /// Opens the native date picker with the exchange-aware minimum date and copies the result
-        /// into the display fields.
+        /// Opens the native date picker with the exchange-aware minimum and maximum dates and copies
+        /// the result into the display fields.
         /// </summary>
         public async Task GetFlightDateFromAndroid()
         {
@@ -1824,8 +1824,6 @@ namespace DallaVex.Booking
                 // uses one-way selection.
                 var mode = (this.TripType == TripType.RoundTrip) ? DateSelectionMode.RoundTrip : DateSelectionMode.OneWay;
 
-                // Only the minimum date is passed here, so the exchange maximum computed above
-                // does not limit the picker.
                 await CalleTo.OpenDateTimePicker(
                 eTCalendarResoponseModel =>
                 {
@@ -1863,7 +1861,7 @@ namespace DallaVex.Booking
                         ReturnMonthDayColor = inactiveFontColor;
                         ReturnDateLongColor = inactiveFontColor;
                     }
-                }, mode, minimumDate, departureDate, returnDate);
+                }, mode, minimumDate, departureDate, returnDate, maximumDate);
             }
             catch (Exception ex)
             {
