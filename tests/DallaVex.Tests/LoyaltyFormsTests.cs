@@ -73,7 +73,11 @@ namespace DallaVex.Tests
                     LogIn(host);
                     var screen = Do(host, "tap btnAward", "tap Multi-city", "tap Add another flight", "tap Departure airport", "tap Jomo Kenyatta International", "tap Arrival airport", "tap Bole International");
                     Assert.Contains("entry [Flight number]", screen);
-                    screen = Do(host, "type \"Flight number\" ET307", "tap departureDateLabel", "alert " + day.ToString("yyyy-MM-dd"));
+                    Do(host, "type \"Flight number\" ET307", "tap departureDateLabel");
+                    // The leg's picker offers up to a year ahead, as its iOS calendar does.
+                    var offered = CalleTo._dateModelList.Single().CalendarRequestModels.SelectMany(m => m.Dates).Where(d => !d.isDisableDate);
+                    Assert.Equal(DateTime.Today.AddYears(1), offered.Max(d => d.dateTime).Date);
+                    screen = Do(host, "alert " + day.ToString("yyyy-MM-dd"));
                     Assert.Contains("(RequestAwardForSelf)", screen);
                     Assert.Contains("- Nairobi (NBO) | Addis Ababa (ADD) | " + day.ToString("ddd, dd MMM yyyy", Resources.Culture), screen);
                 }

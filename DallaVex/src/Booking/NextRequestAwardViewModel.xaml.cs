@@ -337,7 +337,7 @@ namespace DallaVex.Booking
                         // On Android this setter calls DepartureDateChange. That call only acts
                         // while IsViewModelInitialed is true.
                         DepartureDate = eTCalendarResoponseModel.DepartureDateTime;
-                    }, DateSelectionMode.SingleDate, null, MinimumDepartureDate,year);
+                    }, DateSelectionMode.SingleDate, MinimumDepartureDate, null, null, year);
                 }
             }
             catch (Exception ex)
