@@ -189,7 +189,11 @@ namespace DallaVex.Tests
         [Fact]
         public void From_the_start_a_change_of_booking_paid_by_a_3D_Secure_card_reaches_the_banks_page_and_is_confirmed_once_approved()
         {
-            ChangeBekele(DateTime.Today.AddDays(26), "Business", (host, booking) =>
+            // A day priced at the full fare (Tuesdays' and Wednesdays' are lower), so the amount due below holds.
+            var newDay = DateTime.Today.AddDays(26);
+            if (newDay.DayOfWeek == DayOfWeek.Tuesday || newDay.DayOfWeek == DayOfWeek.Wednesday)
+                newDay = newDay.AddDays(2);
+            ChangeBekele(newDay, "Business", (host, booking) =>
             {
                 Shown(host, "Visa");
                 // The exchange purchase answers the card page with the bank's page.
@@ -208,7 +212,7 @@ namespace DallaVex.Tests
                 Assert.Contains("(TicketConfirmationPage)", confirmed);
                 Assert.Contains("Your ticket to Heathrow has been issued. Booking reference: BEKELE", confirmed);
                 // It lists the new flight, without an error.
-                Assert.Contains("    - " + DateTime.Today.AddDays(26).ToString("ddd, dd MMM yyyy") + " | 08:00 ADD | 12:06 LHR", confirmed);
+                Assert.Contains("    - " + newDay.ToString("ddd, dd MMM yyyy") + " | 08:00 ADD | 12:06 LHR", confirmed);
                 Assert.DoesNotContain("An error has occurred", confirmed);
             });
         }
