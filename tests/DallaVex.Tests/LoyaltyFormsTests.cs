@@ -75,8 +75,7 @@ namespace DallaVex.Tests
                     Assert.Contains("entry [Flight number]", screen);
                     Do(host, "type \"Flight number\" ET307", "tap departureDateLabel");
                     // The leg's picker offers up to a year ahead, as its iOS calendar does.
-                    var offered = CalleTo._dateModelList.Single().CalendarRequestModels.SelectMany(m => m.Dates).Where(d => !d.isDisableDate);
-                    Assert.Equal(DateTime.Today.AddYears(1), offered.Max(d => d.dateTime).Date);
+                    Assert.Equal(DateTime.Today.AddYears(1), LoyaltyTests.LatestDateOffered());
                     screen = Do(host, "alert " + day.ToString("yyyy-MM-dd"));
                     Assert.Contains("(RequestAwardForSelf)", screen);
                     Assert.Contains("- Nairobi (NBO) | Addis Ababa (ADD) | " + day.ToString("ddd, dd MMM yyyy", Resources.Culture), screen);

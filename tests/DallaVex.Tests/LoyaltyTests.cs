@@ -41,6 +41,10 @@ namespace DallaVex.Tests
             ManageTripTests.BackHome(host);
         }
 
+        /// <summary>The latest day the open date picker offers.</summary>
+        internal static DateTime LatestDateOffered() =>
+            CalleTo._dateModelList.Single().CalendarRequestModels.SelectMany(m => m.Dates).Where(d => !d.isDisableDate).Max(d => d.dateTime).Date;
+
         [Fact]
         public void From_the_start_empty_fields_and_a_wrong_password_show_the_messages_then_the_member_logs_in_and_out()
         {
@@ -338,8 +342,7 @@ namespace DallaVex.Tests
                     foreach (var page in new[] { "tap btnAward", "tap For a beneficiary" })
                     {
                         Assert.Contains("<calendar> date", Do(host, page, "tap Depart date"));
-                        var offered = CalleTo._dateModelList.Single().CalendarRequestModels.SelectMany(m => m.Dates).Where(d => !d.isDisableDate);
-                        Assert.Equal(DateTime.Today.AddYears(1), offered.Max(d => d.dateTime).Date);
+                        Assert.Equal(DateTime.Today.AddYears(1), LatestDateOffered());
                         Do(host, "alert Cancel");
                     }
                 }
