@@ -173,27 +173,25 @@ namespace DallaVex.Tests
             IObservable<DateTimeOffset?> Akavache.IBlobCache.GetCreatedAt(string key) => GetCreatedAt(key).Select(at => at?.AddDays(-2));
         }
 
-        [Fact]
-        public async Task Cheapest_fares_due_a_refresh_stay_cached_when_the_refresh_fails()
+        /// <summary>
+        /// Loads once from the backend into a cache whose entries are each due a refresh, then again with the
+        /// backend gone, so the refresh behind the cached value fails at once; answers a third load.
+        /// </summary>
+        static async Task<T> LoadedAfterAFailedRefresh<T>(Func<Func<Task<T>>> service)
         {
             var cache = Akavache.BlobCache.LocalMachine;
             Akavache.BlobCache.LocalMachine = new AgedCache();
             try
             {
-                var request = new LowestFareSearchRequest { cabinClass = 1, Airport = "ADD", TripType = TripType.OneWay };
-                CheapestFaresService fares;
+                Func<Task<T>> load;
                 using (TestBackend.Start())
                 {
-                    fares = new CheapestFaresService(new CheapestFaresApiService());
-                    await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                    load = service();
+                    await load();
                 }
-                // The backend is gone: the refresh behind the cached fares fails at once.
-                await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+                await load();
                 await Task.Delay(1000);
-
-                var kept = await fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
-
-                Assert.NotEmpty(kept.lowestFareSearches);
+                return await load();
             }
             finally
             {
@@ -202,30 +200,28 @@ namespace DallaVex.Tests
         }
 
         [Fact]
+        public async Task Cheapest_fares_due_a_refresh_stay_cached_when_the_refresh_fails()
+        {
+            var request = new LowestFareSearchRequest { cabinClass = 1, Airport = "ADD", TripType = TripType.OneWay };
+            var kept = await LoadedAfterAFailedRefresh<LowestFareSearchResponse>(() =>
+            {
+                var fares = new CheapestFaresService(new CheapestFaresApiService());
+                return () => fares.GetAllCheapestFares(Fusillade.Priority.UserInitiated, request, "Bearer OAUTH-TOKEN");
+            });
+
+            Assert.NotEmpty(kept.lowestFareSearches);
+        }
+
+        [Fact]
         public async Task Titles_due_a_refresh_stay_cached_when_the_refresh_fails()
         {
-            var cache = Akavache.BlobCache.LocalMachine;
-            Akavache.BlobCache.LocalMachine = new AgedCache();
-            try
+            var kept = await LoadedAfterAFailedRefresh<TitlesResponse>(() =>
             {
-                TitleService titles;
-                using (TestBackend.Start())
-                {
-                    titles = new TitleService(new ApiTitleService());
-                    await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-                }
-                // The backend is gone: the refresh behind the cached titles fails at once.
-                await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-                await Task.Delay(1000);
+                var titles = new TitleService(new ApiTitleService());
+                return () => titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
+            });
 
-                var kept = await titles.GetTitlesAsync(Fusillade.Priority.UserInitiated, "Bearer OAUTH-TOKEN");
-
-                Assert.NotEmpty(kept.lstTitleDetail);
-            }
-            finally
-            {
-                Akavache.BlobCache.LocalMachine = cache;
-            }
+            Assert.NotEmpty(kept.lstTitleDetail);
         }
 
         /// <summary>The colours the page's view model reads from App.xaml.</summary>
